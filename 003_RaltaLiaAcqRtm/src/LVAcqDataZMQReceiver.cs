@@ -1,0 +1,83 @@
+using System;
+using NetMQ;
+using NetMQ.Sockets;
+using System.Threading;
+
+namespace RaltaLia.Acq.Rtm
+{
+    /// <summary>
+    /// Subscribes to the module's acquisition stream and routes each message to the registered
+    /// buffers on a dedicated polling thread.
+    /// </summary>
+    public class LVAcqDataZMQReceiver
+    {
+        protected LVAcqDataRouter mRtmDataRouter = null;
+        protected LVAcqDataVirtualBuffer mDataBuffer = null;
+        public event EventHandler ConnectionTcpClose;
+        public NetMQContext context;
+        public SubscriberSocket subSocket;
+
+        public Poller poller;
+        public Thread pollerThread;
+
+        public LVAcqDataZMQReceiver()
+        {           
+            context = NetMQContext.Create ();
+            subSocket = context.CreateSubscriberSocket ();
+            poller = new Poller ();
+            mDataBuffer = new LVAcqDataVirtualBuffer();
+            mRtmDataRouter = new LVAcqDataRouter(mDataBuffer);
+        }
+
+        public void Connect(string hostIp, int port)
+        {
+            // A fresh socket and poller are created on every call, so the Stop below acts on the
+            // new poller, not the one already running.
+            subSocket = context.CreateSubscriberSocket();
+            poller = new Poller();
+            if (pollerThread != null)
+            {
+                if (pollerThread.ThreadState == ThreadState.Running)
+                {
+                    poller.Stop();
+                }
+            }
+
+            // Loopback gets no stream; the socket is created but not connected.
+            if (hostIp != "127.0.0.1")
+            {
+                subSocket.Connect("tcp://" + hostIp +":"+ port);
+                // An empty topic subscribes to every message.
+                subSocket.Subscribe("");
+                poller.AddSocket(subSocket);
+                pollerThread = new Thread(polling);
+                pollerThread.Start();
+            }
+        }
+
+        public void AddBuffer(LVAcqDataBuffer buffer)
+        {
+            mDataBuffer.AddBuffer(buffer);
+        }
+
+        public void RemoveBuffer(LVAcqDataBuffer buffer)
+        {
+            mDataBuffer.RemoveBuffer(buffer);
+        }
+
+
+
+        public void polling()
+        {
+            // The handler is attached on the polling thread before Start, which blocks until the
+            // poller is stopped.
+            subSocket.ReceiveReady += (s, a) =>
+            {
+                byte [] data = a.Socket.Receive();
+                mRtmDataRouter.ProcessData(data, data.Length); 
+            };
+            poller.Start();
+        }
+
+    }
+}

@@ -1,0 +1,140 @@
+#region | Importations |
+
+using System;
+using System.ComponentModel;
+
+#endregion
+
+namespace RaltaLia.CyriNia.DorroBex
+{
+	/// <summary>
+	/// TypeConverter of the increment of the demodulator gain.
+	/// </summary>
+	public class IncEncoderTypeConverter : LVFloatTypeConverter, IPropertyEventReceiver
+	{
+		#region Attributes
+		/// <summary>
+		/// The search below relies on ascending order. There are 32 entries and the gaps are not
+		/// uniform: 19.5 to 20 is 0.5 and 21 to 21.5 is 0.5, so one step does not move a fixed
+		/// amount.
+		/// </summary>
+		protected float[] gains =  new float[] {0.0F, 1.5F, 3.0F, 4.5F, 6.0F, 7.5F, 9.0F, 10.5F, 12.0F, 13.5F, 15.0F, 16.5F, 18.0F, 19.5F, 20.0F, 21.0F, 21.5F, 22.5F, 23.0F, 24.5F, 26.0F, 27.5F, 29.0F, 30.5F, 32.0F, 33.5F, 35.0F, 36.5F, 38.0F, 39.5F, 41.0F, 42.5F};
+		#endregion
+		#region Constructors and destructors
+
+		public  IncEncoderTypeConverter()
+		{
+		}
+		#endregion
+		#region Methods
+		#region Public Methods
+		/// <summary>
+		/// Delta is added to a list index, so it counts entries, not units. Value 19.5 with delta 1
+		/// gives 20.
+		/// </summary>
+		public void MouseWheel(int delta, int x, int y, PropertyDescriptor descriptor, PropertySpec spec, Boolean ctrl)
+		{
+			// Nothing happens unless both bounds are set.
+			if ((null != spec.Up) && (null!= spec.Bottom))
+			{
+				float newGain = 0; 
+				float value = ((float)descriptor.GetValue(spec));
+
+				// Find the index in the list of the other attenuation
+				int previousIndex = 0;
+				int nextIndex = -1;
+				int nextIndex2 = 0;
+				float delta1 = 0.0F;
+				// Finds an exact index, or else the last smaller entry and the first larger one.
+				// For value 20.5 these are 20 and 21.
+				for(int i =0; i < gains.Length; i++)
+				{
+					if(value == gains[i])
+					{
+						nextIndex = i;
+						break;
+					}
+
+					if(value < gains[i])
+					{
+						nextIndex2 = i;
+						break;
+					}
+					previousIndex = i;
+				}
+				// value found in the list
+				if(nextIndex > -1)
+				{
+					// Stepping below the first entry wraps to the last, and stepping past the last
+					// wraps to the first.
+					if(nextIndex + delta < gains.Length && nextIndex + delta >= 0)
+					{
+						newGain = gains[nextIndex + delta];
+					}
+					else if(nextIndex+delta<gains.Length)
+					{
+						if(delta<0)
+							newGain = gains[gains.Length-1];						
+						else
+                            newGain = gains[1];
+					}
+					else
+					{
+						if(delta<0)
+							newGain = gains[gains.Length-2];
+						else
+							newGain = gains[0];
+					}
+				}
+				else
+				{
+					// Both indexes stay 0 only when the value is below the first entry.
+					if(previousIndex==0 && nextIndex2==0)
+					{
+						if(delta<0)
+							newGain = gains[gains.Length-1];							
+						else
+                            newGain = gains[1];
+					}
+					else if(previousIndex>=gains.Length-1)
+					{
+						if(delta<0)
+							newGain = gains[gains.Length-2];							
+						else
+							newGain = gains[0];
+					}
+					else
+					{
+						// Steps from the nearer neighbour, and a tie uses the upper one. Value
+						// 20.5 with delta 1 gives 21.5.
+						float delta0 = value - gains[previousIndex];
+						delta1 = gains[nextIndex2] - value;
+						if(delta0 < delta1)
+						{
+							newGain = gains[previousIndex +delta];
+						}
+						else
+						{
+							newGain = gains[nextIndex2 +delta];
+						}
+					}
+				}
+				// Bounds apply only when at least one is nonzero. A result beyond one bound wraps
+				// to the other.
+				if((float)spec.Up != 0.0F || (float)spec.Bottom != 0.0F)
+				{
+					if(newGain > (float)spec.Up)
+						newGain = (float)spec.Bottom;
+					if(newGain < (float)spec.Bottom)
+						newGain = (float)spec.Up;
+				}		
+
+				// Writes only when the gain actually changed.
+				if(newGain != ((float)descriptor.GetValue(spec)))
+					descriptor.SetValue(spec, newGain);
+			}
+		}
+		#endregion
+		#endregion
+	}
+}

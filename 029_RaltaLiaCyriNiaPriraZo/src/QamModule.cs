@@ -1,0 +1,97 @@
+using System;
+using System.Windows.Forms;
+using System.Configuration;
+using RaltaLia.CyriNia;
+using RaltaLia.Drawing;
+using RaltaLia.Acq;
+namespace RaltaLia.CyriNia.PriraZo
+{
+    public class QamModule : CyriNiaModule
+    {
+        protected QamModuleForm mModuleForm;
+        public QamModule() : base()
+        {
+            mSettings = new QamSettings();
+        }
+
+        /// <summary>
+        /// Fixed identifier for this module.
+        /// </summary>
+        public static string ModuleID
+        {
+            get { return "44-D4-85-EB-09-A2"; }
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+        }
+
+        /// <summary>
+        /// The acquisition layer starts before the form is built, because the form's status bar
+        /// shows the resulting ConnectionMode.
+        /// </summary>
+        public override int Initialize()
+        {
+            InitializeAcq();
+            CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.OrBasedOnVoltage;
+
+            mModuleForm = new QamModuleForm();
+            string Id = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.Id].ToString();
+            mModuleForm.SetStatusBarText(ConnectionMode, Id);
+            mControls.Add(mModuleForm);
+
+            return 0;
+        }
+
+        protected override void InitializeAcq()
+        {
+            mAcqFactory = new CyriNiaAcqFactory( 9100);
+
+            // Simulation mode asked for up front builds the functionality in simulation mode from
+            // the start.
+            if (ConnectionMode == ModuleConnectionMode.SimulationMode)
+                mFunctionality = new QamFunctionality(mAcqFactory, true);
+            else
+                mFunctionality = new QamFunctionality(mAcqFactory);
+
+            // Disconnected is fatal; the app is asked to close.
+            if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Disconnected)
+                throw new Acq.CloseAppRequest();
+
+            // When the hardware is contended or held by another application, the module falls back
+            // to simulation. Any other state leaves ConnectionMode as it was.
+            if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Contention || ((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.BusyWithAnotherApplication)
+                ConnectionMode = ModuleConnectionMode.SimulationMode;
+            else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.NoContention)
+                ConnectionMode = ModuleConnectionMode.NormalMode;
+
+
+            ((QamFunctionality)mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
+            // The handler is attached before Start so no state change is missed.
+            mFunctionality.Start();
+            base.InitializeAcq();
+        }
+
+
+
+        /// <summary>
+        /// Updates only the status bar. ConnectionMode itself is left unchanged, and states other
+        /// than Contention and NoContention are ignored.
+        /// </summary>
+        protected void ConnectionStateChanged(object sender, EventArgs e)
+        {
+
+            if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Contention)
+                mModuleForm.SetStatusBarText(ModuleConnectionMode.SimulationMode, "");
+            else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.NoContention)
+            {
+                string Id = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.Id].ToString();
+                mModuleForm.SetStatusBarText(ConnectionMode, Id);
+                mModuleForm.SetStatusBarText(ModuleConnectionMode.NormalMode, Id);
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace RaltaLia.SoltaDex
+{
+    public class NAMESPACE
+    {
+        public NAMESPACE()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace RaltaLia.Instruments.MelvaVan
+{
+    /// <summary>
+    /// Namespace class.
+    /// </summary>
+    public class NAMESPACE
+    {
+    }
+}
