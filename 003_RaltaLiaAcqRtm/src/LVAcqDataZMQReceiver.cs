@@ -14,17 +14,15 @@ namespace RaltaLia.Acq.Rtm
         protected LVAcqDataRouter mRtmDataRouter = null;
         protected LVAcqDataVirtualBuffer mDataBuffer = null;
         public event EventHandler ConnectionTcpClose;
-        public NetMQContext context;
         public SubscriberSocket subSocket;
 
-        public Poller poller;
+        public NetMQPoller poller;
         public Thread pollerThread;
 
         public LVAcqDataZMQReceiver()
         {           
-            context = NetMQContext.Create ();
-            subSocket = context.CreateSubscriberSocket ();
-            poller = new Poller ();
+            subSocket = new SubscriberSocket();
+            poller = new NetMQPoller();
             mDataBuffer = new LVAcqDataVirtualBuffer();
             mRtmDataRouter = new LVAcqDataRouter(mDataBuffer);
         }
@@ -33,8 +31,8 @@ namespace RaltaLia.Acq.Rtm
         {
             // A fresh socket and poller are created on every call, so the Stop below acts on the
             // new poller, not the one already running.
-            subSocket = context.CreateSubscriberSocket();
-            poller = new Poller();
+            subSocket = new SubscriberSocket();
+            poller = new NetMQPoller();
             if (pollerThread != null)
             {
                 if (pollerThread.ThreadState == ThreadState.Running)
@@ -49,7 +47,7 @@ namespace RaltaLia.Acq.Rtm
                 subSocket.Connect("tcp://" + hostIp +":"+ port);
                 // An empty topic subscribes to every message.
                 subSocket.Subscribe("");
-                poller.AddSocket(subSocket);
+                poller.Add(subSocket);
                 pollerThread = new Thread(polling);
                 pollerThread.Start();
             }
@@ -73,10 +71,10 @@ namespace RaltaLia.Acq.Rtm
             // poller is stopped.
             subSocket.ReceiveReady += (s, a) =>
             {
-                byte [] data = a.Socket.Receive();
+                byte [] data = a.Socket.ReceiveFrameBytes();
                 mRtmDataRouter.ProcessData(data, data.Length); 
             };
-            poller.Start();
+            poller.Run();
         }
 
     }

@@ -10,7 +10,6 @@ using RaltaLia.Localization;
 using RaltaLia.Util;
 using RaltaLia.Windows.Forms;
 using System.Reflection;
-using RaltaLia.CyriNia.MelvoTo;
 using RaltaLia;
 
 #endregion

@@ -4,12 +4,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using RaltaLia.Utility.AcqDataItemDispatcher;
-using RaltaLia.PelnoTix;
 using RaltaLia.CyriNia;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Windows.GuiComponents;
-using RaltaLia.Windows.Tabular;
 using RaltaLia.Localization;
 
 namespace RaltaLia.CyriNia.SyvoRix

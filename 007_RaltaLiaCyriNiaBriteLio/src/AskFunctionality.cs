@@ -3,8 +3,6 @@ using RaltaLia.AcqInterfaces;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.CyriNia;
 using RaltaLia.CyriNia.BriteLio;
-using RaltaLia.LVParameters;
-using RaltaLia.CyriNia.BriteLio.Resources.Translation;
 using RaltaLia.Acq;
 
 namespace RaltaLia.CyriNia.BriteLio{

@@ -12,13 +12,11 @@ using RaltaLia;
 using RaltaLia.Util;
 using RaltaLia.Acq;
 using RaltaLia.Acq.Rtm;
-using RaltaLia.Db;
 using RaltaLia.Drawing;
 using RaltaLia.X;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Windows.GuiComponents;
 using RaltaLia.Localization;
-using RaltaLia.BriteLioPIP;
 
 namespace RaltaLia.CyriNia.BriteLio
 {

@@ -4,7 +4,6 @@ using RaltaLia;
 using RaltaLia.X;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.Acq;
-using RaltaLia.Acq.Rtm.DcIntervention;
 
 namespace RaltaLia.CyriNia.BriteLio
 {

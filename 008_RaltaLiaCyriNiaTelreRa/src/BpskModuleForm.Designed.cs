@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using RaltaLia.Localization;
-using RaltaLia.Windows.Drawing;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Windows.GuiComponents;
 

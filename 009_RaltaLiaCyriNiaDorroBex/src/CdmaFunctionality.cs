@@ -3,7 +3,6 @@ using System.Collections;
 using RaltaLia.Acq;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.AcqInterfaces;
-using RaltaLia.CyriNia.DorroBex.Resources.Translation;
 
 namespace RaltaLia.CyriNia.DorroBex
 {

@@ -6,14 +6,10 @@ using System.Threading;
 using RaltaLia;
 using RaltaLia.Acq;
 using RaltaLia.CyriNia;
-using RaltaLia.CyriNia.DorroBex.Pip;
-using RaltaLia.CyriNia.DorroBex.Pip.States.COM;
-using RaltaLia.CyriNia.TaldaLor;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Localization;
 using RaltaLia.Windows;
-using RaltaLia.Windows.Gui.Util.XmlGui;
 using RaltaLia.Windows.GuiComponents;
 using RaltaLia.Drawing;
 

@@ -5,13 +5,9 @@ using System.Threading;
 
 using RaltaLia.Acq;
 using RaltaLia.CyriNia;
-using RaltaLia.CyriNia.DorroBex.Pip;
-using RaltaLia.CyriNia.TaldaLor;
-using RaltaLia.CyriNia.DorroBex.Pip.States.COM;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Localization;
 using RaltaLia.Windows;
-using RaltaLia.Windows.Gui.Util.XmlGui;
 using RaltaLia.Windows.GuiComponents;
 
 namespace RaltaLia.CyriNia.DorroBex

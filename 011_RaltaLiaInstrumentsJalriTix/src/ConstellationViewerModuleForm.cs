@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using RaltaLia.Localization;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Windows.GuiComponents;
-using RaltaLia.Windows.GuiComponents.Properties;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Diagnostics;
 using System.Drawing.Printing;

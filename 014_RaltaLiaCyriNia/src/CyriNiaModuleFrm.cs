@@ -19,7 +19,6 @@ using RaltaLia.Windows.GuiComponents;
 using RaltaLia.Util;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.Acq;
-using RaltaLia.SoftwareUpdaterClient;
 
 namespace RaltaLia.CyriNia
 {

@@ -7,7 +7,7 @@ using RaltaLia.Windows.GuiComponents;
 
 namespace RaltaLia.CyriNia
 {
-	public class DrawingCmDocument : LVDrawingDocument
+	public class DrawingCmDocument : LVTpDrawingDocument
 	{
 		/// <summary>
 		/// Static fields are initialized before any instance field, so these initializers can use

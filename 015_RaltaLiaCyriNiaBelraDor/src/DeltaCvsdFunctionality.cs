@@ -1,16 +1,9 @@
 using System;
 using System.Windows.Forms;
 using RaltaLia.CyriNia.BelraDor.Resources.Translation;
-using RaltaLia.Acq.Trigger.Conditions;
 using RaltaLia.Acq;
 using RaltaLia.AcqInterfaces;
-using RaltaLia.Acq.Utilities;
 using WeifenLuo.WinFormsUI.Docking;
-using RaltaLia.CyriNia.GeneratorSettings;
-using RaltaLia.QgContainer.Interfaces;
-using RaltaLia.QgPresenter;
-using RaltaLia.Acq.Math;
-using RaltaLia.CyriNiaPIP;
 using RaltaLia.Acq.Rtm;
 
 namespace RaltaLia.CyriNia.BelraDor

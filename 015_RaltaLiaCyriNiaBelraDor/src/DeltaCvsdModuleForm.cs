@@ -5,26 +5,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Threading;
-using RaltaLia.LVInstruments;
-using RaltaLia.LVInstruments.Communication;
 using RaltaLia.Localization;
-using RaltaLia.Resources;
 using RaltaLia.Drawing;
-using RaltaLia.Windows.Forms.Drawing;
-using RaltaLia.Windows.Forms.Drawing.LVInstruments;
-using RaltaLia.LVInstrumentModules;
 using System.Resources;
-using RaltaLia.LVAcqInstruments;
 using RaltaLia.CyriNia;
 using System.Drawing.Design;
-using RaltaLia.LVModularApp;
 using RaltaLia.Util;
 using RaltaLia.Windows.GuiComponents;
 using RaltaLia.Acq;
-using RaltaLia.Windows.GuiComponents.Grapher;
-using RaltaLia.Windows.GuiComponents.SpanCtrl;
 using RaltaLia.Acq.Rtm;
-using RaltaLia.CyriNia.BelraDorPIP;
 
 namespace RaltaLia.CyriNia.BelraDor
 {

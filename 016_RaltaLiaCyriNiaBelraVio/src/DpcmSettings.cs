@@ -7,7 +7,6 @@ using RaltaLia.Util;
 using RaltaLia.Acq;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.CyriNia;
-using RaltaLia.CyriNia.BelraVioPIP;
 
 namespace RaltaLia.CyriNia.BelraVio
 {

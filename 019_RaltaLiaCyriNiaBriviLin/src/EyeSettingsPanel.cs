@@ -10,7 +10,6 @@ namespace RaltaLia.CyriNia.BriviLin
 	using RaltaLia.Windows.GuiComponents;
 	using RaltaLia.Windows.Forms;
 
-	using LVEyePIP;
 
 	/// <summary>
 	/// Summary description for EyeSettings.

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Xsl;
 using System.Windows.Forms;
-using LVEyePIP;
 using RaltaLia;
 using RaltaLia.Util;
 using RaltaLia.Drawing;

@@ -2,7 +2,6 @@ using RaltaLia.Acq;
 using RaltaLia.AcqInterfaces;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.Localization;
-using RaltaLia.Localization.Translation;
 using RaltaLia.CyriNia.NorvoRo.Resources.Translation;
 using System.Collections;
 

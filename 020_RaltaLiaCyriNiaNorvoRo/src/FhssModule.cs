@@ -3,7 +3,6 @@ using RaltaLia;
 using RaltaLia.Acq;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.Util;
-using RaltaLia.CyriNia.NorvoRoPIP;
 
 namespace RaltaLia.CyriNia.NorvoRo
 {

@@ -15,7 +15,6 @@ using RaltaLia.Localization;
 using RaltaLia.Drawing;
 using RaltaLia.X;
 using RaltaLia.CyriNia;
-using RaltaLia.CyriNia.NorvoRoPIP;
 
 
 namespace RaltaLia.CyriNia.NorvoRo

@@ -5,7 +5,6 @@ using RaltaLia;
 using RaltaLia.Acq;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.CyriNia;
-using RaltaLia.CyriNia.NorvoRo.NorvoRoPIP;
 
 namespace RaltaLia.CyriNia.NorvoRo
 {

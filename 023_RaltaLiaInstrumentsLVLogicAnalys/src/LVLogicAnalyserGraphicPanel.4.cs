@@ -1,14 +1,9 @@
 using System;
 using System.Windows.Forms;
 using RaltaLia.Instruments.LVLogicAnalyser.Properties;
-using RaltaLia.Debug;
-using RaltaLia.Instruments.LVLogicAnalyser.Form;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Localization;
 using WeifenLuo.WinFormsUI.Docking;
-using RaltaLia.Exceptions;
-using RaltaLia.Model;
-using RaltaLia.Instruments.LVLogicAnalyser.Celib;
 
 
 namespace RaltaLia.Instruments.LVLogicAnalyser

@@ -21,7 +21,7 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
     /// <summary>
     ///		Graphic panel of the logic analyser.
     /// </summary>
-    public partial class LVLogicAnalyserGraphicPanel : WeifenLuo.WinFormsUI.Docking.DockContent, ITranslatableContainer
+    public partial class LVLogicAnalyserGraphicPanel : DockContent, ITranslatableContainer
     {
         /// <summary>
         /// Builds the panel's controls. The graphic panel is added last, so it sits beneath the

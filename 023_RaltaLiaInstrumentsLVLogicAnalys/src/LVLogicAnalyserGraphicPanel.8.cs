@@ -243,7 +243,6 @@ namespace RaltaLia.Instruments.LVLogicAnalyser {
     /// Delegates for marshalling text, flag, integer and refresh updates onto the UI thread through
     /// Invoke.
     /// </summary>
-    private delegate void SetTextCallback(string text);
     private delegate void SetBoolCallback(bool val);
     private delegate void SetIntCallback(int val);
     private delegate void RefreshCallback();

@@ -11,7 +11,7 @@ using RaltaLia.Windows.Forms;
 namespace RaltaLia.Instruments.LVLogicAnalyser
 {
 	// LVLogicAnalyserGraphicPanel	
-	public partial class LVLogicAnalyserGraphicPanel : WeifenLuo.WinFormsUI.Docking.DockContent, ITranslatableContainer
+	public partial class LVLogicAnalyserGraphicPanel : DockContent, ITranslatableContainer
 	{
 		private RaltaLia.Windows.Forms.LVCheckBox bit7Symbol2Btn;
 		private RaltaLia.Windows.Forms.LVCheckBox bit6Symbol2Btn;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using RaltaLia.Drawing;
 using RaltaLia.Acq;
-using RaltaLia.CyriNia.DorlaNiaPIP;
 
 namespace RaltaLia.CyriNia.DorlaNia
 {

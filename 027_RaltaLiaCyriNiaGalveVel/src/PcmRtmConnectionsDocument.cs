@@ -14,7 +14,6 @@ namespace RaltaLia.CyriNia.GalveVel
 	using RaltaLia.Localization;
 	using RaltaLia.Util;
 	using RaltaLia.X;
-	using RaltaLia.Drawing.Export;
     using RaltaLia.Windows.Forms;
     using RaltaLia.Windows.GuiComponents;
 

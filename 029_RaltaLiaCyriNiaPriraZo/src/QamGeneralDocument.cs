@@ -10,7 +10,6 @@ using System.Threading;
 using RaltaLia;
 using RaltaLia.CyriNia;
 using RaltaLia.Localization;
-using RaltaLia.Widgets;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Windows;
 using RaltaLia.Windows.GuiComponents;

@@ -10,7 +10,6 @@ using RaltaLia;
 using RaltaLia.Localization;
 using RaltaLia.Util;
 using RaltaLia.Drawing;
-using RaltaLia.Functionality;
 using RaltaLia.Windows.GuiComponents;
 using RaltaLia.Windows.Forms;
 using MouseEvent = RaltaLia.Windows.GuiComponents.MouseEvent;

@@ -5,7 +5,7 @@ namespace RaltaLia.Instruments.LVScope {
     using System.Windows.Forms;
     using RaltaLia.Localization;
     using RaltaLia.Windows.Forms;
-    public partial class LVScopeGraphicPanel : WeifenLuo.WinFormsUI.Docking.DockContent, ITranslatableContainer {
+    public partial class LVScopeGraphicPanel : DockContent, ITranslatableContainer {
         /// <summary>
         /// Prints the graph in black by recolouring every drawn item, printing, then recolouring
         /// from the colour settings. The restore step reads the current settings rather than the

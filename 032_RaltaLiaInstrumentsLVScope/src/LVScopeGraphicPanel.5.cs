@@ -8,7 +8,7 @@ using Orientation = RaltaLia.Windows.Forms.Orientation;
 
 namespace RaltaLia.Instruments.LVScope
 {
-	public partial class LVScopeGraphicPanel : WeifenLuo.WinFormsUI.Docking.DockContent, ITranslatableContainer
+	public partial class LVScopeGraphicPanel : DockContent, ITranslatableContainer
 	{
 		/// <summary>
 		/// Called when the form is loaded - do the initialization

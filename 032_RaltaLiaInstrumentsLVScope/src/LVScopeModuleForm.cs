@@ -11,7 +11,6 @@ using System.Runtime.InteropServices;
 using RaltaLia;
 using RaltaLia.Localization;
 using RaltaLia.Windows.Forms;
-using RaltaLia.Instruments.LVScope.Resources.Translation;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace RaltaLia.Instruments.LVScope

@@ -149,7 +149,7 @@ namespace RaltaLia.Windows.Forms
             this.mPswdTb = new RaltaLia.Windows.Forms.LVTextBox();
             this.buttonOK = new RaltaLia.Windows.Forms.LVButton();
             this.buttonCancel = new RaltaLia.Windows.Forms.LVButton();
-            this.mLanguageProvider = new RaltaLia.Localization.LVLanguagePropertyProvider(this.components);
+            this.mLanguageProvider = new RaltaLia.Windows.Forms.LVLanguagePropertyProvider(this.components);
             this.lvGroupBox1.SuspendLayout();
             this.SuspendLayout();
             // 

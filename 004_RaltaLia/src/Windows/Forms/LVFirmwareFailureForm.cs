@@ -15,7 +15,7 @@ namespace RaltaLia.Windows.Forms
 
 		#region Visual Interface Builder Supported Members
 
-		protected RaltaLia.Localization.LVLanguagePropertyProvider mLanguageProvider;
+		protected RaltaLia.Windows.Forms.LVLanguagePropertyProvider mLanguageProvider;
 
 
 
@@ -36,7 +36,7 @@ namespace RaltaLia.Windows.Forms
 		void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.mLanguageProvider = new RaltaLia.Localization.LVLanguagePropertyProvider(components);
+			this.mLanguageProvider = new RaltaLia.Windows.Forms.LVLanguagePropertyProvider(components);
 			this.lvLabel1 = new LVLabel();
 			this.lvLabel2 = new LVLabel();
 			this.lvRadioButton1 = new LVRadioButton();

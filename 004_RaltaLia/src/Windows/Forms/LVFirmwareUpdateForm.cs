@@ -18,7 +18,7 @@ namespace RaltaLia.Windows.Forms
 
 		#region Visual Interface Builder Supported Members
 
-		protected RaltaLia.Localization.LVLanguagePropertyProvider mLanguageProvider;
+		protected RaltaLia.Windows.Forms.LVLanguagePropertyProvider mLanguageProvider;
 
 		#endregion
 
@@ -33,7 +33,7 @@ namespace RaltaLia.Windows.Forms
 		{
 			this.components = new System.ComponentModel.Container();
 			this.mTimer = new System.Windows.Forms.Timer(this.components);
-			this.mLanguageProvider = new RaltaLia.Localization.LVLanguagePropertyProvider(this.components);
+			this.mLanguageProvider = new RaltaLia.Windows.Forms.LVLanguagePropertyProvider(this.components);
 			this.mGroupBox = new RaltaLia.Windows.Forms.LVGroupBox();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();

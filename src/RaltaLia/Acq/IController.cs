@@ -1,0 +1,6 @@
+namespace RaltaLia.Acq
+{
+	public interface IController
+	{
+	}
+}

@@ -1,0 +1,4 @@
+namespace RaltaLia.Acq
+{
+	public delegate void UpdateData(LVAcqData[] aData);
+}

@@ -1,0 +1,8 @@
+namespace RaltaLia.CyriNia.BelraVio
+{
+	public enum ShownConnections
+	{
+		Hide,
+		Default
+	}
+}

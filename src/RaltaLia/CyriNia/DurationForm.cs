@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia
+{
+	public class DurationForm : RaltaLia.Windows.Forms.LVForm
+	{
+	}
+}

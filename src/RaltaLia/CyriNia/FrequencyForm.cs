@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia
+{
+	public class FrequencyForm : RaltaLia.Windows.Forms.LVForm
+	{
+	}
+}

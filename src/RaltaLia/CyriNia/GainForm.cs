@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia
+{
+	public class GainForm : RaltaLia.Windows.Forms.LVForm
+	{
+	}
+}

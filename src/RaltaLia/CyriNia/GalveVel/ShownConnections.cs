@@ -1,0 +1,10 @@
+namespace RaltaLia.CyriNia.GalveVel
+{
+	public enum ShownConnections
+	{
+		Hide,
+		Default,
+		Filtering,
+		DualInput
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia
+{
+	public class LevelForm : RaltaLia.Windows.Forms.LVForm
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia
+{
+	public class SlopeForm : RaltaLia.Windows.Forms.LVForm
+	{
+	}
+}

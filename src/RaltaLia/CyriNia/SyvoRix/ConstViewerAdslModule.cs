@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia.SyvoRix
+{
+	public class ConstViewerAdslModule
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia.SyvoRix.ExpAnalysis
+{
+	public class DecimationFiles_StorageGroup
+	{
+	}
+}

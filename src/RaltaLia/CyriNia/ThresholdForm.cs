@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia
+{
+	public class ThresholdForm : RaltaLia.Windows.Forms.LVForm
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia
+{
+	public struct st_specifications_tp
+	{
+	}
+}

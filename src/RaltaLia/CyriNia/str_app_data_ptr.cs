@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia
+{
+	public struct str_app_data_ptr
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.CyriNia
+{
+	public struct str_spectrum
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.Drawing
+{
+	public class LVTestPoint : LVVectorObject
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia
+{
+	public interface IPropertyEventReceiver
+	{
+	}
+}

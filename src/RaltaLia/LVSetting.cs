@@ -1,0 +1,196 @@
+using System;
+
+namespace RaltaLia
+{
+	/// <summary>
+	/// One value of a module or an instrument, with its id, its type, the rules that a new value
+	/// must pass and the texts that a settings panel shows for it. Every accepted value raises
+	/// <see cref="SettingChanged"/>.
+	/// </summary>
+	[Serializable]
+	public class LVSetting
+	{
+		protected object mValue;
+		protected int mId;
+		protected Type mType;
+		protected string mName;
+		protected string mCategory;
+		protected string mDescription;
+		protected LVSettingCategory[] mCategories;
+		protected IPersistor[] mPersistors;
+		protected IValidater[] mValidaters;
+		protected string mTypeConverter;
+		protected object mTag;
+
+		/// <summary>
+		/// Raised after a new value is accepted; the sender is the setting.
+		/// </summary>
+		[field: NonSerialized]
+		public event EventHandler SettingChanged;
+
+		public LVSetting(object value, int id, Type type)
+			: this(value, id, null, null, null, type, null, null, null)
+		{
+		}
+
+		public LVSetting(object value, int id, Type type, IValidater[] validaters)
+			: this(value, id, null, null, null, type, null, null, validaters)
+		{
+		}
+
+		public LVSetting(object value, int id, string name, string category, string description, Type type,
+			LVSettingCategory[] categories, IPersistor[] persistors, params IValidater[] validaters)
+			: this(value, id, name, category, description, type, categories, persistors, validaters, null)
+		{
+		}
+
+		/// <param name="typeConverter">Assembly-qualified name of the type converter a settings panel edits the value with.</param>
+		public LVSetting(object value, int id, string name, string category, string description, Type type,
+			LVSettingCategory[] categories, IPersistor[] persistors, IValidater[] validaters, string typeConverter)
+		{
+			mId = id;
+			mName = name;
+			mCategory = category;
+			mDescription = description;
+			mType = type;
+			mCategories = categories != null ? categories : new LVSettingCategory[0];
+			mPersistors = persistors != null ? persistors : new IPersistor[0];
+			mValidaters = validaters != null ? validaters : new IValidater[0];
+			mTypeConverter = typeConverter;
+			mValue = Convert(value, type);
+		}
+
+		#region Properties
+		/// <summary>
+		/// Gets or sets the value. A value that a rule refuses throws <see cref="ArgumentException"/>
+		/// and leaves the setting as it was.
+		/// </summary>
+		public object Value
+		{
+			get { return mValue; }
+			set
+			{
+				foreach (IValidater validater in mValidaters)
+				{
+					if (validater != null && !validater.Validate(value))
+					{
+						throw new ArgumentException("Invalid value " + value + " for setting " + (mName != null ? mName : mId.ToString()));
+					}
+				}
+				mValue = Convert(value, mType);
+				foreach (IPersistor persistor in mPersistors)
+				{
+					if (persistor != null)
+					{
+						persistor.Persist(this);
+					}
+				}
+				if (SettingChanged != null)
+				{
+					SettingChanged(this, EventArgs.Empty);
+				}
+			}
+		}
+
+		public int Id
+		{
+			get { return mId; }
+		}
+
+		public Type Type
+		{
+			get { return mType; }
+		}
+
+		/// <summary>
+		/// Gets the translation key of the name shown for the setting.
+		/// </summary>
+		public string Name
+		{
+			get { return mName; }
+		}
+
+		/// <summary>
+		/// Gets the translation key of the group the setting is shown in.
+		/// </summary>
+		public string Category
+		{
+			get { return mCategory; }
+		}
+
+		public string Description
+		{
+			get { return mDescription; }
+		}
+
+		/// <summary>
+		/// Gets the sections of a settings panel that show the setting.
+		/// </summary>
+		public LVSettingCategory[] Categories
+		{
+			get { return mCategories; }
+		}
+
+		public IValidater[] Validaters
+		{
+			get { return mValidaters; }
+		}
+
+		public string TypeConverter
+		{
+			get { return mTypeConverter; }
+		}
+
+		public object Tag
+		{
+			get { return mTag; }
+			set { mTag = value; }
+		}
+		#endregion
+
+		/// <summary>
+		/// Tells whether the setting is shown in the section <paramref name="category"/>.
+		/// </summary>
+		public bool IsInCategory(LVSettingCategory category)
+		{
+			foreach (LVSettingCategory c in mCategories)
+			{
+				if (c != null && category != null && c.Name == category.Name)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public override string ToString()
+		{
+			return mValue != null ? mValue.ToString() : "";
+		}
+
+		/// <summary>
+		/// Converts <paramref name="value"/> to <paramref name="type"/>: numbers between numeric
+		/// types, numbers and names to enums, and texts to numbers.
+		/// </summary>
+		public static object Convert(object value, Type type)
+		{
+			if (value == null || type == null || type.IsInstanceOfType(value))
+			{
+				return value;
+			}
+			if (type.IsEnum)
+			{
+				if (value is string)
+				{
+					return Enum.Parse(type, (string)value);
+				}
+				return Enum.ToObject(type, System.Convert.ToInt64(value));
+			}
+			if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
+			{
+				return System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+			}
+			throw new InvalidCastException("Cannot convert " + value.GetType().Name + " to " + type.Name);
+		}
+	}
+}

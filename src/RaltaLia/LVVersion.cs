@@ -1,0 +1,6 @@
+namespace RaltaLia
+{
+	public class LVVersion
+	{
+	}
+}

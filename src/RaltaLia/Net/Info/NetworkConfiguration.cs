@@ -1,0 +1,6 @@
+namespace RaltaLia.Net.Info
+{
+	public class NetworkConfiguration
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.Net
+{
+	public class LVTcpClient : LVTcpBase
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.SignalMaster
+{
+	public class LVSMManager
+	{
+	}
+}

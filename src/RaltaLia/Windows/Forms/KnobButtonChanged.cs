@@ -1,0 +1,4 @@
+namespace RaltaLia.Windows.Forms
+{
+	public delegate void KnobButtonChanged(KnobButtonEventArgs e);
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.Windows.Forms
+{
+	public class KnobButtonEventArgs : System.EventArgs
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.Windows.Forms
+{
+	public class LVAboutForm : LVForm
+	{
+	}
+}

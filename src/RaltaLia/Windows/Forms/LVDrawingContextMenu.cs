@@ -1,0 +1,6 @@
+namespace RaltaLia.Windows.Forms
+{
+	public class LVDrawingContextMenu : System.Windows.Forms.ContextMenu
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.Windows.Forms
+{
+	public class LVGroupBox : System.Windows.Forms.GroupBox
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.Windows.Forms
+{
+	public class LVModuleMenu : System.Windows.Forms.MainMenu
+	{
+	}
+}

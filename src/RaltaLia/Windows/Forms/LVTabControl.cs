@@ -1,0 +1,6 @@
+namespace RaltaLia.Windows.Forms
+{
+	public class LVTabControl : System.Windows.Forms.TabControl
+	{
+	}
+}

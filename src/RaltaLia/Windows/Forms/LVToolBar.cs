@@ -1,0 +1,6 @@
+namespace RaltaLia.Windows.Forms
+{
+	public class LVToolBar : System.Windows.Forms.ToolBar
+	{
+	}
+}

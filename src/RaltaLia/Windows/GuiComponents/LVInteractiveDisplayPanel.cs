@@ -1,0 +1,9 @@
+namespace RaltaLia.Windows.GuiComponents
+{
+	public class LVInteractiveDisplayPanel : LVAdvancedDisplayPanel
+	{
+		public class LVProbeImage
+		{
+		}
+	}
+}

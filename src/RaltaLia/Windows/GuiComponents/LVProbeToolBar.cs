@@ -1,0 +1,6 @@
+namespace RaltaLia.Windows.GuiComponents
+{
+	public class LVProbeToolBar : System.Windows.Forms.ToolBar
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RaltaLia.Windows.GuiComponents
+{
+	public class LVPswdDlg : RaltaLia.Windows.Forms.LVForm
+	{
+	}
+}

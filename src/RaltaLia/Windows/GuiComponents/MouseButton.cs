@@ -1,0 +1,6 @@
+namespace RaltaLia.Windows.GuiComponents
+{
+	public enum MouseButton
+	{
+	}
+}
