@@ -133,6 +133,14 @@ namespace RaltaLia
 		#endregion
 
 		/// <summary>
+		/// Gets the handle of the window that owns the application's windows, or zero.
+		/// </summary>
+		public virtual IntPtr GetWndParent()
+		{
+			return IntPtr.Zero;
+		}
+
+		/// <summary>
 		/// Gets the administration settings of the RTM; programs that use them override this.
 		/// </summary>
 		public virtual LVXmlFileSettings GetXMLAdminSettings()

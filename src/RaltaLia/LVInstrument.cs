@@ -27,7 +27,7 @@ namespace RaltaLia
 		/// <summary>
 		/// Gets the handle of the parent window, or zero when the instrument runs alone.
 		/// </summary>
-		public IntPtr GetWndParent()
+		public override IntPtr GetWndParent()
 		{
 			return mWndParent;
 		}

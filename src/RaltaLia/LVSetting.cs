@@ -33,7 +33,7 @@ namespace RaltaLia
 		{
 		}
 
-		public LVSetting(object value, int id, Type type, IValidater[] validaters)
+		public LVSetting(object value, int id, Type type, params IValidater[] validaters)
 			: this(value, id, null, null, null, type, null, null, validaters)
 		{
 		}
@@ -41,6 +41,12 @@ namespace RaltaLia
 		public LVSetting(object value, int id, string name, string category, string description, Type type,
 			LVSettingCategory[] categories, IPersistor[] persistors, params IValidater[] validaters)
 			: this(value, id, name, category, description, type, categories, persistors, validaters, null)
+		{
+		}
+
+		/// <param name="sections">Names of the sections of a settings panel that show the setting.</param>
+		public LVSetting(object value, int id, string name, string category, string description, Type type, string[] sections)
+			: this(value, id, name, category, description, type, ToCategories(sections), null, new IValidater[0], null)
 		{
 		}
 
@@ -166,6 +172,20 @@ namespace RaltaLia
 		public override string ToString()
 		{
 			return mValue != null ? mValue.ToString() : "";
+		}
+
+		private static LVSettingCategory[] ToCategories(string[] sections)
+		{
+			if (sections == null)
+			{
+				return null;
+			}
+			LVSettingCategory[] categories = new LVSettingCategory[sections.Length];
+			for (int i = 0; i < sections.Length; i++)
+			{
+				categories[i] = new LVSettingCategory(sections[i]);
+			}
+			return categories;
 		}
 
 		/// <summary>
