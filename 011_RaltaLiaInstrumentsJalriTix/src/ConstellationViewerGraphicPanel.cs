@@ -365,7 +365,7 @@ namespace RaltaLia.Instruments.JalriTix
             this.xCursor.DrawTriangles = false;
             // This yellow is replaced a few lines below by the colour from the cursors setting.
             this.xCursor.ItemColor = Color.Yellow;
-            this.xCursor.Orientation   = LVGraphicCursor.CursorOrientation.HORIZONTAL;
+            this.xCursor.Orientation   = LVGraphicCursor.CursorOrientation.VERTICAL;
             this.xCursor.Position      = 0.0F;
             this.xCursor.ItemColor = (Color)set1[ConstellationViewerSettings.Setting.CursorsColor].Value;
 
@@ -375,7 +375,7 @@ namespace RaltaLia.Instruments.JalriTix
             this.yCursor.CursorWidth = 1.0F;
             this.yCursor.DrawTriangles = false;
             this.yCursor.ItemColor = Color.Yellow;
-            this.yCursor.Orientation   = LVGraphicCursor.CursorOrientation.VERTICAL;
+            this.yCursor.Orientation   = LVGraphicCursor.CursorOrientation.HORIZONTAL;
             this.yCursor.Position      = 0.0F;
             this.yCursor.ItemColor = (Color)set1[ConstellationViewerSettings.Setting.CursorsColor].Value;
 

@@ -238,27 +238,27 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 			graphicPanel.Print(e.Graphics, offset, dims);
 
 			// Then restore the Display colors
-			graphicHAxis.ItemColor = clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
-			graphicHAxis.TextColor = clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
+			graphicHAxis.ItemColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
+			graphicHAxis.TextColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
 
-			graphicClockGrid.BorderColor = clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
-			graphicClockGrid.ItemColor = clrSettings[LVLogicAnalyserColorSettings.Setting.ClockGridColor].Value;
+			graphicClockGrid.BorderColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
+			graphicClockGrid.ItemColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.ClockGridColor].Value;
 
-			graphicBitsGrid.BorderColor = clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
-			graphicBitsGrid.ItemColor = clrSettings[LVLogicAnalyserColorSettings.Setting.BitsGridColor].Value;
+			graphicBitsGrid.BorderColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
+			graphicBitsGrid.ItemColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.BitsGridColor].Value;
 
-			graphicGridRight.BorderColor = clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
-			graphicGridRight.ItemColor = clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
+			graphicGridRight.BorderColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
+			graphicGridRight.ItemColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.FrameColor].Value;
 
-			cursorX.ItemColor = clrSettings[LVLogicAnalyserColorSettings.Setting.CursorXColor].Value;
-			cursorY.ItemColor = clrSettings[LVLogicAnalyserColorSettings.Setting.CursorYColor].Value;
+			cursorX.ItemColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.CursorXColor].Value;
+			cursorY.ItemColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.CursorYColor].Value;
 
-			curveClock.ItemColor = clrSettings[LVLogicAnalyserColorSettings.Setting.ClockColor].Value;
+			curveClock.ItemColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.ClockColor].Value;
 			for (int i = 0; i < 8; i++)
-				curveBits[i].ItemColor = clrSettings[LVLogicAnalyserColorSettings.Setting.BitsColor].Value;
+				curveBits[i].ItemColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.BitsColor].Value;
 
 			for (int i = 0; i < 2; i++)
-				curveSymbols[i].ItemColor = clrSettings[LVLogicAnalyserColorSettings.Setting.SymbolsColor].Value;
+				curveSymbols[i].ItemColor = (Color)clrSettings[LVLogicAnalyserColorSettings.Setting.SymbolsColor].Value;
 		}
 	}
 }

@@ -354,7 +354,7 @@ namespace RaltaLia.Instruments.MelvaVan
             this.curveVAxis.Min = -6.0f;
             this.curveVAxis.Max = 0;
             this.curveVAxis.Spacing = 1;
-            this.curveVAxis.Orientation = RaltaLia.Windows.Forms.Orientation.HORIZONTAL;
+            this.curveVAxis.Orientation = RaltaLia.Windows.Forms.Orientation.VERTICAL;
             this.curveVAxis.DoDraw = false;
 
             //y=-6 -> log=0    y=0->log=6 => dif=6   lin=1 => power -5=> point=-6
@@ -363,7 +363,7 @@ namespace RaltaLia.Instruments.MelvaVan
             // maxFrequency / Max.
             this.curveHAxis.Max = NBR_DISPLAYED_POINTS;     //300 px wide in gui
             this.curveHAxis.Spacing = 1;
-            this.curveHAxis.Orientation = RaltaLia.Windows.Forms.Orientation.VERTICAL;
+            this.curveHAxis.Orientation = RaltaLia.Windows.Forms.Orientation.HORIZONTAL;
             this.curveHAxis.DoDraw = false;
 
             this.curveFreqAxis.Min = 0;

@@ -118,6 +118,15 @@ namespace RaltaLia.Localization
 		}
 
 		/// <summary>
+		/// Gets the text of <paramref name="key"/> from the translation resources of the assembly
+		/// of <paramref name="type"/>, or the key itself when there is none.
+		/// </summary>
+		public static string GetText(string key, Type type)
+		{
+			return GetText(key, type.Assembly);
+		}
+
+		/// <summary>
 		/// Gets the text of <paramref name="key"/> in the current language from
 		/// <paramref name="resources"/>, or the key itself when there is none.
 		/// </summary>
