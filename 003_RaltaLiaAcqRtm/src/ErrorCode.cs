@@ -15,6 +15,8 @@ namespace RaltaLia.Acq.Rtm
 		FileNotFound,
 		FirmwareObselete,
 		InvalidDSPAdress,
-		WrongModelDeclared
+		WrongModelDeclared,
+		TcpKillPortOutOfRange,
+		pswdEntryRejected
 	};
 }

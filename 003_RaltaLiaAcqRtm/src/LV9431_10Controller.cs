@@ -90,11 +90,11 @@ namespace RaltaLia.Acq.Rtm
 			// All manager objects come from a single connection, so they act on whatever board
 			// that connection has open.
 			mSmConnection = mSmLib.CreateConnection();
-			mSmRessource = (LVRessource)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.LVSM_RESSOURCE);
-			mSmDsp = (LVDSP)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.LVSM_DSP);
-			mSmFpga = (LVFPGA)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.LVSM_FPGA);
-			mSmMcuDll = (LVMCUDLL)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.LVSM_MCUDLL);
-			mSmFlashROM = (LVFlashROM)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.LVSM_FLASHROM);
+			mSmRessource = (LVRessource)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.RESSOURCE);
+			mSmDsp = (LVDSP)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.DSP);
+			mSmFpga = (LVFPGA)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.FPGA);
+			mSmMcuDll = (LVMCUDLL)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.MCUDLL);
+			mSmFlashROM = (LVFlashROM)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.FLASHROM);
 		}
 
 		#region Destructor
@@ -172,7 +172,7 @@ namespace RaltaLia.Acq.Rtm
 			// The array is sized to mMaxDetect, so DetectV2 can report at most 25 boards.
 			LVSMDetectInfo[] detectInfo = new LVSMDetectInfo[mMaxDetect];
 			transport = new LVSMTransport();
-			transport.SetType(LVSMTransport.TransportType.LVSM_ETHERNET);
+			transport.SetType(LVSMTransport.TransportType.ETHERNET);
 			transport.SetConnectionTimeOut(1000);
 			// An all-ones address sends the detection as a broadcast to every board on the local
 			// network.
@@ -290,11 +290,11 @@ namespace RaltaLia.Acq.Rtm
 			mTransport = new LVSMTransport();
 			mInfo = new LVSMTransport[mMaxDetect];
 			ip = new byte[4];
-			SmType = LVSMConnection.SignalMasterType.LVSM_TYPE_LV9431_10;
-			ressourceStatus = LVRessource.LockStatus.LVSM_STATUS_UNLOCKED;
+			SmType = LVSMConnection.SignalMasterType.TYPE_C6XX;
+			ressourceStatus = LVRessource.LockStatus.UNLOCKED;
 			
 			// Scan the ethernet bus for signalMaster instrument
-			mTransport.SetType(LVSMTransport.TransportType.LVSM_ETHERNET);
+			mTransport.SetType(LVSMTransport.TransportType.ETHERNET);
 			
 			//Set a timeout for the detection
 			mTransport.SetConnectionTimeOut(1000);
@@ -331,7 +331,7 @@ namespace RaltaLia.Acq.Rtm
 			{
 				// The board is matched both by Ethernet transport type and by its address string,
 				// so hostIp must use the same dotted form the library returns.
-				if( (mInfo[i].GetType() == (int)LVSMTransport.TransportType.LVSM_ETHERNET) &&
+				if( (mInfo[i].GetType() == (int)LVSMTransport.TransportType.ETHERNET) &&
 					(mInfo[i].GetHisIPString() == hostIp) )
 				{
 					E160index = i;
@@ -347,7 +347,7 @@ namespace RaltaLia.Acq.Rtm
 					mSmConnection.Open(mInfo[E160index], out SmType);
 					// Check if the controler is locked by another RTM application.
 					mSmRessource.GetLock(out ressourceStatus);
-					if (ressourceStatus == LVRessource.LockStatus.LVSM_STATUS_UNLOCKED)
+					if (ressourceStatus == LVRessource.LockStatus.UNLOCKED)
 					{
 						// Lock the rtm controler
 						mSmRessource.Lock();
@@ -460,19 +460,19 @@ namespace RaltaLia.Acq.Rtm
 
 				mSmRessource.SetUser("SMC6XX-1");
 				
-				LVRessource.LockStatus ressourceStatus = LVRessource.LockStatus.LVSM_STATUS_UNLOCKED;
+				LVRessource.LockStatus ressourceStatus = LVRessource.LockStatus.UNLOCKED;
 				// Locks may be held under either user, so each user is selected in turn and its
 				// lock released if set.
 				mSmRessource.SetUser("SMELAN");
 				
 				mSmRessource.GetLock(out ressourceStatus);
-				if (ressourceStatus == LVRessource.LockStatus.LVSM_STATUS_LOCKED)
+				if (ressourceStatus == LVRessource.LockStatus.LOCKED)
 				{
 					mSmRessource.Unlock();
 				}
 				mSmRessource.SetUser("SMC6XX-1");
 				mSmRessource.GetLock(out ressourceStatus);
-				if (ressourceStatus == LVRessource.LockStatus.LVSM_STATUS_LOCKED)
+				if (ressourceStatus == LVRessource.LockStatus.LOCKED)
 				{
 					mSmRessource.Unlock();
 				}
@@ -524,7 +524,7 @@ namespace RaltaLia.Acq.Rtm
 			version = new LVSMVersion();
 			try
 			{
-				mSmRessource.GetVersion(LVRessource.VersionType.LVSM_FIRMWARE,out version);
+				mSmRessource.GetVersion(LVRessource.VersionType.MCUFIRMWARE,ref version);
 			}
 			catch (LVSMException ex)
 			{
@@ -621,17 +621,17 @@ namespace RaltaLia.Acq.Rtm
 				switch (fileType)
 				{
 					case RtmFileType.Firmware:
-						mSmFlashROM.UpgradeFlashROM(LVFlashROM.MCUFormat.LVSM_FORMAT_FIRMWARE_S19, filePath);
+						mSmFlashROM.UpgradeFlashROM(LVFlashROM.MCUFormat.MCU_SREC, filePath);
 						mWillBeUpdated = true;
 						break;
-					case RtmFileType.Out:
-						mSmDsp.Load(LVDSP.FileFormat.LVSM_FORMAT_COFF_ABS, filePath);
+					case RtmFileType.RtmServer:
+						mSmDsp.Load(LVDSP.FileFormat.COFF, filePath);
 						break;
-					case RtmFileType.Bit:
+					case RtmFileType.Bitstream:
 						mSmFpga.Load(filePath);
 						break;
-					case RtmFileType.Dll:
-						LVRessource.LockStatus ressourceStatus = LVRessource.LockStatus.LVSM_STATUS_UNLOCKED;
+					case RtmFileType.CustomDll:
+						LVRessource.LockStatus ressourceStatus = LVRessource.LockStatus.UNLOCKED;
 						LVRtmLoadedDll dll = new LVRtmLoadedDll();
 						// Names are numbered by list count. For example, with two DLLs already
 						// loaded the next one is "File0002.dll".
@@ -640,7 +640,7 @@ namespace RaltaLia.Acq.Rtm
 						// and the user is set back to "SMC6XX-1" afterwards.
 						mSmRessource.SetUser("SMELAN");
 						mSmRessource.GetLock(out ressourceStatus);
-						if (ressourceStatus == LVRessource.LockStatus.LVSM_STATUS_UNLOCKED)
+						if (ressourceStatus == LVRessource.LockStatus.UNLOCKED)
 						{
 							mSmRessource.Lock();
 						}
@@ -691,7 +691,7 @@ namespace RaltaLia.Acq.Rtm
 			try
 			{
 				LVSMVersion version = new LVSMVersion();
-				mSmRessource.GetVersion(LVRessource.VersionType.LVSM_FIRMWARE,out version);
+				mSmRessource.GetVersion(LVRessource.VersionType.MCUFIRMWARE,ref version);
 			}
 			catch(LVSMException ex)
 			{
@@ -989,7 +989,7 @@ namespace RaltaLia.Acq.Rtm
 		{	
 		    // The DSP manager is recreated after the acquisition link drops; when events are off,
 		    // this handler throws on the thread that raised the close event.
-		    mSmDsp = (LVDSP)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.LVSM_DSP);
+		    mSmDsp = (LVDSP)mSmConnection.CreateInstance(LVSMConnection.LVSMManagerType.DSP);
 		    
 			if (mbEventDrivenException)
 			{

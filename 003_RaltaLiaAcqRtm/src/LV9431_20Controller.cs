@@ -385,16 +385,16 @@ namespace RaltaLia.Acq.Rtm
                         rtm20wrapper.Load(RTM20Wrapper.FileFormat.FPGAMCS, filePath);
                         isFirmwareFile = true;
                         break;
-                    case RtmFileType.Out:
+                    case RtmFileType.RtmServer:
                         rtm20wrapper.Load(RTM20Wrapper.FileFormat.FPGAOUT, filePath);
                         break;
-                    case RtmFileType.Bit:                        
+                    case RtmFileType.Bitstream:                        
                         // The DSP is halted before loading a bit file; a DLL is loaded first and
                         // the DSP started afterwards.
                         WriteMemory(START_DSP_ADRESS, new uint[1]);
                         rtm20wrapper.Load(RTM20Wrapper.FileFormat.FPGABIT, filePath);
                         break;
-                    case RtmFileType.Dll:
+                    case RtmFileType.CustomDll:
                         rtm20wrapper.Load(RTM20Wrapper.FileFormat.DSPDLL, filePath);
                         WriteMemory(START_DSP_ADRESS, new uint[] { 0x01 });
                         break;                        

@@ -6,11 +6,12 @@ namespace RaltaLia.Acq.Rtm
     public enum RtmFileType
     {
         /// <summary>
-        /// LoadProgram treats Bit as FPGA, Out as DSP COFF, Dll as MCU DLL and Firmware as flash.
+        /// LoadProgram treats Bitstream as FPGA, RtmServer as DSP COFF, CustomDll as MCU DLL and
+        /// Firmware as flash.
         /// </summary>
-        Bit,
-        Out,
-        Dll,
+        Bitstream,
+        RtmServer,
+        CustomDll,
         Firmware
     }
 }

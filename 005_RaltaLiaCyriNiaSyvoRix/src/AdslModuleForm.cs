@@ -99,7 +99,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguageProvider);
 
 			// Initialize the DCTS toolbar.
-			LoadProbeToolBar(LVInstruments.Oscilloscope);
+			LoadProbeToolBar(LVInstruments.OSCILLOSCOPE);
 
 			//Constructs performance display form
 			if ( performanceForm == null )

@@ -493,7 +493,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 			// base sees these values.
 			LVTestPoint tp = (LVTestPoint)GetObject("TestPoint_2");
 			tp.TP = 2;
-			tp.Instruments = LVInstruments.SCOPE;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE;
 			
 			base.PrepareTps();
 		}
@@ -628,7 +628,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_284");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_285");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_286");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_287");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_287");
 			// 
 			// AdslReceiverDocument
 			// 
@@ -658,8 +658,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				{
 					// Switches and editors react to a single left click, while data points and the
 					// viewer openers react only to a left double click.
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						// Each switch case flips its setting between the two states; the
 						// SettingChanged handler then redraws the diagram, so no drawing happens
@@ -673,8 +673,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}				
 				case "RECTANGLE_30":
 				{					
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value == (int)OpenedClosedEnum.CLOSED )
 							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value = OpenedClosedEnum.OPENED;
@@ -685,8 +685,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "RECTANGLE_84":
 				{							
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value == (int)OpenedClosedEnum.CLOSED )
 							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value = OpenedClosedEnum.OPENED;
@@ -697,8 +697,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "RECTANGLE_32":
 				{
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						// The editor comes from the module form and is null while that form is
 						// absent, in which case Show would throw.
@@ -708,8 +708,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "RECTANGLE_35":
 				{
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value == (int)OnOffEnum.OFF )
 							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value = OnOffEnum.ON;
@@ -720,8 +720,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "RECTANGLE_36":
 				{
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						RSPolynomialEditor.Show();
 					}
@@ -729,8 +729,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "RECTANGLE_38":
 				{
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value == (int)OnOffEnum.OFF )
 							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value = OnOffEnum.ON;
@@ -741,8 +741,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "RECTANGLE_60":
 				{
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value == (int)OnOffEnum.OFF )
 							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value = OnOffEnum.ON;
@@ -753,8 +753,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "RECTANGLE_63":
 				{
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value == (int)OpenedClosedEnum.CLOSED )
 							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value = OpenedClosedEnum.OPENED;
@@ -765,8 +765,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "RECTANGLE_70":
 				{
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value == (int)OnOffEnum.OFF )
 							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value = OnOffEnum.ON;
@@ -778,8 +778,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				case "RECTANGLE_75":
 				{
 					LVRectangle b = (LVRectangle)GetObject("RECTANGLE_75");	
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						// The fill is set to gray, a repaint is requested, the reset is written,
 						// and the fill goes back to white. When called off the UI thread the
@@ -794,8 +794,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "RECTANGLE_76":
 				{							
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						((AdslModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).StartConstellationViewer(ConstellationSource.ReceiverC1);
 					}
@@ -804,8 +804,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				case "RECTANGLE_77":
 				{
 					LVRectangle b = (LVRectangle)GetObject("RECTANGLE_77");	
-						if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.CLICK)
+						if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
 						b.FillColor = Color.LightGray;
 						this.RefreshThreadSafe();
@@ -816,8 +816,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "RECTANGLE_78":
 				{
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						((AdslModuleForm)((LVApp)(MelvoTo.GetApp())).MainForm).ShowViterbiDecoderDoc();
 					}
@@ -826,8 +826,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				
 				case "DATAPOINT_19":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{
@@ -838,8 +838,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "DATAPOINT_21":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{
@@ -850,8 +850,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "DATAPOINT_18":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{
@@ -862,8 +862,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "DATAPOINT_17":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{
@@ -874,8 +874,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}						
 				case "DATAPOINT_13":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{
@@ -887,8 +887,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}						
 				case "DATAPOINT_16":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{
@@ -900,8 +900,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}
 				case "DATAPOINT_12":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{
@@ -912,8 +912,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}						
 				case "DATAPOINT_2":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{
@@ -924,8 +924,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}						
 				case "DATAPOINT_1":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{
@@ -936,8 +936,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}						
 				case "DATAPOINT_20":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{
@@ -948,8 +948,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 				}						
 				case "DATAPOINT_0":
 				{						
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 					
-						((LVInteractionEventArgs)e).Event == MouseEvent.DOUBLE_CLICK)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
+						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						if(demoMode == (int)OnOffEnum.OFF)
 						{

@@ -660,11 +660,11 @@ namespace RaltaLia.CyriNia.SyvoRix
 
             tp = (LVTestPoint)this.GetObject("TestPoint_1");
             tp.TP = 1;
-            tp.Instruments = LVInstruments.Oscilloscope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
             tp = (LVTestPoint)this.GetObject("TestPoint_2");
             tp.TP = 3;
-            tp.Instruments = LVInstruments.Oscilloscope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
             base.PrepareTps();
         }
@@ -805,7 +805,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_284");
             this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_285");
             this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_286");
-            this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_287");
+            this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_287");
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(1292, 1015);
             this.DockPadding.All = 2;
@@ -836,7 +836,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 // whose state is shown in MultiText_74.
                 case "RECTANGLE_22":
                     // tx_scrambling_interactive_link
-                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.MouseDown)
+                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
                         if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].Value == OnOffEnum.Off)
                         {
@@ -859,7 +859,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                     break;
                 case "RECTANGLE_30":
                     // tx_encoder
-                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.MouseDown)
+                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
                         if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value == OpenedClosedEnum.closed)
                         {
@@ -874,7 +874,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
                 case "RECTANGLE_32":
                     // tx_crc
-                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.MouseDown)
+                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
                         this.CRCPolynomialEditor.Show();
                     }
@@ -882,7 +882,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
                 case "RECTANGLE_33":
                     // tx_interleaver_open
-                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.MouseDown)
+                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
                         if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value == OpenedClosedEnum.closed)
                         {
@@ -897,7 +897,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 // This delay rectangle toggles RS_ENABLE, the same setting shown in MultiText_78.
                 case "RECTANGLE_35":
                     // tx_interleaver_delay
-                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.MouseDown)
+                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
                         if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.RS_ENABLE].Value == OnOffEnum.Off)
                         {
@@ -912,7 +912,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
                 case "RECTANGLE_36":
                     // tx_rs
-                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.MouseDown)
+                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
                         this.RSPolynomialEditor.Show();
                     }
@@ -920,7 +920,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
                 case "RECTANGLE_38":
                     // tx_scrambler
-                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.MouseDown)
+                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
                         if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].Value == OnOffEnum.Off)
                         {
@@ -936,7 +936,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 // Toggles MSG_DATA, shown in MultiText_113.
                 case "RECTANGLE_58":
                     // tx_o_data_complex
-                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.MouseDown)
+                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
                         if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.MSG_DATA].Value == OnOffEnum.Off)
                         {
@@ -953,7 +953,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 // same tone-ordering parameters.
                 case "RECTANGLE_43":
                     // tx_tone_ordering
-                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.MouseDown)
+                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
                         ((AdslToneTableHelper)dataPoints[EDIT_TABLE]).DisplayMode = AdslToneTableForm.EditMode.Edition;
                         ((AdslToneTableHelper)dataPoints[EDIT_TABLE]).Show();
@@ -964,7 +964,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 // OnSettingChanged.
                 case "RECTANGLE_45":
                     // tx_power
-                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.MouseDown)
+                    if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
                         if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].Value == OnOffEnum.Off)
                         {

@@ -285,39 +285,39 @@ namespace RaltaLia.CyriNia.SyvoRix {
                 // The two Tx tables open through the module form without the Live/on check that
                 // guards the stage tables.
                 case IID_TX_TABLE_5:
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DblClick) {
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick) {
                         ((AdslModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).OpenTxDp5Table();
                     }
                     break;
                 case IID_TX_TABLE_How_to_read:
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DblClick) {
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick) {
                         ((AdslModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).OpenTxDp6Table();
                     }
                     break;
                 case IID_BIT_EXTRC:
                     // A stage table opens only on a left double-click while in Live mode with
                     // trellis coding on; otherwise the click does nothing.
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DblClick && (mode == (int)AdslImpairmentsModeEnum.Live && on)) {
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick && (mode == (int)AdslImpairmentsModeEnum.Live && on)) {
                         ((TonePairsTableHelper)dataPoints[BIT_EXTRC]).Show();
                     }
                     break;
                 case IID_CONV_STATE:
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DblClick && (mode == (int)AdslImpairmentsModeEnum.Live && on)) {
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick && (mode == (int)AdslImpairmentsModeEnum.Live && on)) {
                         ((TonePairsTableHelper)dataPoints[CONV_STATE]).Show();
                     }
                     break;
                 case IID_CONV_ENCO:
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DblClick && (mode == (int)AdslImpairmentsModeEnum.Live && on)) {
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick && (mode == (int)AdslImpairmentsModeEnum.Live && on)) {
                         ((TonePairsTableHelper)dataPoints[CONV_ENCO]).Show();
                     }
                     break;
                 case IID_MAP_SET:
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DblClick && (mode == (int)AdslImpairmentsModeEnum.Live && on)) {
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick && (mode == (int)AdslImpairmentsModeEnum.Live && on)) {
                         ((TonePairsTableHelper)dataPoints[MAP_SET]).Show();
                     }
                     break;
                 case IID_BIT_CONCAT:
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DblClick && (mode == (int)AdslImpairmentsModeEnum.Live && on)) {
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick && (mode == (int)AdslImpairmentsModeEnum.Live && on)) {
                         ((ConstellationTableHelper)dataPoints[BIT_CONCAT]).Show();
                     }
                     break;

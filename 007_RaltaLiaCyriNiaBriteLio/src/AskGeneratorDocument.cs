@@ -109,23 +109,23 @@ namespace RaltaLia.CyriNia.BriteLio
 			// base.PrepareTps.
 			lVTestPoint = (LVTestPoint) this.GetObject("TestPoint_3");
 			lVTestPoint.TP = 1; // 1
-			lVTestPoint.Instruments = LVInstruments.T1 | LVInstruments.T2 | LVInstruments.T3; // = T1 T2 T3
+			lVTestPoint.Instruments = LVInstruments.OSCILLOSCOPE; // = T1 T2 T3
 
 			lVTestPoint = (LVTestPoint) this.GetObject("TestPoint_7");
 			lVTestPoint.TP = 2; // 2
-			lVTestPoint.Instruments = LVInstruments.T1 | LVInstruments.T2 | LVInstruments.T3; // = T1 T2 T3
+			lVTestPoint.Instruments = LVInstruments.OSCILLOSCOPE; // = T1 T2 T3
 
 			lVTestPoint = (LVTestPoint) this.GetObject("TestPoint_8");
 			lVTestPoint.TP = 9; // 9
-			lVTestPoint.Instruments = LVInstruments.T1 | LVInstruments.T2 | LVInstruments.T3; // = T1 T2 T3
+			lVTestPoint.Instruments = LVInstruments.OSCILLOSCOPE; // = T1 T2 T3
 
 			lVTestPoint = (LVTestPoint) this.GetObject("TestPoint_5");
 			lVTestPoint.TP = 3; // 3
-			lVTestPoint.Instruments = LVInstruments.T1 | LVInstruments.T2 | LVInstruments.T3; // = T1 T2 T3
+			lVTestPoint.Instruments = LVInstruments.OSCILLOSCOPE; // = T1 T2 T3
 
 			lVTestPoint = (LVTestPoint) this.GetObject("TestPoint_6");
 			lVTestPoint.TP = 4; // 4
-			lVTestPoint.Instruments = LVInstruments.T1 | LVInstruments.T2 | LVInstruments.T3; // = T1 T2 T3
+			lVTestPoint.Instruments = LVInstruments.OSCILLOSCOPE; // = T1 T2 T3
 
 			base.PrepareTps();
 		}
@@ -194,7 +194,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_66");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_67");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_68");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_69");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_69");
 			this.codeProvider.SetCode(this.gainMenuItem, "Gain");
 			this.idProvider.SetId(this.gainMenuItem, "Gain");
 			this.gainMenuItem.Index = 7;

@@ -162,7 +162,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			// The form is registered with its language provider so a later language change can
 			// find and translate it.
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguageProvider);
-			this.LoadProbeToolBar(LVInstruments.RtmT0093_Oscilloscope22 | LVInstruments.RtmT0093_DigitalSignalScope22 );
+			this.LoadProbeToolBar(LVInstruments.OSCILLOSCOPE );
 			
 			//Horizontal settings panel
 			settingsPanel = new AskSettingsPanel();

@@ -46,7 +46,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_66");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_67");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_68");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_69");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_69");
 			// 
 			// thresholdMenuItem
 			// 
@@ -136,19 +136,19 @@ namespace RaltaLia.CyriNia.BriteLio
 		{
 			Gfx.LVTestPoint tp5 = (Gfx.LVTestPoint)base.GetObject("TestPoint_5");
 			tp5.TP = 5;
-			tp5.Instruments = LVInstruments.RtmT0093_Oscilloscope22 | LVInstruments.RtmT0093_DigitalSignalScope22;
+			tp5.Instruments = LVInstruments.OSCILLOSCOPE;
 			Gfx.LVTestPoint tp4 = (Gfx.LVTestPoint)base.GetObject("TestPoint_4");
 			tp4.TP = 6;
-			tp4.Instruments = LVInstruments.RtmT0093_Oscilloscope22 | LVInstruments.RtmT0093_DigitalSignalScope22;
+			tp4.Instruments = LVInstruments.OSCILLOSCOPE;
 			Gfx.LVTestPoint tp1 = (Gfx.LVTestPoint)base.GetObject("TestPoint_1");
 			tp1.TP = 7;
-			tp1.Instruments = LVInstruments.RtmT0093_Oscilloscope22 | LVInstruments.RtmT0093_DigitalSignalScope22;
+			tp1.Instruments = LVInstruments.OSCILLOSCOPE;
 			Gfx.LVTestPoint tp3 = (Gfx.LVTestPoint)base.GetObject("TestPoint_3");
 			tp3.TP = 8;
-			tp3.Instruments = LVInstruments.RtmT0093_Oscilloscope22 | LVInstruments.RtmT0093_DigitalSignalScope22;
+			tp3.Instruments = LVInstruments.OSCILLOSCOPE;
 			Gfx.LVTestPoint tp6 = (Gfx.LVTestPoint)base.GetObject("TestPoint_6");
 			tp6.TP = 13;
-			tp6.Instruments = LVInstruments.RtmT0093_Oscilloscope22 | LVInstruments.RtmT0093_DigitalSignalScope22;
+			tp6.Instruments = LVInstruments.OSCILLOSCOPE;
 						
 			base.PrepareTps();
 		}

@@ -31,7 +31,7 @@ namespace RaltaLia.CyriNia.TelreRa
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguageProvider);
 
 			// Only the oscilloscope and XY recorder are offered on the probe toolbar.
-			LoadProbeToolBar(LVInstruments.Oscilloscope | LVInstruments.xyRecorder);
+			LoadProbeToolBar(LVInstruments.OSCILLOSCOPE | LVInstruments.vectorial);
 			
 			settingsPanel = new BpskSettingsPanel();
 			settingsPanel.Text = LVLanguage.GetText("LKEY2_12", System.Reflection.Assembly.GetExecutingAssembly());

@@ -152,51 +152,51 @@ namespace RaltaLia.CyriNia.TelreRa
 			// Tp's workaround
 			LVTestPoint tp7 = (LVTestPoint)this.GetObject("TestPoint_0");
 			tp7.TP = 7;
-			tp7.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp7.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp1 = (LVTestPoint)this.GetObject("TestPoint_8");
 			tp1.TP = 8;
-			tp1.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp1.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp6 = (LVTestPoint)this.GetObject("TestPoint_9");
 			tp6.TP = 10;
-			tp6.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp6.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp8 = (LVTestPoint)this.GetObject("TestPoint_10");
 			tp8.TP = 9;
-			tp8.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp8.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp2 = (LVTestPoint)this.GetObject("TestPoint_11");
 			tp2.TP = 14;
-			tp2.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp2.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp14 = (LVTestPoint)this.GetObject("TestPoint_12");
 			tp14.TP = 13;
-			tp14.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp14.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp12 = (LVTestPoint)this.GetObject("TestPoint_13");
 			tp12.TP = 11;
-			tp12.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp12.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp15 = (LVTestPoint)this.GetObject("TestPoint_16");
 			tp15.TP = 12;
-			tp15.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp15.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp17 = (LVTestPoint)this.GetObject("TestPoint_14");
 			tp17.TP = 15;
-			tp17.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp17.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp16 = (LVTestPoint)this.GetObject("TestPoint_15");
 			tp16.TP = 16;
-			tp16.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp16.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp19 = (LVTestPoint)this.GetObject("TestPoint_6");
 			tp19.TP = 17;
-			tp19.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp19.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			LVTestPoint tp18 = (LVTestPoint)this.GetObject("TestPoint_17");
 			tp18.TP = 23; 
-			tp18.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+			tp18.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 
 			// TestPoint_20 exists only in the noise diagram, so it is looked up only when that
 			// diagram was loaded.
@@ -204,7 +204,7 @@ namespace RaltaLia.CyriNia.TelreRa
 			{
 				LVTestPoint tp20 = (LVTestPoint)this.GetObject("TestPoint_20");
 				tp20.TP = 22;
-				tp20.Instruments = LVInstruments.Audio | LVInstruments.Dsa| LVInstruments.Multimeter| LVInstruments.Scope| LVInstruments.Sweep;
+				tp20.Instruments = LVInstruments.Audio | LVInstruments.SPECTRUM_ANALYZER| LVInstruments.TRMS| LVInstruments.OSCILLOSCOPE| LVInstruments.Sweep;
 			}
 
 			// The base call runs last so that it sees the numbers and instruments assigned above.
@@ -258,7 +258,7 @@ namespace RaltaLia.CyriNia.TelreRa
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_66");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_67");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_68");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_69");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_69");
 			// 
 			// frequencyMenuItem
 			// 

@@ -119,32 +119,32 @@ namespace RaltaLia.CyriNia.TelreRa
 			{
 				// Modulator Region
 				case("RECTANGLE_4"): 
-					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Button1 && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Double)
+					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.DoubleClick)
 						((BpskModuleForm)((LVApp)MelvoTo.GetApp()).MainForm).ShowModulatorDoc();
 					break;
 				//Demodulator Region
 				case("RECTANGLE_8"):
-					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Button1 && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Double)
+					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.DoubleClick)
 						((BpskModuleForm)((LVApp)MelvoTo.GetApp()).MainForm).ShowDemodulatorDoc();
 					break;
 				//Show RTM Connections
 				case("MULTITEXT_1"):
-					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Button1 && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Double)
+					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.DoubleClick)
 						((BpskModuleForm)((LVApp)MelvoTo.GetApp()).MainForm).ShowRtmConnectionsDoc();
 					break;
 				//Hide the RTM Connections 
 				case("RECTANGLE_9"):
-					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Button1 && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
+					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
 						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = ShownConnections.Hide;
 					break;
 				//Show the Default RTM Connections
 				case("RECTANGLE_10"):
-					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Button1 && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
+					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
 						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = ShownConnections.Default;
 					break;
 				//Show Syncro RTM Connections
 				case("RECTANGLE_13"):
-					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Button1 && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
+					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
 						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = ShownConnections.Syncro;
 					break;
 			}

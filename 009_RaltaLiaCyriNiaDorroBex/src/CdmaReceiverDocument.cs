@@ -234,51 +234,51 @@ namespace RaltaLia.CyriNia.DorroBex
 			RaltaLia.Drawing.LVTestPoint objTp;
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_30");
 			objTp.TP = (int)CdmaTestPoint.RECEIVE_SCRAMBLING_CODE;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 			
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_0");
 			objTp.TP = (int)CdmaTestPoint.RECEIVE_SCRAMBLING_CODE_TIP;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_31");
 			objTp.TP = (int)CdmaTestPoint.RECEIVE_FILTER_I;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_32");
 			objTp.TP = (int)CdmaTestPoint.RECEIVE_FILTER_I_TIP;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_24");
 			objTp.TP = (int)CdmaTestPoint.CODE_RAKE_I;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_10");
 			objTp.TP = (int)CdmaTestPoint.DIVER_I1;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_12");
 			objTp.TP = (int)CdmaTestPoint.DIVER_I2;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_28");
 			objTp.TP = (int)CdmaTestPoint.DIVER_PILOT_I;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_25");
 			objTp.TP = (int)CdmaTestPoint.RECEIVE_FILTER_Q;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_26");
 			objTp.TP = (int)CdmaTestPoint.RECEIVE_FILTER_Q_TIP;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_29");
 			objTp.TP = (int)CdmaTestPoint.CODE_RAKE_Q;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			objTp = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_27");
 			objTp.TP = (int)CdmaTestPoint.DIVER_Q1;
-			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.LVOscilloscope) ;
+			objTp.Instruments = (RaltaLia.LVInstruments) (LVInstruments.LVCurrentProbe | LVInstruments.OSCILLOSCOPE) ;
 
 			base.PrepareTps();
 		}
@@ -388,7 +388,7 @@ namespace RaltaLia.CyriNia.DorroBex
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_140");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_141");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_142");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_143");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_143");
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(1292, 1015);
 			this.DockPadding.All = 2;

@@ -127,7 +127,7 @@ namespace RaltaLia.CyriNia.DorroBex
 			if(((LVInteractionEventArgs)e).ID == "RECTANGLE_4")
 			{
 				// if the mouse button is right
-				if(((LVInteractionEventArgs)e).Button == MouseButton.MouseRight && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseDblClick)
+				if(((LVInteractionEventArgs)e).Button == MouseButton.Right && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 				{
 					((CdmaModuleForm)((LVApp)MelvoTo.GetApp()).MainForm).ShowModulatorDoc();
 				}
@@ -137,7 +137,7 @@ namespace RaltaLia.CyriNia.DorroBex
 			if(((LVInteractionEventArgs)e).ID == "RECTANGLE_8")
 			{
 				// if the mouse button is right
-				if(((LVInteractionEventArgs)e).Button == MouseButton.MouseRight && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseDblClick)
+				if(((LVInteractionEventArgs)e).Button == MouseButton.Right && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 				{
 					((CdmaModuleForm)((LVApp)MelvoTo.GetApp()).MainForm).ShowDemodulatorDoc();
 				}
@@ -147,7 +147,7 @@ namespace RaltaLia.CyriNia.DorroBex
 			if(((LVInteractionEventArgs)e).ID == "MULTITEXT_1")
 			{
 				// if the mouse button is right
-				if(((LVInteractionEventArgs)e).Button == MouseButton.MouseRight && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseDblClick)
+				if(((LVInteractionEventArgs)e).Button == MouseButton.Right && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 				{
 					((CdmaModuleForm)((LVApp)MelvoTo.GetApp()).MainForm).ShowRtmConnectionsDoc();
 				}
@@ -157,7 +157,7 @@ namespace RaltaLia.CyriNia.DorroBex
 			if(((LVInteractionEventArgs)e).ID == "RECTANGLE_9")
 			{
 				// if the mouse button is right
-				if(((LVInteractionEventArgs)e).Button == MouseButton.MouseRight && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseUp)
+				if(((LVInteractionEventArgs)e).Button == MouseButton.Right && ((LVInteractionEventArgs)e).Event == MouseEvent.Up)
 				{
 					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[23].Value = ShownConnections.Hide;
 				}
@@ -167,7 +167,7 @@ namespace RaltaLia.CyriNia.DorroBex
 			if(((LVInteractionEventArgs)e).ID == "RECTANGLE_10")
 			{
 				// if the mouse button is right
-				if(((LVInteractionEventArgs)e).Button == MouseButton.MouseRight && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseUp)
+				if(((LVInteractionEventArgs)e).Button == MouseButton.Right && ((LVInteractionEventArgs)e).Event == MouseEvent.Up)
 				{
 					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[23].Value = ShownConnections.Default;
 				}

@@ -79,12 +79,13 @@ namespace RaltaLia.CyriNia
             if(p_oInterfaceType == null)
                 throw(new Exception("interfaceType null"));
 
-            // Search in the current assembly
+            // Search in the current assembly: its types are those of the factory's namespace, as
+            // every component is now built into one assembly.
             if(p_oInterfaceType.IsInterface)
             {
                 foreach (Type i_typType in p_typList)
                 {
-                    if (p_oInterfaceType.IsAssignableFrom(i_typType))
+                    if (p_oInterfaceType.IsAssignableFrom(i_typType) && i_typType.Namespace == GetType().Namespace)
                     {
                         p_sTypeName = i_typType.FullName;
                         break;
@@ -103,14 +104,14 @@ namespace RaltaLia.CyriNia
                 }
             }
 
-            // Search in the interface assembly
-            if (p_sTypeName == string.Empty && this.GetType().Assembly != p_oInterfaceType.Assembly)
+            // Search in the interface assembly: the types of the interface's namespace
+            if (p_sTypeName == string.Empty && this.GetType().Namespace != p_oInterfaceType.Namespace)
             {
                 p_typList = p_oInterfaceType.Assembly.GetTypes();
                 p_sAssemblyName = p_oInterfaceType.Assembly.GetName().Name;
                 foreach (Type i_typType in p_typList)
                 {
-                    if (p_oInterfaceType.IsAssignableFrom(i_typType) && !i_typType.IsInterface)
+                    if (p_oInterfaceType.IsAssignableFrom(i_typType) && !i_typType.IsInterface && i_typType.Namespace == p_oInterfaceType.Namespace)
                     {
                         p_sTypeName = i_typType.FullName;
                         break;

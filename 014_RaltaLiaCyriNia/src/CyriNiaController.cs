@@ -24,12 +24,12 @@ namespace RaltaLia.CyriNia
 		{
 			switch(t)
 			{
-				case ControllerType.LV_9431S10:
+				case ControllerType.LV9431_10:
 				{
 					m9431Controller = new LV9431_10Controller();
 					break;
 				}
-				case ControllerType.LV_9431S20:
+				case ControllerType.LV9431_20:
 				{
 					m9431Controller = new LV9431_20Controller();
 					break;
@@ -232,7 +232,7 @@ namespace RaltaLia.CyriNia
         {
             uint data;
 
-            if (instrument == LVInstruments.OBJ_TYPE_SCOPE)
+            if (instrument == LVInstruments.OSCILLOSCOPE)
             {
                 switch (idProbe)
                 {
@@ -255,19 +255,19 @@ namespace RaltaLia.CyriNia
                         break;
                 }
             }
-            else if (instrument == LVInstruments.OBJ_TYPE_SPECTRUM)
+            else if (instrument == LVInstruments.SPECTRUM_ANALYZER)
             {
                 data = (uint)ReadGenerator(GeneralParameter.SPECTRUM_PROB_CA);
                 data = (data & 0xFFFF0000) + (uint)idTestPoint;
                 WriteGenerator(GeneralParameter.SPECTRUM_PROB_CA, data);
             }
-            else if (instrument == LVInstruments.OBJ_TYPE_TRMS)
+            else if (instrument == LVInstruments.TRMS)
             {
                 data = (uint)ReadGenerator(GeneralParameter.TRMS_PROB_CA);
                 data = (data & 0xFFFF0000) + (uint)idTestPoint;
                 WriteGenerator(GeneralParameter.TRMS_PROB_CA, data);
             }
-            else if (instrument == LVInstruments.OBJ_TYPE_LOGIC_ANALYSER)
+            else if (instrument == LVInstruments.LOGIC_ANALYSER)
             {
                 switch (idProbe)
                 {
@@ -342,7 +342,7 @@ namespace RaltaLia.CyriNia
         {
             uint data;
 
-            if (instrument == LVInstruments.OBJ_TYPE_SCOPE)
+            if (instrument == LVInstruments.OSCILLOSCOPE)
             {
                 switch (idProbe)
                 {
@@ -365,19 +365,19 @@ namespace RaltaLia.CyriNia
                         break;
                 }
             }
-            else if (instrument == LVInstruments.OBJ_TYPE_SPECTRUM)
+            else if (instrument == LVInstruments.SPECTRUM_ANALYZER)
             {
                 data = (uint)ReadGenerator(GeneralParameter.SPECTRUM_PROB_CA);
                 data &= 0xFFFF0000;
                 WriteGenerator(GeneralParameter.SPECTRUM_PROB_CA, data);
             }
-            else if (instrument == LVInstruments.OBJ_TYPE_TRMS)
+            else if (instrument == LVInstruments.TRMS)
             {
                 data = (uint)ReadGenerator(GeneralParameter.TRMS_PROB_CA);
                 data &= 0xFFFF0000;
                 WriteGenerator(GeneralParameter.TRMS_PROB_CA, data);
             }
-            else if (instrument == LVInstruments.OBJ_TYPE_LOGIC_ANALYSER)
+            else if (instrument == LVInstruments.LOGIC_ANALYSER)
             {
                 switch (idProbe)
                 {

@@ -263,9 +263,6 @@ namespace RaltaLia.CyriNia
 			// program, only the designer layout and the probe table are set up.
 			if(MelvoTo.GetApp() != null)
 			{
-				mDockPanel.DockTabStatusDocument = true;
-				mDockPanel.DockTabStatusToolWindow = true;
-
 				// The panel is created only when some generator combination is enabled; see the
 				// static GeneratorCombination.
 				if(generators!= GeneratorCombination.NONE){
@@ -408,7 +405,7 @@ namespace RaltaLia.CyriNia
 
 
 			#region Traceur SPAN
-			if((instruments & LVInstruments.SPECTRUM)>0){
+			if((instruments & LVInstruments.SPECTRUM_ANALYZER)>0){
 				imgStream = typeof(CyriNiaModuleFrm).Assembly.GetManifestResourceStream(
 					"RaltaLia.CyriNia.Resources.SpectrumProbe.ico");
 				spectrumProbeBmp = new Bitmap(imgStream);
@@ -417,7 +414,7 @@ namespace RaltaLia.CyriNia
 					"RaltaLia.CyriNia.Resources.SelectedSpectrumProbe.ico");
 				selectedSpectrumProbeBmp = new Bitmap(imgStream);
 
-				probeToolBar.AddProbe(spectrumProbeBmp, LVInstruments.SPECTRUM);
+				probeToolBar.AddProbe(spectrumProbeBmp, LVInstruments.SPECTRUM_ANALYZER);
 			}
 			#endregion
 
@@ -610,7 +607,7 @@ namespace RaltaLia.CyriNia
 			iSelBmp = new Bitmap(
 				typeof(CyriNiaModuleFrm).Assembly.GetManifestResourceStream(
 				"RaltaLia.CyriNia.Resources.SelectedSpectrumProbe.ico"));
-			instr = LVInstruments.SPECTRUM;
+			instr = LVInstruments.SPECTRUM_ANALYZER;
 
 			probes[3] = new LVInteractiveDisplayPanel.LVProbeImage(iBmp, 
 				iSelBmp,
@@ -1499,8 +1496,6 @@ namespace RaltaLia.CyriNia
 			this.mDockPanel.ActiveAutoHideContent = null;
 			this.mDockPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.mDockPanel.DockBackColor = System.Drawing.SystemColors.Control;
-			this.mDockPanel.DockTabStatusDocument = false;
-			this.mDockPanel.DockTabStatusToolWindow = false;
 			this.mDockPanel.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
 			this.mDockPanel.Location = new System.Drawing.Point(0, 28);
 			this.mDockPanel.Name = "mDockPanel";
@@ -1548,7 +1543,6 @@ namespace RaltaLia.CyriNia
 			dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
 			dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
 			dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-			this.mDockPanel.Skin = dockPanelSkin1;
 			this.mDockPanel.TabIndex = 0;
 			// 
 			// mStatusBar
@@ -1831,22 +1825,22 @@ namespace RaltaLia.CyriNia
 		private void StartScope(){
 			setWaitCursor();
 			MelvoTo.GetApp().CurrentModule.StartInstrument(
-				Type.GetType("RaltaLia.Instruments.LVScope.LVScope, LVScope"));
+				Type.GetType("RaltaLia.Instruments.LVScope.LVScope, RaltaLia"));
 		}
 		private void StartSpectrum(){
 			setWaitCursor();
 			MelvoTo.GetApp().CurrentModule.StartInstrument(
-				Type.GetType("RaltaLia.Instruments.MelvaVan.MelvaVan, MelvaVan"));
+				Type.GetType("RaltaLia.Instruments.MelvaVan.MelvaVan, RaltaLia"));
 		}
 		private void StartTrms(){
 			setWaitCursor();
 			MelvoTo.GetApp().CurrentModule.StartInstrument(
-				Type.GetType("RaltaLia.Instruments.LVTrms.LVTrms, LVTrms"));
+				Type.GetType("RaltaLia.Instruments.LVTrms.LVTrms, RaltaLia"));
 		}
 		private void StartLogicAnalyser(){
 			setWaitCursor();
 			MelvoTo.GetApp().CurrentModule.StartInstrument(
-				Type.GetType("RaltaLia.Instruments.LVLogicAnalyser.LVLogicAnalyser, LVLogicAnalyser"));
+				Type.GetType("RaltaLia.Instruments.LVLogicAnalyser.LVLogicAnalyser, RaltaLia"));
 		}
 		#endregion
 	

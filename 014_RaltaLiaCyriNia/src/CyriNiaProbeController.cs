@@ -67,7 +67,7 @@ namespace RaltaLia.CyriNia
             switch (instrument)
             {
                 //-------------------------------- DSO ------------------------------------
-                case LVInstruments.oscilloscope:
+                case LVInstruments.OSCILLOSCOPE:
                     switch (idProbe)
                     {
                         case 0:    // Channel A
@@ -98,7 +98,7 @@ namespace RaltaLia.CyriNia
                     break;
 
                 //-------------------------------- Spectrum Analyzer ------------------------------------
-                case LVInstruments.spectrumAnalyser:
+                case LVInstruments.SPECTRUM_ANALYZER:
                     // The spectrum analyser and the vectorial display each have one input, so
                     // idProbe is ignored for them.
                     currentRange = (UInt32)((IGeneratorController)iIo).ReadGenerator(GeneralParameter.Spectrum);
@@ -114,7 +114,7 @@ namespace RaltaLia.CyriNia
                     break;
 
                 //-------------------------------- Logic analyser ------------------------------------
-                case LVInstruments.logicAnalyser:
+                case LVInstruments.LOGIC_ANALYSER:
                     // idProbe 0..9 maps in order to LogicA0..A3, LogicB0..B3 and LogicC0..C1. Each
                     // probe has its own register and takes the test point in the low half.
                     switch (idProbe)
@@ -186,7 +186,7 @@ namespace RaltaLia.CyriNia
             switch (instrument)
             {
                 //-------------------------------- DSO ------------------------------------
-                case LVInstruments.oscilloscope:
+                case LVInstruments.OSCILLOSCOPE:
                     switch (idProbe)
                     {
                         case 0:  // Channel A
@@ -212,7 +212,7 @@ namespace RaltaLia.CyriNia
                     break;
 
                 //-------------------------------- Spectrum Analyzer ------------------------------------
-                case LVInstruments.spectrumAnalyser:
+                case LVInstruments.SPECTRUM_ANALYZER:
                     currentRange = (UInt32)((IGeneratorController)iIo).ReadGenerator(GeneralParameter.Spectrum);
                     currentRange &= 0xffff0000;
                     ((IGeneratorController)iIo).WriteGenerator(GeneralParameter.Spectrum, currentRange);
@@ -226,7 +226,7 @@ namespace RaltaLia.CyriNia
                     break;
 
                 //-------------------------------- Logic analyser ------------------------------------
-                case LVInstruments.logicAnalyser:
+                case LVInstruments.LOGIC_ANALYSER:
                     // This uses the same idProbe mapping as SetProbe's logic analyser case. Values
                     // outside 0..9 do nothing.
                     switch (idProbe)

@@ -12,7 +12,7 @@ namespace RaltaLia.CyriNia
 	/// <summary>
 	/// Summary description for GeneratorSettings.
 	/// </summary>
-	public class GeneratorSettings : LVCommonSettings
+	public partial class GeneratorSettings : LVCommonSettings
 	{
 		#region Enums
 

@@ -151,8 +151,8 @@ namespace RaltaLia.CyriNia
 		        }
 
 		        // Noise is listed only when its flag is set and the controller type equals
-		        // RTM600081. With any other controller the Noise flag is ignored.
-		        if((((Combination & GeneratorCombination.Noise) != 0) && (AcqType == RaltaLia.Acq.Rtm.ControllerType.RTM600081)))
+		        // LV9431_20. With any other controller the Noise flag is ignored.
+		        if((((Combination & GeneratorCombination.Noise) != 0) && (AcqType == RaltaLia.Acq.Rtm.ControllerType.LV9431_20)))
 		        {
 			        if (enabledGenerators == "")
 		            {
@@ -291,7 +291,7 @@ namespace RaltaLia.CyriNia
 			// BinarySequenceData and BinarySequenceMessage are always set opposite to each other.
 			// In Data mode, Data is locked and Message is editable. In every other mode it is the
 			// reverse.
-			if (((RaltaLia.CyriNia.GeneratorSettings.BinarySequenceMode)tempSetting.Value) ==  RaltaLia.CyriNia.GeneratorSettings.BinarySequenceMode.Data)
+			if (((RaltaLia.CyriNia.GeneratorSettings.BinarySequenceMode)tempSetting.Value) ==  RaltaLia.CyriNia.GeneratorSettings.BinarySequenceMode.Pseudo_Random)
 			{
 				tempSetting = ((RaltaLia.CyriNia.CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings[(int)RaltaLia.CyriNia.GeneratorSettings.Id.BinarySequenceData];
 				SetReadOnly(bag, tempSetting, ReadOnlyAttribute.Yes);
@@ -484,7 +484,7 @@ namespace RaltaLia.CyriNia
 				{
 					// Data mode locks BinarySequenceData and frees BinarySequenceMessage. Any
 					// other mode swaps them, so exactly one of the two is editable.
-					if (((GeneratorSettings.BinarySequenceMode)((LVSetting)sender).Value) ==  GeneratorSettings.BinarySequenceMode.Data)
+					if (((GeneratorSettings.BinarySequenceMode)((LVSetting)sender).Value) ==  GeneratorSettings.BinarySequenceMode.Pseudo_Random)
 					{
 						tempSetting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings[(int)GeneratorSettings.Id.BinarySequenceData];
 						base.SetSettingReadOnly(true, tempSetting.Name, tempSetting.Category);

@@ -23,16 +23,16 @@ namespace RaltaLia.CyriNia {
 			RaltaLia.CyriNia.MelvoTo lApp = MelvoTo.GetApp();
 			CyriNiaSettings lSettings = (CyriNiaSettings) lApp.Settings;
 
-			// Models other than the listed ones keep the SMC600 default.
-			ControllerType ct = ControllerType.SMC600;
-			model = lApp.XmlFile.GetDefaultRtmModel();
+			// Models other than the listed ones keep the LV9431_10 default.
+			ControllerType ct = ControllerType.LV9431_10;
+			model = ((RaltaLia.SoltaDex.XmlAdminSettings)lApp.XmlFile).GetDefaultRtmModel();
 			switch (model) {
 			case "9431-10" :
-				ct = ControllerType.SMC600;
+				ct = ControllerType.LV9431_10;
 				break;
 			case "9431-20" :
 			case "9431-30" :
-				ct = ControllerType.SMC600C;
+				ct = ControllerType.LV9431_20;
 				break;
 			}
 
@@ -49,11 +49,11 @@ namespace RaltaLia.CyriNia {
 				ErrorAction ea = ErrorAction.Retry;
 				bool bRetry = true;
 				ValidationResult lValidationResult = ValidationResult.Valid;
-				// Retry repeats validation and Continue drops to offline mode. On Quit, bRetry
+				// Retry repeats validation and StandAlone drops to offline mode. On Quit, bRetry
 				// stays true.
 				while (bRetry) {
 					try {
-						if (ct == ControllerType.SMC600) {
+						if (ct == ControllerType.LV9431_10) {
 							lValidationResult = Controller.ValidateRTM(msIp, "SMC6XX-1", 6713, (FpgaModel) 2437134);
 						}
 						else {
@@ -64,13 +64,13 @@ namespace RaltaLia.CyriNia {
 						ea = ProcessConnectionError(new LVRtmExcpetionEventArgs(rtme.Code));
 						if (ea == ErrorAction.Quit) {
 							CloseApplication();
-						} else if (ea == ErrorAction.Continue) {
+						} else if (ea == ErrorAction.StandAlone) {
 							bRetry = false;
 							msIp = "127.0.0.1";
 						}
 					}
 				}
-				if (lValidationResult == ValidationResult.invalid)	{
+				if (lValidationResult == ValidationResult.Invalid)	{
 					MessageBox.Show(LVLanguage.GetText("LKEY_67", Assembly.GetExecutingAssembly()), LVLanguage.GetText("LKEY_66", Assembly.GetExecutingAssembly()));
 					CloseApplication();
 				}
@@ -134,7 +134,7 @@ namespace RaltaLia.CyriNia {
 		}
 
 		public override int GetFunctionalityStartFlagOffset() {
-			if (Controller.GetControllerType() == ControllerType.SMC600) {
+			if (Controller.GetControllerType() == ControllerType.LV9431_10) {
 				return RenviRio.GetStartFlagOffset();
 			} else {
 				return RenviRio_20.GetStartFlagOffset();
@@ -177,10 +177,10 @@ namespace RaltaLia.CyriNia {
 							} 
 						}
 						ffr = failedForm.ShowForm();
-						if (ffr == FirmwareFailureResult.retry) {
-							return FirwareUpdateResult.UpdateWithError;
-						} else if (ffr == FirmwareFailureResult.quit) {
-							return FirwareUpdateResult.Quit;
+						if (ffr == FirmwareFailureResult.Retry) {
+							return FirwareUpdateResult.Normal;
+						} else if (ffr == FirmwareFailureResult.Exit) {
+							return FirwareUpdateResult.Close;
 						}
 						// Any failure-form choice other than retry or quit restarts the password
 						// path. This loop only ends through a return.
@@ -188,20 +188,20 @@ namespace RaltaLia.CyriNia {
 					} else {
 						MessageBox.Show(LVLanguage.GetText("LKEY_71", Assembly.GetExecutingAssembly()), LVLanguage.GetText("LKEY_70", Assembly.GetExecutingAssembly()), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						ffr = failedForm.ShowForm();
-						if (ffr == FirmwareFailureResult.retry) {
-							return FirwareUpdateResult.UpdateWithError;
-						} else if (ffr == FirmwareFailureResult.quit) {
-							return FirwareUpdateResult.Quit;
+						if (ffr == FirmwareFailureResult.Retry) {
+							return FirwareUpdateResult.Normal;
+						} else if (ffr == FirmwareFailureResult.Exit) {
+							return FirwareUpdateResult.Close;
 						}
 						dr = DialogResult.Yes;
 					}
 				} else {
 					// Answering No to the first prompt goes straight to the failure form.
 					ffr = failedForm.ShowForm();
-					if (ffr == FirmwareFailureResult.retry) {
-						return FirwareUpdateResult.UpdateWithError;
-					} else if (ffr == FirmwareFailureResult.quit) {
-						return FirwareUpdateResult.Quit;
+					if (ffr == FirmwareFailureResult.Retry) {
+						return FirwareUpdateResult.Normal;
+					} else if (ffr == FirmwareFailureResult.Exit) {
+						return FirwareUpdateResult.Close;
 					}
 					dr = DialogResult.Yes;
 				}
@@ -226,7 +226,7 @@ namespace RaltaLia.CyriNia {
 				lExceptions.Add(0x24FB);
 			}
 			if (lExceptions.Count > 0) {
-				throw new LVRtmFunctionalityException(LVRtmFunctionalityException.Error.PreconditionFail, (int[]) lExceptions.ToArray(typeof(int)));
+				throw new LVRtmFunctionalityException(LVRtmFunctionalityException.Error.MissingMandatoryCards, (int[]) lExceptions.ToArray(typeof(int)));
 			}
 		}
 
@@ -240,7 +240,7 @@ namespace RaltaLia.CyriNia {
 				rawPackage = new uint[8];
 			}
 			// Pick the provider by controller type, the same split used for the start flag offset.
-			if (Controller.GetControllerType() == ControllerType.SMC600) {
+			if (Controller.GetControllerType() == ControllerType.LV9431_10) {
 				mGeneratorInfoProvider = new RenviRio(new ulong[8] {rawPackage[0], rawPackage[1], rawPackage[2], rawPackage[3], rawPackage[4], rawPackage[5], rawPackage[6], rawPackage[7]});
 			} else {
 				mGeneratorInfoProvider = new RenviRio_20(new ulong[8]{rawPackage[0], rawPackage[1], rawPackage[2], rawPackage[3], rawPackage[4], rawPackage[5], rawPackage[6], rawPackage[7]});

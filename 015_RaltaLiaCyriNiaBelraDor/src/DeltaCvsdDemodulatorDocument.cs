@@ -283,7 +283,7 @@ namespace RaltaLia.CyriNia.BelraDor
 				case "RECTANGLE_11" :
 					// Reacts only to the left-button press, so one click toggles the mode once and
 					// the release is ignored.
-					if ((((LVInteractionEventArgs)e).Button == MouseButton.ButtonLeft) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down))
+					if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down))
 					{
 						// Toggles between the two modes. Any value other than Delta becomes Delta.
 						if ((int)lvSettings[6].Value == (int)DeltaCvsdSettings.EncoderDecoderMode.Delta)
@@ -300,7 +300,7 @@ namespace RaltaLia.CyriNia.BelraDor
 					}
 					break;
 				case "CIRCLE_0" :
-					if ((((LVInteractionEventArgs)e).Button == MouseButton.ButtonLeft) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down))
+					if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down))
 					{
 						(slopeForm as Form).Show();
 					}
@@ -325,7 +325,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_102");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_103");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_104");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_105");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_105");
 			// 
 			// slopeMenuItem
 			// 

@@ -155,31 +155,31 @@ namespace RaltaLia.CyriNia.BelraDor
 			switch(((LVInteractionEventArgs)e).ID)
 			{
 				case "RECTANGLE_13":
-					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.DblClick)
+					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.DoubleClick)
 					{
 					((DeltaCvsdModuleForm)MelvoTo.GetApp().MainForm).ShowPreFilteringDoc();
 					}
 					break;
 				case "RECTANGLE_4":
-					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.DblClick)
+					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.DoubleClick)
 					{
 					((DeltaCvsdModuleForm)MelvoTo.GetApp().MainForm).ShowEncoderDoc();
 					}
 					break;
 				case "RECTANGLE_8":
-					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.DblClick)
+					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.DoubleClick)
 					{
 					((DeltaCvsdModuleForm)MelvoTo.GetApp().MainForm).ShowDecoderDoc();
 					}
 					break;
 				case "RECTANGLE_14":
-					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.DblClick)
+					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.DoubleClick)
 					{
 					((DeltaCvsdModuleForm)MelvoTo.GetApp().MainForm).ShowPostFilteringDoc();
 					}
 					break;
 				case "MULTITEXT_1":
-					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.DblClick)
+					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.DoubleClick)
 					{
 					((DeltaCvsdModuleForm)MelvoTo.GetApp().MainForm).ShowConnectionsDoc();
 					}

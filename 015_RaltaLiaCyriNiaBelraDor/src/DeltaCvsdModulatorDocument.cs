@@ -171,31 +171,31 @@ namespace RaltaLia.CyriNia.BelraDor
 			// TP numbers 3 to 9 go to the seven test points; each one is routed to a scope
 			// channel.
 			testPoint.TP = 3;
-			testPoint.Instruments = RaltaLia.LVInstruments.LVScopeChannel;
+			testPoint.Instruments = RaltaLia.LVInstruments.OSCILLOSCOPE;
 			
 			testPoint = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_5");
 			testPoint.TP = 4;
-			testPoint.Instruments = RaltaLia.LVInstruments.LVScopeChannel;
+			testPoint.Instruments = RaltaLia.LVInstruments.OSCILLOSCOPE;
 
 			testPoint = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_0");
 			testPoint.TP = 5;
-			testPoint.Instruments = RaltaLia.LVInstruments.LVScopeChannel;
+			testPoint.Instruments = RaltaLia.LVInstruments.OSCILLOSCOPE;
 			
 			testPoint = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_4");
 			testPoint.TP = 6;
-			testPoint.Instruments = RaltaLia.LVInstruments.LVScopeChannel;
+			testPoint.Instruments = RaltaLia.LVInstruments.OSCILLOSCOPE;
 			
 			testPoint = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_2");
 			testPoint.TP = 7;
-			testPoint.Instruments = RaltaLia.LVInstruments.LVScopeChannel;
+			testPoint.Instruments = RaltaLia.LVInstruments.OSCILLOSCOPE;
 
 			testPoint = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_1");
 			testPoint.TP = 8;
-			testPoint.Instruments = RaltaLia.LVInstruments.LVScopeChannel;
+			testPoint.Instruments = RaltaLia.LVInstruments.OSCILLOSCOPE;
 
 			testPoint = (RaltaLia.Drawing.LVTestPoint) GetObject("TestPoint_3");
 			testPoint.TP = 9;
-			testPoint.Instruments = RaltaLia.LVInstruments.LVScopeChannel;
+			testPoint.Instruments = RaltaLia.LVInstruments.OSCILLOSCOPE;
 			
 			// Called last so the base sees the TP numbers and instruments set above.
 			base.PrepareTps();
@@ -267,7 +267,7 @@ namespace RaltaLia.CyriNia.BelraDor
 				case "RECTANGLE_11":
 					// Only a left button release counts, so a single click toggles the mode once
 					// and not on both press and release.
-					if(((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == RaltaLia.Windows.GuiComponents.MouseButton.LEFT && ((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.UP)
+					if(((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Up)
 					{
 						if((DeltaCvsdSettings.EncoderDecoderMode) settings[MODE_SETTING].Value == DeltaCvsdSettings.EncoderDecoderMode.Delta)
 						{
@@ -283,7 +283,7 @@ namespace RaltaLia.CyriNia.BelraDor
 					break;
 
 				case "CIRCLE_0":
-					if(((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == RaltaLia.Windows.GuiComponents.MouseButton.LEFT && ((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.UP)
+					if(((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Up)
 					{
 						slopeForm.Show();
 					}
@@ -326,7 +326,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_102");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_103");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_104");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_105");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_105");
 			//
 			//slopeMenuItem
 			//

@@ -53,7 +53,7 @@ namespace RaltaLia.CyriNia.BelraDor
             LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.mLanguageProvider);
 
             //load Probe tool bar
-            LoadProbeToolBar((RaltaLia.LVInstruments.LVInstrNameEnum)MyCyriNiaInstrNames.DELTA_CVSD);
+            LoadProbeToolBar(LVInstruments.OSCILLOSCOPE);
 
             settingsPanel = new DeltaCvsdSettingsPanel();
             // Text comes from this assembly's resources. The same key is registered with the

@@ -239,16 +239,16 @@ namespace RaltaLia.CyriNia.BelraDor
 			// Each drawn test point is bound to an acquisition channel number and limited to the
 			// scope; this runs before base.PrepareTps.
 			tp.TP = 16;
-			tp.Instruments = LVInstruments.HaveScope;    
+			tp.Instruments = LVInstruments.OSCILLOSCOPE;    
 			tp = (LVTestPoint)this.GetObject("TestPoint_2");
 			tp.TP = 17;
-			tp.Instruments = LVInstruments.HaveScope;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE;
 			tp = (LVTestPoint)this.GetObject("TestPoint_3");
 			tp.TP = 18;
-			tp.Instruments = LVInstruments.HaveScope;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE;
 			tp = (LVTestPoint)this.GetObject("TestPoint_4");
 			tp.TP = 19;
-			tp.Instruments = LVInstruments.HaveScope;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE;
 			base.PrepareTps ();
 		}
 
@@ -314,7 +314,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			LVCommonSettings s = ((LVModule)CyriNia.MelvoTo.GetApp().CurrentModule).Settings;
 			// Only a left-button press acts; releases and other buttons fall through with no
 			// effect.
-			if (((LVInteractionEventArgs)e).Button == MouseButton.MouseButton1 && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+			if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 			{
 				switch (((LVInteractionEventArgs)e).ID)
 				{
@@ -356,7 +356,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			languageProvider.SetTranslationID(zoomMenuItem,"LKEY2_102");
 			languageProvider.SetTranslationID(zoomWindowMenuItem,"LKEY2_103");
 			languageProvider.SetTranslationID(homeMenuItem,"LKEY2_104");
-			languageProvider.SetTranslationID(previousViewMenuItem,"LKEY2_105");
+			languageProvider.SetTranslationID(PreviousViewMenuItem,"LKEY2_105");
 			// 
 			// freqLowpassMenuItem
 			// 

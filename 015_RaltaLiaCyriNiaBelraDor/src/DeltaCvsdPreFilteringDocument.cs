@@ -186,10 +186,10 @@ namespace RaltaLia.CyriNia.BelraDor
 			tp = (LVTestPoint)this.GetObject("TestPoint_0");
 			// Test points map to acquisition channels 1 and 2, scope only.
 			tp.TP = 1;
-			tp.Instruments = LVInstruments.HaveScope;    
+			tp.Instruments = LVInstruments.OSCILLOSCOPE;    
 			tp = (LVTestPoint)this.GetObject("TestPoint_1");
 			tp.TP = 2;
-			tp.Instruments = LVInstruments.HaveScope;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE;
 			base.PrepareTps ();
 		}
 
@@ -248,7 +248,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			switch (((LVInteractionEventArgs)e).ID)
 			{
 				case "RECTANGLE_11" :
-					if (((LVInteractionEventArgs)e).Button == MouseButton.MouseButton1 && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+					if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
 						if ((OnOffEnum)s[10].Value == OnOffEnum.ON) 
 						{ s[10].Value = OnOffEnum.OFF; }
@@ -257,7 +257,7 @@ namespace RaltaLia.CyriNia.BelraDor
 					}
 					break;
 				case "CIRCLE_0" :
-					if (((LVInteractionEventArgs)e).Button == MouseButton.MouseButton1 && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+					if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{frequencyForm.Show();}
 					break;
 			}            
@@ -273,7 +273,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			this.languageProvider.SetTranslationID(this.zoomMenuItem,"LKEY2_102");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem,"LKEY2_103");
 			this.languageProvider.SetTranslationID(this.homeMenuItem,"LKEY2_104");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem,"LKEY2_105");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem,"LKEY2_105");
 			// 
 			// freqMenuItem
 			// 

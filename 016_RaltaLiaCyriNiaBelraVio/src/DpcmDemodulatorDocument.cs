@@ -198,7 +198,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		#region InteractiveControls
 		private void InteractiveMouseClick(System.Object sender,System.EventArgs e){
 			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
-			if (((LVInteractionEventArgs)e).Button==MouseButton.RIGHT &&((LVInteractionEventArgs)e).Event==MouseEvent.DOWN){
+			if (((LVInteractionEventArgs)e).Button==MouseButton.Right &&((LVInteractionEventArgs)e).Event==MouseEvent.Down){
 				// Only a right mouse-down on RECTANGLE_37, added to the interactive objects in the
 				// constructor, toggles the mode.
 				if (((LVInteractionEventArgs)e).ID=="RECTANGLE_37"){
@@ -226,7 +226,7 @@ namespace RaltaLia.CyriNia.BelraVio
 			this.languageProvider.SetTranslationID(this.zoomMenuItem,"LKEY2_136");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem,"LKEY2_137");
 			this.languageProvider.SetTranslationID(this.homeMenuItem,"LKEY2_138");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem,"LKEY2_139");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem,"LKEY2_139");
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(1292, 1015);
 			this.DockPadding.All = 2;

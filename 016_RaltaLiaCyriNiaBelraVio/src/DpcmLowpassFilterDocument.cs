@@ -192,14 +192,12 @@ namespace RaltaLia.CyriNia.BelraVio
 			// Binds each probe point on the drawing to hardware test point 18 or 19, and limits it
 			// to the two oscilloscopes and the spectrum analyzer.
 			tp1.TP = 18;
-			tp1.Instruments = LVInstruments.OSCILLOSCOPE_1 |
-				LVInstruments.OSCILLOSCOPE_2 |
+			tp1.Instruments = LVInstruments.OSCILLOSCOPE |
 				LVInstruments.SPECTRUM_ANALYZER;
 
             LVTestPoint tp2 = (LVTestPoint)this.GetObject("TestPoint_2");
 			tp2.TP = 19;
-			tp2.Instruments = LVInstruments.OSCILLOSCOPE_1 | 
-				LVInstruments.OSCILLOSCOPE_2 |
+			tp2.Instruments = LVInstruments.OSCILLOSCOPE |
 				LVInstruments.SPECTRUM_ANALYZER;
 
 			// The points are configured before the base call, which may rely on TP and Instruments
@@ -300,7 +298,7 @@ namespace RaltaLia.CyriNia.BelraVio
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_136");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_137");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_138");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_139");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_139");
 			// 
 			// freqLowpassMenuItem
 			// 

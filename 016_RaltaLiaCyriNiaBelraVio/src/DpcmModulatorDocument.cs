@@ -550,7 +550,7 @@ namespace RaltaLia.CyriNia.BelraVio
             this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_136");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_137");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_138");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_139");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_139");
 			// 
 			// DpcmModulatorDocument
 			// 

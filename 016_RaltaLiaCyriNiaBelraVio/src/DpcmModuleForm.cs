@@ -46,7 +46,7 @@ namespace RaltaLia.CyriNia.BelraVio
             RaltaLia.Localization.LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguageProvider);
             
 			// -- Tool bar
-			LoadProbeToolBar(LVInstruments.Dpcm);
+			LoadProbeToolBar(LVInstruments.OSCILLOSCOPE | LVInstruments.SPECTRUM_ANALYZER);
 
 			// Panels
 			settingsPanel = new DpcmSettingsPanel();

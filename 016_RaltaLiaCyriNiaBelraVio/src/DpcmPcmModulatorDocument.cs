@@ -350,7 +350,7 @@ namespace RaltaLia.CyriNia.BelraVio
 			languageProvider.SetTranslationID(zoomMenuItem, "LKEY2_136");
 			languageProvider.SetTranslationID(zoomWindowMenuItem, "LKEY2_137");
 			languageProvider.SetTranslationID(homeMenuItem, "LKEY2_138");
-			languageProvider.SetTranslationID(previousViewMenuItem, "LKEY2_139");
+			languageProvider.SetTranslationID(PreviousViewMenuItem, "LKEY2_139");
 			// 
 			// DpcmPcmModulatorDocument
 			// 

@@ -472,7 +472,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			{
 				case "RECTANGLE_17":	// Scattered On/Off Switch
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
-						((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+						((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
 						// Reading and then writing the setting toggles it. The write raises
 						// SettingChanged, and that redraws the switch through SynchronizeDrawing.
@@ -485,7 +485,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
 				case "RECTANGLE_18":	// Sca Sam On/Off Switch
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
-						((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+						((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
 						if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_C].Value == OpenedClosedEnum.OPENED )
 							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_C].Value = OpenedClosedEnum.CLOSED;
@@ -498,7 +498,7 @@ namespace RaltaLia.CyriNia.FendeTor
 					// The chip rate test keeps the noise switch inert while OnSettingChanged shows
 					// it greyed out.
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
-						((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown &&
+						((LVInteractionEventArgs)e).Event == MouseEvent.Down &&
 						(ChipRate)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.CHIP_RATE].Value == ChipRate._8)
 					{
 						if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.ADD_NOISE].Value == OnOffEnum.ON )
@@ -510,7 +510,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
 				case "RECTANGLE_22":	// Link 2 On/Off Switch
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
-						((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+						((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
 						if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LINK_2].Value == OnOffEnum.ON )
 							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LINK_2].Value = OnOffEnum.OFF;
@@ -521,7 +521,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
 				case "CIRCLE_0":		// Gain 1 control Open knob
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
-						((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+						((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
 						this.gain1Form.Show();
 					}
@@ -529,7 +529,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
 				case "CIRCLE_14":		// Gain 2 control Open Knob
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
-						((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+						((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
 						this.gain2Form.Show();
 					}
@@ -537,7 +537,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
 				case "CIRCLE_18":		// Level control Open Knob
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
-						((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+						((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
 						this.levelForm.Show();
 					}
@@ -588,9 +588,9 @@ namespace RaltaLia.CyriNia.FendeTor
 			// 
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_142");
 			// 
-			// previousViewMenuItem
+			// PreviousViewMenuItem
 			// 
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_143");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_143");
 			// 
 			// gain1MenuItem
 			// 

@@ -174,7 +174,7 @@ namespace RaltaLia.CyriNia.FendeTor
             RaltaLia.Localization.LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.mLanguageProvider);
 
 			// Make a probe toolbook
-			this.LoadProbeToolBar(LVInstruments.Scope | LVInstruments.Meter | LVInstruments.Oscillator);
+			this.LoadProbeToolBar(LVInstruments.OSCILLOSCOPE | LVInstruments.TRMS | LVInstruments.Oscillator);
 
 			// Programmer notes :
 			// If help has to be shown on a particular control or subform,

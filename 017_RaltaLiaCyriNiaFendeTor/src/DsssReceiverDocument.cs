@@ -271,67 +271,67 @@ namespace RaltaLia.CyriNia.FendeTor
             //PF_IN
             LVTestPoint tp30 = (LVTestPoint)GetObject("TestPoint_30");
             tp30.TP = (int)TpPin._PF_IN;
-            tp30.Instruments = LVInstruments.OscilloscopeChA;
+            tp30.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //PF_OUT
             LVTestPoint tp0 = (LVTestPoint)GetObject("TestPoint_0");
             tp0.TP = (int)TpPin._PF_OUT;
-            tp0.Instruments = LVInstruments.OscilloscopeChA;
+            tp0.Instruments = LVInstruments.OSCILLOSCOPE;
 
             // CG
             LVTestPoint tp31 = (LVTestPoint)GetObject("TestPoint_31");
             tp31.TP = (int)TpPin._CG_OUT;
-            tp31.Instruments = LVInstruments.OscilloscopeChA;
+            tp31.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //GR
             LVTestPoint tp32 = (LVTestPoint)GetObject("TestPoint_32");
             tp32.TP = (int)TpPin._RECEIVE_RESET;
-            tp32.Instruments = LVInstruments.OscilloscopeChA;
+            tp32.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //I
             LVTestPoint tp24 = (LVTestPoint)GetObject("TestPoint_24");
             tp24.TP = (int)TpPin._I;
-            tp24.Instruments = LVInstruments.OscilloscopeChA;
+            tp24.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //DI_IN
             LVTestPoint tp10 = (LVTestPoint)GetObject("TestPoint_10");
             tp10.TP = (int)TpPin._DI_IN;
-            tp10.Instruments = LVInstruments.OscilloscopeChA;
+            tp10.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //M_IN
             LVTestPoint tp12 = (LVTestPoint)GetObject("TestPoint_12");
             tp12.TP = (int)TpPin._M_IN;
-            tp12.Instruments = LVInstruments.OscilloscopeChA;
+            tp12.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //M
             LVTestPoint tp28 = (LVTestPoint)GetObject("TestPoint_28");
             tp28.TP = (int)TpPin._M_OUT;
-            tp28.Instruments = LVInstruments.OscilloscopeChA;
+            tp28.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //Q
             LVTestPoint tp25 = (LVTestPoint)GetObject("TestPoint_25");
             tp25.TP = (int)TpPin._Q;
-            tp25.Instruments = LVInstruments.OscilloscopeChA;
+            tp25.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //SE
             LVTestPoint tp26 = (LVTestPoint)GetObject("TestPoint_26");
             tp26.TP = (int)TpPin._SE;
-            tp26.Instruments = LVInstruments.OscilloscopeChA;
+            tp26.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //SE_OUT
             LVTestPoint tp29 = (LVTestPoint)GetObject("TestPoint_29");
             tp29.TP = (int)TpPin._SE_OUT;
-            tp29.Instruments = LVInstruments.OscilloscopeChA;
+            tp29.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //SS_IN
             LVTestPoint tp33 = (LVTestPoint)GetObject("TestPoint_33");
             tp33.TP = (int)TpPin._SS_IN;
-            tp33.Instruments = LVInstruments.OscilloscopeChA;
+            tp33.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //TD_OUT
             LVTestPoint tp27 = (LVTestPoint)GetObject("TestPoint_27");
             tp27.TP = (int)TpPin._TD_OUT;
-            tp27.Instruments = LVInstruments.OscilloscopeChA;
+            tp27.Instruments = LVInstruments.OSCILLOSCOPE;
 
             // Pins and instruments are assigned first so the base preparation sees the final
             // values.
@@ -451,8 +451,8 @@ namespace RaltaLia.CyriNia.FendeTor
             // homeMenuItem
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_142");
 
-            // previousViewMenuItem
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_143");
+            // PreviousViewMenuItem
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_143");
 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(1292, 1015);

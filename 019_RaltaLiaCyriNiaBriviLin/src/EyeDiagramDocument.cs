@@ -143,7 +143,7 @@ namespace RaltaLia.CyriNia.BriviLin
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_77");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_78");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_79");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_80");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_80");
 
 			this.codeProvider.SetCode(this.freqMenuItem, "Frequency");
 			this.idProvider.SetId(this.freqMenuItem, "Frequency");
@@ -187,23 +187,23 @@ namespace RaltaLia.CyriNia.BriviLin
 			// names. Renaming an object in the XML breaks the cast or lookup here.
 			LVTestPoint TP1 = (LVTestPoint)this.GetObject("TestPoint_3");
 			TP1.TP = 1;
-			TP1.Instruments = LVInstruments.CHA | LVInstruments.CHB | LVInstruments.SYNCHRO;
+			TP1.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			LVTestPoint TP2 = (LVTestPoint)this.GetObject("TestPoint_9");
 			TP2.TP = 2;
-			TP2.Instruments = LVInstruments.CHA | LVInstruments.CHB | LVInstruments.SYNCHRO;
+			TP2.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			LVTestPoint TP3 = (LVTestPoint)this.GetObject("TestPoint_8");
 			TP3.TP = 3;
-			TP3.Instruments = LVInstruments.CHA | LVInstruments.CHB | LVInstruments.SYNCHRO;
+			TP3.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			LVTestPoint TP4 = (LVTestPoint)this.GetObject("TestPoint_5");
 			TP4.TP = 4;
-			TP4.Instruments = LVInstruments.CHA | LVInstruments.CHB | LVInstruments.SYNCHRO;
+			TP4.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			LVTestPoint TP5 = (LVTestPoint)this.GetObject("TestPoint_6");
 			TP5.TP = 5;
-			TP5.Instruments = LVInstruments.CHA | LVInstruments.CHB | LVInstruments.SYNCHRO;
+			TP5.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			// Numbers and instruments must be set before the base class prepares the probes.
 			base.PrepareTps();

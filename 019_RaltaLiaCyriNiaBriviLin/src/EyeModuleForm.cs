@@ -49,7 +49,7 @@ namespace RaltaLia.CyriNia.BriviLin
 			RaltaLia.Localization.LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguageProvider);
 
 			// ToolBar 
-			LoadProbeToolBar(LVInstruments.Eye);
+			LoadProbeToolBar(LVInstruments.OSCILLOSCOPE);
 
 			// Settings
 			settingsPanel = new EyeSettingsPanel();

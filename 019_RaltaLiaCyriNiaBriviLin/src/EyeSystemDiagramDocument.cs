@@ -89,13 +89,13 @@ namespace RaltaLia.CyriNia.BriviLin
 			{
 				// Opening a view takes a left double-click; a single click does nothing.
 				case "RECTANGLE_4":
-					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseDoubleClick)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						((EyeModuleForm)((LVApp)MelvoTo.GetApp()).MainForm).ShowEyeDoc();
 					}
 					break;
 				case "MULTITEXT_1":
-					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseDoubleClick)
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
 						((EyeModuleForm)((LVApp)MelvoTo.GetApp()).MainForm).ShowRtmConnectionsDoc();
 					}
@@ -103,13 +103,13 @@ namespace RaltaLia.CyriNia.BriviLin
                 // This acts on a left mouse-down. It only writes the setting, and the redraw comes
                 // through the ShowConnections subscription.
                 case "RECTANGLE_9":
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
                     {
                         ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)EyeSettingId.ShowConnections].Value = ShownConnections.Hide;
                     }
                     break;
                 case "RECTANGLE_10":
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown)
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
                     {
                         ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)EyeSettingId.ShowConnections].Value = ShownConnections.Default;
                     }

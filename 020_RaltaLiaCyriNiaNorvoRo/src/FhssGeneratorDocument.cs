@@ -227,7 +227,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			this.languageProvider.SetTranslationID(this.zoomMenuItem,"LKEY2_124");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem,"LKEY2_125");
 			this.languageProvider.SetTranslationID(this.homeMenuItem,"LKEY2_126");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem,"LKEY2_127");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem,"LKEY2_127");
 			// 
 			// gainMenuItem
 			//

@@ -44,7 +44,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// set, so the SetLanguage call below can reach every child.
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguageProvider);
 			
-			LoadProbeToolBar(LVInstruments.FhssExperiment);
+			LoadProbeToolBar(LVInstruments.OSCILLOSCOPE | LVInstruments.SPECTRUM_ANALYZER);
 				
 			settingsPanel = new FhssSettingsPanel();
 			settingsPanel.Text = LVLanguage.GetText("LKEY2_12", Assembly.GetExecutingAssembly());

@@ -254,7 +254,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_124");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_125");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_126");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_127");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_127");
 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(1292, 1015);
@@ -277,71 +277,71 @@ namespace RaltaLia.CyriNia.NorvoRo
 		
 			tp		= (LVTestPoint)GetObject("TestPoint_0");
 			tp.TP =22;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_47");
 			tp.TP =23;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_43");
 			tp.TP =24;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_44");
 			tp.TP =25;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_46");
 			tp.TP =26;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_49");
 			tp.TP =27;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_50");
 			tp.TP =28;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_51");
 			tp.TP =29;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_52");
 			tp.TP =30;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_56");
 			tp.TP =31;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_53");
 			tp.TP =32;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_54");
 			tp.TP =33;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_22");
 			tp.TP =34;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_36");
 			tp.TP =35;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_57");
 			tp.TP =36;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_6");
 			tp.TP =37;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			tp		= (LVTestPoint)GetObject("TestPoint_48");
 			tp.TP =38;
-			tp.Instruments = LVInstruments.Oscilloscope1|LVInstruments.Oscilloscope2|LVInstruments.SpectrumAnalyzer;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.SPECTRUM_ANALYZER;
 
 			base.PrepareTps();
 		}

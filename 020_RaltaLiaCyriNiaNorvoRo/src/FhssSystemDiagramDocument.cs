@@ -275,24 +275,24 @@ namespace RaltaLia.CyriNia.NorvoRo
                         ((FhssModuleForm)MelvoTo.GetApp().MainForm).ShowRtmConnectionsDoc();
 					}
                     break;
-                // The selector boxes react to MouseOver with the left button, not to a double
+                // The selector boxes react to a left-button Down, not to a double
                 // click like the sub-diagram objects, so one left click is enough to select.
                 case "RECTANGLE_9":
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseOver)
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
                     {
                         ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[39].Value = ShownConnections.Hide;
                         ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[38].Value = DAC3_Output.Normal;
                     }
                     break;
                 case "RECTANGLE_10":
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseOver)
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
                     {
                         ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[39].Value = ShownConnections.Default;
                         ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[38].Value = DAC3_Output.Normal;
                     }
                     break;
                 case "RECTANGLE_27":
-                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.MouseOver)
+                    if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
                     {
                         ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[39].Value = ShownConnections.FSK;
                         ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[38].Value = DAC3_Output.Clock;

@@ -104,7 +104,7 @@ namespace RaltaLia.CyriNia.SydaBex
 			this.languageProvider.SetTranslationID( this.zoomMenuItem, "LKEY2_82" );
 			this.languageProvider.SetTranslationID( this.zoomWindowMenuItem, "LKEY2_83" );
 			this.languageProvider.SetTranslationID( this.homeMenuItem, "LKEY2_84" );
-			this.languageProvider.SetTranslationID( this.previousViewMenuItem, "LKEY2_85" );
+			this.languageProvider.SetTranslationID( this.PreviousViewMenuItem, "LKEY2_85" );
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(1292, 1015);
 			this.DockPadding.All = 2;
@@ -279,55 +279,55 @@ namespace RaltaLia.CyriNia.SydaBex
 			// Test Point 9
 			tp = (LVTestPoint) GetObject ("TestPoint_5");
 			tp.TP = 9;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 10
             tp = (LVTestPoint) GetObject ("TestPoint_12");
 			tp.TP = 10;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 11
             tp = (LVTestPoint) GetObject ("TestPoint_13");
 			tp.TP = 11;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 12
             tp = (LVTestPoint) GetObject ("TestPoint_15");
 			tp.TP = 12;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 13
             tp = (LVTestPoint) GetObject ("TestPoint_17");
 			tp.TP = 13;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 14
             tp = (LVTestPoint) GetObject ("TestPoint_14");
 			tp.TP = 14;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 15
             tp = (LVTestPoint) GetObject ("TestPoint_16");
 			tp.TP = 15;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 16
             tp = (LVTestPoint) GetObject ("TestPoint_18");
 			tp.TP = 16;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 17
             tp = (LVTestPoint) GetObject ("TestPoint_19");
 			tp.TP = 17;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 18
             tp = (LVTestPoint) GetObject ("TestPoint_20");
 			tp.TP = 18;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 19
             tp = (LVTestPoint) GetObject ("TestPoint_8");
 			tp.TP = 19;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
             // Test Point 20
             tp = (LVTestPoint) GetObject ("TestPoint_6");
 			tp.TP = 20;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
 			// Test Point 25
 			tp = (LVTestPoint) GetObject ("TestPoint_21");
 			tp.TP = 25;
-			tp.Instruments = LVInstruments.AnalogVoltmeter|LVInstruments.CableAnalyzer|LVInstruments.Oscilloscope;
+			tp.Instruments = LVInstruments.TRMS|LVInstruments.CableAnalyzer|LVInstruments.OSCILLOSCOPE;
 
              // Runs after the numbers and instruments are set so the base class sees the finished
              // test points.

@@ -130,7 +130,7 @@ namespace RaltaLia.CyriNia.SydaBex
 
 				case "RECTANGLE_9":
 					if (((e as LVInteractionEventArgs).Button == MouseButton.Left) &&
-						((e as LVInteractionEventArgs).Event == MouseEvent.MouseDown)
+						((e as LVInteractionEventArgs).Event == MouseEvent.Down)
 						)
 					{
 						((((LVModularApp)MelvoTo.GetApp()).CurrentModule) as LVModule).Settings[1].Value = ShownConnections.Hide;
@@ -139,7 +139,7 @@ namespace RaltaLia.CyriNia.SydaBex
 
 				case "RECTANGLE_10":
 					if (((e as LVInteractionEventArgs).Button == MouseButton.Left) &&
-						((e as LVInteractionEventArgs).Event == MouseEvent.MouseDown)
+						((e as LVInteractionEventArgs).Event == MouseEvent.Down)
 						)
 					{
 						((((LVModularApp)MelvoTo.GetApp()).CurrentModule) as LVModule).Settings[1].Value = ShownConnections.Default;
@@ -148,7 +148,7 @@ namespace RaltaLia.CyriNia.SydaBex
 
 				case "RECTANGLE_18":
 					if (((e as LVInteractionEventArgs).Button == MouseButton.Left) &&
-						((e as LVInteractionEventArgs).Event == MouseEvent.MouseDown)
+						((e as LVInteractionEventArgs).Event == MouseEvent.Down)
 						)
 					{
 						((((LVModularApp)MelvoTo.GetApp()).CurrentModule) as LVModule).Settings[1].Value = ShownConnections.MainChannel;
@@ -198,7 +198,7 @@ namespace RaltaLia.CyriNia.SydaBex
 			if (selectHideShow) menu += ", Default";
 			
 			// pops the menu of the rtms clicked
-			(contextMenu as LVModuleMenu).SetCode(menu);
+			contextMenu.SetCode(menu);
 		}
 
 		protected override void MenuItemClick(object sender, System.EventArgs e)

@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 
 namespace RaltaLia.Instruments.LVLogicAnalyser
 {
-	public class LVLogicAnalyserModuleForm : RaltaLia.Windows.GuiComponents.LVModuleForm, Localization.ITranslatableContainer
+	public partial class LVLogicAnalyserModuleForm : RaltaLia.Windows.GuiComponents.LVModuleForm, Localization.ITranslatableContainer
 	{
 		private System.Windows.Forms.MenuItem logicAnalyserSettingsMenuItem;
 		private System.Windows.Forms.MenuItem recordMenuItem;
@@ -506,8 +506,6 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 			this.dockPanel.ActiveAutoHideContent = null;
 			this.dockPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dockPanel.DockBackColor = System.Drawing.SystemColors.Control;
-			this.dockPanel.DockTabStatusDocument = false;
-			this.dockPanel.DockTabStatusToolWindow = false;
 			this.dockPanel.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
 			this.dockPanel.Location = new System.Drawing.Point(0, 25);
 			this.dockPanel.Name = "dockPanel";
@@ -554,7 +552,6 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 			dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
 			dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
 			dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-			this.dockPanel.Skin = dockPanelSkin1;
 			this.dockPanel.TabIndex = 4;
 			// 
 			// lvToolStrip1

@@ -42,7 +42,23 @@ namespace RaltaLia.Instruments.LVLogicAnalyser {
 			Symbol1,
 			ClockEdge,
 			TrigSlope,
-			TrigChannel
+			TrigChannel,
+
+			// The names the module form and the settings writer give to the settings above.
+			DisplayMode = Command,
+			VerticalScale = TimePerSample,
+			DisplayTimeMs = TimePerSample,
+			VerticalRange = NbrSample,
+			ClocksLength = ScreenWidth,
+			AllowCursorsMove = BitsGridShow,
+			ClockGridDivide = ClockGrid,
+			CursorsHorizontal = Symbol1,
+			CaptureMode = ClockEdge,
+			DisplayTypeTime = ClockEdge,
+			TriggerSlope = TrigSlope,
+			DetectionType = TrigSlope,
+			TriggerChannel = TrigChannel,
+			TriggerSource = TrigChannel
 		}
 
 		/// <summary>

@@ -12,7 +12,7 @@ namespace RaltaLia.SignalMaster
 	/// Process-wide wrapper: the native library is started once, when the single instance is first
 	/// created, and stopped when that instance is disposed.
 	/// </summary>
-	public class DrariTor : IDisposable
+	public partial class DrariTor : IDisposable
 	{
 		/* SignalMaster Methods */
 

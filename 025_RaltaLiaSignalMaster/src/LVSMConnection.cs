@@ -12,7 +12,7 @@ namespace RaltaLia.SignalMaster
 	/// Owns a native handle block and hands out at most one manager of each kind, all of them
 	/// sharing that handle.
 	/// </summary>
-	public class LVSMConnection : IDisposable
+	public partial class LVSMConnection : IDisposable
 	{
 		public enum LVSMManagerType
 		{

@@ -71,19 +71,19 @@ namespace RaltaLia.CyriNia.DorlaNia
 			switch (((LVInteractionEventArgs)e).ID) 
 			{
 				case "RECTANGLE_89" :
-					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown) )
+					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down) )
 					{	((LVModule) (((LVModularApp) MelvoTo.GetApp()).CurrentModule)).Settings[9].Value = ShownConnections.Hide;}
 					break;
 				case "RECTANGLE_90" :
-					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown) )
+					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down) )
 					{	((LVModule) (((LVModularApp) MelvoTo.GetApp()).CurrentModule)).Settings[9].Value = ShownConnections.Default;}
 					break;
 				case "RECTANGLE_103" :
-					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown) )
+					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down) )
 					{	((LVModule) (((LVModularApp) MelvoTo.GetApp()).CurrentModule)).Settings[9].Value = ShownConnections.Pulses;}
 					break;
 				case "RECTANGLE_104" :
-					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.MouseDown) )
+					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down) )
 					{	((LVModule) (((LVModularApp) MelvoTo.GetApp()).CurrentModule)).Settings[9].Value = ShownConnections.PreFiltering;}
 					break;
 			}

@@ -245,35 +245,35 @@ namespace RaltaLia.CyriNia.DorlaNia
 
 			tp = (LVTestPoint) GetObject ("TestPoint_0");
 			tp.TP = 1;
-			tp.Instruments = LVInstruments.DMM | LVInstruments.Scope;
+			tp.Instruments = LVInstruments.TRMS | LVInstruments.OSCILLOSCOPE;
 
 			tp = (LVTestPoint) GetObject ("TestPoint_7");
 			tp.TP = 2;
-			tp.Instruments = LVInstruments.DMM | LVInstruments.Scope;
+			tp.Instruments = LVInstruments.TRMS | LVInstruments.OSCILLOSCOPE;
 
             tp = (LVTestPoint) GetObject ("TestPoint_1");
 			tp.TP = 3;
-			tp.Instruments = LVInstruments.DMM | LVInstruments.Scope;
+			tp.Instruments = LVInstruments.TRMS | LVInstruments.OSCILLOSCOPE;
 
 			tp = (LVTestPoint) GetObject ("TestPoint_2");
 			tp.TP = 4;
-			tp.Instruments = LVInstruments.DMM | LVInstruments.Scope;
+			tp.Instruments = LVInstruments.TRMS | LVInstruments.OSCILLOSCOPE;
 
 			tp = (LVTestPoint) GetObject ("TestPoint_3");
 			tp.TP = 5;
-			tp.Instruments = LVInstruments.DMM | LVInstruments.Scope;
+			tp.Instruments = LVInstruments.TRMS | LVInstruments.OSCILLOSCOPE;
 
 			tp = (LVTestPoint) GetObject ("TestPoint_4");
 			tp.TP = 6;
-			tp.Instruments = LVInstruments.DMM | LVInstruments.Scope;
+			tp.Instruments = LVInstruments.TRMS | LVInstruments.OSCILLOSCOPE;
 
 			tp = (LVTestPoint) GetObject ("TestPoint_5");
 			tp.TP = 7;
-			tp.Instruments = LVInstruments.DMM | LVInstruments.Scope;
+			tp.Instruments = LVInstruments.TRMS | LVInstruments.OSCILLOSCOPE;
 
 			tp = (LVTestPoint) GetObject ("TestPoint_6");
 			tp.TP = 8;
-			tp.Instruments = LVInstruments.DMM | LVInstruments.Scope;
+			tp.Instruments = LVInstruments.TRMS | LVInstruments.OSCILLOSCOPE;
 
             base.PrepareTps ();
         }
@@ -349,7 +349,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             switch (((LVInteractionEventArgs) e).ID)
             {
                 case "RECTANGLE_5":
-                    if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Clicked))
+                    if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Click))
                     {
                         // Any Mode value other than Flat is treated as Natural, so a click changes
                         // it to Flat.
@@ -365,7 +365,7 @@ namespace RaltaLia.CyriNia.DorlaNia
                 break;
 
                 case "RECTANGLE_9":
-                    if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Clicked))
+                    if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Click))
                     {
                         if ((OnOffEnum) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.Noise].Value == OnOffEnum.On)
                         {
@@ -379,7 +379,7 @@ namespace RaltaLia.CyriNia.DorlaNia
                 break;
 
                 case "RECTANGLE_11":
-                    if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Clicked))
+                    if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Click))
                     {
                         if ((PamSettings.Order4) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.Order4Lowpass].Value == PamSettings.Order4._2th)
                         {
@@ -393,14 +393,14 @@ namespace RaltaLia.CyriNia.DorlaNia
                 break;
 
                 case "CIRCLE_0":
-                    if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Clicked))
+                    if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Click))
                     {
                         gainForm.Show ();
                     }
                 break;
 
                 case "CIRCLE_12":
-                    if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Clicked))
+                    if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Click))
                     {
                         frequencyForm.Show ();
                     }
@@ -427,7 +427,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_65");
             this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_66");
             this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_67");
-            this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_68");
+            this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_68");
             this.languageProvider.SetTranslationID(this.disconnectProbeMenuItem, "LKEY2_69");
             this.codeProvider.SetCode(this.freqMenuItem, "Frequency");
             this.idProvider.SetId(this.freqMenuItem, "Frequency");

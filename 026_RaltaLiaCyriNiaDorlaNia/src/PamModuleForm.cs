@@ -32,8 +32,8 @@ namespace RaltaLia.CyriNia.DorlaNia
          // Base language initialization:
          LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguageProvider);
 
-         // The probe toolbar is loaded with probes 1, 2 and 3 combined as flags into one value.
-         this.LoadProbeToolBar( (LVInstruments) ((int) LVInstruments.Probe1 | (int) LVInstruments.Probe2 | (int) LVInstruments.Probe3) );
+         // The probe toolbar is loaded with the oscilloscope probes 1, 2 and 3.
+         this.LoadProbeToolBar(LVInstruments.OSCILLOSCOPE);
 
          //////////////////////////////////////////////////////////////////////////
          ///SettingsPanel

@@ -233,17 +233,17 @@ namespace RaltaLia.CyriNia.DorlaNia
             // Each diagram test point is bound to a hardware test point number: receiver input to
             // 9, receiver output to 10, generator input to 11.
             tp.TP = 9;
-            tp.Instruments = LVInstruments.Oscilloscope | LVInstruments.Voltmeter;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.TRMS;
 
             // PAM Receiver Output
             tp = (LVTestPoint)GetObject("TestPoint_2");
             tp.TP = 10;
-            tp.Instruments = LVInstruments.Oscilloscope | LVInstruments.Voltmeter;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.TRMS;
 			
 			// Generator input
 			tp = (LVTestPoint)GetObject("TestPoint_3");
             tp.TP = 11;
-            tp.Instruments = LVInstruments.Oscilloscope | LVInstruments.Voltmeter;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.TRMS;
 
 			// The base call comes after the numbers and instruments are assigned, so it sees the
 			// configured test points.
@@ -398,7 +398,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_65");
             this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_66");
             this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_67");
-            this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_68");
+            this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_68");
             this.languageProvider.SetTranslationID(this.disconnectProbeMenuItem, "LKEY2_69");
             this.codeProvider.SetCode(this.freqMenuItem, "Frequency");
             this.idProvider.SetId(this.freqMenuItem, "Frequency");

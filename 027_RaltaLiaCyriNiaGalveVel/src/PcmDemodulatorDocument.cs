@@ -267,7 +267,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		{
 			LVCommonSettings settings = ((LVModule)MelvoTo.GetApp().CurrentModule).Settings;
 
-			if(((LVInteractionEventArgs)e).Button == MouseButton.LeftButton &&
+			if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
 				((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 			{
 				switch(((LVInteractionEventArgs)e).ID)
@@ -315,7 +315,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			languageProvider.SetTranslationID(this.zoomMenuItem        , "LKEY2_141");
 			languageProvider.SetTranslationID(this.zoomWindowMenuItem  , "LKEY2_142");
 			languageProvider.SetTranslationID(this.homeMenuItem        , "LKEY2_143");
-			languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_144");
+			languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_144");
 				
 			this.codeProvider.SetCode(this.gainMenuItem, "Gain");
 			this.idProvider.SetId(this.gainMenuItem, "Gain");

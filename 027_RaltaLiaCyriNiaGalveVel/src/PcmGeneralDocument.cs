@@ -205,28 +205,28 @@ namespace RaltaLia.CyriNia.GalveVel
                         ((PcmModuleForm) MelvoTo.GetApp().MainForm).ShowConnectionsDoc();
                     }
                     break;
-                // The four connection selectors react to a left-button Hover event rather than
+                // The four connection selectors react to a left-button Down event rather than
                 // Click, unlike the five diagram blocks above.
                 case "RECTANGLE_9" :
-                    if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Hover))
+                    if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Down))
                     {
                         ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[18].Value = ShownConnections.Hide;
                     }
                     break;
                 case "RECTANGLE_10" :
-                    if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Hover))
+                    if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Down))
                     {
                         ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[18].Value = ShownConnections.Default;
                     }
                     break;
                 case "RECTANGLE_17" :
-                    if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Hover))
+                    if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Down))
                     {
                         ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[18].Value = ShownConnections.Filtering;
                     }
                     break;
                 case "RECTANGLE_18" :
-                    if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Hover))
+                    if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Down))
                     {
                         ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[18].Value = ShownConnections.DualInput;
                     }

@@ -377,7 +377,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			// Binds the diagram's TestPoint_2 to test point 3 and allows probing it with the
 			// oscilloscope and voltmeter.
 			tp.TP=3;
-			tp.Instruments= LVInstruments.Oscilloscope | LVInstruments.Voltmeter;
+			tp.Instruments= LVInstruments.OSCILLOSCOPE | LVInstruments.TRMS;
 
 			base.PrepareTps();
 		}
@@ -599,7 +599,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_141");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_142");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_143");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_144");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_144");
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(1292, 1015);
 			this.DockPadding.All = 2;

@@ -49,7 +49,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			// 
 			// mToolBar
 			// 
-			this.LoadProbeToolBar(LVInstruments.PCM);
+			this.LoadProbeToolBar(LVInstruments.OSCILLOSCOPE | LVInstruments.TRMS);
 			// 
 			// Settings dockwindow
 			//

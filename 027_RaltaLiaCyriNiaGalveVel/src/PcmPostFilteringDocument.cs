@@ -275,19 +275,19 @@ namespace RaltaLia.CyriNia.GalveVel
 			// The TP numbers are assigned before base.PrepareTps runs, so the base class sees the
 			// final values. Each point accepts either oscilloscope channel.
 			lvTestPoint0.TP = 9;
-			lvTestPoint0.Instruments = LVInstruments.None | LVInstruments.DsoChannel1 | LVInstruments.DsoChannel2;
+			lvTestPoint0.Instruments = LVInstruments.None | LVInstruments.OSCILLOSCOPE;
 			LVTestPoint lvTestPoint1 = (LVTestPoint)GetObject("TestPoint_1");
 			lvTestPoint1.TP = 10;
-			lvTestPoint1.Instruments = LVInstruments.None | LVInstruments.DsoChannel1 | LVInstruments.DsoChannel2;
+			lvTestPoint1.Instruments = LVInstruments.None | LVInstruments.OSCILLOSCOPE;
 			LVTestPoint lvTestPoint2 = (LVTestPoint)GetObject("TestPoint_2");
 			lvTestPoint2.TP = 11;
-			lvTestPoint2.Instruments = LVInstruments.None | LVInstruments.DsoChannel1 | LVInstruments.DsoChannel2;
+			lvTestPoint2.Instruments = LVInstruments.None | LVInstruments.OSCILLOSCOPE;
 			LVTestPoint lvTestPoint3 = (LVTestPoint)GetObject("TestPoint_3");
 			lvTestPoint3.TP = 12;
-			lvTestPoint3.Instruments = LVInstruments.None | LVInstruments.DsoChannel1 | LVInstruments.DsoChannel2;
+			lvTestPoint3.Instruments = LVInstruments.None | LVInstruments.OSCILLOSCOPE;
 			LVTestPoint lvTestPoint4 = (LVTestPoint)GetObject("TestPoint_4");
 			lvTestPoint4.TP = 13;
-			lvTestPoint4.Instruments = LVInstruments.None | LVInstruments.DsoChannel1 | LVInstruments.DsoChannel2;
+			lvTestPoint4.Instruments = LVInstruments.None | LVInstruments.OSCILLOSCOPE;
 
 			// The base class is called only after every test point is configured.
 			base.PrepareTps();
@@ -488,7 +488,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_141");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_142");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_143");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_144");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_144");
 			
 			// freqNotch1MenuItem
 			this.codeProvider.SetCode(freqNotch1MenuItem, "FreqNotch1");

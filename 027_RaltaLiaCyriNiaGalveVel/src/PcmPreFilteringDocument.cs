@@ -289,7 +289,7 @@ namespace RaltaLia.CyriNia.GalveVel
             this.languageProvider.SetTranslationID(zoomMenuItem, "LKEY2_141");
             this.languageProvider.SetTranslationID(zoomWindowMenuItem, "LKEY2_142");
             this.languageProvider.SetTranslationID(homeMenuItem, "LKEY2_143");
-            this.languageProvider.SetTranslationID(previousViewMenuItem, "LKEY2_144");
+            this.languageProvider.SetTranslationID(PreviousViewMenuItem, "LKEY2_144");
 
             // freqMenuItem
             this.codeProvider.SetCode(this.freqMenuItem, "Frequency");

@@ -184,8 +184,8 @@ namespace RaltaLia.CyriNia.EvriFen
 			{
 				// Navigation needs a left double-click, while RECTANGLE_9 and RECTANGLE_10 act on
 				// a single click.
-				if(eventArgs.Button == MouseButton.SingleLeft && eventArgs.Event
-					== MouseEvent.DblClick)
+				if(eventArgs.Button == MouseButton.Left && eventArgs.Event
+					== MouseEvent.DoubleClick)
 				{
 					((PpmModuleForm) ((LVApp) MelvoTo.GetApp()).MainForm).
 						ShowGeneratorDoc();
@@ -194,8 +194,8 @@ namespace RaltaLia.CyriNia.EvriFen
 
 			else if(id == "RECTANGLE_8")
 			{
-				if(eventArgs.Button == MouseButton.SingleLeft && eventArgs.Event
-					== MouseEvent.DblClick)
+				if(eventArgs.Button == MouseButton.Left && eventArgs.Event
+					== MouseEvent.DoubleClick)
 				{
 					((PpmModuleForm) ((LVApp) MelvoTo.GetApp()).MainForm).
 						ShowReceiverDoc();
@@ -204,8 +204,8 @@ namespace RaltaLia.CyriNia.EvriFen
 
 			else if(id == "MULTITEXT_1")
 			{
-				if(eventArgs.Button == MouseButton.SingleLeft && eventArgs.Event
-					== MouseEvent.DblClick)
+				if(eventArgs.Button == MouseButton.Left && eventArgs.Event
+					== MouseEvent.DoubleClick)
 				{
 					((PpmModuleForm) ((LVApp) MelvoTo.GetApp()).MainForm).
 						ShowConnectionsDoc();
@@ -214,7 +214,7 @@ namespace RaltaLia.CyriNia.EvriFen
 
 			else if(id == "RECTANGLE_9")
 			{
-				if(eventArgs.Button == MouseButton.SingleLeft && eventArgs.Event
+				if(eventArgs.Button == MouseButton.Left && eventArgs.Event
 					== MouseEvent.Click)
 				{
 					LVModule module = (LVModule) ((LVModularApp) 
@@ -229,7 +229,7 @@ namespace RaltaLia.CyriNia.EvriFen
 
 			else if(id == "RECTANGLE_10")
 			{
-				if(eventArgs.Button == MouseButton.SingleLeft && eventArgs.Event
+				if(eventArgs.Button == MouseButton.Left && eventArgs.Event
 					== MouseEvent.Click)
 				{
 					LVModule module = (LVModule) ((LVModularApp) 

@@ -153,7 +153,7 @@ namespace RaltaLia.CyriNia.EvriFen {
 			this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_81");
 			this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_82");
 			this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_83");
-			this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_84");
+			this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_84");
 			this.languageProvider.SetTranslationID(this.disconnectProbeMenuItem, "LKEY2_85");
 
 			this.codeProvider.SetCode(gainMenuItem, "Gain");
@@ -190,23 +190,23 @@ namespace RaltaLia.CyriNia.EvriFen {
 		protected override void PrepareTps() {
 			LVTestPoint tp = (LVTestPoint) GetObject("TestPoint_0");
 			tp.TP = 1;
-			tp.Instruments = LVInstruments.PROBE_A | LVInstruments.PROBE_B | LVInstruments.GENERATOR_A;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.GENERATOR_A;
 			
 			tp = (LVTestPoint) GetObject("TestPoint_7");
 			tp.TP = 2;
-			tp.Instruments = LVInstruments.PROBE_A | LVInstruments.PROBE_B | LVInstruments.GENERATOR_A;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.GENERATOR_A;
 
 			tp = (LVTestPoint) GetObject("TestPoint_5");
 			tp.TP = 3;
-			tp.Instruments = LVInstruments.PROBE_A | LVInstruments.PROBE_B | LVInstruments.GENERATOR_A;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.GENERATOR_A;
 
 			tp = (LVTestPoint) GetObject("TestPoint_8");
 			tp.TP = 4;
-			tp.Instruments = LVInstruments.PROBE_A | LVInstruments.PROBE_B | LVInstruments.GENERATOR_A;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.GENERATOR_A;
 
 			tp = (LVTestPoint) GetObject("TestPoint_6");
 			tp.TP = 5;
-			tp.Instruments = LVInstruments.PROBE_A | LVInstruments.PROBE_B | LVInstruments.GENERATOR_A;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.GENERATOR_A;
 
 			base.PrepareTps();
 		}
@@ -263,20 +263,20 @@ namespace RaltaLia.CyriNia.EvriFen {
 		private void InteractiveMouseClick(object sender, EventArgs e) {
 			switch(((LVInteractionEventArgs) e).ID) {
 				case "CIRCLE_0":
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs) e).Event == MouseEvent.CLICK ) {
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs) e).Event == MouseEvent.Click ) {
 						gainForm.Show();
 					}
 					break;
 				case "CIRCLE_3":
-					if(((LVInteractionEventArgs)e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs) e).Event == MouseEvent.CLICK ) {
+					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs) e).Event == MouseEvent.Click ) {
 						durationForm.Show();
 					}
 					break;
 				case "RECTANGLE_12":
-					if(((LVInteractionEventArgs) e).Button == MouseButton.LEFT && 
-						((LVInteractionEventArgs) e).Event == MouseEvent.CLICK ) {
+					if(((LVInteractionEventArgs) e).Button == MouseButton.Left && 
+						((LVInteractionEventArgs) e).Event == MouseEvent.Click ) {
 						// Clicking the rectangle toggles setting 7. The change reaches
 						// SynchronizeDrawing through the SettingChanged handler, not through a
 						// direct call.

@@ -36,7 +36,7 @@ namespace RaltaLia.CyriNia.EvriFen
 			// already exists because InitializeComponent uses it.
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguageProvider);
 
-			LoadProbeToolBar( LVInstruments.TYPE_PPM | LVInstruments.TYPE_PPMPIP | LVInstruments.TYPE_PPMIPRTM );
+			LoadProbeToolBar(LVInstruments.OSCILLOSCOPE);
 
 			settingsPanel = new PpmSettingsPanel();
 			settingsPanel.Text = LVLanguage.GetText("LKEY2_12", Assembly.GetExecutingAssembly());

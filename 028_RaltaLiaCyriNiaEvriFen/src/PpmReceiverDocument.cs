@@ -275,7 +275,7 @@ namespace RaltaLia.CyriNia.EvriFen
 			this.languageProvider.SetTranslationID( this.zoomMenuItem, "LKEY2_81" );
 			this.languageProvider.SetTranslationID( this.zoomWindowMenuItem, "LKEY2_82" );
 			this.languageProvider.SetTranslationID( this.homeMenuItem, "LKEY2_83" );
-			this.languageProvider.SetTranslationID( this.previousViewMenuItem, "LKEY2_84" );
+			this.languageProvider.SetTranslationID( this.PreviousViewMenuItem, "LKEY2_84" );
 			this.languageProvider.SetTranslationID( this.disconnectProbeMenuItem, "LKEY2_85" );
 			this.codeProvider.SetCode( this.gainMenuItem, "Gain" );
 			this.idProvider.SetId( this.gainMenuItem, "Gain" );
@@ -311,27 +311,27 @@ namespace RaltaLia.CyriNia.EvriFen
 		{
 			LVTestPoint tp6 = ( (LVTestPoint)GetObject("TestPoint_5") );
 			tp6.TP = 6;
-			tp6.Instruments = LVInstruments.Oscilloscope;
+			tp6.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			LVTestPoint tp7 = ( (LVTestPoint)GetObject("TestPoint_6") );
 			tp7.TP = 7;
-			tp7.Instruments = LVInstruments.Oscilloscope;
+			tp7.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			LVTestPoint tp8 = ( (LVTestPoint)GetObject("TestPoint_4") );
 			tp8.TP = 8;
-			tp8.Instruments = LVInstruments.Oscilloscope;
+			tp8.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			LVTestPoint tp9 = ( (LVTestPoint)GetObject("TestPoint_1") );
 			tp9.TP = 9;
-			tp9.Instruments = LVInstruments.Oscilloscope;
+			tp9.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			LVTestPoint tp10 = ( (LVTestPoint)GetObject("TestPoint_2") );
 			tp10.TP = 10;
-			tp10.Instruments = LVInstruments.Oscilloscope;
+			tp10.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			LVTestPoint tp11 = ( (LVTestPoint)GetObject("TestPoint_3") );
 			tp11.TP = 11;
-			tp11.Instruments = LVInstruments.Oscilloscope;
+			tp11.Instruments = LVInstruments.OSCILLOSCOPE;
 
 			base.PrepareTps();
 		}

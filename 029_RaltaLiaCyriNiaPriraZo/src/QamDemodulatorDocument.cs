@@ -153,103 +153,103 @@ namespace RaltaLia.CyriNia.PriraZo
 			// points that include LA in their instruments accept logic-analyzer probes.
 			LVTestPoint tp = (LVTestPoint)GetObject("TestPoint_0");
 			tp.TP = 23;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_2");
 			tp.TP = 24;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_16");
 			tp.TP = 25;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_12");
 			tp.TP = 26;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_17");
 			tp.TP = 27;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_14");
 			tp.TP = 28;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_18");
 			tp.TP = 29;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_13");
 			tp.TP = 30;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_15");
 			tp.TP = 31;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_19");
 			tp.TP = 32;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_21");
 			tp.TP = 33;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_22");
 			tp.TP = 34;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_20");
 			tp.TP = 35;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_23");
 			tp.TP = 36;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_24");
 			tp.TP = 37;
-			tp.Instruments = LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_30");
 			tp.TP = 38;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_31");
 			tp.TP = 39;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_32");
 			tp.TP = 40;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_33");
 			tp.TP = 41;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_9");
 			tp.TP = 42;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_27");
 			tp.TP = 43;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_25");
 			tp.TP = 44;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_34");
 			tp.TP = 45;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_35");
 			tp.TP = 46;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			tp = (LVTestPoint)GetObject("TestPoint_36");
 			tp.TP = 47;
-			tp.Instruments = LVInstruments.LA|LVInstruments.LABSCOPE|LVInstruments.LAB_VIEW;
+			tp.Instruments = LVInstruments.LOGIC_ANALYSER|LVInstruments.OSCILLOSCOPE|LVInstruments.LAB_VIEW;
 
 			// The base call comes after the numbers and instruments are set, so that it works with
 			// the values assigned above.
@@ -344,7 +344,7 @@ namespace RaltaLia.CyriNia.PriraZo
 		protected override void OnDockedProbe(object sender, EventArgs e)
 		{
 			LVInstruments Instrument = ((LVProbeEventArgs)e).Instrument;
-			if (LVInstruments.LA == Instrument)
+			if (LVInstruments.LOGIC_ANALYSER == Instrument)
 			{
 				// The counter is raised for every docked logic-analyzer probe, including one that
 				// is refused and deleted just below. The count then depends on OnUnDockedProbe
@@ -355,7 +355,7 @@ namespace RaltaLia.CyriNia.PriraZo
 			// A probe that is not a logic-analyzer probe is always accepted. A logic-analyzer
 			// probe is accepted only while the module form allows one on the demodulator.
 			if (((QamModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).CanDemodulatorDockLAProbe()
-				|| LVInstruments.LA != Instrument)
+				|| LVInstruments.LOGIC_ANALYSER != Instrument)
 			{
 				// OK
 				base.OnDockedProbe(sender, e);
@@ -379,7 +379,7 @@ namespace RaltaLia.CyriNia.PriraZo
 			// The base handler runs before the counter is lowered, so it still sees the count that
 			// includes this probe.
 			base.OnUnDockedProbe (sender, e);
-			if (LVInstruments.LA == ((LVProbeEventArgs)e).Instrument)
+			if (LVInstruments.LOGIC_ANALYSER == ((LVProbeEventArgs)e).Instrument)
 			{
 				nbOfLogicAnalyserProbe--;
 			}
@@ -448,7 +448,7 @@ namespace RaltaLia.CyriNia.PriraZo
 			languageProvider.SetTranslationID(zoomMenuItem, "LKEY2_73");
 			languageProvider.SetTranslationID(zoomWindowMenuItem, "LKEY2_74");
 			languageProvider.SetTranslationID(homeMenuItem, "LKEY2_75");
-			languageProvider.SetTranslationID(previousViewMenuItem, "LKEY2_76");
+			languageProvider.SetTranslationID(PreviousViewMenuItem, "LKEY2_76");
 			languageProvider.SetTranslationID(disconnectProbeMenuItem, "LKEY2_77");
 
 			codeProvider.SetCode(this.disconnectAllMenuItem, "AllProbes");

@@ -13,6 +13,7 @@ using RaltaLia.Localization;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Windows;
 using RaltaLia.Windows.GuiComponents;
+using RaltaLia.Drawing;
 
 namespace RaltaLia.CyriNia.PriraZo
 {
@@ -206,26 +207,26 @@ namespace RaltaLia.CyriNia.PriraZo
 				case "RECTANGLE_4":
 					// Only a left double click opens a detailed diagram, so a single click on a
 					// block does nothing.
-					if (((LVInteractionEventArgs) e).Button==MouseButton.LeftButton && ((LVInteractionEventArgs) e).Event==MouseEvent.DoubleClick)
+					if (((LVInteractionEventArgs) e).Button==MouseButton.Left && ((LVInteractionEventArgs) e).Event==MouseEvent.DoubleClick)
 						((QamModuleForm) ((QamApp) MelvoTo.GetApp()).MainForm).ShowModulatorDoc();	
 					break;
 				case "RECTANGLE_8":
-					if (((LVInteractionEventArgs) e).Button==MouseButton.LeftButton && ((LVInteractionEventArgs) e).Event==MouseEvent.DoubleClick)
+					if (((LVInteractionEventArgs) e).Button==MouseButton.Left && ((LVInteractionEventArgs) e).Event==MouseEvent.DoubleClick)
 						((QamModuleForm) ((QamApp) MelvoTo.GetApp()).MainForm).ShowDemodulatorDoc();	
 					break;
 				case "MULTITEXT_1":
-					if (((LVInteractionEventArgs) e).Button==MouseButton.LeftButton && ((LVInteractionEventArgs) e).Event==MouseEvent.DoubleClick)
+					if (((LVInteractionEventArgs) e).Button==MouseButton.Left && ((LVInteractionEventArgs) e).Event==MouseEvent.DoubleClick)
 						((QamModuleForm) ((QamApp) MelvoTo.GetApp()).MainForm).ShowRtmConnectionsDoc();	
 					break;
 				case "RECTANGLE_9":
 					// A single click is enough for the two toggle buttons; the change reaches the
 					// diagram through the setting's SettingChanged event, not by a direct redraw
 					// here.
-					if (((LVInteractionEventArgs) e).Button==MouseButton.LeftButton && ((LVInteractionEventArgs) e).Event==MouseEvent.Click)
+					if (((LVInteractionEventArgs) e).Button==MouseButton.Left && ((LVInteractionEventArgs) e).Event==MouseEvent.Click)
 						((QamApp) MelvoTo.GetApp()).CurrentModule.Settings[8].Value = ShownConnections.Hide;
 					break;
 				case "RECTANGLE_10":
-					if (((LVInteractionEventArgs) e).Button==MouseButton.LeftButton && ((LVInteractionEventArgs) e).Event==MouseEvent.Click)
+					if (((LVInteractionEventArgs) e).Button==MouseButton.Left && ((LVInteractionEventArgs) e).Event==MouseEvent.Click)
 						((QamApp) MelvoTo.GetApp()).CurrentModule.Settings[8].Value = ShownConnections.Default;
 					break;
 

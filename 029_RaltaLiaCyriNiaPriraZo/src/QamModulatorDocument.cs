@@ -191,70 +191,70 @@ namespace RaltaLia.CyriNia.PriraZo
             //
             tp = (LVTestPoint)GetObject("TestPoint_16");
             tp.TP = 1; //TPAEmetJ3
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // TPAEmetJ2 
             //
             tp = (LVTestPoint)GetObject("TestPoint_1");
             tp.TP = 2; //TPAEmetJ2
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // TPAEmetJ1 
             //
             tp = (LVTestPoint)GetObject("TestPoint_17");
             tp.TP = 3; //TPAEmetJ1
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // TPAEmetJ1Q 
             //
             tp = (LVTestPoint)GetObject("TestPoint_18");
             tp.TP = 4; //TPAEmetJ1Q
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // TPASigmod 
             //
             tp = (LVTestPoint)GetObject("TestPoint_22");
             tp.TP = 5; //TPASigmod
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // BASE 
             //
             tp = (LVTestPoint)GetObject("TestPoint_0");
             tp.TP = 6; //BASE
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // DIFPOI 
             //
             tp = (LVTestPoint)GetObject("TestPoint_20");
             tp.TP = 7; //DIFPOI
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // DIFPOQ 
             //
             tp = (LVTestPoint)GetObject("TestPoint_21");
             tp.TP = 8; //DIFPOQ
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // DIFMOD 
             //
             tp = (LVTestPoint)GetObject("TestPoint_19");
             tp.TP = 9; //DIFMOD
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // BASERec 
             //
             tp = (LVTestPoint)GetObject("TestPoint_3");
             tp.TP = 10; //BASERec
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
 
             //
@@ -262,77 +262,77 @@ namespace RaltaLia.CyriNia.PriraZo
             //
             tp = (LVTestPoint)GetObject("TestPoint_13");
             tp.TP = 11; //Q3
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // M3 
             //
             tp = (LVTestPoint)GetObject("TestPoint_14");
             tp.TP = 12; //M3
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // Q4 
             //
             tp = (LVTestPoint)GetObject("TestPoint_15");
             tp.TP = 13; //Q4
-            tp.Instruments = LVInstruments.Scope | LVInstruments.LogicAnalyzer;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER;
 
             //
             // M4 
             //
             tp = (LVTestPoint)GetObject("TestPoint_2");
             tp.TP = 14; //M4
-            tp.Instruments = LVInstruments.Scope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //
             // EntrAck 
             //
             tp = (LVTestPoint)GetObject("TestPoint_12");
             tp.TP = 15; //EntrAck
-            tp.Instruments = LVInstruments.Scope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //
             // EntrX 
             //
             tp = (LVTestPoint)GetObject("TestPoint_5");
             tp.TP = 16; //EntrX
-            tp.Instruments = LVInstruments.Scope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //
             // TrameSpeciale 
             //
             tp = (LVTestPoint)GetObject("TestPoint_6");
             tp.TP = 17; //TrameSpeciale
-            tp.Instruments = LVInstruments.Scope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //
             // TrameModif 
             //
             tp = (LVTestPoint)GetObject("TestPoint_7");
             tp.TP = 18; //TrameModif
-            tp.Instruments = LVInstruments.Scope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //
             // TrameNorm 
             //
             tp = (LVTestPoint)GetObject("TestPoint_8");
             tp.TP = 19; //TrameNorm
-            tp.Instruments = LVInstruments.Scope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //
             // TrameFin 
             //
             tp = (LVTestPoint)GetObject("TestPoint_11");
             tp.TP = 20; //TrameFin
-            tp.Instruments = LVInstruments.Scope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
             //
             // IdentifAckSigna 
             //
             tp = (LVTestPoint)GetObject("TestPoint_10");
             tp.TP = 21; //IdentifAckSigna
-            tp.Instruments = LVInstruments.Scope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
 
             //
@@ -340,7 +340,7 @@ namespace RaltaLia.CyriNia.PriraZo
             //
             tp = (LVTestPoint)GetObject("TestPoint_9");
             tp.TP = 22; //Sigmod
-            tp.Instruments = LVInstruments.Scope;
+            tp.Instruments = LVInstruments.OSCILLOSCOPE;
 
 
             base.PrepareTps();
@@ -353,9 +353,9 @@ namespace RaltaLia.CyriNia.PriraZo
         protected override void OnDockedProbe(object sender, EventArgs e)
         {
             LVInstruments instrument = ((LVProbeEventArgs)e).Instrument;
-            if (LVInstruments.LogicAnalyzer == instrument)
+            if (LVInstruments.LOGIC_ANALYSER == instrument)
                 nbOfLogicAnalyserProbe++;
-            if (((QamModuleForm)((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).CanModulatorDockLAProbe() || instrument != LVInstruments.LogicAnalyzer)
+            if (((QamModuleForm)((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).CanModulatorDockLAProbe() || instrument != LVInstruments.LOGIC_ANALYSER)
                 base.OnDockedProbe(sender, e);
             else
             {
@@ -371,7 +371,7 @@ namespace RaltaLia.CyriNia.PriraZo
         /// </summary>
         protected override void OnUnDockedProbe(object sender, EventArgs e)
         {
-            if (LVInstruments.LogicAnalyzer == ((LVProbeEventArgs)e).Instrument)
+            if (LVInstruments.LOGIC_ANALYSER == ((LVProbeEventArgs)e).Instrument)
                 nbOfLogicAnalyserProbe--;
             base.OnUnDockedProbe(sender, e);
         }
@@ -494,7 +494,7 @@ namespace RaltaLia.CyriNia.PriraZo
             this.languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_73");
             this.languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_74");
             this.languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_75");
-            this.languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_76");
+            this.languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_76");
             this.languageProvider.SetTranslationID(this.disconnectProbeMenuItem, "LKEY2_77");
             this.codeProvider.SetCode(this.disconnectAllMenuItem, "AllProbes");
             this.idProvider.SetId(this.disconnectAllMenuItem, "DisconnectAll");

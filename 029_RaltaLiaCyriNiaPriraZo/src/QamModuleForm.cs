@@ -44,7 +44,7 @@ namespace RaltaLia.CyriNia.PriraZo
 
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguageProvider);
 
-			LoadProbeToolBar(LVInstruments.LC);
+			LoadProbeToolBar(LVInstruments.OSCILLOSCOPE | LVInstruments.LOGIC_ANALYSER);
 			
 			settingsPanel = new QamSettingsPanel();
 			settingsPanel.Text = LVLanguage.GetText("LKEY2_12",Assembly.GetExecutingAssembly());

@@ -80,17 +80,17 @@ namespace RaltaLia.CyriNia.PriraZo
 			switch(id)
 			{   
 				case "RECTANGLE_91":
-					if (((LVInteractionEventArgs)e).Button == MouseButton.LeftButton)
+					if (((LVInteractionEventArgs)e).Button == MouseButton.Left)
 					{
-						if (((LVInteractionEventArgs)e).Event == MouseEvent.LeftClick)
+						if (((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = ShownConnections.Hide;
 					}
 					break;
 
 				case "RECTANGLE_93":
-					if (((LVInteractionEventArgs)e).Button == MouseButton.LeftButton)
+					if (((LVInteractionEventArgs)e).Button == MouseButton.Left)
 					{
-						if (((LVInteractionEventArgs)e).Event == MouseEvent.LeftClick)
+						if (((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = ShownConnections.Default;
 					}
 					break;

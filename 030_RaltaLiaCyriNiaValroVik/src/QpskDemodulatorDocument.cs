@@ -286,7 +286,7 @@ namespace RaltaLia.CyriNia.ValroVik
     {
       LVInstruments instrument = ((LVProbeEventArgs)e).Instrument;
 
-      if (LVInstruments.LOGANALYSER == instrument)
+      if (LVInstruments.LOGIC_ANALYSER == instrument)
       {
         nbOfLogicAnalyserProbe++;
       }
@@ -294,7 +294,7 @@ namespace RaltaLia.CyriNia.ValroVik
       // Non-logic-analyzer probes always dock, and logic analyzer probes dock only while the
       // module form still allows one.
       if (((QpskModuleForm)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).CanDemodulatorDockLAProbe() ||
-          LVInstruments.LOGANALYSER != instrument)
+          LVInstruments.LOGIC_ANALYSER != instrument)
       {
         base.OnDockedProbe(sender, e);
       }
@@ -314,7 +314,7 @@ namespace RaltaLia.CyriNia.ValroVik
 
     protected override void OnUnDockedProbe(object sender, EventArgs e)
     {
-      if (LVInstruments.LOGANALYSER == ((LVProbeEventArgs)e).Instrument)
+      if (LVInstruments.LOGIC_ANALYSER == ((LVProbeEventArgs)e).Instrument)
       {
         nbOfLogicAnalyserProbe--;
       }
@@ -334,8 +334,8 @@ namespace RaltaLia.CyriNia.ValroVik
       if ((objectID == "RECTANGLE_23"))
       {
         LVRectangle button = (LVRectangle)GetObject("RECTANGLE_23");
-        if ((((LVInteractionEventArgs)e).Button == MouseButton.LEFT) &&
-            (((LVInteractionEventArgs)e).Event == MouseEvent.MOUSE_DOWN))
+        if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) &&
+            (((LVInteractionEventArgs)e).Event == MouseEvent.Down))
         {
           // Each click moves the base phase forward 90 degrees and wraps it into the range 0 to
           // 359, for example 270 + 90 = 360, which becomes 0.
@@ -361,8 +361,8 @@ namespace RaltaLia.CyriNia.ValroVik
       }
       else if ((objectID == "RECTANGLE_27"))
       {
-        if ((((LVInteractionEventArgs)e).Button == MouseButton.LEFT) &&
-            (((LVInteractionEventArgs)e).Event == MouseEvent.MOUSE_DOWN))
+        if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) &&
+            (((LVInteractionEventArgs)e).Event == MouseEvent.Down))
         {
           // Flipping setting 1 raises SettingChanged, which redraws the label through
           // SynchronizeDrawing.
@@ -378,8 +378,8 @@ namespace RaltaLia.CyriNia.ValroVik
       }
       else if ((objectID == "RECTANGLE_30"))
       {
-        if ((((LVInteractionEventArgs)e).Button == MouseButton.LEFT) &&
-            (((LVInteractionEventArgs)e).Event == MouseEvent.MOUSE_DOWN))
+        if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) &&
+            (((LVInteractionEventArgs)e).Event == MouseEvent.Down))
         {
           // Setting 3 works the same way as setting 1 but uses OnOffQpskEnum.
           if ((OnOffQpskEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[3].Value == OnOffQpskEnum.On)
@@ -485,9 +485,9 @@ namespace RaltaLia.CyriNia.ValroVik
       //			
       this.languageProvider.SetTranslationID(homeMenuItem, "LKEY2_80");
       //
-      // previousViewMenuItem
+      // PreviousViewMenuItem
       //			
-      this.languageProvider.SetTranslationID(previousViewMenuItem, "LKEY2_81");
+      this.languageProvider.SetTranslationID(PreviousViewMenuItem, "LKEY2_81");
       //
       // disconnectProbeMenuItem
       //			

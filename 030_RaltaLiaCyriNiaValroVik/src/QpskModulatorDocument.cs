@@ -208,79 +208,79 @@ namespace RaltaLia.CyriNia.ValroVik
 
 			LVTestPoint pointOneStatic = (LVTestPoint)GetObject("TestPoint_0"); //LV_DIGITAL_INPUT_ONE_STATIC_1
 			pointOneStatic.TP = 1;
-			pointOneStatic.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER |   LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER);
+			pointOneStatic.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER |   LVInstruments.LOGIC_ANALYSER);
 
 			LVTestPoint pointOne = (LVTestPoint)GetObject("TestPoint_1");//LV_DIGITAL_INPUT_ONE_1
 			pointOne.TP = 2;
-			pointOne.Instruments = (LVInstruments)(   LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER |   LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER);
+			pointOne.Instruments = (LVInstruments)(   LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER |   LVInstruments.LOGIC_ANALYSER);
 
 			LVTestPoint pointOneClk = (LVTestPoint)GetObject("TestPoint_16");//LV_DIGITAL_INPUT_ONE_CLK
 			pointOneClk.TP = 3;
-			pointOneClk.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER |   LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER);
+			pointOneClk.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER |   LVInstruments.LOGIC_ANALYSER);
 
 			LVTestPoint pointZeroStatic = (LVTestPoint)GetObject("TestPoint_12"); //LV_DIGITAL_INPUT_ZERO_STATIC_1
 			pointZeroStatic.TP = 4;
-			pointZeroStatic.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER |   LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER);
+			pointZeroStatic.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER |   LVInstruments.LOGIC_ANALYSER);
 
 			LVTestPoint pointZero = (LVTestPoint)GetObject("TestPoint_17"); //LV_DIGITAL_INPUT_ZERO_1
 			pointZero.TP = 5;
-			pointZero.Instruments = (LVInstruments)(   LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER |   LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER);
+			pointZero.Instruments = (LVInstruments)(   LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER |   LVInstruments.LOGIC_ANALYSER);
 
 			LVTestPoint pointZeroB = (LVTestPoint)GetObject("TestPoint_2"); //LV_DIGITAL_INPUT_ZERO_1
 			pointZeroB.TP = 6;
-			pointZeroB.Instruments = (LVInstruments)(   LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER |   LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER);
+			pointZeroB.Instruments = (LVInstruments)(   LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER |   LVInstruments.LOGIC_ANALYSER);
 
 			LVTestPoint pointZeroClk = (LVTestPoint)GetObject("TestPoint_13");//LV_DIGITAL_INPUT_ZERO_CLK
 			pointZeroClk.TP = 7;
-			pointZeroClk.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER |   LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER);
+			pointZeroClk.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER |   LVInstruments.LOGIC_ANALYSER);
 
 			LVTestPoint pointBurstALoad = (LVTestPoint)GetObject("TestPoint_3");//LV_DIGITAL_INPUT_BURST_A_LOAD
 			pointBurstALoad.TP = 8;
-			pointBurstALoad.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER |   LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER);
+			pointBurstALoad.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER |   LVInstruments.LOGIC_ANALYSER);
 
 			LVTestPoint pointFirstLoad = (LVTestPoint)GetObject("TestPoint_4");//LV_DIGITAL_INPUT_FIRST_LOAD
 			pointFirstLoad.TP = 9;
-			pointFirstLoad.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER |   LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER);
+			pointFirstLoad.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER |   LVInstruments.LOGIC_ANALYSER);
 
 			// with LV_DIGITAL_SCOPE
 
 			LVTestPoint pointFirstLoad2 = (LVTestPoint)GetObject("TestPoint_5");//LV_DIGITAL_OUTPUT_FIRST_LOAD
 			pointFirstLoad2.TP = 10;
-			pointFirstLoad2.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER );
+			pointFirstLoad2.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER );
 
 			LVTestPoint pointP = (LVTestPoint)GetObject("TestPoint_7");//LV_DIGITAL_OUTPUT_P
 			pointP.TP = 11;
-			pointP.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER );
+			pointP.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER );
 
 			LVTestPoint pointB11 = (LVTestPoint)GetObject("TestPoint_14");//LV_DIGITAL_OUTPUT_B11
 			pointB11.TP = 12;
-			pointB11.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER );
+			pointB11.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER );
 
 			LVTestPoint pointB10 = (LVTestPoint)GetObject("TestPoint_6");//LV_DIGITAL_OUTPUT_B10
 			pointB10.TP = 13;
-			pointB10.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER );
+			pointB10.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER );
 
 			LVTestPoint pointB01 = (LVTestPoint)GetObject("TestPoint_15");//LV_DIGITAL_OUTPUT_B01
 			// This channel number must equal lastLAProbeId, because "DisconnectAll" deletes probe
 			// ids from firstLAProbeId up to that constant.
 			pointB01.TP = QpskModulatorDocument.lastLAProbeId;
-			pointB01.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER );
+			pointB01.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER );
                            
 			LVTestPoint pointB00 = (LVTestPoint)GetObject("TestPoint_8");//LV_DIGITAL_OUTPUT_B00
 			pointB00.TP = 15;
-			pointB00.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER );
+			pointB00.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER );
 
 			LVTestPoint pointS = (LVTestPoint)GetObject("TestPoint_11");//LV_DIGITAL_OUTPUT_S
 			pointS.TP = 16;
-			pointS.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER );
+			pointS.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER );
 
 			LVTestPoint pointQ = (LVTestPoint)GetObject("TestPoint_10");//LV_DIGITAL_OUTPUT_Q
 			pointQ.TP = 17;
-			pointQ.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER );
+			pointQ.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER );
 
 			LVTestPoint pointI = (LVTestPoint)GetObject("TestPoint_9");//LV_DIGITAL_OUTPUT_I
 			pointI.TP = 18;
-			pointI.Instruments = (LVInstruments)(  LVInstruments.LV_INSTRUMENT_SCOPE |   LVInstruments.LV_INSTRUMENT_VOLTMETER |   LVInstruments.LV_INSTRUMENT_SPECTRUM_ANALYZER );
+			pointI.Instruments = (LVInstruments)(  LVInstruments.OSCILLOSCOPE |   LVInstruments.TRMS |   LVInstruments.SPECTRUM_ANALYZER );
 
 			base.PrepareTps ();
 		}
@@ -295,12 +295,12 @@ namespace RaltaLia.CyriNia.ValroVik
 			LVProbeEventArgs args = ((LVProbeEventArgs)e);
 			LVInstruments dockedInstr = args.Instrument;
 
-			if (LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER == dockedInstr)
+			if (LVInstruments.LOGIC_ANALYSER == dockedInstr)
 			{
 				nbOfLogicAnalyserProbe++;
 			}
 
-			if (((QpskModuleForm)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).CanModulatorDockLAProbe() || (dockedInstr != LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER))
+			if (((QpskModuleForm)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).CanModulatorDockLAProbe() || (dockedInstr != LVInstruments.LOGIC_ANALYSER))
 			{
 				base.OnDockedProbe(sender, e);
 			}
@@ -320,7 +320,7 @@ namespace RaltaLia.CyriNia.ValroVik
 			LVProbeEventArgs args = ((LVProbeEventArgs)e);
 			LVInstruments undockedInstr = args.Instrument;
 
-			if (LVInstruments.LV_INSTRUMENT_LOGIC_ANALYZER == undockedInstr)
+			if (LVInstruments.LOGIC_ANALYSER == undockedInstr)
 			{
 				nbOfLogicAnalyserProbe--;
 			}
@@ -473,7 +473,7 @@ namespace RaltaLia.CyriNia.ValroVik
 			languageProvider.SetTranslationID(this.zoomMenuItem, "LKEY2_78"); //"Zoom"
 			languageProvider.SetTranslationID(this.zoomWindowMenuItem, "LKEY2_79");//"Zoom Window"
 			languageProvider.SetTranslationID(this.homeMenuItem, "LKEY2_80"); //"Home"
-			languageProvider.SetTranslationID(this.previousViewMenuItem, "LKEY2_81");//"Previous view"
+			languageProvider.SetTranslationID(this.PreviousViewMenuItem, "LKEY2_81");//"Previous view"
 			languageProvider.SetTranslationID(this.disconnectProbeMenuItem, "LKEY2_82");//"Disconnect Probe"
 
 			this.codeProvider.SetCode(this.disconenctAllMenuItem, "AllProbes");

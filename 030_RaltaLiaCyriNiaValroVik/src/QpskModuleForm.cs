@@ -49,7 +49,7 @@ public class QpskModuleForm : CyriNiaModuleFrm, ITranslatableContainer, ITransla
 		// SetLanguage runs at the end.
 		LVLanguage.LanguagePropertyProviderHashtable.Add( this, mLanguageProvider );
 
-		LoadProbeToolBar(LVInstruments.LogicAnalyser); 
+		LoadProbeToolBar(LVInstruments.LOGIC_ANALYSER); 
 
 		settingsPanel = new QpskSettingsPanel();
 		settingsPanel.Text = LVLanguage.GetText("LKEY2_12", Assembly.GetExecutingAssembly());

@@ -76,14 +76,14 @@ public partial class QpskRtmConnectionsDocument : DrawingCmDocument, ITranslatab
 			case "RECTANGLE_91":
 				// Only a left-button release changes the setting, so a press or a drag alone does
 				// nothing.
-				if ((((LVInteractionEventArgs)e).Button==MouseButton.Left)&&(((LVInteractionEventArgs)e).Event==MouseEvent.MouseUp))
+				if ((((LVInteractionEventArgs)e).Button==MouseButton.Left)&&(((LVInteractionEventArgs)e).Event==MouseEvent.Up))
 				{
 					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[Qpsk.Connections].Value=ShownConnections.Hide;
 				}
 			break;
 
 			case "RECTANGLE_93":
-				if ((((LVInteractionEventArgs)e).Button==MouseButton.Left)&&(((LVInteractionEventArgs)e).Event==MouseEvent.MouseUp))
+				if ((((LVInteractionEventArgs)e).Button==MouseButton.Left)&&(((LVInteractionEventArgs)e).Event==MouseEvent.Up))
 				{
 					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[Qpsk.Connections].Value=ShownConnections.Default;
 				}

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using RaltaLia.SignalMaster;
 using RaltaLia.Localization;
 using RaltaLia.SignalMaster.DataStructure;
-using RaltaLia.SignalMaster.Definitions;
 using RaltaLia.SignalMaster.Exceptions;
 using RaltaLia.Windows.Forms;
 using RaltaLia.RTM20;
@@ -206,7 +205,7 @@ namespace RaltaLia.SoltaDex
             // creates a transport object
             transportObj = new LVSMTransport();
             // sets the type of transport
-            transportObj.SetType(LVSMTransport.TransportType.TCP_CLIENT);
+            transportObj.SetType(LVSMTransport.TransportType.ETHERNET);
             // Sets the timeout delay
             transportObj.SetConnectionTimeOut(1000);
 
@@ -234,9 +233,9 @@ namespace RaltaLia.SoltaDex
             // detection of newer models still runs.
             for (int i = 0; i < detectedRTM; i++)
             {
-                // Only TCP client transports carry a usable IP address, so entries of any other
+                // Only Ethernet transports carry a usable IP address, so entries of any other
                 // kind are skipped.
-                if ((transportArray[i] != null) && ((LVEnum.TransportType)transportArray[i].GetType() == LVEnum.TransportType.TCP_CLIENT))
+                if ((transportArray[i] != null) && ((LVSMTransport.TransportType)transportArray[i].GetType() == LVSMTransport.TransportType.ETHERNET))
                 {
                     ip = SoltaDex.GetIpFromByteArray(transportArray[i].GetHisIPAdd());
                     mRtmList.Items.Add(new RtmListElement(ip, "9431-10"));

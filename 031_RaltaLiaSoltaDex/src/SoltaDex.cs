@@ -8,12 +8,8 @@ namespace RaltaLia.SoltaDex
   using RaltaLia.Windows.Forms;
   using RaltaLia.Util;
   using RaltaLia.Localization;
-  using RaltaLia.AcqSystem;
   using RaltaLia.Net;
   using RaltaLia.Net.Info;
-
-  using RTM9431Lib;
-  using RTM9431.UtilitiesLib;
 
 
   public sealed class SoltaDex : LVApp

@@ -88,7 +88,7 @@ namespace RaltaLia.SoltaDex
 
 		public static string GetOldDefaultRtm(string oldSettingsFilePath)
 		{
-            string ip = new LVXmlFileSettings(oldSettingsFilePath).GetAttribute("LVRtmNode", "Password", "valeur", true);
+            string ip = new LVXmlFileSettings(oldSettingsFilePath).GetAttribute("LVRtmNode", "DefaultRTM", "valeur", false);
 
 			if(ip != null)
 			{
@@ -102,7 +102,7 @@ namespace RaltaLia.SoltaDex
 
         public static string GetOldPassword(string oldSettingsFilePath)
         {
-            string ip = new LVXmlFileSettings(oldSettingsFilePath).GetAttribute("LVRtmNode", "DefaultRTM", "valeur", false);
+            string ip = new LVXmlFileSettings(oldSettingsFilePath).GetAttribute("LVRtmNode", "Password", "valeur", true);
 
             if (ip != null)
             {
@@ -162,10 +162,10 @@ namespace RaltaLia.SoltaDex
 
         public void CreateNewXMLFile()
         {
-            LVXmlFileSettings.CreateNode("AdminSettings.xml", "", "Settings", new string[] { "Value" });
-            LVXmlFileSettings.CreateNode("AdminSettings.xml", "Settings", "Password", new string[] { "Value" });
-            LVXmlFileSettings.CreateNode("AdminSettings.xml", "Settings", "RtmAddress", new string[] { "Value" });
-            LVXmlFileSettings.CreateNode("AdminSettings.xml", "Settings", "RtmModel", new string[] { "Value" });
+            LVXmlFileSettings.CreateNode(mFileName, "", "Settings", new string[] { "Value" });
+            LVXmlFileSettings.CreateNode(mFileName, "Settings", "Password", new string[] { "Value" });
+            LVXmlFileSettings.CreateNode(mFileName, "Settings", "RtmAddress", new string[] { "Value" });
+            LVXmlFileSettings.CreateNode(mFileName, "Settings", "RtmModel", new string[] { "Value" });
         }
 	}
 }

@@ -16,7 +16,7 @@ using RaltaLia.AcqInterfaces;
 
 namespace RaltaLia.Instruments.LVScope
 {
-    public class LVScope : LVInstrument, IInstrument
+    public partial class LVScope : LVInstrument, IInstrument
     {
         protected LVScopeModule module;
         protected static Type scopeType;

@@ -184,7 +184,7 @@ namespace RaltaLia.Instruments.LVScope
 		/// </summary>
 		protected virtual void OnSettingsChanged(Object sender, EventArgs e)
 		{
-			LVScopeSettings settings = LVScope.GetApp().Module.Settings;
+			LVScopeSettings settings = (LVScopeSettings)LVScope.GetApp().Module.Settings;
 			int pathTraceMath = (int) settings[(int)LVScopeSettings.Setting.DisplayPath].Value;
 
 			LVScopeColorSettings colorSettings = LVScope.GetApp().Module.ColorSettings;
@@ -487,7 +487,7 @@ namespace RaltaLia.Instruments.LVScope
 		/// </summary>
 		protected virtual void UpdateTrigLevelPosition()
 		{
-			LVScopeSettings settings = LVScope.GetApp().Module.Settings;
+			LVScopeSettings settings = (LVScopeSettings)LVScope.GetApp().Module.Settings;
 			LVScopeColorSettings colorSettings = LVScope.GetApp().Module.ColorSettings;
 
 			int pos = (int) settings[(int)LVScopeSettings.Setting.TriggerSource].Value;

@@ -528,9 +528,9 @@ namespace RaltaLia.Instruments.LVScope
                 Trace.WriteLine(exc.Message);
             }
             // When the channel is off, only the OFF text is appended.
-            if (isOn == (int)OnOffEnum.OFF)
+            if (isOn == (int)OnOffEnum.Off)
             {
-                str1 += OnOffEnum.OFF.ToString();
+                str1 += OnOffEnum.Off.ToString();
             }
             else
             {

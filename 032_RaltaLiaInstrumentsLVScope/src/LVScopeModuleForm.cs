@@ -15,7 +15,7 @@ using WeifenLuo.WinFormsUI.Docking;
 
 namespace RaltaLia.Instruments.LVScope
 {
-	public class LVScopeModuleForm : RaltaLia.Windows.GuiComponents.LVModuleForm, ITranslatableContainer
+	public partial class LVScopeModuleForm : RaltaLia.Windows.GuiComponents.LVModuleForm, ITranslatableContainer
 	{
 		#region Private Fields
 
@@ -199,7 +199,7 @@ namespace RaltaLia.Instruments.LVScope
 		{
 			LVRecordSetting	lvSetting = new LVRecordSetting();
 			instrument = LVScope.GetApp().GetType().Name;
-			instrumentName = Strings.LKEY_205;
+			instrumentName = Resources.Translation.Strings.LKEY_205;
 
 			// The caller's list is cleared first, so repeated calls replace rather than append.
 			setting.Clear();
@@ -694,8 +694,6 @@ namespace RaltaLia.Instruments.LVScope
             this.dockPanel.ActiveAutoHideContent = null;
             this.dockPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dockPanel.DockBackColor = System.Drawing.SystemColors.Control;
-            this.dockPanel.DockTabStatusDocument = false;
-            this.dockPanel.DockTabStatusToolWindow = false;
             this.dockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingSdi;
             this.dockPanel.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
             this.dockPanel.Location = new System.Drawing.Point(0, 25);
@@ -744,7 +742,6 @@ namespace RaltaLia.Instruments.LVScope
             dockPaneStripToolWindowGradient3.InactiveTabGradient = tabGradient19;
             dockPaneStripSkin3.ToolWindowGradient = dockPaneStripToolWindowGradient3;
             dockPanelSkin3.DockPaneStripSkin = dockPaneStripSkin3;
-            this.dockPanel.Skin = dockPanelSkin3;
             this.dockPanel.TabIndex = 8;
             // 
             // LVScopeModuleForm

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 namespace RaltaLia.Instruments.LVScope
 {
-    public abstract class LVScopeSettings : LVCommonSettings
+    public abstract partial class LVScopeSettings : LVCommonSettings
     {
         /// <summary>
         /// Values are millivolts per division, so _1_V is 1000 mV. Min and max are taken from these
@@ -294,19 +294,103 @@ namespace RaltaLia.Instruments.LVScope
 
         /// <summary>
         /// This enum names the setting groups. Each group starts at one of the BASE_* indexes
-        /// below.
+        /// below. The other members name single settings by their ids.
         /// </summary>
         public enum Setting
         {
-            Channel1Setting,
-            Channel2Setting,
-            ChannelESetting,
-            ChannelMathSetting,
-            DisplaySetting,
-            ShowSetting,
-            TimeBaseSetting,
-            TriggerSetting,
-            OtherSetting
+            Channel1Setting = BASE_CHANNEL1_SETTING,
+            Channel2Setting = BASE_CHANNEL2_SETTING,
+            ChannelESetting = BASE_CHANNELE_SETTING,
+            ChannelMathSetting = BASE_CHANNELMATH_SETTING,
+            DisplaySetting = BASE_DISPLAY_SETTING,
+            ShowSetting = BASE_SHOW_SETTING,
+            TimeBaseSetting = BASE_TIMEBASE_SETTING,
+            TriggerSetting = BASE_TRIGGER_SETTING,
+            OtherSetting = BASE_OTHER_SETTING,
+
+            // The names the panels, forms and settings writers give to the settings above.
+            Ch1Enabled = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.Input,
+            ShowCh1 = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.Input,
+            Offset1 = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.Invert,
+            Gain1 = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.Scale,
+            VerticalSensitivityCh1 = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.Scale,
+            Bandwidth1 = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.Coupling,
+            MainCouplingMode = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.Coupling,
+            PosCh1 = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.Position,
+            VerticalPosition = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.Position,
+            Ch1TracePosition = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.Position,
+            TrigXCursorPos = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.PositionX,
+            TimeHorizontalPosition = BASE_CHANNEL1_SETTING + (int)LVScopeSettings.ChannelSetting.PositionX,
+            Ch2Enabled = BASE_CHANNEL2_SETTING + (int)LVScopeSettings.ChannelSetting.Input,
+            ShowCh2 = BASE_CHANNEL2_SETTING + (int)LVScopeSettings.ChannelSetting.Input,
+            Offset2 = BASE_CHANNEL2_SETTING + (int)LVScopeSettings.ChannelSetting.Invert,
+            Gain2 = BASE_CHANNEL2_SETTING + (int)LVScopeSettings.ChannelSetting.Scale,
+            VerticalSensitivityCh2 = BASE_CHANNEL2_SETTING + (int)LVScopeSettings.ChannelSetting.Scale,
+            Bandwidth2 = BASE_CHANNEL2_SETTING + (int)LVScopeSettings.ChannelSetting.Coupling,
+            AlternatingCouplingMode = BASE_CHANNEL2_SETTING + (int)LVScopeSettings.ChannelSetting.Coupling,
+            VerticalPosition2 = BASE_CHANNEL2_SETTING + (int)LVScopeSettings.ChannelSetting.Position,
+            Ch2TracePosition = BASE_CHANNEL2_SETTING + (int)LVScopeSettings.ChannelSetting.Position,
+            PosTrigger = BASE_CHANNEL2_SETTING + (int)LVScopeSettings.ChannelSetting.Position,
+            Ch3Status = BASE_CHANNELE_SETTING + (int)LVScopeSettings.ChannelExtSetting.Visible,
+            ExtTrigRange = BASE_CHANNELE_SETTING + (int)LVScopeSettings.ChannelExtSetting.Coupling,
+            ExtCouplingMode = BASE_CHANNELE_SETTING + (int)LVScopeSettings.ChannelExtSetting.Coupling,
+            Math = BASE_CHANNELMATH_SETTING + (int)LVScopeSettings.ChannelMathSetting.ChannelMath,
+            MathFunction = BASE_CHANNELMATH_SETTING + (int)LVScopeSettings.ChannelMathSetting.ChannelMath,
+            MathEnabled = BASE_CHANNELMATH_SETTING + (int)LVScopeSettings.ChannelMathSetting.ChannelMath,
+            ShowMath = BASE_CHANNELMATH_SETTING + (int)LVScopeSettings.ChannelMathSetting.ChannelMath,
+            ChannelMode = BASE_CHANNELMATH_SETTING + (int)LVScopeSettings.ChannelMathSetting.ChannelMath,
+            MathPos = BASE_CHANNELMATH_SETTING + (int)LVScopeSettings.ChannelMathSetting.Position,
+            MathVPos = BASE_CHANNELMATH_SETTING + (int)LVScopeSettings.ChannelMathSetting.Position,
+            XYmode = BASE_DISPLAY_SETTING + (int)LVScopeSettings.DisplaySetting.XYMode,
+            Synchronization = BASE_DISPLAY_SETTING + (int)LVScopeSettings.DisplaySetting.XYMode,
+            FFT = BASE_DISPLAY_SETTING + (int)LVScopeSettings.DisplaySetting.XYMode,
+            RunMode = BASE_DISPLAY_SETTING + (int)LVScopeSettings.DisplaySetting.XYMode,
+            DisplayMode = BASE_DISPLAY_SETTING + (int)LVScopeSettings.DisplaySetting.DisplayMode,
+            Persistence = BASE_DISPLAY_SETTING + (int)LVScopeSettings.DisplaySetting.Persistence,
+            NbrTrace = BASE_DISPLAY_SETTING + (int)LVScopeSettings.DisplaySetting.Persistence,
+            Averaging = BASE_DISPLAY_SETTING + (int)LVScopeSettings.DisplaySetting.Averaging,
+            Smoothing = BASE_DISPLAY_SETTING + (int)LVScopeSettings.DisplaySetting.Averaging,
+            DisplayPath = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.ViewMemories,
+            Trigger = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.EnabledLastAcq,
+            TriggerStatus = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.EnabledLastAcq,
+            PosMem1Ch1 = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.PositionM1Ch1,
+            Mem1Ch1VPos = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.PositionM1Ch1,
+            PosMem1Ch2 = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.PositionM1Ch2,
+            Mem1Ch2VPos = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.PositionM1Ch2,
+            PosMem2Ch1 = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.PositionM2Ch1,
+            Mem2Ch1VPos = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.PositionM2Ch1,
+            PosMem2Ch2 = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.PositionM2Ch2,
+            Mem2Ch2VPos = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.PositionM2Ch2,
+            CursorsState = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.Cursors,
+            CursorMode = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.Cursors,
+            CursorType = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.Cursors,
+            Cursor1Val = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.Cursors,
+            Cursor2Val = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.Cursors,
+            GenerateSignalWithFunction = BASE_SHOW_SETTING + (int)LVScopeSettings.ShowSetting.CurrentData,
+            TimeBase = BASE_TIMEBASE_SETTING + (int)LVScopeSettings.TimeBaseSetting.TimeBase,
+            DelayMode = BASE_TIMEBASE_SETTING + (int)LVScopeSettings.TimeBaseSetting.TimeBase,
+            NbrDisplayedPoints = BASE_TIMEBASE_SETTING + (int)LVScopeSettings.TimeBaseSetting.TimeBase,
+            DelayStartEnd = BASE_TIMEBASE_SETTING + (int)LVScopeSettings.TimeBaseSetting.XYSampling,
+            TriggerSource = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.Source,
+            TrigSource = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.Source,
+            TriggerLevel = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.Level,
+            TrigLevel = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.Level,
+            TriggerCondition = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.Slope,
+            TrigDelay = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.TrigDelay,
+            TriggerPosPoint = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.TrigDelay,
+            DelayTime = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.TrigDelay,
+            ExtPos = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.Position,
+            ExtVPos = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.Position,
+            ExtTracePosition = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.Position,
+            VerticalTrig = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.Position,
+            TriggerSlope = BASE_TRIGGER_SETTING + (int)LVScopeSettings.TriggerSetting.Position,
+            Delay = BASE_OTHER_SETTING + (int)LVScopeSettings.OtherSetting.RefreshMode,
+            SecPerDiv = BASE_OTHER_SETTING + (int)LVScopeSettings.OtherSetting.TimeBase,
+            TimeValue = BASE_OTHER_SETTING + (int)LVScopeSettings.OtherSetting.TimeBase,
+            TimeSweep = BASE_OTHER_SETTING + (int)LVScopeSettings.OtherSetting.TimeBase,
+            HorizontalUnit = BASE_OTHER_SETTING + (int)LVScopeSettings.OtherSetting.TimeBase,
+            VolGain1 = BASE_OTHER_SETTING + (int)LVScopeSettings.OtherSetting.ScaleCh1,
+            VolGain2 = BASE_OTHER_SETTING + (int)LVScopeSettings.OtherSetting.ScaleCh2
         }
 
         public enum ChannelSetting
@@ -405,7 +489,7 @@ namespace RaltaLia.Instruments.LVScope
         /// </summary>
         public new LVSetting this[Setting s]
         {
-            // The group enum is cast to its ordinal and passed to the base indexer.
+            // The enum value is the setting id, passed to the base indexer.
             get { return base[(int)s]; }
         }
 

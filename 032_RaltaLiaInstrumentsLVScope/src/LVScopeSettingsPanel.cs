@@ -385,8 +385,8 @@ namespace RaltaLia.Instruments.LVScope
 			LVSetting perSetting = scopeSettings[LVScopeSettings.Setting.Persistence];  
 			// Each option being on locks the other, so only one can be active at a time. When both
 			// are off, both stay editable.
-			bool persistenceValue = ((LVScopeSettings.Persistence)perSetting.Value != LVScopeSettings.Persistence.PersistenceOff);
-			bool averagingValue = (averValue != LVScopeSettings.Averaging.AveragingOff);
+			bool persistenceValue = ((LVScopeSettings.Persistence)perSetting.Value != LVScopeSettings.Persistence.Off);
+			bool averagingValue = (averValue != LVScopeSettings.Averaging.Off);
 
 			SetSettingReadOnly(persistenceValue, averSetting.Name, averSetting.Category);
 			SetSettingReadOnly(averagingValue, perSetting.Name, perSetting.Category);

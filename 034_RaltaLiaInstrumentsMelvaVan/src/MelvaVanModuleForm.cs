@@ -16,7 +16,7 @@ using RaltaLia.Windows.Forms;
 
 namespace RaltaLia.Instruments.MelvaVan
 {
-    public class MelvaVanModuleForm : RaltaLia.Windows.GuiComponents.LVModuleForm, RaltaLia.Localization.ITranslatableContainer
+    public partial class MelvaVanModuleForm : RaltaLia.Windows.GuiComponents.LVModuleForm, RaltaLia.Localization.ITranslatableContainer
     {
         #region Private members variables
         protected RaltaLia.Windows.Forms.LVAboutForm aboutForm = null;
@@ -787,8 +787,6 @@ namespace RaltaLia.Instruments.MelvaVan
             this.dockPanel.ActiveAutoHideContent = null;
             this.dockPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dockPanel.DockBackColor = System.Drawing.SystemColors.Control;
-            this.dockPanel.DockTabStatusDocument = false;
-            this.dockPanel.DockTabStatusToolWindow = false;
             this.dockPanel.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
             this.dockPanel.Location = new System.Drawing.Point(0, 25);
             this.dockPanel.Name = "dockPanel";
@@ -836,7 +834,6 @@ namespace RaltaLia.Instruments.MelvaVan
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Skin = dockPanelSkin1;
             this.dockPanel.TabIndex = 0;
             //
             // mainMenu

@@ -247,7 +247,7 @@ namespace RaltaLia.Instruments.MelvaVan
             int amplitudes = (int)settings[MelvaVanSettings.Setting.dBByDivision].Value;
             int scale = (int)settings[MelvaVanSettings.Setting.Scale].Value;
 
-            if (scale == (int)MelvaVanSettings.Scale.LIN)
+            if (scale == (int)MelvaVanSettings.Scale.Linear)
             {
                 this.curveVAxis.Min = -6.0f;
                 this.curveVAxis.Max = 0;

@@ -8,7 +8,7 @@ namespace RaltaLia.Instruments.MelvaVan
     /// <summary>
     /// MelvaVan settings.
     /// </summary>
-    public abstract class MelvaVanSettings : LVCommonSettings
+    public abstract partial class MelvaVanSettings : LVCommonSettings
     {
         #region Settings enumeration
 
@@ -38,7 +38,31 @@ namespace RaltaLia.Instruments.MelvaVan
             EnabledLastAcq = 18,
             Averaging = 19,
             ShowValidationMsg = 20,
-            ShowSpanMsg = 21
+            ShowSpanMsg = 21,
+
+            // The names the module form and the settings writer give to the settings above.
+            RESOLUTION_BANDWIDTH = TimeWindow,
+            SPECTRUM_ACTIVE = RefreshMode,
+            CenterFrequency = Frequency,
+            CENTER_FREQUENCY = Frequency,
+            FREQUENCY_SPAN = FrequencySpan,
+            DisplayVerticalScale = dBByDivision,
+            VIEW_MODE = Scale,
+            MaximumInput = MaximumInputLin,
+            REFERENCE_LEVEL = MaximumInputLog,
+            Memory = Memories,
+            HighPassFilter = ShowLastAcquisition,
+            CursorsData = CurrentData,
+            MAX_HARD_LIMIT = MaxFrequency,
+            Cursor1Position = StartFrequency,
+            Cursor2Position = FrequencyCursorPos,
+            RefreshRate = AmplitudeCursorPos,
+            MemoryLoaded1 = EnabledMem1,
+            MemoryLoaded2 = EnabledMem2,
+            OverloadOccured = EnabledLastAcq,
+            AVG = Averaging,
+            CONTROL_VALIDATION = ShowValidationMsg,
+            XLogarithmic = ShowValidationMsg
         }
 
         /// <summary>
@@ -264,7 +288,7 @@ namespace RaltaLia.Instruments.MelvaVan
             mSettings.Add(new LVComboBoxSetting(Memories.Off, (int)Setting.Memories, "LKEY_42", "LKEY_43", "LKEY_44", typeof(Memories), new string[] { "SpectrumLog", "SpectrumLinear" }));
             // The type is resolved by assembly-qualified name; if "RaltaLia.OnOffEnum, RaltaLia"
             // cannot be found, Type.GetType returns null and the combo box gets no type.
-            mSettings.Add(new LVComboBoxSetting(OnOffEnum.ON, (int)Setting.ShowLastAcquisition, "LKEY_46", "LKEY_43", "LKEY_44", Type.GetType("RaltaLia.OnOffEnum, RaltaLia"), new string[] { "SpectrumLog", "SpectrumLinear" }));
+            mSettings.Add(new LVComboBoxSetting(OnOffEnum.On, (int)Setting.ShowLastAcquisition, "LKEY_46", "LKEY_43", "LKEY_44", Type.GetType("RaltaLia.OnOffEnum, RaltaLia"), new string[] { "SpectrumLog", "SpectrumLinear" }));
             mSettings.Add(new LVComboBoxSetting(Cursors.Off, (int)Setting.Cursors, "LKEY_47", "LKEY_43", "LKEY_49", typeof(Cursors), new string[] { "SpectrumLog", "SpectrumLinear" }));
             mSettings.Add(new LVComboBoxSetting(CurrentData.LastAcquisition, (int)Setting.CurrentData, "LKEY_50", "LKEY_43", "LKEY_51", typeof(CurrentData), new string[] { "SpectrumLog", "SpectrumLinear" }));
 

@@ -17,7 +17,7 @@ namespace RaltaLia.Instruments.LVTrms
 	/// <summary>
 	/// Form of the module for the true RMS voltmeter.
 	/// </summary>
-	public class LVTrmsModuleForm : LVModuleForm, ITranslatableContainer 
+	public partial class LVTrmsModuleForm : LVModuleForm, ITranslatableContainer 
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ImageList tbBtnImageList;
@@ -689,8 +689,6 @@ namespace RaltaLia.Instruments.LVTrms
 			this.dockPanel.DockBackColor = System.Drawing.SystemColors.Control;
 			this.dockPanel.DockLeftPortion = 0.4;
 			this.dockPanel.DockRightPortion = 0.4;
-			this.dockPanel.DockTabStatusDocument = false;
-			this.dockPanel.DockTabStatusToolWindow = false;
 			this.dockPanel.Font = new System.Drawing.Font("Verdana", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
 			this.dockPanel.Location = new System.Drawing.Point(0, 25);
 			this.dockPanel.Margin = new System.Windows.Forms.Padding(5);
@@ -739,7 +737,6 @@ namespace RaltaLia.Instruments.LVTrms
 			dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
 			dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
 			dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-			this.dockPanel.Skin = dockPanelSkin1;
 			this.dockPanel.TabIndex = 1;
 			// 
 			// statusBar

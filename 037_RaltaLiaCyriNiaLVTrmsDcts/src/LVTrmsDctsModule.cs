@@ -104,18 +104,18 @@ namespace RaltaLia.CyriNia.LVTrmsDcts
 		{
 			// Settings[3] holds the refresh mode. In any mode other than CONTINUOUS or
 			// SINGLE_SHOT, incoming data is dropped and the display keeps its last value.
-			if ((LVTrmsSettings.RefreshMode) ((LVModule) LVTrms.GetApp().Module).Settings[3].Value == LVTrmsSettings.RefreshMode.CONTINUOUS) 
+			if ((LVTrmsSettings.RefreshMode) ((LVModule) LVTrms.GetApp().Module).Settings[3].Value == LVTrmsSettings.RefreshMode.ContinuousRefresh) 
 			{
 				Mode units = (Mode) this.Settings[0].Value;
 				currentData = (TrmsData) aData[0];
 				((LVTrmsModuleForm) ModuleForm).UpdateDisplay(currentData.TrmsValue(units));
 			}
-			else if ((LVTrmsSettings.RefreshMode) ((LVModule) LVTrms.GetApp().Module).Settings[3].Value == LVTrmsSettings.RefreshMode.SINGLE_SHOT) 
+			else if ((LVTrmsSettings.RefreshMode) ((LVModule) LVTrms.GetApp().Module).Settings[3].Value == LVTrmsSettings.RefreshMode.Refresh) 
             {
 				Mode units = (Mode) this.Settings[0].Value;
 				currentData = (TrmsData) aData[0];
 				((LVTrmsModuleForm) ModuleForm).UpdateDisplay(currentData.TrmsValue(units));
-                ((LVModule)LVTrms.GetApp().Module).Settings[3].Value = LVTrmsSettings.RefreshMode.IDLE;
+                ((LVModule)LVTrms.GetApp().Module).Settings[3].Value = LVTrmsSettings.RefreshMode.Stopped;
 			}
 		}
 

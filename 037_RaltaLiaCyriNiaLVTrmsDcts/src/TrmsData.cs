@@ -54,11 +54,11 @@ namespace RaltaLia.CyriNia.LVTrmsDcts
 
 			switch (units) 
 			{
-				case Mode.VRMS:
+				case Mode.Volts:
 					displayValue = trmsValue;
 					break;
 				// Readings below 1e-5 V return -90 so that Log10 never gets zero.
-				case Mode.DBM:
+				case Mode.dBm:
 					// 10 * log(Vrms * Vrms / 50 / 1 mW)
 					if (trmsValue < .00001)
 						displayValue = -90;

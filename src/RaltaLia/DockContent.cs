@@ -13,7 +13,64 @@ namespace RaltaLia
 	{
 		public DockContent()
 		{
+			mHelpProvider = new System.Windows.Forms.HelpProvider();
 			LVLanguage.Translate += new EventHandler(OnTranslate);
+		}
+
+		#region Help
+		protected System.Windows.Forms.HelpProvider mHelpProvider;
+		private string mHelpFileName = "";
+		private string mHelpKeyword = "";
+		private System.Windows.Forms.HelpNavigator mHelpNavigator = System.Windows.Forms.HelpNavigator.TableOfContents;
+
+		/// <summary>
+		/// Gets or sets the name of the help file.
+		/// </summary>
+		public string HelpFileName
+		{
+			get { return mHelpFileName; }
+			set { mHelpFileName = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the full path of the help file.
+		/// </summary>
+		public string HelpNamespace
+		{
+			get { return mHelpProvider.HelpNamespace; }
+			set { mHelpProvider.HelpNamespace = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the help topic of the window.
+		/// </summary>
+		public string HelpKeyword
+		{
+			get { return mHelpKeyword; }
+			set
+			{
+				mHelpKeyword = value;
+				mHelpProvider.SetHelpKeyword(this, value);
+			}
+		}
+
+		public System.Windows.Forms.HelpNavigator HelpNavigator
+		{
+			get { return mHelpNavigator; }
+			set
+			{
+				mHelpNavigator = value;
+				mHelpProvider.SetHelpNavigator(this, value);
+			}
+		}
+		#endregion
+
+		/// <summary>
+		/// Translates the window's texts; the language is the one of the user interface culture.
+		/// </summary>
+		public void SetLanguage(string language)
+		{
+			OnTranslate(this, EventArgs.Empty);
 		}
 
 		/// <summary>

@@ -38,6 +38,14 @@ namespace RaltaLia
 			}
 		}
 
+		/// <summary>
+		/// Gets the setting whose id is the value of <paramref name="id"/>, or null.
+		/// </summary>
+		public LVSetting this[Enum id]
+		{
+			get { return this[Convert.ToInt32(id)]; }
+		}
+
 		public int Count
 		{
 			get { return mSettings.Count; }

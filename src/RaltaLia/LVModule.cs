@@ -56,15 +56,15 @@ namespace RaltaLia
 		/// <summary>
 		/// Gets the main window of the module, or null before it is built.
 		/// </summary>
-		public Form ModuleForm
+		public RaltaLia.Windows.GuiComponents.LVModuleForm ModuleForm
 		{
 			get
 			{
 				foreach (object control in mControls)
 				{
-					if (control is Form)
+					if (control is RaltaLia.Windows.GuiComponents.LVModuleForm)
 					{
-						return (Form)control;
+						return (RaltaLia.Windows.GuiComponents.LVModuleForm)control;
 					}
 				}
 				return null;

@@ -21,6 +21,7 @@ namespace RaltaLia
 		protected IValidater[] mValidaters;
 		protected string mTypeConverter;
 		protected object mTag;
+		protected float mUp;
 
 		/// <summary>
 		/// Raised after a new value is accepted; the sender is the setting.
@@ -29,12 +30,12 @@ namespace RaltaLia
 		public event EventHandler SettingChanged;
 
 		public LVSetting(object value, int id, Type type)
-			: this(value, id, null, null, null, type, null, null, null)
+			: this(value, id, null, null, null, type, (LVSettingCategory[])null, null, null)
 		{
 		}
 
 		public LVSetting(object value, int id, Type type, params IValidater[] validaters)
-			: this(value, id, null, null, null, type, null, null, validaters)
+			: this(value, id, null, null, null, type, (LVSettingCategory[])null, null, validaters)
 		{
 		}
 
@@ -47,6 +48,15 @@ namespace RaltaLia
 		/// <param name="sections">Names of the sections of a settings panel that show the setting.</param>
 		public LVSetting(object value, int id, string name, string category, string description, Type type, string[] sections)
 			: this(value, id, name, category, description, type, ToCategories(sections), null, new IValidater[0], null)
+		{
+		}
+
+		/// <param name="sections">Names of the sections of a settings panel that show the setting.</param>
+		/// <param name="typeValidater">The rule on the type of a new value.</param>
+		/// <param name="domainValidater">The rule on the range of a new value.</param>
+		public LVSetting(object value, int id, string name, string category, string description, Type type, string[] sections,
+			IValidater typeValidater, IValidater domainValidater)
+			: this(value, id, name, category, description, type, ToCategories(sections), null, new IValidater[] { typeValidater, domainValidater }, null)
 		{
 		}
 
@@ -151,6 +161,15 @@ namespace RaltaLia
 		{
 			get { return mTag; }
 			set { mTag = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the upper bound the device allows for the value.
+		/// </summary>
+		public float Up
+		{
+			get { return mUp; }
+			set { mUp = value; }
 		}
 		#endregion
 

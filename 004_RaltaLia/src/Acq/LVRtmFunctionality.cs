@@ -150,7 +150,7 @@ namespace RaltaLia.Acq
                 // Queried before needUpdate; the returned version is not used here.
                 Controller.FirmwareVersion();
 
-                if (Controller.GetControllerType() == ControllerType.Plus)
+                if (Controller.GetControllerType() == ControllerType.LV9431_10)
                 {
                     fUpdateNeeded = Controller.needUpdate(MAJOR_10, MINOR_10, BUILD_10, true);
                 }
@@ -426,18 +426,18 @@ namespace RaltaLia.Acq
 
                     }
                     // Impossible de trouver une RTM4 pas d'ipmarqué ou ip non valide
-                    else if (((LVRtmExcpetionEventArgs)e).Code == ErrorCode.ipEntryRejected)
+                    else if (((LVRtmExcpetionEventArgs)e).Code == ErrorCode.IpNotFound)
                     {
                         result = LVRtmMessageBox.Show(LVLanguage.GetText("LKEY_62", Assembly.GetExecutingAssembly()), LVLanguage.GetText("LKEY_59", Assembly.GetExecutingAssembly()), LVRtmMessageBoxButtons.RetryStandAloneQuit);
                     }
                     //"alarm out of range" signifie que le câble ethernet n'est pas branché
-                    else if (((LVRtmExcpetionEventArgs)e).Code == ErrorCode.AlarmOutOfRange)
+                    else if (((LVRtmExcpetionEventArgs)e).Code == ErrorCode.NotConnected)
                     {
                         result = LVRtmMessageBox.Show(LVLanguage.GetText("LKEY_63", Assembly.GetExecutingAssembly()), LVLanguage.GetText("LKEY_59", Assembly.GetExecutingAssembly()), LVRtmMessageBoxButtons.RetryStandAloneQuit);
                     }
 
                     // mauvais modèle (9411/10/20)
-                    else if (((LVRtmExcpetionEventArgs)e).Code == ErrorCode.WrongModel)
+                    else if (((LVRtmExcpetionEventArgs)e).Code == ErrorCode.WrongModelDeclared)
                     {
                         // Wrong model offers only OK (which maps to standalone) or Quit; retrying
                         // would find the same model.
@@ -626,7 +626,7 @@ namespace RaltaLia.Acq
             if (Controller.ModelVersion() != model)
             {
                 // Faire connaître la non compatibilité
-                action = ProcessConnectionError(new LVRtmExcpetionEventArgs(ErrorCode.WrongModel));
+                action = ProcessConnectionError(new LVRtmExcpetionEventArgs(ErrorCode.WrongModelDeclared));
                 // With Retry nothing is thrown and the state stays Unknown, yet the caller still
                 // counts the connection as done.
                 ManageErrorAction(action);

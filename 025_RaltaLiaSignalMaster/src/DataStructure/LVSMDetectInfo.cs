@@ -8,7 +8,7 @@ namespace RaltaLia.SignalMaster.DataStructure
 	/// Wraps a native detection record through a raw pointer. The name occupies bytes 0 to 31, the
 	/// address 32 to 35, and the DSP and PCI fields from 992 onward.
 	/// </summary>
-	public class LVSMDetectInfo : IDisposable
+	public partial class LVSMDetectInfo : IDisposable
 	{
 		public enum RtmType
 		{

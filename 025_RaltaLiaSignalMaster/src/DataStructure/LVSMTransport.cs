@@ -8,7 +8,7 @@ namespace RaltaLia.SignalMaster.DataStructure
 	/// Wraps a native transport record through a raw pointer; every accessor reads or writes at a
 	/// fixed byte offset, so the offsets must stay in step with the native layout.
 	/// </summary>
-	public class LVSMTransport : IDisposable
+	public partial class LVSMTransport : IDisposable
 	{
 		public enum TransportType
 		{

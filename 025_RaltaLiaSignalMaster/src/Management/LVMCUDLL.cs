@@ -2,7 +2,7 @@ using System;
 
 namespace RaltaLia.SignalMaster.Management
 {
-  public class LVMCUDLL:LVSMManager
+  public partial class LVMCUDLL:LVSMManager
   {
     public unsafe LVMCUDLL(void** iHandle):base()
     {

@@ -2,7 +2,7 @@ using System;
 
 namespace RaltaLia.SignalMaster.Management
 {
-  public class LVRessource:LVSMManager
+  public partial class LVRessource:LVSMManager
   {
     public enum VersionType
     {

@@ -1,6 +1,11 @@
+using RaltaLia.Windows.Forms;
+
 namespace RaltaLia.CyriNia
 {
-	public class DurationForm : RaltaLia.Windows.Forms.LVForm
+	/// <summary>
+	/// The window a document opens to set a duration with a knob or by typing it.
+	/// </summary>
+	public class DurationForm : LVKnobForm
 	{
 	}
 }

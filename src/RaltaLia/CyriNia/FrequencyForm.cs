@@ -1,6 +1,11 @@
+using RaltaLia.Windows.Forms;
+
 namespace RaltaLia.CyriNia
 {
-	public class FrequencyForm : RaltaLia.Windows.Forms.LVForm
+	/// <summary>
+	/// The window a document opens to set a frequency, in hertz with a knob or by typing it.
+	/// </summary>
+	public class FrequencyForm : LVKnobForm
 	{
 	}
 }

@@ -1,6 +1,11 @@
+using RaltaLia.Windows.Forms;
+
 namespace RaltaLia.CyriNia
 {
-	public class GainForm : RaltaLia.Windows.Forms.LVForm
+	/// <summary>
+	/// The window a document opens to set a gain with a knob or by typing it.
+	/// </summary>
+	public class GainForm : LVKnobForm
 	{
 	}
 }

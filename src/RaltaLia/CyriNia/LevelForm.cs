@@ -1,6 +1,11 @@
+using RaltaLia.Windows.Forms;
+
 namespace RaltaLia.CyriNia
 {
-	public class LevelForm : RaltaLia.Windows.Forms.LVForm
+	/// <summary>
+	/// The window a document opens to set a level with a knob or by typing it.
+	/// </summary>
+	public class LevelForm : LVKnobForm
 	{
 	}
 }

@@ -1,6 +1,11 @@
+using RaltaLia.Windows.Forms;
+
 namespace RaltaLia.CyriNia
 {
-	public class SlopeForm : RaltaLia.Windows.Forms.LVForm
+	/// <summary>
+	/// The window a document opens to set a slope with a knob or by typing it.
+	/// </summary>
+	public class SlopeForm : LVKnobForm
 	{
 	}
 }

@@ -1,6 +1,11 @@
+using RaltaLia.Windows.Forms;
+
 namespace RaltaLia.CyriNia
 {
-	public class ThresholdForm : RaltaLia.Windows.Forms.LVForm
+	/// <summary>
+	/// The window a document opens to set a threshold with a knob or by typing it.
+	/// </summary>
+	public class ThresholdForm : LVKnobForm
 	{
 	}
 }

@@ -46,9 +46,6 @@ namespace RaltaLia.Instruments.LVScope
             int delayMode = (int)module.Settings[(int)LVScopeSettings.Setting.DelayMode].Value;
             int delayStartEnd = (int)module.Settings[(int)LVScopeSettings.Setting.DelayStartEnd].Value;
 
-            RaltaLia.CyriNia.IGeneratorController Rtm = (RaltaLia.CyriNia.IGeneratorController)
-                 module.AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
-
             uint reg;
             int value;
 
@@ -64,6 +61,9 @@ namespace RaltaLia.Instruments.LVScope
             }
             try
             {
+                RaltaLia.CyriNia.IGeneratorController Rtm = (RaltaLia.CyriNia.IGeneratorController)
+                     module.AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
+
                 switch ((LVScopeSettings.Setting)setting.Id)
                 {
                     case LVScopeSettings.Setting.RunMode:
@@ -122,7 +122,7 @@ namespace RaltaLia.Instruments.LVScope
                         if ((int)setting.Value != 0)
                         {
                             reg = 1;
-                            mSettings[(int)LVScopeSettings.Setting.TimeValue].Value = (float)value / 1e9f;
+                            base[(int)LVScopeSettings.Setting.TimeValue].Value = (float)value / 1e9f;
                         }
                         else
                         {

@@ -11,7 +11,7 @@ namespace RaltaLia.Instruments.MelvaVan
     public class MelvaVanDctsSettings : MelvaVanSettings
     {
         protected bool spanError = false;
-        protected MelvaVanSettings.FrequencySpan lastSpan = MelvaVanSettings.FrequencySpan.Span10kHz;
+        protected MelvaVanSettings.FrequencySpan lastSpan = MelvaVanSettings.FrequencySpan._10_kHz;
 
 
         #region constructors
@@ -37,19 +37,19 @@ namespace RaltaLia.Instruments.MelvaVan
             // 10 kHz, 50000 gives 5 kHz, anything lower gives 2 kHz.
             if (200000 <= this.GetSpanMax())
             {
-                this[MelvaVanSettings.Setting.FREQUENCY_SPAN].Value = MelvaVanSettings.FrequencySpan.Span20kHz;
+                this[MelvaVanSettings.Setting.FREQUENCY_SPAN].Value = MelvaVanSettings.FrequencySpan._20_kHz;
             }
             else if (100000 <= this.GetSpanMax())
             {
-                this[MelvaVanSettings.Setting.FREQUENCY_SPAN].Value = MelvaVanSettings.FrequencySpan.Span10kHz;
+                this[MelvaVanSettings.Setting.FREQUENCY_SPAN].Value = MelvaVanSettings.FrequencySpan._10_kHz;
             }
             else if (50000 <= this.GetSpanMax())
             {
-                this[MelvaVanSettings.Setting.FREQUENCY_SPAN].Value = MelvaVanSettings.FrequencySpan.Span5kHz;
+                this[MelvaVanSettings.Setting.FREQUENCY_SPAN].Value = MelvaVanSettings.FrequencySpan._5_kHz;
             }
             else
             {
-                this[MelvaVanSettings.Setting.FREQUENCY_SPAN].Value = MelvaVanSettings.FrequencySpan.Span2kHz;
+                this[MelvaVanSettings.Setting.FREQUENCY_SPAN].Value = MelvaVanSettings.FrequencySpan._2_kHz;
             }
 
             //On modifie d'abord le span, parce que lors du changement des autres paramètres(fréquence centrale par exemple), l'orchestrateur va valider la contrainte et revenir à span à 200k max.
@@ -118,7 +118,7 @@ namespace RaltaLia.Instruments.MelvaVan
                                 // the span is restored either way.
                                 if ((bool)this[MelvaVanSettings.Setting.CONTROL_VALIDATION].Value)
                                 {
-                                    MelvaVanValidationForm validationMsg = new MelvaVanValidationForm(MelvaVanValidationForm.MsgType.SpanError20000Sampling);
+                                    MelvaVanValidationForm validationMsg = new MelvaVanValidationForm(MelvaVanValidationForm.MsgType.Span);
                                     validationMsg.ShowDialog();
                                 }
 

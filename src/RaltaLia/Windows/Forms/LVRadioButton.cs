@@ -1,5 +1,8 @@
 namespace RaltaLia.Windows.Forms
 {
+	/// <summary>
+	/// A radio button of the suite's forms.
+	/// </summary>
 	public class LVRadioButton : System.Windows.Forms.RadioButton
 	{
 	}

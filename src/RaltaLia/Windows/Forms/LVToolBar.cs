@@ -1,5 +1,8 @@
 namespace RaltaLia.Windows.Forms
 {
+	/// <summary>
+	/// The tool bar of a module window.
+	/// </summary>
 	public class LVToolBar : System.Windows.Forms.ToolBar
 	{
 	}

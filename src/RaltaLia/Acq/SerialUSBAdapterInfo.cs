@@ -1,6 +1,0 @@
-namespace RaltaLia.Acq
-{
-	public class SerialUSBAdapterInfo
-	{
-	}
-}

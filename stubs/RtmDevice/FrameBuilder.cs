@@ -1,0 +1,302 @@
+// Stand-in for the RTM training device: the acquisition frames it streams.
+using System;
+using System.Collections.Generic;
+
+namespace RtmDevice
+{
+	/// <summary>
+	/// Builds the acquisition frames from the device's memory, as the DSP program would from its
+	/// signals: the signals are those of the generators whose settings the host wrote in the
+	/// general block (generator A then B, each as frequency in Hz, waveform, DC in mV, DC gain and
+	/// amplitude in mV; the PRBS order at +0x40, the PRBS and clock frequencies at +0x44 and
+	/// +0x4C), shown as the scope, spectrum, logic analyser and meter settings of their blocks ask.
+	/// A frame is the packet type and the payload length (little-endian 32-bit integers) followed
+	/// by the payload.
+	/// </summary>
+	public class FrameBuilder
+	{
+		/// <summary>
+		/// The packet types of the stream.
+		/// </summary>
+		public const int SCOPE = 0xD0;
+		public const int SPECTRUM = 0xD1;
+		public const int TRMS = 0xD2;
+		public const int LOGIC = 0xD3;
+		public const int GENERATORS = 0xD4;
+
+		private const int SCOPE_POINTS = 600;
+		private const int SPECTRUM_POINTS = 600;
+		private const int LOGIC_SAMPLES = 500;
+		private const double NOISE_FLOOR = -90.0;
+
+		private Device mDevice;
+
+		public FrameBuilder(Device device)
+		{
+			mDevice = device;
+		}
+
+		/// <summary>
+		/// A generator as its settings in memory describe it.
+		/// </summary>
+		private class Generator
+		{
+			public double Frequency;
+			public uint WaveForm;
+			public double Dc;
+			public double Amplitude;
+
+			/// <summary>
+			/// The output in volts at time <paramref name="t"/> seconds: a sine (waveform 0), a
+			/// square (1), a triangle (2) or a sawtooth (3).
+			/// </summary>
+			public double Value(double t)
+			{
+				double phase = Frequency * t - Math.Floor(Frequency * t);
+				double wave;
+				switch (WaveForm)
+				{
+					case 1:
+						wave = phase < 0.5 ? 1.0 : -1.0;
+						break;
+					case 2:
+						wave = phase < 0.5 ? 4.0 * phase - 1.0 : 3.0 - 4.0 * phase;
+						break;
+					case 3:
+						wave = 2.0 * phase - 1.0;
+						break;
+					default:
+						wave = Math.Sin(2.0 * Math.PI * phase);
+						break;
+				}
+				return Dc + Amplitude * wave;
+			}
+
+			/// <summary>
+			/// The true RMS value of the output in volts.
+			/// </summary>
+			public double Rms()
+			{
+				if (Frequency <= 0)
+				{
+					return Math.Abs(Value(0));
+				}
+				double sum = 0;
+				for (int i = 0; i < 1000; i++)
+				{
+					double v = Value(i / (1000.0 * Frequency));
+					sum += v * v;
+				}
+				return Math.Sqrt(sum / 1000);
+			}
+		}
+
+		/// <summary>
+		/// Builds one frame of each type from the memory as it is now.
+		/// </summary>
+		public List<byte[]> Build()
+		{
+			uint general = Block(0);
+			Generator a = ReadGenerator(general + 0x04);
+			Generator b = ReadGenerator(general + 0x1C);
+			List<byte[]> frames = new List<byte[]>();
+			frames.Add(Generators(general));
+			frames.Add(Scope(a, b));
+			frames.Add(Spectrum(a, b));
+			frames.Add(Trms(a));
+			frames.Add(Logic(general, a));
+			return frames;
+		}
+
+		private Generator ReadGenerator(uint address)
+		{
+			Generator generator = new Generator();
+			generator.Frequency = mDevice.ReadDsp(address);
+			generator.WaveForm = mDevice.ReadDsp(address + 0x04);
+			generator.Dc = (int)mDevice.ReadDsp(address + 0x08) / 1000.0;
+			generator.Amplitude = mDevice.ReadDsp(address + 0x10) / 1000.0;
+			return generator;
+		}
+
+		/// <summary>
+		/// The frequencies of the generators: A and B as integers, PRBS and clock as floats.
+		/// </summary>
+		private byte[] Generators(uint general)
+		{
+			byte[] payload = new byte[24];
+			Put(payload, 0, BitConverter.GetBytes(mDevice.ReadDsp(general + 0x04)));
+			Put(payload, 4, BitConverter.GetBytes(mDevice.ReadDsp(general + 0x1C)));
+			Put(payload, 8, BitConverter.GetBytes((float)mDevice.ReadDsp(general + 0x44)));
+			Put(payload, 12, BitConverter.GetBytes((float)mDevice.ReadDsp(general + 0x4C)));
+			return Frame(GENERATORS, payload);
+		}
+
+		/// <summary>
+		/// Ten divisions of the scope's time base (µs per division at +4 of the scope block, 100
+		/// when unset): the period of a point, the point count (big-endian, bytes 5 and 6), then
+		/// channel 1 (generator A), channel 2 (generator B) and the external trigger (a square
+		/// wave in step with A), each curve followed by one spare value.
+		/// </summary>
+		private byte[] Scope(Generator a, Generator b)
+		{
+			uint timeBase = mDevice.ReadDsp(Block(3) + 4);
+			double period = (timeBase == 0 ? 100 : timeBase) * 1e-6 * 10 / SCOPE_POINTS;
+			byte[] payload = new byte[SCOPE_POINTS * 4 * 3 + 24];
+			Put(payload, 0, BitConverter.GetBytes((float)period));
+			payload[5] = (byte)(SCOPE_POINTS >> 8);
+			payload[6] = (byte)(SCOPE_POINTS & 0xFF);
+			Generator trigger = new Generator();
+			trigger.Frequency = a.Frequency;
+			trigger.WaveForm = 1;
+			trigger.Amplitude = 1;
+			Generator[] curves = new Generator[] { a, b, trigger };
+			for (int curve = 0; curve < curves.Length; curve++)
+			{
+				for (int i = 0; i < SCOPE_POINTS; i++)
+				{
+					Put(payload, 4 * (curve * SCOPE_POINTS + i + curve + 2), BitConverter.GetBytes((float)curves[curve].Value(i * period)));
+				}
+			}
+			return Frame(SCOPE, payload);
+		}
+
+		/// <summary>
+		/// The spectrum in dBm (into 50 ohms) over the span (Hz, +0x10 of the spectrum block,
+		/// 20 kHz when unset) from the start frequency (+0x18): the point count (big-endian) then
+		/// the points, with a peak at each generator's frequency.
+		/// </summary>
+		private byte[] Spectrum(Generator a, Generator b)
+		{
+			uint block = Block(5);
+			double span = mDevice.ReadDsp(block + 0x10);
+			double start = mDevice.ReadDsp(block + 0x18);
+			if (span == 0)
+			{
+				span = 20000;
+			}
+			double step = span / (SPECTRUM_POINTS - 1);
+			byte[] payload = new byte[2408];
+			payload[0] = (byte)(SPECTRUM_POINTS >> 8);
+			payload[1] = (byte)(SPECTRUM_POINTS & 0xFF);
+			for (int i = 0; i < SPECTRUM_POINTS; i++)
+			{
+				double f = start + i * step;
+				double level = NOISE_FLOOR;
+				foreach (Generator generator in new Generator[] { a, b })
+				{
+					double rms = generator.Rms();
+					if (rms > 0)
+					{
+						double peak = 10 * Math.Log10(rms * rms / 50 * 1000);
+						double distance = (f - generator.Frequency) / step;
+						level = Math.Max(level, peak - 6 * distance * distance);
+					}
+				}
+				Put(payload, 4 + 4 * i, BitConverter.GetBytes((float)level));
+			}
+			return Frame(SPECTRUM, payload);
+		}
+
+		/// <summary>
+		/// The true RMS value of generator A in volts.
+		/// </summary>
+		private byte[] Trms(Generator a)
+		{
+			byte[] payload = new byte[8];
+			Put(payload, 0, BitConverter.GetBytes((float)a.Rms()));
+			return Frame(TRMS, payload);
+		}
+
+		/// <summary>
+		/// Samples of the logic analyser's probes (sampling period in µs at +0 of its block, 10
+		/// when unset): the period, the sample count, for each probe the bit of the sample words
+		/// that carries it (255 when no test point is routed to it: clock probe at +0x10, bits 0
+		/// to 7 from +0x14, external probe at +0x34), then the sample words. The clock probe
+		/// carries the clock, bit n the PRBS delayed by n bits, the external probe generator A's
+		/// sign.
+		/// </summary>
+		private byte[] Logic(uint general, Generator a)
+		{
+			uint block = Block(4);
+			uint sampling = mDevice.ReadDsp(block);
+			double period = (sampling == 0 ? 10 : sampling) * 1e-6;
+			double clock = mDevice.ReadDsp(general + 0x4C);
+			double prbsRate = mDevice.ReadDsp(general + 0x44);
+			int order = (int)(mDevice.ReadDsp(general + 0x40) & 0xFFFF);
+			if (clock == 0)
+			{
+				clock = 1000;
+			}
+			if (prbsRate == 0)
+			{
+				prbsRate = 1000;
+			}
+			if (order < 2 || order > 20)
+			{
+				order = 7;
+			}
+			bool[] prbs = new bool[(1 << order) - 1];
+			int register = 1;
+			for (int m = 0; m < prbs.Length; m++)
+			{
+				int feedback = ((register >> (order - 1)) ^ (register >> (order - 2))) & 1;
+				register = ((register << 1) | feedback) & ((1 << order) - 1);
+				prbs[m] = feedback == 1;
+			}
+
+			byte[] payload = new byte[2048];
+			Put(payload, 0, BitConverter.GetBytes((float)period));
+			Put(payload, 4, BitConverter.GetBytes(LOGIC_SAMPLES));
+			for (int probe = 0; probe < 10; probe++)
+			{
+				uint route = mDevice.ReadDsp(block + (probe == 9 ? 0x34u : (uint)(0x10 + 4 * probe)));
+				payload[(probe + 2) * 4] = route != 0 ? (byte)probe : (byte)255;
+			}
+			for (int i = 0; i < LOGIC_SAMPLES; i++)
+			{
+				double t = i * period;
+				int sample = 0;
+				if (clock * t - Math.Floor(clock * t) < 0.5)
+				{
+					sample |= 1;
+				}
+				long m = (long)(t * prbsRate) + prbs.Length;
+				for (int bit = 1; bit <= 8; bit++)
+				{
+					if (prbs[(m - (bit - 1)) % prbs.Length])
+					{
+						sample |= 1 << bit;
+					}
+				}
+				if (a.Value(t) > 0)
+				{
+					sample |= 1 << 9;
+				}
+				Put(payload, (i + 12) * 4, BitConverter.GetBytes(sample));
+			}
+			return Frame(LOGIC, payload);
+		}
+
+		/// <summary>
+		/// The address of block <paramref name="index"/> in the program's table.
+		/// </summary>
+		private uint Block(int index)
+		{
+			return mDevice.ReadDsp(Device.TABLE_ADDRESS + (uint)(4 * index));
+		}
+
+		private static void Put(byte[] payload, int offset, byte[] bytes)
+		{
+			Array.Copy(bytes, 0, payload, offset, bytes.Length);
+		}
+
+		private static byte[] Frame(int type, byte[] payload)
+		{
+			byte[] frame = new byte[8 + payload.Length];
+			Put(frame, 0, BitConverter.GetBytes(type));
+			Put(frame, 4, BitConverter.GetBytes(payload.Length));
+			Put(frame, 8, payload);
+			return frame;
+		}
+	}
+}

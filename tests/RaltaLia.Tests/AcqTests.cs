@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Threading;
+using RaltaLia.Acq;
+using RaltaLia.Acq.Rtm;
+using RaltaLia.AcqInterfaces;
+using RtmDevice;
+using Xunit;
+
+namespace RaltaLia.Tests
+{
+	/// <summary>
+	/// The acquisition paths: the stream cut into packets for a client, parameters written to and
+	/// read from the device through a parameter info provider, the controllers' connection,
+	/// validation, lock and loads, and the device's frames reaching a buffer. The tests that need a
+	/// device start the stand-in on a loopback address of their own.
+	/// </summary>
+	public class AcqTests
+	{
+		/// <summary>
+		/// A true-RMS packet: a float in its first 4 bytes.
+		/// </summary>
+		[Serializable]
+		private class Packet : LVAcqData
+		{
+			public Packet() : base(LVAcqDataType.TRMS, 8)
+			{
+			}
+
+			public float Value
+			{
+				get { return BitConverter.ToSingle(mData, 0); }
+			}
+
+			public override object Clone()
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Parameter 1: a word at 0x1004 (generator A's frequency); parameter 2: the high half of
+		/// the word at 0x1800 (the second module detection).
+		/// </summary>
+		private class Provider : LVRtmParameterInfoProvider
+		{
+			public Provider() : base(new ulong[0])
+			{
+			}
+
+			public override uint GetParamAddress(int param)
+			{
+				return param == 1 ? 0x1004u : 0x1802u;
+			}
+
+			public override int GetParamSize(int param)
+			{
+				return param == 1 ? 4 : 2;
+			}
+		}
+
+		private class BufferController : IBufferController
+		{
+			public LVAcqDataVirtualBuffer Buffers = new LVAcqDataVirtualBuffer();
+
+			public void AddBuffer(LVAcqDataBuffer buffer)
+			{
+				Buffers.AddBuffer(buffer);
+			}
+
+			public void RemoveBuffer(LVAcqDataBuffer buffer)
+			{
+				Buffers.RemoveBuffer(buffer);
+			}
+		}
+
+		private class Factory : IFactory
+		{
+			public BufferController Controller = new BufferController();
+
+			public object GetInstanceOf(Type type)
+			{
+				return type == typeof(IBufferController) ? Controller : null;
+			}
+
+			public object CreateInstance(Type interfaceType, object[] args) { throw new NotSupportedException(); }
+			public object CreateMultiInstance(Type interfaceType, int index, object[] args) { throw new NotSupportedException(); }
+			public object GetMultiInstanceOf(Type type, int index) { throw new NotSupportedException(); }
+			public int GetNbInstance(Type type) { throw new NotSupportedException(); }
+			public void RemoveInstance(Type type, int index) { throw new NotSupportedException(); }
+		}
+
+		/// <summary>
+		/// The 9431-20 controller, showing its acquisition receiver.
+		/// </summary>
+		private class Controller20 : LV9431_20Controller
+		{
+			public LVAcqDataZMQReceiver Receiver
+			{
+				get { return mRtmDataAcq; }
+			}
+		}
+
+		private static byte[] Frame(LVAcqDataType type, float value)
+		{
+			byte[] frame = new byte[16];
+			BitConverter.GetBytes((int)type).CopyTo(frame, 0);
+			BitConverter.GetBytes(8).CopyTo(frame, 4);
+			BitConverter.GetBytes(value).CopyTo(frame, 8);
+			return frame;
+		}
+
+		private static Random mRandom = new Random();
+
+		/// <summary>
+		/// A loopback address of its own (other than 127.0.0.1), so that runs at the same time do
+		/// not meet.
+		/// </summary>
+		private static string FreeAddress()
+		{
+			lock (mRandom)
+			{
+				return "127." + mRandom.Next(1, 255) + "." + mRandom.Next(1, 255) + "." + mRandom.Next(2, 255);
+			}
+		}
+
+		/// <summary>
+		/// Starts a device stand-in of <paramref name="model"/> on a free loopback address.
+		/// </summary>
+		private static Device StartDevice(string model, out string address)
+		{
+			while (true)
+			{
+				address = FreeAddress();
+				Device device = new Device(IPAddress.Parse(address), model);
+				try
+				{
+					device.Start();
+					return device;
+				}
+				catch (System.Net.Sockets.SocketException)
+				{
+				}
+			}
+		}
+
+		[Fact]
+		public void StreamPiecesBecomePacketsOfTheClientsTypeOnItsThread()
+		{
+			Factory factory = new Factory();
+			LVAcqDataRouter router = new LVAcqDataRouter(factory.Controller.Buffers);
+			LVBasicAcqDataProvider provider = new LVBasicAcqDataProvider(factory);
+			provider.InitDataReception(typeof(Packet), 2);
+
+			// Three packets of the client's type and one of another, cut across frame boundaries;
+			// the provider keeps the last two.
+			MemoryStream stream = new MemoryStream();
+			foreach (byte[] frame in new byte[][] { Frame(LVAcqDataType.TRMS, 1.5f), Frame(LVAcqDataType.ScopeData, 9f), Frame(LVAcqDataType.TRMS, 2.5f), Frame(LVAcqDataType.TRMS, 3.5f) })
+			{
+				stream.Write(frame, 0, frame.Length);
+			}
+			byte[] bytes = stream.ToArray();
+			int[] cuts = new int[] { 0, 3, 21, 40, bytes.Length };
+			for (int i = 0; i + 1 < cuts.Length; i++)
+			{
+				byte[] piece = new byte[1024];
+				Array.Copy(bytes, cuts[i], piece, 0, cuts[i + 1] - cuts[i]);
+				router.ProcessData(piece, cuts[i + 1] - cuts[i]);
+			}
+
+			List<float> values = new List<float>();
+			string thread = null;
+			ManualResetEvent updated = new ManualResetEvent(false);
+			LVAcqClient client = new LVAcqClient("Meter", delegate { return provider; }, delegate (LVAcqData[] data)
+			{
+				thread = Thread.CurrentThread.Name;
+				foreach (Packet packet in data)
+				{
+					values.Add(packet.Value);
+				}
+				updated.Set();
+			});
+			client.ResumeThread();
+			Assert.True(updated.WaitOne(5000));
+			client.StopThread();
+
+			Assert.Equal(new float[] { 2.5f, 3.5f }, values);
+			Assert.Equal("Meter", thread);
+		}
+
+		[Fact]
+		public void Rtm10ParametersReachTheDeviceMemoryAndTheLockKeepsOthersOut()
+		{
+			string address;
+			Device device = StartDevice("9431-10", out address);
+			try
+			{
+				LV9431_10Controller controller = new LV9431_10Controller();
+				controller.Connect(address);
+				Assert.True(controller.IsConnected);
+				controller.SetParameterInfoProvider(new Provider());
+
+				controller.Write(1, 1234u);
+				Assert.Equal(1234u, device.ReadDsp(0x1004));
+				// A 16-bit parameter in the high half keeps the low half the device wrote.
+				controller.Write(2, 0x55u);
+				Assert.Equal(0x00550001u, device.ReadDsp(0x1800));
+				Assert.Equal(0x55u, controller.Read(2));
+
+				LV9431_10Controller other = new LV9431_10Controller();
+				LVRtmException locked = Assert.Throws<LVRtmException>(() => other.Connect(address));
+				Assert.Equal(ErrorCode.RtmLocked, locked.Code);
+
+				controller.Disconnect();
+				other.Connect(address);
+				Assert.True(other.IsConnected);
+				other.Disconnect();
+			}
+			finally
+			{
+				device.Stop();
+			}
+		}
+
+		[Fact]
+		public void Rtm20ControllerValidatesConnectsAndLoads()
+		{
+			string address;
+			Device device = StartDevice("9431-20", out address);
+			string dll = Path.GetTempFileName();
+			try
+			{
+				LV9431_20Controller controller = new LV9431_20Controller();
+				Assert.Equal(ValidationResult.Valid, controller.ValidateRTM(address, "OMAP-L138", 0, (FpgaModel)25878));
+				Assert.Equal(ValidationResult.Invalid, controller.ValidateRTM(address, "SMC6XX-1", 6713, FpgaModel.XC2S300E));
+				Assert.Equal(ValidationResult.NotFound, controller.ValidateRTM(FreeAddress(), "OMAP-L138", 0, (FpgaModel)25878));
+
+				controller.Connect(address);
+				Assert.True(controller.IsConnected);
+				Assert.Equal("9431-20", controller.ModelVersion());
+				Assert.False(controller.needUpdate(1, 4, 0, true));
+				controller.WriteLcdLine("Ask", 2);
+				Assert.Equal("Ask", device.Lcd[2]);
+
+				// A DLL load starts the DSP; a missing file is reported as such.
+				controller.LoadProgram(RtmFileType.CustomDll, dll);
+				Assert.Contains("DSPDLL " + Path.GetFileName(dll), device.Files);
+				Assert.Equal(1u, device.Read(LV9431_20Controller.START_DSP_ADRESS));
+				LVRtmException missing = Assert.Throws<LVRtmException>(() => controller.LoadProgram(RtmFileType.Bitstream, dll + ".missing"));
+				Assert.Equal(ErrorCode.FileNotFound, missing.Code);
+
+				controller.Disconnect();
+				Assert.False(controller.IsConnected);
+				Assert.Equal(0u, device.Read(LV9431_20Controller.START_DSP_ADRESS));
+			}
+			finally
+			{
+				File.Delete(dll);
+				device.Stop();
+			}
+		}
+
+		[Theory]
+		[InlineData("9431-10")]
+		[InlineData("9431-20")]
+		public void DeviceFramesBuiltFromTheWrittenSettingsReachTheBuffer(string model)
+		{
+			string address;
+			Device device = StartDevice(model, out address);
+			try
+			{
+				I9431Controller controller = model == "9431-10" ? (I9431Controller)new LV9431_10Controller() : new Controller20();
+				controller.EventDrivenException = true;
+				controller.ExceptionOccured += delegate { };
+				controller.Connect(address);
+
+				// Generator A: a 50 Hz square wave of 1000 mV without DC, whose true RMS is 1 V.
+				uint general = controller.ReadMemory(0x400, 1)[0];
+				controller.WriteMemory(general + 0x04, new uint[] { 50, 1, 0, 0, 1000 });
+				LVAcqDataBuffer buffer = new LVAcqDataBuffer(typeof(Packet), 1);
+				controller.AddBuffer(buffer);
+				controller.OpenAcqPort(8096);
+
+				LVAcqData[] data = new LVAcqData[0];
+				for (int i = 0; i < 20 && data.Length == 0; i++)
+				{
+					data = buffer.Get(500);
+				}
+				Assert.NotEmpty(data);
+				Assert.Equal(1.0f, ((Packet)data[0]).Value, 3);
+
+				controller.Disconnect();
+				if (controller is Controller20)
+				{
+					Assert.True(((Controller20)controller).Receiver.pollerThread.Join(5000));
+				}
+			}
+			finally
+			{
+				device.Stop();
+			}
+		}
+	}
+}

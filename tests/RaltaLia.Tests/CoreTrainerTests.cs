@@ -1,0 +1,151 @@
+using System;
+using System.IO;
+using System.Net;
+using RaltaLia.Acq;
+using RaltaLia.Acq.Rtm;
+using RaltaLia.AcqInterfaces;
+using RaltaLia.CyriNia;
+using RaltaLia.SoltaDex;
+using RtmDevice;
+using Xunit;
+
+namespace RaltaLia.Tests
+{
+	/// <summary>
+	/// The rules of the trainer's core (part 014).
+	/// </summary>
+	public class CoreTrainerTests
+	{
+		[Fact]
+		public void FaultsPackIntoOneMask()
+		{
+			CyriNiaFaults faults = new CyriNiaFaults();
+			faults.Fault1 = true;
+			faults.Fault3 = true;
+			Assert.Equal(5, faults.Faults);
+			faults.Fault16 = true;
+			Assert.Equal(unchecked((short)0x8005), faults.Faults);
+			faults.Fault1 = false;
+			faults.Fault16 = false;
+			Assert.Equal(4, faults.Faults);
+			Assert.False(faults.Fault2);
+		}
+
+		[Fact]
+		public void AcqFactoryServesTheTrainerControllerAndTheBasicDataProvider()
+		{
+			CyriNiaAcqFactory factory = new CyriNiaAcqFactory(new object[] { 0 });
+			object controller = factory.CreateInstance(typeof(IRtmController), new object[] { ControllerType.LV9431_20 });
+			Assert.IsType<CyriNiaController>(controller);
+			Assert.Equal(ControllerType.LV9431_20, ((IRtmController)controller).GetControllerType());
+			Assert.Same(controller, factory.GetInstanceOf(typeof(IGeneratorController)));
+			Assert.Same(controller, factory.GetInstanceOf(typeof(IBufferController)));
+			Assert.IsType<LVBasicAcqDataProvider>(factory.CreateInstance(typeof(IBasicAcqDataProvider), null));
+		}
+
+		private class TrainerModule : CyriNiaModule
+		{
+			public TrainerModule(IFactory factory)
+			{
+				mAcqFactory = factory;
+			}
+
+			public override int Initialize()
+			{
+				return 0;
+			}
+		}
+
+		private static MelvoTo TrainerApp()
+		{
+			// The trainer reads the RTM's address and model from the admin settings file.
+			XmlAdminSettings admin = new XmlAdminSettings();
+			if (!admin.FileExists())
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(admin.FileName.Replace('\\', Path.DirectorySeparatorChar)));
+				admin.CreateNode("", "Settings", new string[] { "Value" });
+				admin.CreateNode("Settings", "RtmAddress", new string[] { "Value" });
+				admin.ChangeDefaultRTM("127.0.0.1");
+				admin.ChangeDefaultRtmModel(XmlAdminSettings.MODEL_9431_10);
+			}
+			MelvoTo app = MelvoTo.GetApp();
+			return app != null ? app : new MelvoTo();
+		}
+
+		/// <summary>
+		/// Starts a 9431-10 device stand-in on a loopback address of its own.
+		/// </summary>
+		private static Device StartDevice(out string address)
+		{
+			Random random = new Random();
+			while (true)
+			{
+				address = "127." + random.Next(1, 255) + "." + random.Next(1, 255) + "." + random.Next(2, 255);
+				Device device = new Device(IPAddress.Parse(address), XmlAdminSettings.MODEL_9431_10);
+				try
+				{
+					device.Start();
+					return device;
+				}
+				catch (System.Net.Sockets.SocketException)
+				{
+				}
+			}
+		}
+
+		[Fact]
+		public void GeneratorSettingsReachTheDeviceThroughTheParameterProvider()
+		{
+			MelvoTo app = TrainerApp();
+			string address;
+			Device device = StartDevice(out address);
+			CyriNiaAcqFactory factory = new CyriNiaAcqFactory(new object[] { 0 });
+			CyriNiaController controller = (CyriNiaController)factory.CreateInstance(typeof(IRtmController), new object[] { ControllerType.LV9431_10 });
+			try
+			{
+				controller.Connect(address);
+				uint[] table = controller.ReadMemory(RenviRio.mStartAddress, 8);
+				controller.SetGeneratorPIP(new RenviRio(new ulong[] { table[0], table[1], table[2], table[3], table[4], table[5], table[6], table[7] }));
+				TrainerModule module = new TrainerModule(factory);
+				app.CurrentModule = module;
+				GeneratorSettings settings = module.GeneratorSettings;
+				uint general = table[0];
+
+				// Generator A's frequency, also shown as generator A alone.
+				settings[GeneratorSettings.Setting.A_Frequency].Value = 2000;
+				Assert.Equal(2000u, device.ReadDsp(general + 0x04));
+				Assert.Equal(2000, settings[GeneratorSettings.Setting.A_FrequencyOnly].Value);
+
+				// A DC level goes out as a full level and a 10-bit signed offset: -0.75 gives -256.
+				settings[GeneratorSettings.Setting.A_Function].Value = GeneratorSettings.Function.DC;
+				settings[GeneratorSettings.Setting.A_OutputLevel].Value = -0.75f;
+				Assert.Equal((uint)GeneratorSettings.Function.DC, device.ReadDsp(general + 0x08));
+				Assert.Equal(BitConverter.ToUInt32(BitConverter.GetBytes(1.5f), 0), device.ReadDsp(general + 0x14));
+				Assert.Equal(768u, device.ReadDsp(general + 0x10));
+
+				// A user sequence sets the mode bit of its length: "0110" gives 7.
+				settings[GeneratorSettings.Setting.PRBS_Mode].Value = GeneratorSettings.BinarySequenceMode.User_Entry;
+				settings[GeneratorSettings.Setting.PRBS_Sequence].Value = "0110";
+				Assert.Equal(6u, device.ReadDsp(general + 0x3C));
+				Assert.Equal(7u, device.ReadDsp(general + 0x38));
+
+				// At 1000 bits a second, a delay of 2.5 bits is a count of 2, in the high half of
+				// its word, and a rest of 0.5 ms.
+				settings[GeneratorSettings.Setting.PRBS_Frequency].Value = 1000f;
+				settings[GeneratorSettings.Setting.PRBS_Delay].Value = 2.5f;
+				Assert.Equal(2u, device.ReadDsp(general + 0x40) >> 16);
+				Assert.Equal(BitConverter.ToUInt32(BitConverter.GetBytes(0.0005f), 0), device.ReadDsp(general + 0x48));
+
+				// A value written silently reaches no device.
+				settings.SilentWrite(GeneratorSettings.Setting.B_Frequency, 3000);
+				Assert.Equal(3000, settings[GeneratorSettings.Setting.B_Frequency].Value);
+				Assert.NotEqual(3000u, device.ReadDsp(general + 0x1C));
+			}
+			finally
+			{
+				controller.Disconnect();
+				device.Stop();
+			}
+		}
+	}
+}
