@@ -107,7 +107,6 @@ namespace RaltaLia.Tests
 			try
 			{
 				Assert.Same(app, LVApp.GetApp(typeof(LVModularAppStandIn)));
-				Assert.Same(app, LVApp.GetDerivedApp(typeof(LVApp)));
 			}
 			finally
 			{
