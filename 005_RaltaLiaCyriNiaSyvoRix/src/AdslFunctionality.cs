@@ -22,14 +22,14 @@ namespace RaltaLia.CyriNia.SyvoRix
         {
 
             // Any other controller type leaves the four paths as they were.
-            if (ct == RaltaLia.Acq.Rtm.ControllerType.Controller9431_10)
+            if (ct == RaltaLia.Acq.Rtm.ControllerType.LV9431_10)
             {
                 msBitPath = @"..\9431-10 Files\CyriNia.bit";
                 msOutPath = @"..\9431-10 Files\CyriNiaAdsl.out";
                 msDllPath = @"..\9431-10 Files\CyriNia.dll";
                 msFirmwarePath = @"..\9431-10 Files\firmware9431.cce";
             }
-            else if (ct == RaltaLia.Acq.Rtm.ControllerType.Controller9431_20)
+            else if (ct == RaltaLia.Acq.Rtm.ControllerType.LV9431_20)
             {
                 msBitPath = @"..\9431-20 Files\rtm_8085.bit";
 				msOutPath = @"..\9431-20 Files\ADSL.out";
@@ -66,7 +66,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             }
             // Each of the eight words is widened to ulong in the same order.
             ulong[] startValues = new ulong[] { iStart[0], iStart[1], iStart[2], iStart[3], iStart[4], iStart[5], iStart[6], iStart[7] };
-            if (Controller.GetControllerType() == ControllerType.Controller9431_10)
+            if (Controller.GetControllerType() == ControllerType.LV9431_10)
             {
                 mInfoProvider = new PelnoTix(startValues);
             }
@@ -82,7 +82,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
             // This test must match the one above, so that the cast targets the provider type
             // created there.
-            if (Controller.GetControllerType() == ControllerType.Controller9431_10)
+            if (Controller.GetControllerType() == ControllerType.LV9431_10)
             {
                 ((PelnoTix)mInfoProvider).SetTablesAdd(TablesAdd);
             }

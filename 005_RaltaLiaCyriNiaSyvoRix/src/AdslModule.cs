@@ -62,9 +62,9 @@ namespace RaltaLia.CyriNia.SyvoRix
 			// Acquisition must be set up before the form is built because the status bar text
 			// reads ConnectionMode, which InitializeAcq may change.
 			InitializeAcq();
-			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.None;
+			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.NONE;
 			mModuleForm = new AdslModuleForm();
-			string associatedModel = ((CyriNiaSettings) ((MelvoTo)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.ModelName].ToString();
+			string associatedModel = ((CyriNiaSettings) ((MelvoTo)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 			mModuleForm.SetStatusBarText(base.ConnectionMode, associatedModel);
 			mControls.Add(mModuleForm);
 			return 0;
@@ -77,9 +77,9 @@ namespace RaltaLia.CyriNia.SyvoRix
 		{
 			// Port 9100 must match the port in the remoting URL given to each ConstellationViewer
 			// in StartConstellationViewer.
-			mAcqFactory = new CyriNiaAcqFactory( 9100 );
+			mAcqFactory = new CyriNiaAcqFactory( new object[] { 9100 } );
 
-			if(this.ConnectionMode == ModuleConnectionMode.Online)
+			if(this.ConnectionMode == ModuleConnectionMode.CONNECTED)
 			{
 				mFunctionality = new AdslFunctionality(mAcqFactory, true);
 			}
@@ -88,19 +88,19 @@ namespace RaltaLia.CyriNia.SyvoRix
 				mFunctionality = new AdslFunctionality(mAcqFactory);
 			}
 
-			// Failed counts as Online here, and Connecting as Offline; Closing aborts startup by
+			// Unknown counts as CONNECTED here, and StandAlone as SIMULATION; Exit aborts startup by
 			// throwing CloseAppRequest.
-			if(mFunctionality.ConnectionState == ConnectionState.Closing)
+			if(((AdslFunctionality) mFunctionality).ConnectionState == ConnectionState.Exit)
 			{
 				throw new CloseAppRequest();
 			}
-			else if((mFunctionality.ConnectionState == ConnectionState.Failed) || (mFunctionality.ConnectionState == ConnectionState.Running))
+			else if((((AdslFunctionality) mFunctionality).ConnectionState == ConnectionState.Unknown) || (((AdslFunctionality) mFunctionality).ConnectionState == ConnectionState.Connected))
 			{
-				this.ConnectionMode = ModuleConnectionMode.Online;
+				this.ConnectionMode = ModuleConnectionMode.CONNECTED;
 			}
-			else if(mFunctionality.ConnectionState == ConnectionState.Connecting)
+			else if(((AdslFunctionality) mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
-				this.ConnectionMode = ModuleConnectionMode.Offline;
+				this.ConnectionMode = ModuleConnectionMode.SIMULATION;
 			}
 			((AdslFunctionality) mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
 			((LVFunctionality) mFunctionality).Start();
@@ -109,24 +109,24 @@ namespace RaltaLia.CyriNia.SyvoRix
 
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
-			if(mFunctionality.ConnectionState == ConnectionState.Running)
+			if(((AdslFunctionality) mFunctionality).ConnectionState == ConnectionState.Connected)
 			{
-				mModuleForm.SetStatusBarText(ModuleConnectionMode.Online, "");
+				mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, "");
 			}
-			else if(mFunctionality.ConnectionState == ConnectionState.Connecting)
+			else if(((AdslFunctionality) mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
 				// The first call writes the status with the current mode and the second then
-				// forces Offline, so the bar ends up showing Offline with the model name.
-				string associatedModel = ((CyriNiaSettings) ((MelvoTo)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.ModelName].ToString();
+				// forces SIMULATION, so the bar ends up showing SIMULATION with the RTM address.
+				string associatedModel = ((CyriNiaSettings) ((MelvoTo)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 				mModuleForm.SetStatusBarText(base.ConnectionMode, associatedModel);
-				mModuleForm.SetStatusBarText(ModuleConnectionMode.Offline, associatedModel);			
+				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, associatedModel);			
 			}
 
 		}
 
 		/// <summary>
 		/// Each source gets at most one running viewer; a second call for a source whose flag is
-		/// set does nothing. Sources other than TransmitterC1 and ReceiverIn are ignored.
+		/// set does nothing. Sources other than TransmitterC1 and ReceiverC1 are ignored.
 		/// </summary>
 		public void StartConstellationViewer(ConstellationSource source)
 		{
@@ -158,7 +158,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 			}
 			else
 			{
-				if (source == ConstellationSource.ReceiverIn)
+				if (source == ConstellationSource.ReceiverC1)
 				{
 					if (receiverCVRunning == false)
 					{

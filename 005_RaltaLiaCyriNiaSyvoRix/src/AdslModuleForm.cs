@@ -231,8 +231,8 @@ namespace RaltaLia.CyriNia.SyvoRix
             // The stored Reed-Solomon polynomial is a binary string parsed in base 2, so it must
             // hold only '0' and '1' characters. For example "100011101" becomes 285. Any other
             // character makes Convert.ToInt32 throw during construction.
-            rsPolynomialEditorForm.InitializePolynomial(LVLanguage.GetText("LKEY2_23", Assembly.GetExecutingAssembly()), 8, System.Convert.ToInt32(((LVModuleSetting)
-                ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslModule.IntRsPolyIndex]).Value.ToString(), 2));
+            rsPolynomialEditorForm.InitializePolynomial(LVLanguage.GetText("LKEY2_23", Assembly.GetExecutingAssembly()), 8, System.Convert.ToInt32(((LVSetting)
+                ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.Setting.RSPolynomial]).Value.ToString(), 2));
 
             //Find the first index that has a Zero value
             for (loopCount = 0; loopCount < rsPolynomialEditorForm.Buttons.Count; loopCount++)
@@ -253,8 +253,8 @@ namespace RaltaLia.CyriNia.SyvoRix
             crcPolynomialEditorForm = new PolynomialEditor();
             // The CRC polynomial is parsed in base 2 like the Reed-Solomon one, and the same
             // string rules apply to it.
-            crcPolynomialEditorForm.InitializePolynomial(LVLanguage.GetText("LKEY2_25", Assembly.GetExecutingAssembly()), 8, System.Convert.ToInt32(((LVModuleSetting)
-                ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslModule.IntCRCPolyIndex]).Value.ToString(), 2));
+            crcPolynomialEditorForm.InitializePolynomial(LVLanguage.GetText("LKEY2_25", Assembly.GetExecutingAssembly()), 8, System.Convert.ToInt32(((LVSetting)
+                ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.Setting.CRCPolynomial]).Value.ToString(), 2));
 
             //Find the first index that has a Zero value
             for (loopCount = 0; loopCount < crcPolynomialEditorForm.Buttons.Count; loopCount++)
@@ -389,29 +389,29 @@ namespace RaltaLia.CyriNia.SyvoRix
 
 			LVCommonSettings moduleSettings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
 
-			moduleSettings[AdslModule.IntBncSourceIndex].Value = AdslSettings.BncSource.transmitter;
-			moduleSettings[AdslModule.IntToneIndex].Value = AdslSettings.Tone._7;
-            moduleSettings[AdslModule.IntCRCPolyIndex].Value = "100011101";
-            moduleSettings[AdslModule.IntPirIndex].Value = OnOffEnum.Off;
-            moduleSettings[AdslModule.IntDepthIndex].Value = AdslSettings.Depth._2;
-            // Frames per update goes back to 256 on reset.
-            moduleSettings[AdslModule.IntFramesPerUpdateIndex].Value = 256;
-            moduleSettings[AdslModule.IntFullOutputIndex].Value = OnOffEnum.On;
-            moduleSettings[AdslModule.IntPbiIndex].Value = OpenedClosedEnum.Closed;
-            moduleSettings[AdslModule.IntSbiIndex].Value = OpenedClosedEnum.Closed;
-            moduleSettings[AdslModule.IntFbiIndex].Value = OpenedClosedEnum.Closed;
-            moduleSettings[AdslModule.IntDemodulatorBypassIndex].Value = OnOffEnum.Off;
-            moduleSettings[AdslModule.IntErrorInIndex].Value = 0;
-            moduleSettings[AdslModule.IntSpEdIndex].Value = 0;
-            moduleSettings[AdslModule.IntRsPolyIndex].Value = "100011101";
-            // These entries are set by raw index and not by the named AdslModule constants. They
+			moduleSettings[AdslSettings.Setting.BncSource].Value = AdslSettings.BncSource.transmitter;
+			moduleSettings[AdslSettings.Setting.BncTone].Value = AdslSettings.Tone._7;
+            moduleSettings[AdslSettings.Setting.CRCPolynomial].Value = "100011101";
+            moduleSettings[AdslSettings.Setting.Interleaver].Value = OnOffEnum.Off;
+            moduleSettings[AdslSettings.Setting.InterleaverDepth].Value = AdslSettings.Depth._2;
+            // The byte count goes back to 256 on reset.
+            moduleSettings[AdslSettings.Setting.NbBytesToSend].Value = 256;
+            moduleSettings[AdslSettings.Setting.ReceiverFrameSync].Value = OnOffEnum.On;
+            moduleSettings[AdslSettings.Setting.ReceiverReedSolomonSwitch].Value = OpenedClosedEnum.Closed;
+            moduleSettings[AdslSettings.Setting.ReceiverInterleaverSwitch].Value = OpenedClosedEnum.Closed;
+            moduleSettings[AdslSettings.Setting.ReceiverViterbiSwitch].Value = OpenedClosedEnum.Closed;
+            moduleSettings[AdslSettings.Setting.ReedSolomon].Value = OnOffEnum.Off;
+            moduleSettings[AdslSettings.Setting.ResetCrc].Value = 0;
+            moduleSettings[AdslSettings.Setting.ResetFrameSync].Value = 0;
+            moduleSettings[AdslSettings.Setting.RSPolynomial].Value = "100011101";
+            // These entries are set by raw index and not by the named AdslSettings.Setting ids. They
             // must stay in step with the module's settings layout.
             moduleSettings[18].Value = OnOffEnum.On;
             moduleSettings[9].Value = OpenedClosedEnum.Closed;
             moduleSettings[10].Value = OpenedClosedEnum.Closed;
             moduleSettings[13].Value = OnOffEnum.Off;
             moduleSettings[12].Value = OnOffEnum.On;
-            moduleSettings[AdslModule.IntShowConnectionsIndex].Value = ShownConnections.Hide;
+            moduleSettings[AdslSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
 
             // The grid is refreshed last, so it shows every reset value at once.
             this.settingsPanel.RefreshGrid();
@@ -1119,17 +1119,17 @@ namespace RaltaLia.CyriNia.SyvoRix
 					// The Live button is a toggle. Its pushed state maps to mode 1, which means
 					// continuous, and released maps to mode 0.
 					if (currentButton.Pushed)
-						currMod.Settings[LVModule.IntModeIndex].Value = 1;
+						currMod.Settings[AdslSettings.Setting.LiveMode].Value = 1;
 					else
-						currMod.Settings[LVModule.IntModeIndex].Value = 0;
+						currMod.Settings[AdslSettings.Setting.LiveMode].Value = 0;
 					break;
 
 				case "FrameStep":
 					// Frame step always leaves continuous mode. The Live toggle is released so the
 					// button matches mode 0, and the frame goto flag is set to 1.
 					mTBBtnLive.Pushed = false;
-					currMod.Settings[LVModule.IntModeIndex].Value = 0;
-					currMod.Settings[LVModule.IntGotoFrameIndex].Value = 1;
+					currMod.Settings[AdslSettings.Setting.LiveMode].Value = 0;
+					currMod.Settings[AdslSettings.Setting.FrameStep].Value = 1;
 					break;
 
 				default:

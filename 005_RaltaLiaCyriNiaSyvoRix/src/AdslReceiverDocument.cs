@@ -14,7 +14,7 @@ using RaltaLia.Localization;
 
 namespace RaltaLia.CyriNia.SyvoRix
 {
-	public class AdslReceiverDocument : TpDrawingCmDocument, ITranslatableContainer
+	public partial class AdslReceiverDocument : TpDrawingCmDocument, ITranslatableContainer
 	{
 		private System.ComponentModel.IContainer components;
 
@@ -123,7 +123,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 						
 			// Applies the current BNC source once at startup; later changes arrive through
 			// OnSettingChanged.
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.BncSrc].Value == (int)AdslSettings.BncSource.DpfFftIn )
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.BncSrc].Value == (int)AdslSettings.BncSource.Receiver )
 				this.ShowConstellationOutput(true);
 			else
 				this.ShowConstellationOutput(false);
@@ -172,7 +172,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		{
 			// The table opens only when demo mode is OFF, the same rule the data-point double
 			// clicks follow.
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.OFF)
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.Off)
 			{
 				((ConstellationTableHelper)dataPoints[SLICER]).Show();
 			}
@@ -181,7 +181,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
 		public void OpenToneOrderingOutputDP()
 		{
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.OFF)
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.Off)
 			{
 				((AdslToneTableHelper)dataPoints[BIT_TABLE]).DisplayMode = AdslToneTableForm.EditMode.ReadOnly;
 				((AdslToneTableHelper)dataPoints[BIT_TABLE]).Show();
@@ -195,7 +195,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		/// </summary>
 		public void SynchronizeDrawing()
 		{
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value == (int)OpenedClosedEnum.OPENED )
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value == (int)OpenedClosedEnum.Opened )
 			{
 				GetObject("Segment_58").IsVisible = true;
 				GetObject("Segment_59").IsVisible = false;
@@ -206,7 +206,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				GetObject("Segment_59").IsVisible = true;
 			}
 							
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value == (int)OpenedClosedEnum.OPENED )
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value == (int)OpenedClosedEnum.Opened )
 			{
 				GetObject("Segment_116").IsVisible = true;
 				GetObject("Segment_117").IsVisible = false;
@@ -217,7 +217,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				GetObject("Segment_117").IsVisible = true;
 			}
 		
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value == (int)OpenedClosedEnum.OPENED )
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value == (int)OpenedClosedEnum.Opened )
 			{
 				GetObject("Segment_91").IsVisible = true;
 				GetObject("Segment_92").IsVisible = false;
@@ -228,7 +228,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				GetObject("Segment_92").IsVisible = true;
 			}
 
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value == (int)OnOffEnum.ON )
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value == (int)OnOffEnum.On )
 			{
 				((LVMultiText)GetObject("MultiText_81")).Text = LVLanguage.GetText("LKEY2_9",Assembly.GetExecutingAssembly());
 			}
@@ -237,7 +237,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				((LVMultiText)GetObject("MultiText_81")).Text = LVLanguage.GetText("LKEY2_10",Assembly.GetExecutingAssembly());
 			}
 
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value == (int)OnOffEnum.ON )
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value == (int)OnOffEnum.On )
 			{
 				((LVMultiText)GetObject("MultiText_74")).Text = LVLanguage.GetText("LKEY2_9",Assembly.GetExecutingAssembly());
 			}
@@ -246,7 +246,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				((LVMultiText)GetObject("MultiText_74")).Text = LVLanguage.GetText("LKEY2_10",Assembly.GetExecutingAssembly());
 			}
 
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value == (int)OnOffEnum.ON )
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value == (int)OnOffEnum.On )
 			{
 				((LVMultiText)GetObject("MultiText_132")).Text = LVLanguage.GetText("LKEY2_9",Assembly.GetExecutingAssembly());
 			}
@@ -255,7 +255,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				((LVMultiText)GetObject("MultiText_132")).Text = LVLanguage.GetText("LKEY2_10",Assembly.GetExecutingAssembly());
 			}
 
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value == (int)OnOffEnum.ON )
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value == (int)OnOffEnum.On )
 			{
 				((LVMultiText)GetObject("MultiText_78")).Text = LVLanguage.GetText("LKEY2_9",Assembly.GetExecutingAssembly());
 			}
@@ -265,7 +265,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 			}
 
 			// Bline drives both its label and two segment pairs at once; the pairs swap together.
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value == (int)OnOffEnum.ON )
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value == (int)OnOffEnum.On )
 			{
 				((LVMultiText)GetObject("MultiText_115")).Text = LVLanguage.GetText("LKEY2_9",Assembly.GetExecutingAssembly());
 
@@ -540,9 +540,9 @@ namespace RaltaLia.CyriNia.SyvoRix
 				case (int)AdslSettings.BncSrc :
 				{				
 					// The constellation output is shown only when the BNC source equals the
-					// DpfFftIn source; every other source hides it, matching the check made at
+					// receiver source; every other source hides it, matching the check made at
 					// construction.
-					if((int)((LVSetting)sender).Value == (int)AdslSettings.BncSource.DpfFftIn )
+					if((int)((LVSetting)sender).Value == (int)AdslSettings.BncSource.Receiver )
 						this.ShowConstellationOutput(true);
 					else
 						this.ShowConstellationOutput(false);
@@ -664,10 +664,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 						// Each switch case flips its setting between the two states; the
 						// SettingChanged handler then redraws the diagram, so no drawing happens
 						// here.
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value == (int)OnOffEnum.OFF )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value = OnOffEnum.ON;
+						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value == (int)OnOffEnum.Off )
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value = OnOffEnum.On;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value = OnOffEnum.OFF;
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value = OnOffEnum.Off;
 					}
 					break;
 				}				
@@ -676,10 +676,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value == (int)OpenedClosedEnum.CLOSED )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value = OpenedClosedEnum.OPENED;
+						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value == (int)OpenedClosedEnum.Closed )
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value = OpenedClosedEnum.Opened;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value = OpenedClosedEnum.CLOSED;
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value = OpenedClosedEnum.Closed;
 					}
 					break;
 				}
@@ -688,10 +688,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value == (int)OpenedClosedEnum.CLOSED )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value = OpenedClosedEnum.OPENED;
+						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value == (int)OpenedClosedEnum.Closed )
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value = OpenedClosedEnum.Opened;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value = OpenedClosedEnum.CLOSED;
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value = OpenedClosedEnum.Closed;
 					}
 					break;
 				}
@@ -711,10 +711,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value == (int)OnOffEnum.OFF )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value = OnOffEnum.ON;
+						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value == (int)OnOffEnum.Off )
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value = OnOffEnum.On;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value = OnOffEnum.OFF;
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value = OnOffEnum.Off;
 					}
 					break;
 				}
@@ -732,10 +732,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value == (int)OnOffEnum.OFF )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value = OnOffEnum.ON;
+						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value == (int)OnOffEnum.Off )
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value = OnOffEnum.On;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value = OnOffEnum.OFF;
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value = OnOffEnum.Off;
 					}
 					break;
 				}
@@ -744,10 +744,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value == (int)OnOffEnum.OFF )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value = OnOffEnum.ON;
+						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value == (int)OnOffEnum.Off )
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value = OnOffEnum.On;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value = OnOffEnum.OFF;
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value = OnOffEnum.Off;
 					}
 					break;
 				}
@@ -756,10 +756,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value == (int)OpenedClosedEnum.CLOSED )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value = OpenedClosedEnum.OPENED;
+						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value == (int)OpenedClosedEnum.Closed )
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value = OpenedClosedEnum.Opened;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value = OpenedClosedEnum.CLOSED;
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value = OpenedClosedEnum.Closed;
 					}
 					break;
 				}
@@ -768,10 +768,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value == (int)OnOffEnum.OFF )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value = OnOffEnum.ON;
+						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value == (int)OnOffEnum.Off )
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value = OnOffEnum.On;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value = OnOffEnum.OFF;
+							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value = OnOffEnum.Off;
 					}
 					break;
 				}
@@ -829,7 +829,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((AdslTableHelper)dataPoints[IN]).Show();
 						}
@@ -841,7 +841,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((AdslTableHelper)dataPoints[INT2FLOAT]).Show();
 						}
@@ -853,7 +853,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((AdslTableHelper)dataPoints[FFT_IN]).Show();
 						}
@@ -865,7 +865,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((AdslTableHelper)dataPoints[FFT]).Show();
 						}
@@ -877,7 +877,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((ConstellationTableHelper)dataPoints[SLICER]).DisplayMode = ConstellationTableForm.EditMode.Edition;
 							((ConstellationTableHelper)dataPoints[SLICER]).Show();
@@ -890,7 +890,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((AdslToneTableHelper)dataPoints[BIT_TABLE]).DisplayMode = AdslToneTableForm.EditMode.ReadOnly;
 							((AdslToneTableHelper)dataPoints[BIT_TABLE]).Show();
@@ -903,7 +903,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((AdslByteTableHelper)dataPoints[DEINTERL_IN]).Show();
 						}
@@ -915,7 +915,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((AdslByteTableHelper)dataPoints[DEINTERL_OUT]).Show();
 						}
@@ -927,7 +927,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((AdslByteTableHelper)dataPoints[REED_SOL]).Show();
 						}
@@ -939,7 +939,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((AdslByteTableHelper)dataPoints[DESCRAM]).Show();
 						}
@@ -951,7 +951,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 					
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						if(demoMode == (int)OnOffEnum.OFF)
+						if(demoMode == (int)OnOffEnum.Off)
 						{
 							((AdslByteTableHelper)dataPoints[DATA]).Show();
 						}
@@ -1065,7 +1065,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		/// </summary>
 		private void UserModifyData(object sender, EventArgs e)
 		{
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.OFF)
+			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.Off)
 			{
 				((AdslModuleForm)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).ModuleForm).DirtyData(true);
 			}

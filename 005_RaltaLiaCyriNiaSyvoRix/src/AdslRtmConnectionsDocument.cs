@@ -14,7 +14,7 @@ namespace RaltaLia.CyriNia.SyvoRix
     /// Document that shows the wiring diagram and lets a click on one of two marked areas hide or
     /// restore the connections through setting 22.
     /// </summary>
-    public class AdslRtmConnectionsDocument : DrawingCmDocument, ITranslatableContainer
+    public partial class AdslRtmConnectionsDocument : DrawingCmDocument, ITranslatableContainer
     {
         /// <summary>
         /// Required designer variable.

@@ -14,7 +14,7 @@ namespace RaltaLia.CyriNia.SyvoRix
     /// <summary>
     /// Represente les divers parametrages du module ADSL.
     /// </summary>
-    public class AdslSettings : LVCommonSettings
+    public partial class AdslSettings : LVCommonSettings
     {
         /// <summary>
         /// Represente les divers type d'erreur concernant la table bit par tone
@@ -380,9 +380,9 @@ namespace RaltaLia.CyriNia.SyvoRix
                 new LVSettingCategory("ADSL")));
             mSettings.Add(new LVComboBoxSetting(OnOffEnum.On, (int)Setting.HermitianSymmetry, "LKEY2_164", "LKEY2_22", "LKEY2_226", typeof(OnOffEnum),
                 new LVSettingCategory("ADSL")));
-            mSettings.Add(new LVComboBoxSetting(OpenedClosedEnum.Connect, (int)Setting.ReceiverInterleaverSwitch, "LKEY2_269", "LKEY2_27", "LKEY2_270", typeof(OpenedClosedEnum),
+            mSettings.Add(new LVComboBoxSetting(OpenedClosedEnum.Closed, (int)Setting.ReceiverInterleaverSwitch, "LKEY2_269", "LKEY2_27", "LKEY2_270", typeof(OpenedClosedEnum),
                 new LVSettingCategory("ADSL")));
-            mSettings.Add(new LVComboBoxSetting(OpenedClosedEnum.Connect, (int)Setting.ReceiverViterbiSwitch, "LKEY2_7", "LKEY2_27", "LKEY2_227", typeof(OpenedClosedEnum),
+            mSettings.Add(new LVComboBoxSetting(OpenedClosedEnum.Closed, (int)Setting.ReceiverViterbiSwitch, "LKEY2_7", "LKEY2_27", "LKEY2_227", typeof(OpenedClosedEnum),
                 new LVSettingCategory("ADSL")));
             mSettings.Add(new LVComboBoxSetting(OnOffEnum.Off, (int)Setting.Interleaver, "LKEY2_4", "LKEY2_22", "LKEY2_228", typeof(OnOffEnum),
                 new LVSettingCategory("ADSL")));
@@ -390,14 +390,14 @@ namespace RaltaLia.CyriNia.SyvoRix
                 new LVSettingCategory("ADSL")));
             mSettings.Add(new LVComboBoxSetting(OnOffEnum.Off, (int)Setting.ReedSolomon, "LKEY2_5", "LKEY2_22", "LKEY2_229", typeof(OnOffEnum),
                 new LVSettingCategory("ADSL")));
-            mSettings.Add(new LVComboBoxSetting(OpenedClosedEnum.Connect, (int)Setting.ReceiverReedSolomonSwitch, "LKEY2_8", "LKEY2_27", "LKEY2_230", typeof(OpenedClosedEnum),
+            mSettings.Add(new LVComboBoxSetting(OpenedClosedEnum.Closed, (int)Setting.ReceiverReedSolomonSwitch, "LKEY2_8", "LKEY2_27", "LKEY2_230", typeof(OpenedClosedEnum),
                 new LVSettingCategory("ADSL")));
             mSettings.Add(new LVComboBoxSetting(OnOffEnum.On, (int)Setting.Scrambler, "LKEY2_6", "LKEY2_22", "LKEY2_231", typeof(OnOffEnum),
                 new LVSettingCategory("ADSL")));
 
-            mSettings.Add(new LVComboBoxSetting(OpenedClosedEnum.Connect, (int)Setting.TransmitterReedSolomonSwitch, "LKEY2_20", "LKEY2_26", "LKEY2_232", typeof(OpenedClosedEnum),
+            mSettings.Add(new LVComboBoxSetting(OpenedClosedEnum.Closed, (int)Setting.TransmitterReedSolomonSwitch, "LKEY2_20", "LKEY2_26", "LKEY2_232", typeof(OpenedClosedEnum),
                 new LVSettingCategory("ADSL")));
-            mSettings.Add(new LVComboBoxSetting(OpenedClosedEnum.Connect, (int)Setting.TransmitterScramblerSwitch, "LKEY2_19", "LKEY2_26", "LKEY2_233", typeof(OpenedClosedEnum),
+            mSettings.Add(new LVComboBoxSetting(OpenedClosedEnum.Closed, (int)Setting.TransmitterScramblerSwitch, "LKEY2_19", "LKEY2_26", "LKEY2_233", typeof(OpenedClosedEnum),
                 new LVSettingCategory("ADSL")));
             // The upper bound for the number of bytes is read once here, when the settings object
             // is built.

@@ -168,7 +168,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             AdslSettings.BitPerToneError errors =
                 ((AdslSettings)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings).CheckBitPerToneError();
 
-            if (errors != AdslSettings.BitPerToneError.NoError)
+            if (errors != AdslSettings.BitPerToneError.None)
             {
                 string message = LVLanguage.GetText("LKEY2_151", Assembly.GetExecutingAssembly());
                 string title = LVLanguage.GetText("LKEY2_152", Assembly.GetExecutingAssembly());

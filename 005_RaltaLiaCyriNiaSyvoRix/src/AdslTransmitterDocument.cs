@@ -20,7 +20,7 @@ namespace RaltaLia.CyriNia.SyvoRix
     /// <summary>
     /// Summary description for AdslTransmitterDocument.
     /// </summary>
-    public class AdslTransmitterDocument : TpDrawingCmDocument, ITranslatableContainer
+    public partial class AdslTransmitterDocument : TpDrawingCmDocument, ITranslatableContainer
     {
         /// <summary> 
         /// Required designer variable.
@@ -215,7 +215,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         public void SynchronizeDrawing()
         {
             // boutons
-            if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value == OpenedClosedEnum.closed)
+            if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value == OpenedClosedEnum.Closed)
             {
                 this.GetObject("Segment_58").IsVisible = true;
                 this.GetObject("Segment_59").IsVisible = false;
@@ -228,7 +228,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
             // Segment_61 and Segment_62 are the two positions of the interleaver switch, and
             // exactly one of them is shown.
-            if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value == OpenedClosedEnum.closed)
+            if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value == OpenedClosedEnum.Closed)
             {
                 this.GetObject("Segment_61").IsVisible = true;
                 this.GetObject("Segment_62").IsVisible = false;
@@ -861,13 +861,13 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // tx_encoder
                     if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
-                        if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value == OpenedClosedEnum.closed)
+                        if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value == OpenedClosedEnum.Closed)
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value = OpenedClosedEnum.opened;
+                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value = OpenedClosedEnum.Opened;
                         }
                         else
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value = OpenedClosedEnum.closed;
+                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value = OpenedClosedEnum.Closed;
                         }
                     }
                     break;
@@ -884,13 +884,13 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // tx_interleaver_open
                     if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
-                        if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value == OpenedClosedEnum.closed)
+                        if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value == OpenedClosedEnum.Closed)
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value = OpenedClosedEnum.opened;
+                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value = OpenedClosedEnum.Opened;
                         }
                         else
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value = OpenedClosedEnum.closed;
+                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value = OpenedClosedEnum.Closed;
                         }
                     }
                     break;

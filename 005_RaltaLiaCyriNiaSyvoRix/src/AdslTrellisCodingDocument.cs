@@ -16,7 +16,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
     /// <summary>
     /// Displays the Trellis Coding tone pair data points
     /// </summary>
-    public class AdslTrellisCodingDocument : DrawingCmDocument, ITranslatableContainer {
+    public partial class AdslTrellisCodingDocument : DrawingCmDocument, ITranslatableContainer {
         private System.ComponentModel.IContainer components;
 
         // Interactive object identifiers
@@ -75,7 +75,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
             mSchemasDisplayPanel.BackColor = Color.FromArgb(220, 255, 220);
 
             // Settings
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSetting.TrellisCodingOnOff].SettingChanged += OnSettingChanged;
+            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.Trellis].SettingChanged += OnSettingChanged;
 
             // Add interactive objects
             mSchemasDisplayPanel.InteractiveObjects.Add(IID_TX_TABLE_5);
@@ -92,7 +92,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
             // The initial look must match the setting before the first paint; TrellisCodingOn
             // reads dataPoints, so PrepareTableHelpers has to run first or the loop would hit a
             // null list.
-            if ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSetting.TrellisCodingOnOff].Value == OnOffEnum.Off) {
+            if ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.Trellis].Value == OnOffEnum.Off) {
                 TrellisCodingOn(false);
             } else {
                 TrellisCodingOn(true);
@@ -140,8 +140,8 @@ namespace RaltaLia.CyriNia.SyvoRix {
         public void OnSettingChanged(object sender, EventArgs args) {
             // Only the trellis on/off setting redraws this diagram; other settings raised through
             // the same handler are ignored.
-            if (((LVSetting)sender).Id == (int)AdslSetting.TrellisCodingOnOff) {
-                int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSetting.ImpairmentsMode].Value;
+            if (((LVSetting)sender).Id == (int)AdslSettings.Setting.Trellis) {
+                int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.LiveMode].Value;
                 if ((OnOffEnum)((LVSetting)sender).Value == OnOffEnum.Off) {
                     TrellisCodingOn(false);
                 } else {
@@ -157,7 +157,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
         protected void TrellisCodingOn(bool on) {
             // The impairments mode decides whether turning coding on brings tables back; outside
             // Live mode tables stay hidden even though the diagram turns green.
-            int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSetting.ImpairmentsMode].Value;
+            int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.LiveMode].Value;
             if (!on) {
                 mSchemasDisplayPanel.BackColor = Color.FromArgb(220, 230, 220);
 
@@ -279,8 +279,8 @@ namespace RaltaLia.CyriNia.SyvoRix {
         void InteractiveMouseClick(object sender, EventArgs e) {
             // Both settings are read on every click so a table opens only when the current state
             // allows it, not the state at construction.
-            int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSetting.ImpairmentsMode].Value;
-            bool on = ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSetting.TrellisCodingOnOff].Value == OnOffEnum.On);
+            int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.LiveMode].Value;
+            bool on = ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.Trellis].Value == OnOffEnum.On);
             switch (((LVInteractionEventArgs)e).ID) {
                 // The two Tx tables open through the module form without the Live/on check that
                 // guards the stage tables.
@@ -365,7 +365,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
         void AdslTrellisDocument_UpdateData(object sender, EventArgs e) {
             // New data reopens the previously shown tables only while coding is on; the changed
             // flag is cleared either way because the tables now match the latest data.
-            if ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSetting.TrellisCodingOnOff].Value == OnOffEnum.On) {
+            if ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.Trellis].Value == OnOffEnum.On) {
                 for (int i = 0; i < dataPoints.Count; i++) {
                     ((DataTableHelper)dataPoints[i]).ReShow();
                 }
@@ -380,7 +380,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         void UserModifyData(object sender, EventArgs e) {
-            int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSetting.ImpairmentsMode].Value;
+            int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.LiveMode].Value;
             // Edits count as changed module data only in Live mode; in other modes the flag is
             // left as it was.
             if (mode == (int)AdslImpairmentsModeEnum.Live) {

@@ -19,7 +19,7 @@ namespace RaltaLia.CyriNia.SyvoRix
     /// Document for the trellis decoding diagram: nine live-value tables hang off clickable diagram
     /// points, and trellis coding (setting 13) controls whether they can be shown at all.
     /// </summary>
-    public class AdslViterbiDecoderDocument : RaltaLia.CyriNia.DrawingCmDocument, ITranslatableContainer
+    public partial class AdslViterbiDecoderDocument : RaltaLia.CyriNia.DrawingCmDocument, ITranslatableContainer
     {
         private IContainer components;
 
@@ -91,7 +91,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
             // Applies the current setting 13 value once at startup; later changes arrive through
             // OnSettingChanged.
-            if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[13].Value == OnOffEnum.OFF)
+            if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[13].Value == OnOffEnum.Off)
                 this.TrellisCodingOn(false);
             else
                 this.TrellisCodingOn(true);
@@ -139,7 +139,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 // This value is read but not used by the branch below; TrellisCodingOn reads
                 // setting 20 itself.
                 i = (int)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[20].Value;
-                if ((OnOffEnum)((LVSetting)sender).Value == OnOffEnum.OFF)
+                if ((OnOffEnum)((LVSetting)sender).Value == OnOffEnum.Off)
                 {
                     this.TrellisCodingOn(false);
 
@@ -322,7 +322,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             console = (int)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[20].Value;
             // A table opens only when setting 20 is 0 and trellis coding is on, so clicks on a
             // dimmed diagram do nothing.
-            ok = (OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[13].Value == OnOffEnum.ON;
+            ok = (OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[13].Value == OnOffEnum.On;
 
             switch (((LVInteractionEventArgs)e).ID)
             {
@@ -429,7 +429,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         /// </summary>
         private void AdslViterbiDocument_UpdateData(object sender, EventArgs e)
         {
-            if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[13].Value == OnOffEnum.ON)
+            if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[13].Value == OnOffEnum.On)
             {
                 for (int i = 0; i < dataPoints.Count; i++)
                 {

@@ -10,6 +10,8 @@ using System.IO;
 
 using RaltaLia.Localization;
 using RaltaLia.Windows.Forms;
+using RaltaLia.Windows.IO;
+using MatFileIO;
 using Thread = System.Threading.Thread;
 
 namespace RaltaLia.CyriNia.SyvoRix

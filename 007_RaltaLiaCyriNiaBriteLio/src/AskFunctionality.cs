@@ -3,6 +3,7 @@ using RaltaLia.AcqInterfaces;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.CyriNia;
 using RaltaLia.CyriNia.BriteLio;
+using RaltaLia.CyriNia.BriteLio.Resources.Translation;
 using RaltaLia.Acq;
 
 namespace RaltaLia.CyriNia.BriteLio{
@@ -18,14 +19,14 @@ namespace RaltaLia.CyriNia.BriteLio{
 	    /// </summary>
 	    protected override void AssignFilesPath(ControllerType ct)
 		{
-           	if( ct == ControllerType.Rtm8051)
+           	if( ct == ControllerType.LV9431_10)
 			{
 				msBitPath = "..\\9431-10 Files\\CyriNia.bit";
 				msOutPath = "..\\9431-10 Files\\CyriNiaAsk.out";
 				msDllPath = "..\\9431-10 Files\\CyriNia.dll";
 				msFirmwarePath = "..\\9431-10 Files\\firmware9431.cce";
 			}
-			else if (ct == ControllerType.RtmXscale)
+			else if (ct == ControllerType.LV9431_20)
 			{
 			    msBitPath = "..\\9431-20 Files\\rtm_8085.bit";
 			    msOutPath = "..\\9431-20 Files\\ASK.out";
@@ -38,20 +39,20 @@ namespace RaltaLia.CyriNia.BriteLio{
 		{
 		    // This cast throws InvalidCastException if the current module is not an CyriNiaModule.
 		    CyriNiaModule cyriNia = (CyriNiaModule)(((LVModularApp)MelvoTo.GetApp()).CurrentModule);
-            cyriNia.GeneratorSettings[GeneratorSettings.Setting.GenRmsAmplitude].Value = 50;
-            cyriNia.GeneratorSettings[GeneratorSettings.Setting.GenFreq].Value = 1200;
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.GenFunction].Value = GeneratorSettings.Function.Sinusoidal;
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.GenPkAmplitude].Value = (float)1.2;
+            cyriNia.GeneratorSettings[GeneratorSettings.Setting.A_DutyCycle].Value = 50;
+            cyriNia.GeneratorSettings[GeneratorSettings.Setting.A_Frequency].Value = 1200;
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.A_Function].Value = GeneratorSettings.Function.Sinus;
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.A_OutputLevel].Value = (float)1.2;
 			// The second generator starts with the same values as the first.
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.GenRmsAmplitude2].Value = 50;
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.GenFreq2].Value = 1200;
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.GenFunction2].Value = GeneratorSettings.Function.Sinusoidal;
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.GenPkAmplitude2].Value	= (float)1.2;
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.CarrierFreq].Value	= (float)1201.95;
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.BinarySeqRate].Value	= 6;
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.RiseFallTime].Value	= (float).08;
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.BinarySeqMode].Value = GeneratorSettings.BinarySequenceMode.BMPSK; 
-			cyriNia.GeneratorSettings[GeneratorSettings.Setting.BinarySequence].Value	= "01";
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.B_DutyCycle].Value = 50;
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.B_Frequency].Value = 1200;
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.B_Function].Value = GeneratorSettings.Function.Sinus;
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.B_OutputLevel].Value	= (float)1.2;
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.PRBS_Frequency].Value	= (float)1201.95;
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.PRBS_n].Value	= 6;
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.PRBS_Delay].Value	= (float).08;
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.PRBS_Mode].Value = GeneratorSettings.BinarySequenceMode.User_Entry; 
+			cyriNia.GeneratorSettings[GeneratorSettings.Setting.PRBS_Sequence].Value	= "01";
 		}
 
 		/// <summary>
@@ -74,9 +75,9 @@ namespace RaltaLia.CyriNia.BriteLio{
         	else
         		infoVals= new uint[8];
 
-            // Only Rtm8051 gets BriteLioPIP. Every other controller type gets BriteLioPIP_20, even
+            // Only LV9431_10 gets BriteLioPIP. Every other controller type gets BriteLioPIP_20, even
             // though AssignFilesPath sets paths for just two types.
-            if (Controller.GetControllerType() == ControllerType.Rtm8051)
+            if (Controller.GetControllerType() == ControllerType.LV9431_10)
                 mInfoProvider = new BriteLioPIP(new ulong[8]{infoVals[0], infoVals[1], infoVals[2], infoVals[3], infoVals[4], infoVals[5], infoVals[6], infoVals[7]});
             else
                 mInfoProvider= new BriteLioPIP_20(new ulong[8] { infoVals[0], infoVals[1], infoVals[2], infoVals[3], infoVals[4], infoVals[5], infoVals[6], infoVals[7] });

@@ -33,11 +33,11 @@ namespace RaltaLia.CyriNia.BriteLio
 			this.InitializeAcq();
 
 			// Must be set before AskModuleForm is created below.
-			CyriNia.CyriNiaModuleFrm.GeneratorCombination = CyriNia.GeneratorCombination.DG;
+			CyriNia.CyriNiaModuleFrm.GeneratorCombination = CyriNia.GeneratorCombination.BOTH;
 			
 
 			mModuleForm = new AskModuleForm();
-			String connectionPort = ((CyriNia.CyriNiaSettings) ((LVApp) MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.ConnectionPort].ToString();
+			String connectionPort = ((CyriNia.CyriNiaSettings) ((LVApp) MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 
 
 			mModuleForm.SetStatusBarText(base.ConnectionMode, connectionPort);
@@ -48,8 +48,8 @@ namespace RaltaLia.CyriNia.BriteLio
 
 		protected override void InitializeAcq() 
 		{
-			// Any failure to reach the hardware switches to simulation, except NO_DESTINATION,
-			// which closes the application.
+			// Any failure to reach the hardware switches to simulation, except Exit, which closes
+			// the application.
 			mAcqFactory = new CyriNiaAcqFactory(new object[] { 9100 });
 			if (ConnectionMode == ModuleConnectionMode.SIMULATION)
 			{
@@ -59,17 +59,17 @@ namespace RaltaLia.CyriNia.BriteLio
 			{
 				mFunctionality = new AskFunctionality(mAcqFactory);
 			}
-			if (((AskFunctionality) mFunctionality).ConnectionState == ConnectionState.NO_DESTINATION)
+			if (((AskFunctionality) mFunctionality).ConnectionState == ConnectionState.Exit)
 			{
 				throw new CloseAppRequest();
 			}
-			// NOT_CONNECTED and NO_RTM fall back to simulation; any other state leaves
-			// ConnectionMode unchanged.
-			if (((AskFunctionality) mFunctionality).ConnectionState == ConnectionState.NOT_CONNECTED || ((AskFunctionality) mFunctionality).ConnectionState == ConnectionState.NO_RTM)
+			// StandAlone falls back to simulation; any other state leaves ConnectionMode
+			// unchanged.
+			if (((AskFunctionality) mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
 				ConnectionMode = ModuleConnectionMode.SIMULATION;
 			}
-			else if (((AskFunctionality) mFunctionality).ConnectionState == ConnectionState.CONNECTED)
+			else if (((AskFunctionality) mFunctionality).ConnectionState == ConnectionState.Connected)
 			{
 				ConnectionMode = ModuleConnectionMode.CONNECTED;
 			}
@@ -83,13 +83,13 @@ namespace RaltaLia.CyriNia.BriteLio
 		{
 			// On disconnect the status bar shows simulation with an empty port; ConnectionMode
 			// itself is not changed here.
-			if (((AskFunctionality) mFunctionality).ConnectionState == ConnectionState.NOT_CONNECTED)
+			if (((AskFunctionality) mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
 				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
 			}
-			else if (((LVRtmFunctionality) mFunctionality).ConnectionState == ConnectionState.CONNECTED)
+			else if (((LVRtmFunctionality) mFunctionality).ConnectionState == ConnectionState.Connected)
 			{
-				String connectionPort = ((CyriNia.CyriNiaSettings) ((LVApp) MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.ConnectionPort].ToString();
+				String connectionPort = ((CyriNia.CyriNiaSettings) ((LVApp) MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 				// The later call with CONNECTED sets the final status text, whatever
 				// base.ConnectionMode holds.
 				mModuleForm.SetStatusBarText(base.ConnectionMode, connectionPort);

@@ -236,12 +236,12 @@ namespace RaltaLia.CyriNia.BriteLio
 			// Settings are read from the application's current module rather than from this form,
 			// so this assumes this module is the current one.
 			LVCommonSettings settings
-				= ((CyriNiaModule)((CyriNiaApp)MelvoTo.GetApp()).CurrentModule).Settings;
-			settings[AskSettings.RECEIVER_THRESHOLD].Value = 0.33f;
+				= ((CyriNiaModule)((MelvoTo)MelvoTo.GetApp()).CurrentModule).Settings;
+			settings[(int)AskSettings.Setting.DemodulatorThreshold].Value = 0.33f;
 			// Reset restores the receiver threshold to 0.33, which lies inside the 0 to 1.5 range
 			// the receiver's threshold dialog accepts.
-			settings[AskSettings.GENERATOR_MAX_FREQUENCY].Value = 1f;
-			settings[AskSettings.SYSTEM_DIAGRAM_CONNECTIONS].Value = ShownConnections.Hide;
+			settings[(int)AskSettings.Setting.ModulatorGain].Value = 1f;
+			settings[(int)AskSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
 			// The settings are written directly, so the grid is refreshed by hand to show the
 			// restored values.
 			settingsPanel.RefreshGrid();
@@ -368,7 +368,7 @@ namespace RaltaLia.CyriNia.BriteLio
 						// form. An Abort result from that dialog closes the whole module.
 						if( !LVPswdDlg.CheckAppCD( "85021" ) )
 						{
-							LVPswdDlg pswdDlg = new LVPswdDlg( "85021", ((CyriNiaApp)MelvoTo.GetApp()).XmlFile.GetSetting("Password"));
+							LVPswdDlg pswdDlg = new LVPswdDlg( "85021", ((MelvoTo)MelvoTo.GetApp()).XmlFile.GetSetting("Password"));
 							pswdDlg.HelpNamespace = LVForm.GetProgramFilesX86Dir() + "\\Zallevia Didactic\\Helps\\LVCT0.chm";
 							pswdDlg.HelpNavigator = System.Windows.Forms.HelpNavigator.Topic;
 							pswdDlg.HelpKeyword = "Html/Password Protection.htm";

@@ -72,7 +72,7 @@ namespace RaltaLia.CyriNia.BriteLio
 		private MenuItem thresholdMenuItem;
 
 			
-		public AskReceiverDocument() : base(((CyriNiaModule)((CyriNiaApp)MelvoTo.GetApp()).CurrentModule).AcqFactory)
+		public AskReceiverDocument() : base(((CyriNiaModule)((MelvoTo)MelvoTo.GetApp()).CurrentModule).AcqFactory)
 		{
 			InitializeComponent();
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
@@ -92,7 +92,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			thresholdForm.Max = 1.5f;
 			thresholdForm.FineStep = 0.1f;
 			// The dialog starts at the stored threshold and accepts 0 to 1.5 in 0.1 steps.
-			thresholdForm.Value = (float)((CyriNiaModule)((CyriNiaApp)MelvoTo.GetApp()).CurrentModule).Settings[AskSettings.RECEIVER_THRESHOLD].Value;
+			thresholdForm.Value = (float)((CyriNiaModule)((MelvoTo)MelvoTo.GetApp()).CurrentModule).Settings[(int)AskSettings.Setting.DemodulatorThreshold].Value;
 			thresholdForm.ValueChanged += new WinForms.KnobButtonChanged(thresholdForm_ValueChanged);
 
 			mSchemasDisplayPanel.SetZoomBounds(.1f, 5f);
@@ -106,7 +106,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor (base.GetType(), "Resources.CursorPickHand.cur");
 			
 			mSchemasDisplayPanel.BackColor = Color.LightCyan;
-			((CyriNiaModule)((CyriNiaApp)MelvoTo.GetApp()).CurrentModule).Settings[AskSettings.RECEIVER_THRESHOLD].SettingChanged
+			((CyriNiaModule)((MelvoTo)MelvoTo.GetApp()).CurrentModule).Settings[(int)AskSettings.Setting.DemodulatorThreshold].SettingChanged
 				+= new EventHandler(OnSettingChanged);
 			// CIRCLE_4 is made interactive here so InteractiveMouseClick is raised for it.
 			mSchemasDisplayPanel.InteractiveObjects.Add("CIRCLE_4");
@@ -122,7 +122,7 @@ namespace RaltaLia.CyriNia.BriteLio
 		/// </summary>
 		public void OnSettingChanged(object sender, EventArgs args)
 		{
-			if(((LVSetting)sender).Id == AskSettings.RECEIVER_THRESHOLD)
+			if(((LVSetting)sender).Id == (int)AskSettings.Setting.DemodulatorThreshold)
 			{
 				thresholdForm.Value = (float)((LVSetting)sender).Value;
 			}
@@ -225,9 +225,9 @@ namespace RaltaLia.CyriNia.BriteLio
 		/// </summary>
 		private void thresholdForm_ValueChanged(KnobButtonEventArgs e)
 		{
-			if(( (float)((CyriNiaModule)((CyriNiaApp)MelvoTo.GetApp()).CurrentModule).Settings[AskSettings.RECEIVER_THRESHOLD].Value ) != e.Value)
+			if(( (float)((CyriNiaModule)((MelvoTo)MelvoTo.GetApp()).CurrentModule).Settings[(int)AskSettings.Setting.DemodulatorThreshold].Value ) != e.Value)
 			{
-				((CyriNiaModule)((CyriNiaApp)MelvoTo.GetApp()).CurrentModule).Settings[AskSettings.RECEIVER_THRESHOLD].Value = e.Value;
+				((CyriNiaModule)((MelvoTo)MelvoTo.GetApp()).CurrentModule).Settings[(int)AskSettings.Setting.DemodulatorThreshold].Value = e.Value;
 			}
 		}
 
@@ -237,7 +237,7 @@ namespace RaltaLia.CyriNia.BriteLio
 		/// </summary>
 		private void OnLoad(object sender, EventArgs e)
 		{
-			((CyriNiaModule)((CyriNiaApp)MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm(thresholdForm);
+			((CyriNiaModule)((MelvoTo)MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm(thresholdForm);
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace RaltaLia.CyriNia.BriteLio
 	/// <summary>
 	/// Document contenant les informations sur les connexions du RTM.
 	/// </summary>
-	public class AskRtmConnectionsDocument : RaltaLia.CyriNia.DrawingCmDocument, ITranslatableContainer
+	public partial class AskRtmConnectionsDocument : RaltaLia.CyriNia.DrawingCmDocument, ITranslatableContainer
 	{
 		/// <summary>
 		/// Initialise une nouvelle instance de <see cref="AskRtmConnectionsDocument"/>.

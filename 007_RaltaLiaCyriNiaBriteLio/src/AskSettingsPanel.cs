@@ -50,8 +50,8 @@ namespace RaltaLia.CyriNia.BriteLio
 			if (MelvoTo.GetApp()!=null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule!=null)
 			{
 				PropertyBag settingBag = new PropertyBag();
-				// Only settings in the "ASK" category appear in the grid.
-				this.ActivateSection(((LVModule)(CyriNiaModule) ((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings, settingBag, new LVSettingCategory("ASK"));
+				// Only settings in the module's category appear in the grid.
+				this.ActivateSection(((LVModule)(CyriNiaModule) ((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings, settingBag, new LVSettingCategory(CyriNiaStringTable.GetValue("LKEY2_1")));
 				return settingBag;
 			}
 			else

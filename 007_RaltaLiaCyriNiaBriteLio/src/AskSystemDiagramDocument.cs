@@ -10,7 +10,7 @@ namespace RaltaLia.CyriNia.BriteLio
 	/// Document contenant des informations d'affichage du 
 	/// systï¿½me CyriNiaAsk que les connexions du RTM.
 	/// </summary>
-	public class AskSystemDiagramDocument : DrawingCmDocument, ITranslatableContainer
+	public partial class AskSystemDiagramDocument : DrawingCmDocument, ITranslatableContainer
 	{
 		/// <summary>
 		/// Initialise une nouvelle instance de <see cref="AskSystemDiagramDocument"/>.

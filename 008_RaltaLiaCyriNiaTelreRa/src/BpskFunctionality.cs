@@ -35,15 +35,15 @@ namespace RaltaLia.CyriNia.TelreRa
         protected override void AssignFilesPath(ControllerType ct)
         {
             // The paths are relative to the working directory. For a controller type other than
-            // Opal or CompactRio, the paths keep their previous values.
-            if (ct == ControllerType.Opal)
+            // LV9431_10 or LV9431_20, the paths keep their previous values.
+            if (ct == ControllerType.LV9431_10)
             {
                 msBitPath = "..\\9431-10 Files\\CyriNia.bit";
                 msOutPath = "..\\9431-10 Files\\CyriNiaBpsk.out";
                 msDllPath = "..\\9431-10 Files\\CyriNia.dll";
                 msFirmwarePath = "..\\9431-10 Files\\firmware9431.cce";
             }
-            else if (ct == ControllerType.CompactRio)
+            else if (ct == ControllerType.LV9431_20)
             {
                 msBitPath = "..\\9431-20 Files\\rtm_8085.bit";
                 msOutPath = "..\\9431-20 Files\\bpsk.out";
@@ -62,23 +62,23 @@ namespace RaltaLia.CyriNia.TelreRa
             _Module.GeneratorSettings.NoiseImplemented = true;
 
             _Module.GeneratorSettings[
-                GeneratorSettings.Setting.GeneratorCarrierFrequency].Value = 900.0F;
+                GeneratorSettings.Setting.PRBS_Frequency].Value = 900.0F;
 
             _Module.GeneratorSettings[
-                GeneratorSettings.Setting.GeneratorModulationType].Value = (Int32)6;
+                GeneratorSettings.Setting.PRBS_n].Value = (Int32)6;
 
             _Module.GeneratorSettings[
-                GeneratorSettings.Setting.GeneratorAmplitude].Value = 1.0F;
+                GeneratorSettings.Setting.PRBS_Delay].Value = 1.0F;
 
             _Module.GeneratorSettings[
-                GeneratorSettings.Setting.GeneratorBinarySequenceMode].Value
-                    = GeneratorSettings.BinarySequenceMode.Repeated;
+                GeneratorSettings.Setting.PRBS_Mode].Value
+                    = GeneratorSettings.BinarySequenceMode.User_Entry;
 
             _Module.GeneratorSettings[
-                GeneratorSettings.Setting.GeneratorBinarySequence].Value = "01";
+                GeneratorSettings.Setting.PRBS_Sequence].Value = "01";
 
             _Module.GeneratorSettings[
-                GeneratorSettings.Setting.GeneratorBitRate].Value = 0;
+                GeneratorSettings.Setting.Noise_Level].Value = 0;
 
         }
 
@@ -108,8 +108,8 @@ namespace RaltaLia.CyriNia.TelreRa
                 uiReadings[4], uiReadings[5], uiReadings[6], uiReadings[7]
             };
 
-            // Only Opal gets TelreRaPIP; every other controller type gets TelreRaPIP_20.
-            if (Controller.GetControllerType() == ControllerType.Opal)
+            // Only LV9431_10 gets TelreRaPIP; every other controller type gets TelreRaPIP_20.
+            if (Controller.GetControllerType() == ControllerType.LV9431_10)
                 mInfoProvider = new TelreRaPIP(ulReadings);
             else
                 mInfoProvider = new TelreRaPIP_20(ulReadings);

@@ -125,7 +125,7 @@ SetLanguage( System.Threading.Thread.CurrentThread.CurrentUICulture.Name );
 	{
 		// The label text follows setting 2; any value other than ON, including OFF, shows the
 		// second text.
-		if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value == OnOffEnum.ON )
+		if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value == OnOffEnum.On )
 			((LVMultiText)GetObject( "MultiText_36" )).Text = LVLanguage.GetText( "LKEY2_66" , System.Reflection.Assembly.GetExecutingAssembly() );
 		else
 			((LVMultiText)GetObject( "MultiText_36" )).Text = LVLanguage.GetText( "LKEY2_67" , System.Reflection.Assembly.GetExecutingAssembly() );
@@ -298,13 +298,13 @@ SetLanguage( System.Threading.Thread.CurrentThread.CurrentUICulture.Name );
 				{
 					// Flips setting 2; the change reaches SynchronizeDrawing through
 					// OnSettingChanged, not through a direct call here.
-					if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value == OnOffEnum.OFF )
+					if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value == OnOffEnum.Off )
 					{
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value = OnOffEnum.ON;
+						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value = OnOffEnum.On;
 					}
 					else
 					{
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value = OnOffEnum.OFF;
+						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value = OnOffEnum.Off;
 					}
 				}
 			}break;

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
 
 using RaltaLia;
@@ -54,13 +53,13 @@ namespace RaltaLia.CyriNia.TelreRa
 			// que l'objet moduleForm soit instancie.
 			this.InitializeAcq();
 			// Set the type of generator available in this module
-			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.Low | GeneratorCombination.Audible;
+			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.PRBS | GeneratorCombination.Noise;
 			// The module form must come after InitializeAcq, because documents built inside it
 			// read the acquisition factory.
 			this.mModuleForm = new BpskModuleForm();
 			// The status bar shows the local connection address from the application settings next
 			// to the connection mode.
-			string szText = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.LocalConnAddr].ToString();
+			string szText = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 			this.mModuleForm.SetStatusBarText( this.ConnectionMode , szText );
 			this.mControls.Add( this.mModuleForm );
 			return ErrorCodes.NONE;
@@ -72,7 +71,7 @@ namespace RaltaLia.CyriNia.TelreRa
 			// The factory is tied to the BpskGen machine id; functionality and documents share
 			// this one factory.
 			mAcqFactory	= new CyriNiaAcqFactory( new Object[] { (int) RtmMac.BpskGen } );
-			if( ConnectionMode == ModuleConnectionMode.On )
+			if( ConnectionMode == ModuleConnectionMode.SIMULATION )
 			{
 				mFunctionality = new BpskFunctionality( mAcqFactory , true );
 			}
@@ -80,23 +79,22 @@ namespace RaltaLia.CyriNia.TelreRa
 			{
 				mFunctionality = new BpskFunctionality( mAcqFactory );
 			}
-			// A device still calibrating at startup ends the application through CloseAppRequest
-			// instead of running with it.
-			if( (((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.Calibrating) )
+			// An Exit state at startup ends the application through CloseAppRequest instead of
+			// running with it.
+			if( (((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.Exit) )
 			{
 				throw new CloseAppRequest();
 			}
 
-			// Both simulated and real devices count as connected; any other state that is not
-			// NoDevice leaves ConnectionMode unchanged.
-			if( (((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.SimulatedDevice) ||
-				(((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.RealDevice) )
+			// StandAlone runs in simulation; any other state that is not Connected leaves
+			// ConnectionMode unchanged.
+			if( ((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone )
 			{
-				ConnectionMode = ModuleConnectionMode.On;
+				ConnectionMode = ModuleConnectionMode.SIMULATION;
 			}
-			else if( ((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.NoDevice )
+			else if( ((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected )
 			{
-				ConnectionMode = ModuleConnectionMode.Off;	
+				ConnectionMode = ModuleConnectionMode.CONNECTED;	
 			}		
 			((BpskFunctionality)mFunctionality).ConnectionStateChanged +=new EventHandler(ConnectionStateChanged);
 			((BpskFunctionality)mFunctionality).Start();
@@ -105,17 +103,17 @@ namespace RaltaLia.CyriNia.TelreRa
 
 		protected void ConnectionStateChanged( Object sender , EventArgs e )
 		{
-			// A real device clears the address text; states other than RealDevice and NoDevice
+			// Stand-alone clears the address text; states other than StandAlone and Connected
 			// leave the status bar as it is.
-			if( ((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.RealDevice )
+			if( ((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone )
 			{
-				this.mModuleForm.SetStatusBarText( ModuleConnectionMode.On , "" );
+				this.mModuleForm.SetStatusBarText( ModuleConnectionMode.SIMULATION , "" );
 			}
-			else if( ((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.NoDevice )
+			else if( ((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected )
 			{
-				string szText = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.LocalConnAddr].ToString();
+				string szText = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 				this.mModuleForm.SetStatusBarText( this.ConnectionMode , szText );
-				this.mModuleForm.SetStatusBarText( ModuleConnectionMode.Off , szText );
+				this.mModuleForm.SetStatusBarText( ModuleConnectionMode.CONNECTED , szText );
 			}
 		}
 	}

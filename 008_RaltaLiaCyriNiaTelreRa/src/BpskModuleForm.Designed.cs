@@ -104,10 +104,10 @@ namespace RaltaLia.CyriNia.TelreRa
 			// module's settings collection, or the wrong settings get these values.
 			LVCommonSettings commonSettings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
 			commonSettings[6].Value = (float)2500;
-			commonSettings[4].Value = OnOffEnum.OFF;
+			commonSettings[4].Value = OnOffEnum.Off;
 			commonSettings[8].Value = ShownConnections.Hide;
 			commonSettings[3].Value = (float)2500;
-			commonSettings[2].Value = OnOffEnum.ON;
+			commonSettings[2].Value = OnOffEnum.On;
 			commonSettings[1].Value = (float)898.239;
 			commonSettings[0].Value = (float)1;
 

@@ -14,7 +14,7 @@ namespace RaltaLia.CyriNia.TelreRa
 	/// <summary>
 	/// Summary description for BpskReceiver.
 	/// </summary>
-	public class BpskReceiverDocument : TpDrawingCmDocument, ITranslatableContainer
+	public partial class BpskReceiverDocument : TpDrawingCmDocument, ITranslatableContainer
 	{
 		private System.Windows.Forms.MenuItem frequencyMenuItem;
 		protected FrequencyForm frequencyForm;
@@ -39,10 +39,10 @@ namespace RaltaLia.CyriNia.TelreRa
 			
 			//Display Panel Creation - Diagram XML File
 			mSchemasDisplayPanel = new LVInteractiveDisplayPanel(true);
-			// The controller type picks the diagram: the DCTS controller gets the plain receiver
-			// diagram and every other controller gets the noise variant, whose extra test point
-			// PrepareTps wires up only for NOISE.
-			if (((Acq.Rtm.IRtmController)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == Acq.Rtm.ControllerType.DCTS)
+			// The controller type picks the diagram: the LV9431_10 controller gets the plain
+			// receiver diagram and every other controller gets the noise variant, whose extra test
+			// point PrepareTps wires up only for LV9431_20.
+			if (((Acq.Rtm.IRtmController)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == Acq.Rtm.ControllerType.LV9431_10)
 			{
 				mXmlRessource = "RaltaLia.CyriNia.TelreRa.Resources.XmlDiagrams.BpskReceiver.xml";
 			}
@@ -200,7 +200,7 @@ namespace RaltaLia.CyriNia.TelreRa
 
 			// TestPoint_20 exists only in the noise diagram, so it is looked up only when that
 			// diagram was loaded.
-			if (((Acq.Rtm.IRtmController)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == Acq.Rtm.ControllerType.NOISE)
+			if (((Acq.Rtm.IRtmController)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == Acq.Rtm.ControllerType.LV9431_20)
 			{
 				LVTestPoint tp20 = (LVTestPoint)this.GetObject("TestPoint_20");
 				tp20.TP = 22;

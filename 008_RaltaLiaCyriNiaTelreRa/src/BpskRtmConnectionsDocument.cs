@@ -19,7 +19,7 @@ using RaltaLia.Windows.GuiComponents;
 	/// Connections diagram. Three clickable rectangles choose which set of connections
 	/// ShownConnections displays.
 	/// </summary>
-	public class BpskRtmConnectionsDocument : DrawingCmDocument, ITranslatableContainer
+	public partial class BpskRtmConnectionsDocument : DrawingCmDocument, ITranslatableContainer
 	{
 
 								/// <summary>

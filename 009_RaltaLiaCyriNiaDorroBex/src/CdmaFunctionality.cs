@@ -3,6 +3,7 @@ using System.Collections;
 using RaltaLia.Acq;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.AcqInterfaces;
+using RaltaLia.CyriNia.DorroBex.Resources.Translation;
 
 namespace RaltaLia.CyriNia.DorroBex
 {
@@ -22,14 +23,14 @@ namespace RaltaLia.CyriNia.DorroBex
         protected override void AssignFilesPath(ControllerType ct)
         {
             // A controller type matching neither branch leaves all four paths unchanged.
-            if (ct == ControllerType.NI_Single_Point)
+            if (ct == ControllerType.LV9431_10)
             {
                 this.msBitPath = "..\\9431-10 Files\\CyriNiaCdma.bit";
                 this.msOutPath = "..\\9431-10 Files\\CyriNiaCdma.out";
                 this.msDllPath = "..\\9431-10 Files\\CyriNiaCdma.dll";
                 msFirmwarePath = "..\\9431-10 Files\\firmware9431.cce";
             }
-            else if (ct == ControllerType.Real_Time_Module)
+            else if (ct == ControllerType.LV9431_20)
             {
                 this.msBitPath = "..\\9431-20 Files\\rtm_8085_cdma.bit";
                 this.msOutPath = "..\\9431-20 Files\\CDMA_Vocoder.out";
@@ -75,8 +76,8 @@ namespace RaltaLia.CyriNia.DorroBex
                 generatorPIPAdresses = new uint[8];
             }
           
-            // Any controller type other than NI_Single_Point gets the _20 provider.
-            if(Controller.GetControllerType() == ControllerType.NI_Single_Point)
+            // Any controller type other than LV9431_10 gets the _20 provider.
+            if(Controller.GetControllerType() == ControllerType.LV9431_10)
             {
                 mGeneratorInfoProvider = new TaldaLor(new ulong[] { generatorPIPAdresses[0], generatorPIPAdresses[1], generatorPIPAdresses[2], generatorPIPAdresses[3], generatorPIPAdresses[4], generatorPIPAdresses[5], generatorPIPAdresses[6], generatorPIPAdresses[7] });
             }
@@ -106,7 +107,7 @@ namespace RaltaLia.CyriNia.DorroBex
                 CDMAPIPAdresses = new uint[8];
             } 
 
-            if(Controller.GetControllerType() == ControllerType.NI_Single_Point)
+            if(Controller.GetControllerType() == ControllerType.LV9431_10)
             {
                 mInfoProvider = new DorroBexPIP(new ulong[] { CDMAPIPAdresses[0], CDMAPIPAdresses[1], CDMAPIPAdresses[2], CDMAPIPAdresses[3], CDMAPIPAdresses[4], CDMAPIPAdresses[5], CDMAPIPAdresses[6], CDMAPIPAdresses[7] });
             }
@@ -120,7 +121,7 @@ namespace RaltaLia.CyriNia.DorroBex
 
         public override void Stop()
         {
-            ((IIo)Controller).Write(CdmaParameter.BypassCoderAfterReset, 1u);
+            ((IIo)Controller).Write(CdmaParameter.Reset, 1u);
             base.Stop();
         }
 
@@ -131,25 +132,25 @@ namespace RaltaLia.CyriNia.DorroBex
             ArrayList errors = new ArrayList();
 
             //Test if the Output power PSU Control is set and check if it's On.
-            if((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameter.OUTPUT_POWER_ON) != 1)
+            if((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameter.Detect_9466) != 1)
             {
                 errors.Add(9466);
             }
 
             //Test if the watchdog enable in the generator configuration is On
-            if ((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameter.WATCHDOG_ENABLE) != 1)
+            if ((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameter.Detect_9467) != 1)
             {
                 errors.Add(9467);
             }
 
-            if ((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameterCell.CNDMA_1XEVDO_ASYNC) != 1)
+            if ((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameterCell.Detect_9468) != 1)
             {
                 errors.Add(9468);
             }
 
             // Nothing is thrown when all three checks pass.
             if (errors.Count > 0)
-                throw new LVRtmFunctionalityException(LVRtmFunctionalityException.Error.PreconditionsNotMet, (int[])errors.ToArray(typeof(int)));
+                throw new LVRtmFunctionalityException(LVRtmFunctionalityException.Error.MissingMandatoryCards, (int[])errors.ToArray(typeof(int)));
         }
 
         public override String GetFunctionalityModuleName()

@@ -17,7 +17,7 @@ namespace RaltaLia.CyriNia.DorroBex
 {
 	/// <summary>
 	/// Receiver diagram document. Three clickable blocks cycle module settings, and a half-second
-	/// timer mirrors the hardware lock state into the PulseMode setting, which colours CIRCLE_14.
+	/// timer mirrors the hardware lock state into the SyncLed setting, which colours CIRCLE_14.
 	/// </summary>
 	public class CdmaReceiverDocument : RaltaLia.CyriNia.TpDrawingCmDocument, ITranslatableContainer
 	{
@@ -56,11 +56,11 @@ namespace RaltaLia.CyriNia.DorroBex
 				"Resources.CursorPickHand.cur");
 			mSchemasDisplayPanel.BackColor = Color.LightCyan;
 
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettingsId.ChannelSelect].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettingsId.PnGeneratorOn].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettingsId.PulseMode].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettingsId.ChipDelay].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettingsId.ReceiverEnable].SettingChanged += new EventHandler(OnSettingChanged);
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.ChannelSelect].SettingChanged += new EventHandler(OnSettingChanged);
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.RrcEnabled].SettingChanged += new EventHandler(OnSettingChanged);
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.SyncLed].SettingChanged += new EventHandler(OnSettingChanged);
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.CodeDelay].SettingChanged += new EventHandler(OnSettingChanged);
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.TxChipPeriod].SettingChanged += new EventHandler(OnSettingChanged);
 			
 			// The texts are filled once here because the SettingChanged handlers only fire on
 			// later changes.
@@ -68,9 +68,9 @@ namespace RaltaLia.CyriNia.DorroBex
 
 			RaltaLia.Drawing.LVEllipse ell = (RaltaLia.Drawing.LVEllipse) GetObject("CIRCLE_14");
 
-			// CIRCLE_14 has to start in step with PulseMode. OnSettingChanged only recolours it
+			// CIRCLE_14 has to start in step with SyncLed. OnSettingChanged only recolours it
 			// once the value changes, so the first tick would otherwise leave a wrong colour.
-			if ((bool) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettingsId.PulseMode].Value)
+			if ((bool) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.SyncLed].Value)
 			{
 				ell.FillColor = Color.FromArgb(0, 255, 0);
 			}
@@ -121,7 +121,7 @@ namespace RaltaLia.CyriNia.DorroBex
 		{
 			RaltaLia.Drawing.LVMultiText tex = (RaltaLia.Drawing.LVMultiText) GetObject("MultiText_63");
 			
-			if ((OnOffEnum) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.PnGeneratorOn].Value == OnOffEnum.On)
+			if ((OnOffEnum) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.RrcEnabled].Value == OnOffEnum.On)
 			{
 				tex.Text = RaltaLia.Localization.LVLanguage.GetText("LKEY2_83", System.Reflection.Assembly.GetExecutingAssembly());	
 			}
@@ -133,11 +133,11 @@ namespace RaltaLia.CyriNia.DorroBex
 			tex = (RaltaLia.Drawing.LVMultiText) GetObject("MultiText_87");
 
 			// Any ChipDelay value other than ZeroChip or HalfChip falls through to the last text.
-			if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChipDelay].Value ==  RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip)
+			if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value ==  RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip)
 			{
 				tex.Text = RaltaLia.Localization.LVLanguage.GetText("LKEY2_118", System.Reflection.Assembly.GetExecutingAssembly());	
 			}
-			else if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChipDelay].Value ==  RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip)
+			else if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value ==  RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip)
 			{
 				tex.Text = RaltaLia.Localization.LVLanguage.GetText("LKEY2_119", System.Reflection.Assembly.GetExecutingAssembly());
 			}
@@ -149,7 +149,7 @@ namespace RaltaLia.CyriNia.DorroBex
 			tex = (RaltaLia.Drawing.LVMultiText) GetObject("MultiText_66");
 
 			// Any ChannelSelect value other than _1 shows the second text.
-			if ((ChannelSelect) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChannelSelect].Value ==  RaltaLia.CyriNia.DorroBex.ChannelSelect._1)
+			if ((ChannelSelect) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.ChannelSelect].Value ==  RaltaLia.CyriNia.DorroBex.ChannelSelect._1)
 			{
 				tex.Text = RaltaLia.Localization.LVLanguage.GetText("LKEY2_79", System.Reflection.Assembly.GetExecutingAssembly());	
 			}
@@ -168,20 +168,20 @@ namespace RaltaLia.CyriNia.DorroBex
 		{
 			switch(((LVSetting) sender).Id)
 			{
-				case (int)CdmaSettingsId.PnGeneratorOn:
+				case (int)CdmaSettings.Setting.RrcEnabled:
 					SynchronizeDrawing();
 					break;
 
-				case (int)CdmaSettingsId.ChipDelay:
+				case (int)CdmaSettings.Setting.CodeDelay:
 					SynchronizeDrawing();
 					break;
 
-				case (int)CdmaSettingsId.ChannelSelect:
+				case (int)CdmaSettings.Setting.ChannelSelect:
 					SynchronizeDrawing();
 					break;
 
 				// No Refresh happens here; OnTick repaints right after it sets this value.
-				case (int)CdmaSettingsId.PulseMode:
+				case (int)CdmaSettings.Setting.SyncLed:
 					RaltaLia.Drawing.LVEllipse ell = (RaltaLia.Drawing.LVEllipse) GetObject("CIRCLE_14");
 					if ((bool) ((LVSetting) sender).Value)
 					{
@@ -300,13 +300,13 @@ namespace RaltaLia.CyriNia.DorroBex
 					if (((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == MouseButton.Left &&
 						((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == MouseEvent.Down)
 					{
-						if ((ChannelSelect) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChannelSelect].Value == RaltaLia.CyriNia.DorroBex.ChannelSelect._1)
+						if ((ChannelSelect) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.ChannelSelect].Value == RaltaLia.CyriNia.DorroBex.ChannelSelect._1)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChannelSelect].Value = RaltaLia.CyriNia.DorroBex.ChannelSelect._2;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.ChannelSelect].Value = RaltaLia.CyriNia.DorroBex.ChannelSelect._2;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChannelSelect].Value = RaltaLia.CyriNia.DorroBex.ChannelSelect._1;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.ChannelSelect].Value = RaltaLia.CyriNia.DorroBex.ChannelSelect._1;
 						}
 					}
 					break;
@@ -316,13 +316,13 @@ namespace RaltaLia.CyriNia.DorroBex
 					if (((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == MouseButton.Left &&
 						((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == MouseEvent.Down)
 					{
-						if ((OnOffEnum) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.PnGeneratorOn].Value == OnOffEnum.On)
+						if ((OnOffEnum) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.RrcEnabled].Value == OnOffEnum.On)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.PnGeneratorOn].Value = OnOffEnum.Off;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.RrcEnabled].Value = OnOffEnum.Off;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.PnGeneratorOn].Value = OnOffEnum.On;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.RrcEnabled].Value = OnOffEnum.On;
 						}
 					}
 					break;
@@ -333,17 +333,17 @@ namespace RaltaLia.CyriNia.DorroBex
 					{
 						// Cycles ZeroChip to HalfChip to OneChip, then back. Any other value
 						// resets to ZeroChip.
-						if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChipDelay].Value == RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip)
+						if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value == RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChipDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip;
 						}
-						else if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChipDelay].Value == RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip)
+						else if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value == RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChipDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.OneChip;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.OneChip;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.ChipDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip;
 						}
 					}
 					break;
@@ -360,8 +360,8 @@ namespace RaltaLia.CyriNia.DorroBex
 			RaltaLia.Acq.IIo io = (RaltaLia.Acq.IIo) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
 			if (io != null)
 			{
-				// Any non-zero reading of Lo1Pll counts as locked.
-				if ((uint) io.Read(CdmaParameter.Lo1Pll) == 0)
+				// Any non-zero reading of Led_Sync counts as locked.
+				if ((uint) io.Read(CdmaParameter.Led_Sync) == 0)
 				{
 					pulse = false;
 				}
@@ -371,7 +371,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				}
 			}
 
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.PulseMode].Value = pulse;
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.SyncLed].Value = pulse;
 			Refresh();
 		}
 		#endregion

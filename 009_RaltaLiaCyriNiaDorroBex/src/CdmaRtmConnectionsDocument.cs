@@ -53,9 +53,9 @@ namespace RaltaLia.CyriNia.DorroBex
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor(GetType(),
 				"Resources.CursorPickHand.cur");
 
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettingsId.Shownconnections].SettingChanged += new EventHandler(OnSettingChanged);
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);
 
-			// Applies the current Shownconnections value once, because the handler fires only on
+			// Applies the current ShownConnections value once, because the handler fires only on
 			// later changes.
 			UpdateConnection();
 
@@ -69,12 +69,12 @@ namespace RaltaLia.CyriNia.DorroBex
 		}
 
 		/// <summary>
-		/// Only Shownconnections is subscribed, but the id is still checked so that a shared
+		/// Only ShownConnections is subscribed, but the id is still checked so that a shared
 		/// handler stays correct.
 		/// </summary>
 		public void OnSettingChanged(object sender, EventArgs args)
 		{
-			if (((LVSetting)sender).Id == (int) CdmaSettingsId.Shownconnections)
+			if (((LVSetting)sender).Id == (int) CdmaSettings.Setting.ShownConnections)
 			{
 				UpdateConnection();
 			}
@@ -94,7 +94,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				if (((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == MouseButton.Left &&
 					((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == MouseEvent.Down)
 				{
-					((RaltaLia.LVModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule).Settings[(int) RaltaLia.CyriNia.DorroBex.CdmaSettingsId.Shownconnections].Value = RaltaLia.CyriNia.DorroBex.ShownConnections.Hide;
+					((RaltaLia.LVModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule).Settings[(int) RaltaLia.CyriNia.DorroBex.CdmaSettings.Setting.ShownConnections].Value = RaltaLia.CyriNia.DorroBex.ShownConnections.Hide;
 				}
 				break;
 
@@ -103,7 +103,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				if (((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == MouseButton.Left &&
 					((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == MouseEvent.Down)
 				{
-					((RaltaLia.LVModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule).Settings[(int) RaltaLia.CyriNia.DorroBex.CdmaSettingsId.Shownconnections].Value = ShownConnections.Default;
+					((RaltaLia.LVModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule).Settings[(int) RaltaLia.CyriNia.DorroBex.CdmaSettings.Setting.ShownConnections].Value = ShownConnections.Default;
 				}
 				break;
 		}

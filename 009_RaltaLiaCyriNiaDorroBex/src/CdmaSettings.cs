@@ -272,7 +272,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				null,
 				new IValidater[] {
 					new LVTypeValidater(typeof(float)),
-					new LVDomainValidater(0f, 42.5f) }, "RaltaLia.CyriNia.DorroBex.IncEncoderTypeConverter, DorroBex"));
+					new LVDomainValidater(0f, 42.5f) }, "RaltaLia.CyriNia.DorroBex.IncEncoderTypeConverter, RaltaLia"));
 
 			this.mSettings.Add(
 				new LVSetting(
@@ -286,7 +286,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				null,
 				new IValidater[] {
 					new LVTypeValidater(typeof(float)),
-					new LVDomainValidater(0f, 42.5f) }, "RaltaLia.CyriNia.DorroBex.IncEncoderTypeConverter, DorroBex"));
+					new LVDomainValidater(0f, 42.5f) }, "RaltaLia.CyriNia.DorroBex.IncEncoderTypeConverter, RaltaLia"));
 
 			this.mSettings.Add(
 				new LVSetting(
@@ -300,7 +300,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				null,
 				new IValidater[] {
 					new LVTypeValidater(typeof(float)),
-					new LVDomainValidater(-14f, 22f) }, "RaltaLia.CyriNia.DorroBex.IncDecoderTypeConverter, DorroBex"));
+					new LVDomainValidater(-14f, 22f) }, "RaltaLia.CyriNia.DorroBex.IncDecoderTypeConverter, RaltaLia"));
 
 			this.mSettings.Add(
 				new LVComboBoxSetting(
@@ -426,12 +426,12 @@ namespace RaltaLia.CyriNia.DorroBex
 
 						unsafe { bitRateVal = *(uint*)&bitRateTemp; }
 
-						mRtmIo.Write(CdmaParameter.GOLD_CODE_PERIOD, bitRateVal);
-						mRtmIo.Write(CdmaParameter.TX_GOLD_CODE_PERIOD, bitRateVal);
+						mRtmIo.Write(CdmaParameter.BitRate1, bitRateVal);
+						mRtmIo.Write(CdmaParameter.BitRate2, bitRateVal);
 						break;
 
 					case Setting.BitRateVocoder:
-						mRtmIo.Write(CdmaParameter.VOCODER, (uint)((int)setting.Value));
+						mRtmIo.Write(CdmaParameter.BitRateVocoders, (uint)((int)setting.Value));
 						break;
 
 					case Setting.VoiceEncoder1Gain:
@@ -448,7 +448,7 @@ namespace RaltaLia.CyriNia.DorroBex
 						{
 							encoderGainTemp.Gain = (float)setting.Value;
 							encoder1Temp = encoderGainTemp.Value;
-							mRtmIo.Write(CdmaParameter.PART1_ENCODER_GAIN, encoder1Temp);
+							mRtmIo.Write(CdmaParameter.VoiceEncoder1Gain, encoder1Temp);
 							encoder1GainValidated = false;
 						}
 						break;
@@ -467,7 +467,7 @@ namespace RaltaLia.CyriNia.DorroBex
 						{
 							encoderGain2Temp.Gain = (float)setting.Value;
 							encoder2Temp = encoderGain2Temp.Value;
-							mRtmIo.Write(CdmaParameter.PART2_ENCODER_GAIN, encoder2Temp);
+							mRtmIo.Write(CdmaParameter.VoiceEncoder2Gain, encoder2Temp);
 							encoder2GainValidated = false;
 						}
 						break;
@@ -487,7 +487,7 @@ namespace RaltaLia.CyriNia.DorroBex
 							decoderGainTemp.Gain = (float)setting.Value;
 							decoderTemp = decoderGainTemp.Value;
       
-							mRtmIo.Write(CdmaParameter.DECODER_GAIN, decoderTemp);
+							mRtmIo.Write(CdmaParameter.VoiceDecoderGain, decoderTemp);
 							decoderGainValidated = false;
 						}
 						break;
@@ -498,7 +498,7 @@ namespace RaltaLia.CyriNia.DorroBex
 
 						unsafe { gain1Val = *(uint*)&gain1Temp; }
 
-						mRtmIo.Write(CdmaParameter.TX_GAIN_1, gain1Val);
+						mRtmIo.Write(CdmaParameter.TxGain1, gain1Val);
 						break;
 
 					case Setting.TxGain2:
@@ -507,26 +507,26 @@ namespace RaltaLia.CyriNia.DorroBex
 
 						unsafe { gain2Val = *(uint*)&gain2Temp; }
 
-						mRtmIo.Write(CdmaParameter.TX_GAIN_2, gain2Val);
+						mRtmIo.Write(CdmaParameter.TxGain2, gain2Val);
 						break;
 
 					case Setting.ChannelSelect:
-						mRtmIo.Write(CdmaParameter.CHANNEL_SELECT, (uint)((int)setting.Value));
+						mRtmIo.Write(CdmaParameter.ChannelSelect, (uint)((int)setting.Value));
 						break;
 
 					case Setting.RrcEnabled:
 						if ((int)setting.Value == 0)
-							mRtmIo.Write(CdmaParameter.RRC, 1u);
+							mRtmIo.Write(CdmaParameter.RrcDisabled, 1u);
 						else
-							mRtmIo.Write(CdmaParameter.RRC, 0u);
+							mRtmIo.Write(CdmaParameter.RrcDisabled, 0u);
 						break;
 
 					case Setting.CodeDelay:
-						mRtmIo.Write(CdmaParameter.RX_INSERTION_CODE, (uint)((int)setting.Value));
+						mRtmIo.Write(CdmaParameter.ChipDelay, (uint)((int)setting.Value));
 						break;
 
 					case Setting.GoldCodeGenerator1:
-						mRtmIo.Write(CdmaParameter.GOLD_CODE_1, (uint)((int)setting.Value));
+						mRtmIo.Write(CdmaParameter.CodeGen, (uint)((int)setting.Value));
 						break;
 
 					case Setting.RegisterDown1:
@@ -583,7 +583,7 @@ namespace RaltaLia.CyriNia.DorroBex
 						else
 						{
 							tempRdown1 = Convert.ToInt32(regdown1, 16);
-							mRtmIo.Write(CdmaParameter.PART1_DOWN_PRBS_SR, (uint)(tempRdown1));
+							mRtmIo.Write(CdmaParameter.RegisterDown1, (uint)(tempRdown1));
 						}
 						break;
 
@@ -642,7 +642,7 @@ namespace RaltaLia.CyriNia.DorroBex
 						else
 						{
 							tempRdown2 = Convert.ToInt32(regdown2, 16);
-							mRtmIo.Write(CdmaParameter.PART2_DOWN_PRBS_SR, (uint)(tempRdown2));
+							mRtmIo.Write(CdmaParameter.RegisterDown2, (uint)(tempRdown2));
 						}
 						break;
 
@@ -702,7 +702,7 @@ namespace RaltaLia.CyriNia.DorroBex
 						{
 							tempRup1 = Convert.ToInt32(regup1, 16);
 
-							mRtmIo.Write(CdmaParameter.PART1_UP_PRBS_SR, (uint)(tempRup1));
+							mRtmIo.Write(CdmaParameter.RegisterUp1, (uint)(tempRup1));
 						}
 						break;
 
@@ -762,7 +762,7 @@ namespace RaltaLia.CyriNia.DorroBex
 						{
 							tempRup2 = Convert.ToInt32(regup2, 16);
 
-							mRtmIo.Write(CdmaParameter.PART2_UP_PRBS_SR, (uint)(tempRup2));
+							mRtmIo.Write(CdmaParameter.RegisterUp2, (uint)(tempRup2));
 						}
 						break;
 
@@ -774,15 +774,15 @@ namespace RaltaLia.CyriNia.DorroBex
 						sw1 = sw1 == 0 ? 1 : 0;
 						sw2 = sw2 == 0 ? 1 : 0;
 
-						mRtmIo.Write(CdmaParameter.DIGITAL, (uint)(((sw2 << 1) & 2) + (sw1 & 1)));
+						mRtmIo.Write(CdmaParameter.SwitchesStatus, (uint)(((sw2 << 1) & 2) + (sw1 & 1)));
 						break;
 
 					case Setting.SyncLevel:
-						mRtmIo.Write(CdmaParameter.SYNC_LEVEL, (uint)((int)setting.Value));
+						mRtmIo.Write(CdmaParameter.SyncLevel, (uint)((int)setting.Value));
 						break;
 
 					case Setting.Faults:
-						mRtmIo.Write(CdmaParameter.FAULT,
+						mRtmIo.Write(CdmaParameter.Faults,
 							(uint)((CyriNiaFaults)setting.Value).Faults);
 						break;
 
@@ -806,10 +806,10 @@ namespace RaltaLia.CyriNia.DorroBex
 			mRtmIo = (IIo)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
 
 			if (((IRtmController)mRtmIo).IsConnected)
-				samplingFrequency = (float)(uint)mRtmIo.Read(CdmaParameter.SAMPLING_FREQUENCY);
+				samplingFrequency = (float)(uint)mRtmIo.Read(CdmaParameter.SamplingFreq);
 
 			float chipPeriod = samplingFrequency / 8f;
-			this[Setting.TxChipPeriod].SetValue(chipPeriod);
+			this[Setting.TxChipPeriod].Value = chipPeriod;
 			this[Setting.BitRate].Value = chipPeriod / 8f;
 		}
 		#endregion

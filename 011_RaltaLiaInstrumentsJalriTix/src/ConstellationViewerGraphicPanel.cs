@@ -299,7 +299,7 @@ namespace RaltaLia.Instruments.JalriTix
             this.xAxis.DrawCentralDivision          = false;
             this.xAxis.Orientation                  = RaltaLia.Windows.Forms.Orientation.SOUTH;
 
-            if((OnOffEnum)set1[ConstellationViewerSettings.Setting.Axis].Value == OnOffEnum.ON)
+            if((OnOffEnum)set1[ConstellationViewerSettings.Setting.Axis].Value == OnOffEnum.On)
             {
                 this.xAxis.DoDraw = true;
             }
@@ -325,7 +325,7 @@ namespace RaltaLia.Instruments.JalriTix
             this.yAxis.DrawCentralDivision          = false;
             this.yAxis.Orientation                  = RaltaLia.Windows.Forms.Orientation.WEST;
 
-            if((OnOffEnum)set1[ConstellationViewerSettings.Setting.Axis].Value == OnOffEnum.ON)
+            if((OnOffEnum)set1[ConstellationViewerSettings.Setting.Axis].Value == OnOffEnum.On)
             {
                 this.yAxis.DoDraw = true;
             }
@@ -380,7 +380,7 @@ namespace RaltaLia.Instruments.JalriTix
             this.yCursor.ItemColor = (Color)set1[ConstellationViewerSettings.Setting.CursorsColor].Value;
 
 
-            if((OnOffEnum)set1[ConstellationViewerSettings.Setting.Cursors].Value == OnOffEnum.ON)
+            if((OnOffEnum)set1[ConstellationViewerSettings.Setting.Cursors].Value == OnOffEnum.On)
             {
                 this.cursorPositionLabel.Visible = true;
                 this.xCursor.DoDraw = true;
@@ -502,7 +502,7 @@ namespace RaltaLia.Instruments.JalriTix
                 // other should change with it.
                 case ((int)ConstellationViewerSettings.Setting.Axis):		
                     // Display axis
-                    if((OnOffEnum)((LVSetting)sender).Value == OnOffEnum.ON)
+                    if((OnOffEnum)((LVSetting)sender).Value == OnOffEnum.On)
                     {
                         this.xAxis.DoDraw = true;
                         this.yAxis.DoDraw = true;
@@ -569,7 +569,7 @@ namespace RaltaLia.Instruments.JalriTix
                     this.graphicGrid.ItemColor = (Color)((LVSetting)sender).Value;
                     break;
                     
-                case ((int)ConstellationViewerSettings.Setting.TextColor):	
+                case ((int)ConstellationViewerSettings.Setting.PointsColor):	
                     // Color of the text
                     this.toneInfoLabel.ForeColor = (Color)((LVSetting)sender).Value;
                     this.cursorPositionLabel.ForeColor = (Color)((LVSetting)sender).Value;
@@ -592,7 +592,7 @@ namespace RaltaLia.Instruments.JalriTix
 
                 case ((int)ConstellationViewerSettings.Setting.Cursors):
                     // Adjust the cursors visibility
-                    if((OnOffEnum)((LVSetting)sender).Value == OnOffEnum.ON)
+                    if((OnOffEnum)((LVSetting)sender).Value == OnOffEnum.On)
                     {
                         this.cursorPositionLabel.Visible = true;
                         this.xCursor.DoDraw = true;
@@ -627,7 +627,7 @@ namespace RaltaLia.Instruments.JalriTix
 			set[ConstellationViewerSettings.Setting.BackgroundColor].SettingChanged +=	new EventHandler(OnSettingsChanged);
 			set[ConstellationViewerSettings.Setting.Grid		 ].SettingChanged +=	new EventHandler(OnSettingsChanged);
 			set[ConstellationViewerSettings.Setting.GridColor	 ].SettingChanged +=	new EventHandler(OnSettingsChanged);
-			set[ConstellationViewerSettings.Setting.TextColor	 ].SettingChanged +=	new EventHandler(OnSettingsChanged);
+			set[ConstellationViewerSettings.Setting.PointsColor	 ].SettingChanged +=	new EventHandler(OnSettingsChanged);
             
 
 			set[ConstellationViewerSettings.Setting.Persistence  ].SettingChanged +=  new EventHandler(OnSettingsChanged);
@@ -727,7 +727,7 @@ namespace RaltaLia.Instruments.JalriTix
         {
 
             // Display cursor position only if the cursors are enabled
-            if((OnOffEnum)((ConstellationViewerSettings)App.Module.Settings)[ConstellationViewerSettings.Setting.Cursors].Value == OnOffEnum.ON)
+            if((OnOffEnum)((ConstellationViewerSettings)App.Module.Settings)[ConstellationViewerSettings.Setting.Cursors].Value == OnOffEnum.On)
             {
                 // Pixel coordinates are converted to axis data units. The cursors and label then
                 // show the same values as the plot scale.
@@ -746,7 +746,7 @@ namespace RaltaLia.Instruments.JalriTix
         private void OnPanelMouseDown(Object sender, int x, int y, LVGraphicDrawable[] obj)
         {
             // Display cursor position only if the cursors are enabled
-            if((OnOffEnum)((ConstellationViewerSettings)App.Module.Settings)[ConstellationViewerSettings.Setting.Cursors].Value == OnOffEnum.ON)
+            if((OnOffEnum)((ConstellationViewerSettings)App.Module.Settings)[ConstellationViewerSettings.Setting.Cursors].Value == OnOffEnum.On)
             {
                 // This does the same as the mouse-move handler, so a click alone also sets the
                 // cursors.

@@ -17,7 +17,7 @@ namespace RaltaLia.Instruments.JalriTix
 	/// <summary>
 	/// Summary description for ConstellationViewerModuleForm.
 	/// </summary>
-	public class ConstellationViewerModuleForm : RaltaLia.Windows.GuiComponents.LVModuleForm, ITranslatableContainer
+	public partial class ConstellationViewerModuleForm : RaltaLia.Windows.GuiComponents.LVModuleForm, ITranslatableContainer
 	{
 		#region Attributes
 		// The about form of the Constellation Viewer
@@ -510,7 +510,6 @@ namespace RaltaLia.Instruments.JalriTix
 
 		}
 
-		// Not being used
 		private void OnPrintPage(object sender, PrintPageEventArgs e)
 		{
 			SolidBrush brush = new SolidBrush(Color.Black);
@@ -765,8 +764,6 @@ namespace RaltaLia.Instruments.JalriTix
 			this.dockPanel.ActiveAutoHideContent = null;
 			this.dockPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dockPanel.DockBackColor = System.Drawing.SystemColors.Control;
-			this.dockPanel.DockTabStatusDocument = false;
-			this.dockPanel.DockTabStatusToolWindow = false;
 			this.dockPanel.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
 			this.dockPanel.Location = new System.Drawing.Point(0, 23);
 			this.dockPanel.Name = "dockPanel";
@@ -814,7 +811,6 @@ namespace RaltaLia.Instruments.JalriTix
 			dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
 			dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
 			dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-			this.dockPanel.Skin = dockPanelSkin1;
 			this.dockPanel.TabIndex = 0;
 			// 
 			// mainMenu

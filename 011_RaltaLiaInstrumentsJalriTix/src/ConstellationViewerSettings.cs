@@ -108,8 +108,8 @@ namespace RaltaLia.Instruments.JalriTix {
             // Calls are not in ordinal order; the second argument, not the position, carries the
             // ordinal.
             mSettings.Add(new LVComboBoxSetting(BackgroundGrid.Limit,4,"LKEY_45","LKEY_40","LKEY_46",typeof(BackgroundGrid),new LVSettingCategory[]{new LVSettingCategory("ConstellationViewer")},null,null));
-            mSettings.Add(new LVComboBoxSetting(OnOffEnum.OFF,3,"LKEY_77","LKEY_40","LKEY_78",typeof(OnOffEnum),new LVSettingCategory[]{new LVSettingCategory("ConstellationViewer")},null,null));
-            mSettings.Add(new LVComboBoxSetting(OnOffEnum.OFF,2,"LKEY_80","LKEY_40","LKEY_81",typeof(OnOffEnum),new LVSettingCategory[]{new LVSettingCategory("ConstellationViewer")},null,null));
+            mSettings.Add(new LVComboBoxSetting(OnOffEnum.Off,3,"LKEY_77","LKEY_40","LKEY_78",typeof(OnOffEnum),new LVSettingCategory[]{new LVSettingCategory("ConstellationViewer")},null,null));
+            mSettings.Add(new LVComboBoxSetting(OnOffEnum.Off,2,"LKEY_80","LKEY_40","LKEY_81",typeof(OnOffEnum),new LVSettingCategory[]{new LVSettingCategory("ConstellationViewer")},null,null));
             mSettings.Add(new LVComboBoxSetting(Tone._7,0,"LKEY_43","LKEY_40","LKEY_44",typeof(Tone),new LVSettingCategory[]{new LVSettingCategory("ConstellationViewer")},null,null));
             mSettings.Add(new LVComboBoxSetting(Persistence.None,1,"LKEY_47","LKEY_40","LKEY_48",typeof(Persistence),new LVSettingCategory[]{new LVSettingCategory("ConstellationViewer")},null,null));
             // Colour settings get a Color type validator; combo settings pass none.

@@ -181,7 +181,7 @@ namespace RaltaLia.CyriNia
 							uint[] values = new uint[]{(uint)data};
 							WriteMemory(address,values);
 						}
-						else{
+						else if(size != 0){
 							throw(new NotImplementedException());
 						}
 					}

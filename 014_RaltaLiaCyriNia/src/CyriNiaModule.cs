@@ -305,7 +305,7 @@ namespace RaltaLia.CyriNia
 					if(mKnownInstruments[instrument.Name].RemoteObjects.Count == 0 && !mRemotingInitializationInProgress)
 					{						
 						Process p = new Process();
-						p.StartInfo.FileName = Application.StartupPath + "\\LVScopeDcts.exe";
+						p.StartInfo.FileName = System.IO.Path.Combine(Application.StartupPath, "LVScopeDcts.exe");
 						// Port 9100 is the acquisition server shared by all instruments. Each
 						// factory listens on its own port: 9105, 9110, 9115 or 9120.
 						p.StartInfo.Arguments = "tcp://localhost:" + 9100.ToString() + "/CyriNiaAcq.rem " + handle;
@@ -322,7 +322,7 @@ namespace RaltaLia.CyriNia
 					if(mKnownInstruments[instrument.Name].RemoteObjects.Count == 0 && !mRemotingInitializationInProgress)
 					{
 						Process p = new Process();
-						p.StartInfo.FileName = Application.StartupPath + "\\MelvaVanDcts.exe";
+						p.StartInfo.FileName = System.IO.Path.Combine(Application.StartupPath, "MelvaVanDcts.exe");
 						p.StartInfo.Arguments = "tcp://localhost:" + 9100.ToString() + "/CyriNiaAcq.rem " + handle;
 						p.Start();						
 						string channelUri = "tcp://localhost:" + 9110 + "/" + typeof(MelvaVanFactory).Name + ".rem";
@@ -337,7 +337,7 @@ namespace RaltaLia.CyriNia
 					if(mKnownInstruments[instrument.Name].RemoteObjects.Count == 0 && !mRemotingInitializationInProgress)
 					{
 						Process p = new Process();
-						p.StartInfo.FileName = Application.StartupPath + "\\LVTrmsDcts.exe";
+						p.StartInfo.FileName = System.IO.Path.Combine(Application.StartupPath, "LVTrmsDcts.exe");
 						p.StartInfo.Arguments = "tcp://localhost:" + 9100.ToString() + "/CyriNiaAcq.rem " + handle;
 						p.Start();						
 						string channelUri = "tcp://localhost:" + 9105 + "/" + typeof(LVTrmsFactory).Name + ".rem";
@@ -352,7 +352,7 @@ namespace RaltaLia.CyriNia
 					if(mKnownInstruments[instrument.Name].RemoteObjects.Count == 0 && !mRemotingInitializationInProgress)
 					{
 						Process p = new Process();
-						p.StartInfo.FileName = Application.StartupPath + "\\LVLogicAnalyserDcts.exe";
+						p.StartInfo.FileName = System.IO.Path.Combine(Application.StartupPath, "LVLogicAnalyserDcts.exe");
 						p.StartInfo.Arguments = "tcp://localhost:" + 9100.ToString() + "/CyriNiaAcq.rem " + handle;
 						p.Start();						
 						string channelUri = "tcp://localhost:" + 9120 + "/" + typeof(LVLogicAnalyserFactory).Name + ".rem";

@@ -31,11 +31,11 @@ namespace RaltaLia.CyriNia.BelraDor
         }
 
         /// <summary>
-        /// Controller types other than USB and LAN leave all four paths unchanged.
+        /// Controller types other than LV9431_10 and LV9431_20 leave all four paths unchanged.
         /// </summary>
         protected override void AssignFilesPath(ControllerType ct)
         {
-            if (ct == ControllerType.CT_ADPtoUSB)
+            if (ct == ControllerType.LV9431_10)
             {
                 msBitPath = @"..\9431-10 Files\CyriNia.bit";
                 msOutPath = @"..\9431-10 Files\CyriNiaDeltaCvsd.out";
@@ -43,7 +43,7 @@ namespace RaltaLia.CyriNia.BelraDor
                 msFirmwarePath = @"..\9431-10 Files\firmware9431.cce";
             }
             else
-                if (ct == ControllerType.CT_ADPtoLAN)
+                if (ct == ControllerType.LV9431_20)
             {
                 msBitPath = @"..\9431-20 Files\rtm_8085.bit";
                 msOutPath = @"..\9431-20 Files\DELTA_CVSD.out";
@@ -57,17 +57,17 @@ namespace RaltaLia.CyriNia.BelraDor
 		{
 			// This cast throws if the app is not an LVModularApp or its current module is not a
 			// CyriNiaModule.
-			GeneratorSettings.GeneratorSettings gs = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings;
+			GeneratorSettings gs = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings;
 
-			gs[Setting.GS_MAIN_LEVEL_AMP].Value = 50;
-			gs[Setting.GS_MAIN_LEVEL_FRE].Value = (int)1000;
-			gs[Setting.GS_MAIN_LEVEL_FUN].Value = Function.Sinewave;
-			gs[Setting.GS_MAIN_LEVEL_OFF].Value = (float)(1);
-			gs[Setting.GS_PILOT_TONE_AMP].Value = 50;
-			gs[Setting.GS_PILOT_TONE_FRE].Value = 10000;
-			gs[Setting.GS_PILOT_TONE_FUN].Value = Function.Sqr;
-			gs[Setting.GS_PILOT_TONE_OFF].Value = (float)1;
-			gs[Setting.GS_NOISE_FRE].Value = (float)(40000);
+			gs[GeneratorSettings.Setting.A_DutyCycle].Value = 50;
+			gs[GeneratorSettings.Setting.A_Frequency].Value = (int)1000;
+			gs[GeneratorSettings.Setting.A_Function].Value = GeneratorSettings.Function.Sinus;
+			gs[GeneratorSettings.Setting.A_OutputLevel].Value = (float)(1);
+			gs[GeneratorSettings.Setting.B_DutyCycle].Value = 50;
+			gs[GeneratorSettings.Setting.B_Frequency].Value = 10000;
+			gs[GeneratorSettings.Setting.B_Function].Value = GeneratorSettings.Function.Square;
+			gs[GeneratorSettings.Setting.B_OutputLevel].Value = (float)1;
+			gs[GeneratorSettings.Setting.Clock_Frequency].Value = (float)(40000);
 		} 
 
 		/// <summary>
@@ -89,16 +89,16 @@ namespace RaltaLia.CyriNia.BelraDor
 			}
 			else
 			{
-                zt = Controller.ReadMemory(BelraDorPIP.mStartAddress, (uint)8);
+                zt = Controller.ReadMemory(BelraDorPIP.mStartAddress, 8);
 			}
 
 			// ReadMemory must return at least eight words, or the indexing here throws. Each word
 			// is widened from uint to ulong.
 			ulong[] pip = new ulong[8] { zt[0], zt[1], zt[2], zt[3], zt[4], zt[5], zt[6], zt[7] };
 
-            // Only the USB controller gets BelraDorPIP. Every other controller type gets
+            // Only the LV9431_10 controller gets BelraDorPIP. Every other controller type gets
             // BelraDorPIP_20.
-            if (Controller.GetControllerType() == ControllerType.CT_ADPtoUSB)
+            if (Controller.GetControllerType() == ControllerType.LV9431_10)
                 mInfoProvider = new BelraDorPIP(pip);
             else
                 mInfoProvider = new BelraDorPIP_20(pip);

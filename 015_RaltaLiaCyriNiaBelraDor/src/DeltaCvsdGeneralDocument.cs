@@ -9,7 +9,7 @@ using RaltaLia.CyriNia;
 
 namespace RaltaLia.CyriNia.BelraDor
 {
-	public class DeltaCvsdGeneralDocument : RaltaLia.CyriNia.DrawingCmDocument, RaltaLia.Localization.ITranslatableContainer
+	public partial class DeltaCvsdGeneralDocument : RaltaLia.CyriNia.DrawingCmDocument, RaltaLia.Localization.ITranslatableContainer
 	{
 		private System.Windows.Forms.MenuItem PreFilteringMenuItem;
 		private System.Windows.Forms.MenuItem EncoderMenuItem;

@@ -51,7 +51,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			
 			
 			// The configured address is shown in the status bar next to the connection mode.
-			string connectAt = ((CyriNiaSettings)((LVApp) MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.ADDRESS].ToString();
+			string connectAt = ((CyriNiaSettings)((LVApp) MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
             
 			mModuleForm.SetStatusBarText(ConnectionMode, connectAt);
 
@@ -65,11 +65,11 @@ namespace RaltaLia.CyriNia.BelraDor
 			String currentDir = System.Windows.Forms.Application.StartupPath;
 
 			// The acquisition factory is built on 9100.
-			mAcqFactory = new CyriNiaAcqFactory(9100);
+			mAcqFactory = new CyriNiaAcqFactory(new object[] { 9100 });
 
-			// Local mode makes the functionality object with the extra true argument; other modes
-			// use the default form.
-			if (ConnectionMode == ModuleConnectionMode.Local)
+			// Simulation mode makes the functionality object with the extra true argument; other
+			// modes use the default form.
+			if (ConnectionMode == ModuleConnectionMode.SIMULATION)
 			{
 				mFunctionality = new DeltaCvsdFunctionality(mAcqFactory, true);
 			}
@@ -77,21 +77,21 @@ namespace RaltaLia.CyriNia.BelraDor
 			{
 				mFunctionality = new DeltaCvsdFunctionality(mAcqFactory);
 			}
-			// An ERROR state closes the application through CloseAppRequest before any event
+			// An Exit state closes the application through CloseAppRequest before any event
 			// handler is attached.
-			if (((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.ERROR)
+			if (((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.Exit)
 			{
 				throw new Acq.CloseAppRequest();
 			}
-			// CONNECTING counts as Local; DISCONNECTED falls back to Emulated; other states leave
+			// StandAlone counts as simulation; Connected as connected; other states leave
 			// ConnectionMode unchanged.
-			if(((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.CONNECTED || ((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.CONNECTING)
+			if(((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.StandAlone)
 			{
-				ConnectionMode = ModuleConnectionMode.Local;
+				ConnectionMode = ModuleConnectionMode.SIMULATION;
 			}
-			else if(((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.DISCONNECTED)
+			else if(((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.Connected)
 			{
-				ConnectionMode = ModuleConnectionMode.Emulated;
+				ConnectionMode = ModuleConnectionMode.CONNECTED;
 			}
 
 			((DeltaCvsdFunctionality) mFunctionality).ConnectionStateChanged += new System.EventHandler(ConnectionStateChanged);
@@ -104,21 +104,21 @@ namespace RaltaLia.CyriNia.BelraDor
 		#endregion
 
 		/// <summary>
-		/// Only CONNECTED and DISCONNECTED change the status bar; other states are ignored.
+		/// Only StandAlone and Connected change the status bar; other states are ignored.
 		/// </summary>
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
-			if (((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.CONNECTED)
+			if (((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.StandAlone)
 			{
-				mModuleForm.SetStatusBarText(ModuleConnectionMode.Local, "");
+				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
 			}
-			else if (((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.DISCONNECTED)
+			else if (((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.Connected)
 			{
-				string connectAt = ((CyriNiaSettings)((LVApp) MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.ADDRESS].ToString();
-				// The status bar is written twice; the second call, with Emulated, is the one that
+				string connectAt = ((CyriNiaSettings)((LVApp) MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
+				// The status bar is written twice; the second call, with CONNECTED, is the one that
 				// stays visible.
 				mModuleForm.SetStatusBarText(ConnectionMode, connectAt);
-				mModuleForm.SetStatusBarText(ModuleConnectionMode.Emulated, connectAt);
+				mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, connectAt);
 			}
 		}
 

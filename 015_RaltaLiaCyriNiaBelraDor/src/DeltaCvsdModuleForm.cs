@@ -156,25 +156,25 @@ namespace RaltaLia.CyriNia.BelraDor
 
             // The defaults are written into the settings of the application's current module, not
             // into a field of this form. The cast assumes that module is an LVModule.
-            LVModule module = (LVModule)((LVApp)MelvoTo.GetApp()).CurrentModule;
+            LVModule module = (LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule;
             LVCommonSettings commonSettings = module.Settings;
 
             // The defaults for a new session are set here. The enum values and the numbers 1000,
             // 100, 3400 and 3 are stored as given, and the settings' own types decide how they are
             // read.
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Dac_Off].Value = OnOffEnum.Off;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Dac_Frequency].Value = 1000;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Filt2].Value = DeltaCvsdSettings.EncoderDecoderMode.Delta;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Step_Size2].Value = 100;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Filt1].Value = DeltaCvsdSettings.EncoderDecoderMode.Delta;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Step_Size1].Value = 100;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Dc_Off].Value = AcDcEnum.AC;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Order].Value = DeltaCvsdSettings.Order4._4th;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Cutoff].Value = 3400;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Ign_Data].Value = OnOffEnum.Off;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Sample_Freq].Value = 1000;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.Curve_Type].Value = 3;
-            commonSettings[(int)DeltaCvsdSettings.SetupIndex.ShowCon].Value = ShownConnections.Hide;
+            commonSettings[(int)DeltaCvsdSettings.Setting.PreFiltering].Value = OnOffEnum.Off;
+            commonSettings[(int)DeltaCvsdSettings.Setting.PreFilteringBandPassFreq].Value = 1000;
+            commonSettings[(int)DeltaCvsdSettings.Setting.EncoderMode].Value = DeltaCvsdSettings.EncoderDecoderMode.Delta;
+            commonSettings[(int)DeltaCvsdSettings.Setting.EncoderSlope].Value = 100;
+            commonSettings[(int)DeltaCvsdSettings.Setting.DecoderMode].Value = DeltaCvsdSettings.EncoderDecoderMode.Delta;
+            commonSettings[(int)DeltaCvsdSettings.Setting.DecoderSlope].Value = 100;
+            commonSettings[(int)DeltaCvsdSettings.Setting.PostFilteringLowpassCoupling].Value = AcDcEnum.AC;
+            commonSettings[(int)DeltaCvsdSettings.Setting.PostFilteringLowpassOrder].Value = DeltaCvsdSettings.Order4._4th;
+            commonSettings[(int)DeltaCvsdSettings.Setting.PostFilteringLowpassFreq].Value = 3400;
+            commonSettings[(int)DeltaCvsdSettings.Setting.PostFilteringNotch].Value = OnOffEnum.Off;
+            commonSettings[(int)DeltaCvsdSettings.Setting.PostFilteringNotchFreq].Value = 1000;
+            commonSettings[(int)DeltaCvsdSettings.Setting.SwitchState].Value = 3;
+            commonSettings[(int)DeltaCvsdSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
             // The grid is refreshed after all values are set, so the settings panel shows the new
             // defaults.
             settingsPanel.RefreshGrid();

@@ -158,7 +158,7 @@ namespace RaltaLia.CyriNia.BelraDor
             
 			// The on and off segments are kept mutually exclusive, so exactly one filter path is
 			// drawn.
-			if ((OnOffEnum)s[1].Value == OnOffEnum.ON)
+			if ((OnOffEnum)s[1].Value == OnOffEnum.On)
 			{
 				mt.Text = LVLanguage.GetText("LKEY2_50",Assembly.GetExecutingAssembly()); //On
 				segmentFilterOn.IsVisible=true;
@@ -332,10 +332,10 @@ namespace RaltaLia.CyriNia.BelraDor
 						}
 						break;
 					case "RECTANGLE_31" :
-						if ((OnOffEnum)s[1].Value==OnOffEnum.ON) 
-						{ s[1].Value = OnOffEnum.OFF; }
+						if ((OnOffEnum)s[1].Value==OnOffEnum.On) 
+						{ s[1].Value = OnOffEnum.Off; }
 						else 
-						{ s[1].Value = OnOffEnum.ON; }
+						{ s[1].Value = OnOffEnum.On; }
 						break;
 					case "CIRCLE_9" :
 						freqLowpassForm.Show(); break;

@@ -123,7 +123,7 @@ namespace RaltaLia.CyriNia.BelraDor
             
 			// Exactly one of the two segments is visible, showing whether the signal passes
 			// through the filter or around it.
-			if ((OnOffEnum)s[10].Value == OnOffEnum.ON)
+			if ((OnOffEnum)s[10].Value == OnOffEnum.On)
 			{
 				mt.Text = LVLanguage.GetText("LKEY2_50",Assembly.GetExecutingAssembly()); //On
 				segmentFilterOn.IsVisible=true;
@@ -250,10 +250,10 @@ namespace RaltaLia.CyriNia.BelraDor
 				case "RECTANGLE_11" :
 					if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
-						if ((OnOffEnum)s[10].Value == OnOffEnum.ON) 
-						{ s[10].Value = OnOffEnum.OFF; }
+						if ((OnOffEnum)s[10].Value == OnOffEnum.On) 
+						{ s[10].Value = OnOffEnum.Off; }
 						else 
-						{ s[10].Value = OnOffEnum.ON; }
+						{ s[10].Value = OnOffEnum.On; }
 					}
 					break;
 				case "CIRCLE_0" :

@@ -54,7 +54,7 @@ namespace RaltaLia.CyriNia.BelraVio
 
 			// This subscription keeps the diagram in step when the operation is changed from the
 			// settings.
-			settings[BelraVioPIP.DpcmSettings.KEY_OPERATION].SettingChanged +=new EventHandler (this.OnSettingChanged);
+			settings[(int)DpcmSettings.Setting.DecoderOperation].SettingChanged +=new EventHandler (this.OnSettingChanged);
 			this.mSchemasDisplayPanel.InteractiveMouseClick+=new System.EventHandler(this.InteractiveMouseClick);
 			// Must run before the label's translation is turned off and the language is set below,
 			// because it writes the mode text into MultiText_101 directly.
@@ -75,13 +75,13 @@ namespace RaltaLia.CyriNia.BelraVio
 
 			// Only Normal and Skip are handled; any other value leaves the label and both segments
 			// unchanged.
-			switch ((int)settings[BelraVioPIP.DpcmSettings.KEY_OPERATION].Value){
-				case (int)BelraVioPIP.DpcmSettings.Operation._Normal:
+			switch ((int)settings[(int)DpcmSettings.Setting.DecoderOperation].Value){
+				case (int)DpcmSettings.Operation._Normal:
 					label.Text = LVLanguage.GetText("LKEY2_85",System.Reflection.Assembly.GetExecutingAssembly());
 					normal.IsVisible = true;
 					skip.IsVisible=false;
 					break;
-				case (int)BelraVioPIP.DpcmSettings.Operation._Skip:
+				case (int)DpcmSettings.Operation._Skip:
 					label.Text = LVLanguage.GetText("LKEY2_86",System.Reflection.Assembly.GetExecutingAssembly());
 					normal.IsVisible =false;
 					skip.IsVisible =true;
@@ -94,7 +94,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		public void OnSettingChanged(Object sender,EventArgs args){
 			// Also reached for any other setting that sends to this handler; only the operation
 			// key redraws.
-			if (((LVSetting)sender).Id ==BelraVioPIP.DpcmSettings.KEY_OPERATION){
+			if (((LVSetting)sender).Id ==(int)DpcmSettings.Setting.DecoderOperation){
 				this.SynchronizeDrawing();
 			}
 		}
@@ -189,7 +189,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		}
 		
 		protected override void MenuItemClick(object sender, System.EventArgs e){
-			int addintomenu = ((LVModuleMenuEventArgs)e).Id;
+			string addintomenu = ((LVModuleMenuEventArgs)e).Id;
 			base.MenuItemClick(sender,e);
 			
 			
@@ -205,11 +205,11 @@ namespace RaltaLia.CyriNia.BelraVio
 					// The value is read once, so when Normal becomes Skip the second test still
 					// sees Normal and does not switch back. Setting the value raises
 					// SettingChanged, which redraws.
-					int operation = (int)settings[BelraVioPIP.DpcmSettings.KEY_OPERATION].Value;
-					if (operation ==(int)BelraVioPIP.DpcmSettings.Operation._Normal)
-						settings[BelraVioPIP.DpcmSettings.KEY_OPERATION].Value = BelraVioPIP.DpcmSettings.Operation._Skip;
-					if (operation == (int)BelraVioPIP.DpcmSettings.Operation._Skip)
-						settings[BelraVioPIP.DpcmSettings.KEY_OPERATION].Value = BelraVioPIP.DpcmSettings.Operation._Normal;
+					int operation = (int)settings[(int)DpcmSettings.Setting.DecoderOperation].Value;
+					if (operation ==(int)DpcmSettings.Operation._Normal)
+						settings[(int)DpcmSettings.Setting.DecoderOperation].Value = DpcmSettings.Operation._Skip;
+					if (operation == (int)DpcmSettings.Operation._Skip)
+						settings[(int)DpcmSettings.Setting.DecoderOperation].Value = DpcmSettings.Operation._Normal;
 				}
 			}
 		}

@@ -75,7 +75,7 @@ namespace RaltaLia.CyriNia.BelraVio
 			freqLowpassForm.Min = 200;
 			freqLowpassForm.Max = 10000;
 			freqLowpassForm.FineStep = 100;
-			freqLowpassForm.Value = (int)settings[(int)DpcmSettings.Setting.LowPassFreq].Value;
+			freqLowpassForm.Value = (int)settings[(int)DpcmSettings.Setting.LowpassFreq].Value;
             this.Controls.Add(mSchemasDisplayPanel);
 			#endregion
 
@@ -90,8 +90,8 @@ namespace RaltaLia.CyriNia.BelraVio
 			//
 			// event handling
 			//
-			settings[(int)DpcmSettings.Setting.LowPassFreq].SettingChanged +=new EventHandler(OnSettingChanged);
-			settings[(int)DpcmSettings.Setting.FourthOrderLowPass].SettingChanged +=new EventHandler(OnSettingChanged);
+			settings[(int)DpcmSettings.Setting.LowpassFreq].SettingChanged +=new EventHandler(OnSettingChanged);
+			settings[(int)DpcmSettings.Setting.LowpassOrder].SettingChanged +=new EventHandler(OnSettingChanged);
 			// Turning the knob writes the setting, and a change of the setting writes the knob
 			// back through OnSettingChanged; the equality check in OnFreqLowpassFormValueChanged
 			// stops this from looping.
@@ -118,7 +118,7 @@ namespace RaltaLia.CyriNia.BelraVio
 
 
 		/// <summary>
-		/// Sets the order label from the FourthOrderLowPass setting. Any value other than the two
+		/// Sets the order label from the LowpassOrder setting. Any value other than the two
 		/// known orders leaves the label as it is.
 		/// </summary>
 		public void SynchronizeDrawing()
@@ -126,7 +126,7 @@ namespace RaltaLia.CyriNia.BelraVio
             LVCommonSettings settings = ((LVModule)(MelvoTo.GetApp() as LVModularApp).CurrentModule).Settings;
             LVMultiText order = (LVMultiText)this.GetObject("MultiText_68");
 			
-			switch( (int)settings[(int)DpcmSettings.Setting.FourthOrderLowPass].Value )
+			switch( (int)settings[(int)DpcmSettings.Setting.LowpassOrder].Value )
 			{
 				case (int)DpcmSettings.Order4._2th:
 					order.Text =  LVLanguage.GetText("LKEY2_48", Assembly.GetExecutingAssembly() );
@@ -145,10 +145,10 @@ namespace RaltaLia.CyriNia.BelraVio
 		{
             switch (((LVSetting)sender).Id)
 			{
-				case (int)DpcmSettings.Setting.FourthOrderLowPass: 
+				case (int)DpcmSettings.Setting.LowpassOrder: 
 					this.SynchronizeDrawing();
 					break;
-                case (int)DpcmSettings.Setting.LowPassFreq:
+                case (int)DpcmSettings.Setting.LowpassFreq:
 					// Moves the knob to match a setting change made elsewhere, for example from
 					// the hardware side or another view.
 					freqLowpassForm.Value = (int)((LVSetting)sender).Value;
@@ -265,14 +265,14 @@ namespace RaltaLia.CyriNia.BelraVio
 					case "RECTANGLE_30" : //switch 
 							// The order is read once before either branch runs, so the second test
 							// still sees the old value and a click flips the order exactly once.
-							int order = (int)settings[(int)DpcmSettings.Setting.FourthOrderLowPass].Value;
+							int order = (int)settings[(int)DpcmSettings.Setting.LowpassOrder].Value;
 							if(order == (int)DpcmSettings.Order4._2th)
 							{
-								settings[(int)DpcmSettings.Setting.FourthOrderLowPass].Value = DpcmSettings.Order4._4th;
+								settings[(int)DpcmSettings.Setting.LowpassOrder].Value = DpcmSettings.Order4._4th;
 							}
 							if(order == (int)DpcmSettings.Order4._4th)
 							{
-								settings[(int)DpcmSettings.Setting.FourthOrderLowPass].Value = DpcmSettings.Order4._2th;
+								settings[(int)DpcmSettings.Setting.LowpassOrder].Value = DpcmSettings.Order4._2th;
 							}	
 						
 						break;	
@@ -334,9 +334,9 @@ namespace RaltaLia.CyriNia.BelraVio
             LVCommonSettings settings = ((LVModule)(MelvoTo.GetApp() as LVModularApp).CurrentModule).Settings;
             // The setting is written only when the value differs, which stops the echo back from
             // OnSettingChanged from raising another change.
-            if( (int)settings[(int)DpcmSettings.Setting.LowPassFreq].Value != (int)e.Value )
+            if( (int)settings[(int)DpcmSettings.Setting.LowpassFreq].Value != (int)e.Value )
             {
-                settings[(int)DpcmSettings.Setting.LowPassFreq].Value = (int)e.Value;
+                settings[(int)DpcmSettings.Setting.LowpassFreq].Value = (int)e.Value;
             }
         }
         #endregion

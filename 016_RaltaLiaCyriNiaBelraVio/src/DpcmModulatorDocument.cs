@@ -62,8 +62,8 @@ namespace RaltaLia.CyriNia.BelraVio
 
 			this.mSchemasDisplayPanel.BackColor = Color.LightGoldenrodYellow;
 
-            settings[(int)DpcmSettings.Setting.DataDisplay].SettingChanged += new EventHandler(OnSettingChanged);
-            settings[(int)DpcmSettings.Setting.BMemOutput].SettingChanged += new EventHandler(OnSettingChanged);
+            settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].SettingChanged += new EventHandler(OnSettingChanged);
+            settings[(int)DpcmSettings.Setting.BufferMemOutput].SettingChanged += new EventHandler(OnSettingChanged);
 			this.mSchemasDisplayPanel.InteractiveMouseClick +=new EventHandler(InteractiveMouseClick);
 
 			// Fills the bit segments and the buffer label from the current settings before any
@@ -117,7 +117,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		{
 			
             LVCommonSettings settings = ((LVModule)(MelvoTo.GetApp() as LVModularApp).CurrentModule).Settings;
-			string dataDisplay = (string)settings[(int)DpcmSettings.Setting.DataDisplay].Value;
+			string dataDisplay = (string)settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].Value;
 
 			// DataDisplay is stored as two 4-bit groups with a space, such as "1010 0101", and the
 			// space must go before parsing as base 2. Here "10100101" gives 165, which is 0xA5.
@@ -127,7 +127,7 @@ namespace RaltaLia.CyriNia.BelraVio
 
 			LVMultiText Show_data = (LVMultiText)this.GetObject("MultiText_102");
 
-			if( (DpcmSettings.BufferMemOutput)settings[(int)DpcmSettings.Setting.BMemOutput].Value == DpcmSettings.BufferMemOutput.Normal)
+			if( (DpcmSettings.BufferMemOutput)settings[(int)DpcmSettings.Setting.BufferMemOutput].Value == DpcmSettings.BufferMemOutput.Normal)
 			{
 				Show_data.Text =  LVLanguage.GetText("LKEY2_131", Assembly.GetExecutingAssembly() );
 			}
@@ -248,8 +248,8 @@ namespace RaltaLia.CyriNia.BelraVio
 		{
             switch (((LVSetting)sender).Id)
 			{
-                case (int)DpcmSettings.Setting.DataDisplay:
-                case (int)DpcmSettings.Setting.BMemOutput: 
+                case (int)DpcmSettings.Setting.EncoderBitInterruptor:
+                case (int)DpcmSettings.Setting.BufferMemOutput: 
 					this.SynchronizeDrawing();
 					break;
 			}
@@ -385,7 +385,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		private void InteractiveMouseClick(object sender, EventArgs e)
 		{
             LVCommonSettings settings = ((LVModule)(MelvoTo.GetApp() as LVModularApp).CurrentModule).Settings;
-            string strDataDisplay = (string)settings[(int)DpcmSettings.Setting.DataDisplay].Value;
+            string strDataDisplay = (string)settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].Value;
 
 			strDataDisplay = strDataDisplay.Replace(" ", "");
 			
@@ -416,7 +416,7 @@ namespace RaltaLia.CyriNia.BelraVio
 											
 						strDataDisplay = strDataDisplay.Insert(4," ");
 
-						settings[(int)DpcmSettings.Setting.DataDisplay].Value = strDataDisplay;
+						settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].Value = strDataDisplay;
 
 						break;
 					case "RECTANGLE_16" :
@@ -431,7 +431,7 @@ namespace RaltaLia.CyriNia.BelraVio
 											
 						strDataDisplay = strDataDisplay.Insert(4," ");
 
-						settings[(int)DpcmSettings.Setting.DataDisplay].Value = strDataDisplay;
+						settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].Value = strDataDisplay;
 
 						break;
 					case "RECTANGLE_15" :
@@ -446,7 +446,7 @@ namespace RaltaLia.CyriNia.BelraVio
 											
 						strDataDisplay = strDataDisplay.Insert(4," ");
 
-						settings[(int)DpcmSettings.Setting.DataDisplay].Value = strDataDisplay;
+						settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].Value = strDataDisplay;
 
 						break;
 					case "RECTANGLE_14" :
@@ -461,7 +461,7 @@ namespace RaltaLia.CyriNia.BelraVio
 											
 						strDataDisplay = strDataDisplay.Insert(4," ");
 
-						settings[(int)DpcmSettings.Setting.DataDisplay].Value = strDataDisplay;
+						settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].Value = strDataDisplay;
 
 						break;
 					case "RECTANGLE_18" :
@@ -476,7 +476,7 @@ namespace RaltaLia.CyriNia.BelraVio
 											
 						strDataDisplay = strDataDisplay.Insert(4," ");
 
-						settings[(int)DpcmSettings.Setting.DataDisplay].Value = strDataDisplay;
+						settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].Value = strDataDisplay;
 
 						break;
 					case "RECTANGLE_19" :
@@ -491,7 +491,7 @@ namespace RaltaLia.CyriNia.BelraVio
 											
 						strDataDisplay = strDataDisplay.Insert(4," ");
 
-						settings[(int)DpcmSettings.Setting.DataDisplay].Value = strDataDisplay;
+						settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].Value = strDataDisplay;
 
 						break;
 					case "RECTANGLE_20" :
@@ -506,7 +506,7 @@ namespace RaltaLia.CyriNia.BelraVio
 											
 						strDataDisplay = strDataDisplay.Insert(4," ");
 						
-						settings[(int)DpcmSettings.Setting.DataDisplay].Value = strDataDisplay;
+						settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].Value = strDataDisplay;
 
 						break;
 					case "RECTANGLE_21" :
@@ -521,19 +521,19 @@ namespace RaltaLia.CyriNia.BelraVio
 											
 						strDataDisplay = strDataDisplay.Insert(4," ");
 						
-						settings[(int)DpcmSettings.Setting.DataDisplay].Value = strDataDisplay;
+						settings[(int)DpcmSettings.Setting.EncoderBitInterruptor].Value = strDataDisplay;
 
 						break;
 					case "RECTANGLE_35" :
 						// Flips between Normal and _00. Any other stored value is treated as not
 						// Normal and so becomes Normal.
-						if ( (DpcmSettings.BufferMemOutput)settings[(int)DpcmSettings.Setting.BMemOutput].Value == DpcmSettings.BufferMemOutput.Normal)
+						if ( (DpcmSettings.BufferMemOutput)settings[(int)DpcmSettings.Setting.BufferMemOutput].Value == DpcmSettings.BufferMemOutput.Normal)
 						{
-							settings[(int)DpcmSettings.Setting.BMemOutput].Value = DpcmSettings.BufferMemOutput._00;
+							settings[(int)DpcmSettings.Setting.BufferMemOutput].Value = DpcmSettings.BufferMemOutput._00;
 						}
 						else
 						{
-							settings[(int)DpcmSettings.Setting.BMemOutput].Value = DpcmSettings.BufferMemOutput.Normal;
+							settings[(int)DpcmSettings.Setting.BufferMemOutput].Value = DpcmSettings.BufferMemOutput.Normal;
 						}
 					
 						break;

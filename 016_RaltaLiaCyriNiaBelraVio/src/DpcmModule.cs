@@ -49,13 +49,13 @@ namespace RaltaLia.CyriNia.BelraVio
 			
 			// Selects which function generator setup this module uses; it is set before the module
 			// form is created.
-			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.FunctionGen2;
+			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.FuncGeneratorA;
 
 			mModuleForm = new DpcmModuleForm();
 
-            // The status bar starts with the device name from the global settings, along with the
+            // The status bar starts with the RTM address from the global settings, along with the
             // connection mode that InitializeAcq settled on.
-            string deviceString = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.ConnectedDeviceName].ToString();
+            string deviceString = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 			mModuleForm.SetStatusBarText(this.ConnectionMode, deviceString);
 
 			mControls.Add(mModuleForm);
@@ -73,9 +73,9 @@ namespace RaltaLia.CyriNia.BelraVio
 
 			mAcqFactory = new CyriNiaAcqFactory(new object[]{9100});
 
-			// In Standalone mode the functionality is built in its simulated form, through the
+			// In simulation mode the functionality is built in its simulated form, through the
 			// extra true argument.
-			if (ConnectionMode == ModuleConnectionMode.Standalone)
+			if (ConnectionMode == ModuleConnectionMode.SIMULATION)
 			{
 				mFunctionality = 
 					new DpcmFunctionality(mAcqFactory, true);
@@ -89,22 +89,22 @@ namespace RaltaLia.CyriNia.BelraVio
             //
             // Communication verification
             //
-            if (((DpcmFunctionality)mFunctionality).ConnectionState == ConnectionState.HardwareModuleNotAvailable)
+            if (((DpcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Exit)
             {
-                // With no hardware module there is nothing to run, so the application is asked to
-                // close instead of going on.
+                // The user chose to quit, so the application is asked to close instead of going
+                // on.
                 throw new CloseAppRequest();
             }
-            // When the hardware is off or simulated, the module runs standalone. Other states
-            // leave the mode as it was.
-            if (((DpcmFunctionality)mFunctionality).ConnectionState == ConnectionState.HardwareIsOff || (((DpcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Simulated))
+            // When the connection fell back to stand-alone, the module runs in simulation. Other
+            // states leave the mode as it was.
+            if (((DpcmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
             {
-                ConnectionMode = ModuleConnectionMode.Standalone;
+                ConnectionMode = ModuleConnectionMode.SIMULATION;
             }
             else
                 if (((DpcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected)
                 {
-                    ConnectionMode = ModuleConnectionMode.Connected;
+                    ConnectionMode = ModuleConnectionMode.CONNECTED;
                 }
 
 			((DpcmFunctionality)mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
@@ -117,18 +117,18 @@ namespace RaltaLia.CyriNia.BelraVio
 
         protected void ConnectionStateChanged(object sender, EventArgs e)
         {
-            if (((DpcmFunctionality)mFunctionality).ConnectionState == ConnectionState.HardwareIsOff)
+            if (((DpcmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
             {
-                // When the hardware drops, the status shows standalone with no device name.
-                mModuleForm.SetStatusBarText(ModuleConnectionMode.Standalone, "");
+                // When the hardware drops, the status shows simulation with no address.
+                mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
             }
             else if ((((DpcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected))
             {
-                string deviceString = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.ConnectedDeviceName].ToString();
+                string deviceString = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
                 mModuleForm.SetStatusBarText(ConnectionMode, deviceString );
-                // The second call overrides the first with Connected, so the status shows
-                // connected even if ConnectionMode was still Standalone.
-                mModuleForm.SetStatusBarText(ModuleConnectionMode.Connected, deviceString );
+                // The second call overrides the first with CONNECTED, so the status shows
+                // connected even if ConnectionMode was still SIMULATION.
+                mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, deviceString );
             }
         }
 	}

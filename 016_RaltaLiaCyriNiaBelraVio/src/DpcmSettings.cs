@@ -350,7 +350,7 @@ namespace RaltaLia.CyriNia.BelraVio
                                 // example, "1111 1111" gives 255 ^ 128 = 127, which is sent as
                                 // 0x7F00.
                                 DpcmValue = ((DpcmValue ^ 128) << 8) & 0xFF00;
-                                mRtmIo.Write(DpcmParameter.UserDataValue, DpcmValue);
+                                mRtmIo.Write(DpcmParameter.UserData, DpcmValue);
                             }
                             else
                                 // Transforms the string to the right format
@@ -430,7 +430,7 @@ namespace RaltaLia.CyriNia.BelraVio
                                 uint DpcmValue = (uint)Convert.ToInt32(EncoderBitString, 2);
                                 // The binary digits are sent as a plain 8-bit value; for example,
                                 // "0000 0011" is sent as 3.
-                                mRtmIo.Write(DpcmParameter.EncBitInBitForm, DpcmValue);
+                                mRtmIo.Write(DpcmParameter.EncoderBitInterruptor, DpcmValue);
                             }
                             else
                                 //Transforms to binary data
@@ -507,7 +507,7 @@ namespace RaltaLia.CyriNia.BelraVio
 						break;
 
 					case DpcmSettings.Setting.BufferMemOutput:
-						mRtmIo.Write(DpcmParameter.BufferMemOutput, (uint) (int) setting.Value);
+						mRtmIo.Write(DpcmParameter.BufferMemory, (uint) (int) setting.Value);
 						break;
 
 					case DpcmSettings.Setting.Reset:
@@ -516,7 +516,7 @@ namespace RaltaLia.CyriNia.BelraVio
 
                     case DpcmSettings.Setting.Faults:
 						// Only the Faults field of the faults object is sent.
-						mRtmIo.Write(DpcmParameter.Fault, (uint) ((CyriNiaFaults) setting.Value).Faults);
+						mRtmIo.Write(DpcmParameter.Faults, (uint) ((CyriNiaFaults) setting.Value).Faults);
 						break;
 
 					default:

@@ -71,7 +71,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			this.levelForm.FineStep = 10;
 			// The knob starts from the current setting. The casts to int here and to float for the
 			// gains must match the stored value types.
-			this.levelForm.Value = (int)((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LEVEL].Value;
+			this.levelForm.Value = (int)((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LEVEL].Value;
 			this.levelForm.ValueChanged += new RaltaLia.Windows.Forms.KnobButtonChanged(this.levelForm_ValueChanged);
 
 			// Gain 1
@@ -81,7 +81,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			// Each gain covers 0 to 1, so a fine step of 0.1 gives ten steps.
 			this.gain1Form.Max = 1;
 			this.gain1Form.FineStep = 0.1f;
-			this.gain1Form.Value = (float)((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.GAIN1].Value;
+			this.gain1Form.Value = (float)((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN1].Value;
 			this.gain1Form.ValueChanged += new KnobButtonChanged(this.gain1Form_ValueChanged);
 
 			// Gain 2
@@ -90,7 +90,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			this.gain2Form.Min = 0;
 			this.gain2Form.Max = 1;
 			this.gain2Form.FineStep = 0.1f;
-			this.gain2Form.Value = (float)((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.GAIN2].Value;
+			this.gain2Form.Value = (float)((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN2].Value;
 			this.gain2Form.ValueChanged += new KnobButtonChanged(this.gain2Form_ValueChanged);
 			
 
@@ -105,14 +105,14 @@ namespace RaltaLia.CyriNia.FendeTor
 
 			 mSchemasDisplayPanel.BackColor = Color.LightGoldenrodYellow;
 
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.GAIN1].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.GAIN2].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.ADD_NOISE].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_B].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_C].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LINK_2].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LEVEL].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.CHIP_RATE].SettingChanged += new EventHandler(OnSettingChanged);
+			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN1].SettingChanged += new EventHandler(OnSettingChanged);
+			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN2].SettingChanged += new EventHandler(OnSettingChanged);
+			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].SettingChanged += new EventHandler(OnSettingChanged);
+			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_B].SettingChanged += new EventHandler(OnSettingChanged);
+			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_C].SettingChanged += new EventHandler(OnSettingChanged);
+			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LINK_2].SettingChanged += new EventHandler(OnSettingChanged);
+			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LEVEL].SettingChanged += new EventHandler(OnSettingChanged);
+			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.CHIP_RATE].SettingChanged += new EventHandler(OnSettingChanged);
 
 
 			// This first sync makes the switches and On/Off labels match the settings before the
@@ -156,7 +156,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			scattered_off = base.GetObject( "Segment_42" );
 			// A CLOSED switch shows the second segment and hides the first. OPENED does the
 			// reverse, so exactly one of the pair is visible.
-			if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_B].Value == OpenedClosedEnum.CLOSED )
+			if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_B].Value == OpenedClosedEnum.Closed )
 			{
 				scattered_on.IsVisible = false;
 				scattered_off.IsVisible = true;
@@ -170,7 +170,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			// Sca Sam Open/Close
 			scattered_on = base.GetObject( "Segment_43" );
 			scattered_off = base.GetObject( "Segment_44" );
-			if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_C].Value == OpenedClosedEnum.CLOSED )
+			if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_C].Value == OpenedClosedEnum.Closed )
 			{
 				scattered_on.IsVisible = false;
 				scattered_off.IsVisible = true;
@@ -183,7 +183,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
 			// Override noise
 			LVMultiText multiText = (LVMultiText)base.GetObject( "MultiText_63" );
-			if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.ADD_NOISE].Value == OnOffEnum.ON )
+			if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].Value == OnOffEnum.On )
 			{
 				// The text comes from the language keys, not from literals, so OnTranslate re-runs
 				// this method to refresh it.
@@ -196,7 +196,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
 			// Link 2
 			multiText = (LVMultiText)base.GetObject( "MultiText_66" );
-			if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LINK_2].Value == OnOffEnum.ON )
+			if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LINK_2].Value == OnOffEnum.On )
 			{
 				multiText.Text = LVLanguage.GetText("LKEY2_83",Assembly.GetExecutingAssembly()); //"On";
 			}
@@ -221,7 +221,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			// ignored, and CHIP_RATE is handled here only.
 			switch( ((LVSetting)sender).Id )
 			{
-				case FendeTorModule.CHIP_RATE:
+				case DsssModule.CHIP_RATE:
 					LVRectangle noiseRectangle = (LVRectangle)base.GetObject( "RECTANGLE_21" );
 					LVMultiText controlText = (LVMultiText)base.GetObject( "MultiText_63" );
 					// Only chip rate _8 leaves the noise control active. Any other rate greys out
@@ -239,33 +239,33 @@ namespace RaltaLia.CyriNia.FendeTor
 						controlText.FillColor = Color.FromArgb(75,75,75);
 						noiseRectangle.BorderColor = Color.FromArgb(75,75,75);
 						noiseRectangle.FillColor = Color.FromArgb(210,210,210);	
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.ADD_NOISE].Value = OnOffEnum.OFF;
+						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].Value = OnOffEnum.Off;
 					}
 					// The colour changes are not covered by SynchronizeDrawing, so the document is
 					// repainted here.
 					this.Refresh();
 					break;
-				case FendeTorModule.LEVEL:
+				case DsssModule.LEVEL:
 					// This copies an outside change onto the knob. The guards in the knob handlers
 					// stop a write of an equal value from bouncing back into the setting.
 					this.levelForm.Value = (int)((LVSetting)sender).Value;
 					break;
-				case FendeTorModule.GAIN1:
+				case DsssModule.GAIN1:
 					this.gain1Form.Value = (float)((LVSetting)sender).Value;
 					break;
-				case FendeTorModule.GAIN2:
+				case DsssModule.GAIN2:
 					this.gain2Form.Value = (float)((LVSetting)sender).Value;
 					break;
-				case FendeTorModule.SWITCH_B:
+				case DsssModule.SWITCH_B:
 					this.SynchronizeDrawing();
 					break;
-				case FendeTorModule.SWITCH_C:
+				case DsssModule.SWITCH_C:
 					this.SynchronizeDrawing();
 					break;
-				case FendeTorModule.ADD_NOISE:
+				case DsssModule.ADD_NOISE:
 					this.SynchronizeDrawing();
 					break;
-				case FendeTorModule.LINK_2:
+				case DsssModule.LINK_2:
 					this.SynchronizeDrawing();
 					break;
 			}
@@ -476,10 +476,10 @@ namespace RaltaLia.CyriNia.FendeTor
 					{
 						// Reading and then writing the setting toggles it. The write raises
 						// SettingChanged, and that redraws the switch through SynchronizeDrawing.
-						if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_B].Value == OpenedClosedEnum.OPENED )
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_B].Value = OpenedClosedEnum.CLOSED;
+						if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_B].Value == OpenedClosedEnum.Opened )
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_B].Value = OpenedClosedEnum.Closed;
 						else
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_B].Value = OpenedClosedEnum.OPENED;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_B].Value = OpenedClosedEnum.Opened;
 					}
 					break;
 
@@ -487,10 +487,10 @@ namespace RaltaLia.CyriNia.FendeTor
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
 						((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
-						if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_C].Value == OpenedClosedEnum.OPENED )
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_C].Value = OpenedClosedEnum.CLOSED;
+						if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_C].Value == OpenedClosedEnum.Opened )
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_C].Value = OpenedClosedEnum.Closed;
 						else
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.SWITCH_C].Value = OpenedClosedEnum.OPENED;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_C].Value = OpenedClosedEnum.Opened;
 					}
 					break;
 
@@ -499,12 +499,12 @@ namespace RaltaLia.CyriNia.FendeTor
 					// it greyed out.
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
 						((LVInteractionEventArgs)e).Event == MouseEvent.Down &&
-						(ChipRate)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.CHIP_RATE].Value == ChipRate._8)
+						(ChipRate)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.CHIP_RATE].Value == ChipRate._8)
 					{
-						if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.ADD_NOISE].Value == OnOffEnum.ON )
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.ADD_NOISE].Value = OnOffEnum.OFF;
+						if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].Value == OnOffEnum.On )
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].Value = OnOffEnum.Off;
 						else
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.ADD_NOISE].Value = OnOffEnum.ON;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].Value = OnOffEnum.On;
 					}
 					break;
 
@@ -512,10 +512,10 @@ namespace RaltaLia.CyriNia.FendeTor
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
 						((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
-						if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LINK_2].Value == OnOffEnum.ON )
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LINK_2].Value = OnOffEnum.OFF;
+						if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LINK_2].Value == OnOffEnum.On )
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LINK_2].Value = OnOffEnum.Off;
 						else
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LINK_2].Value = OnOffEnum.ON;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LINK_2].Value = OnOffEnum.On;
 					}
 					break;
 
@@ -644,9 +644,9 @@ namespace RaltaLia.CyriNia.FendeTor
 			// The setting is written only when the value differs. A setting change pushes the
 			// value back onto the knob through OnSettingChanged. If the knob raised ValueChanged
 			// again, the equal value would end the round trip here.
-			if((int)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LEVEL].Value != (int)e.Value)
+			if((int)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LEVEL].Value != (int)e.Value)
             {
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.LEVEL].Value = (int)e.Value;
+				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LEVEL].Value = (int)e.Value;
 			}
 		}
 
@@ -654,17 +654,17 @@ namespace RaltaLia.CyriNia.FendeTor
 		{
 			// Same guard as for the level. The gain comparison is an exact float equality, so 0.3
 			// written and 0.3 read back count as equal only if both hold the same float.
-			if((float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.GAIN1].Value != e.Value)
+			if((float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN1].Value != e.Value)
 			{
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.GAIN1].Value = e.Value;
+				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN1].Value = e.Value;
 			}
 		}
 
 		private void gain2Form_ValueChanged(KnobButtonEventArgs e)
 		{
-			if((float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.GAIN2].Value != e.Value)
+			if((float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN2].Value != e.Value)
 			{
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FendeTorModule.GAIN2].Value = e.Value;
+				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN2].Value = e.Value;
 			}
 		}
 		

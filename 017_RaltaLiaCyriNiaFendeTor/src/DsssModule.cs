@@ -7,6 +7,7 @@ using RaltaLia.Windows.Forms;
 using RaltaLia.Windows.GuiComponents;
 using RaltaLia.Localization;
 using RaltaLia.CyriNia;
+using RaltaLia.Acq;
 using System.Threading;
 
 namespace RaltaLia.CyriNia.FendeTor
@@ -15,7 +16,7 @@ namespace RaltaLia.CyriNia.FendeTor
 	/// LVCT DSSS module.
 	/// This module loads the DSSS Entry form.
 	/// </summary>
-	public class DsssModule : CyriNiaModule
+	public partial class DsssModule : CyriNiaModule
     {
         protected DsssModuleForm mModuleForm = null;
 
@@ -53,14 +54,14 @@ namespace RaltaLia.CyriNia.FendeTor
 
 			// For more info on set/get interface functions, please read
 			// CyriNiaModuleFrm.cs
-			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.PbPn;
+			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.NONE;
 
 			// Create forms.
 			this.mModuleForm = new DsssModuleForm();
 
 			// The rack IP address shown in the status bar is read from the application-wide
 			// settings, not from this module's settings.
-			string	connectionInfo = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.RackIpAddress].ToString();
+			string	connectionInfo = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 
 			this.mModuleForm.SetStatusBarText(this.ConnectionMode, connectionInfo);
 
@@ -78,32 +79,30 @@ namespace RaltaLia.CyriNia.FendeTor
 			// Every module instance builds its own acquisition factory with the single constructor
 			// argument 9100. The functionality object below is bound to this factory.
 			this.mAcqFactory   = new CyriNiaAcqFactory(new object[] { 9100 });
-			// Stand-alone mode selects the two-argument DsssFunctionality constructor. Any other
+			// Simulation mode selects the two-argument DsssFunctionality constructor. Any other
 			// mode uses the factory-only constructor. The mode can then be overwritten below from
 			// the state that was actually detected.
-			if (this.ConnectionMode == ModuleConnectionMode.StandAlone)
+			if (this.ConnectionMode == ModuleConnectionMode.SIMULATION)
 				this.mFunctionality = new DsssFunctionality(this.mAcqFactory,true);
 			else
 				this.mFunctionality = new DsssFunctionality(this.mAcqFactory);
 
 			//Check rack connection mode
-			if(this.mFunctionality.ConnectionState == RaltaLia.Acq.ConnectionState.RaltaLiaCrateILPIP)
+			if(((LVRtmFunctionality)this.mFunctionality).ConnectionState == RaltaLia.Acq.ConnectionState.Exit)
 				throw new RaltaLia.Acq.CloseAppRequest();
-			else if(this.mFunctionality.ConnectionState == RaltaLia.Acq.ConnectionState.RtmDirect ||
-				this.mFunctionality.ConnectionState == RaltaLia.Acq.ConnectionState.CrateIhmPIP)
+			else if(((LVRtmFunctionality)this.mFunctionality).ConnectionState == RaltaLia.Acq.ConnectionState.StandAlone)
 			{
-				// A direct RTM link or a CrateIhmPIP state forces stand-alone mode, whatever mode
-				// was requested. A None state forces stand-by mode. Any other state keeps the
-				// current mode, and RaltaLiaCrateILPIP ends the application through
-				// CloseAppRequest.
-				this.ConnectionMode = ModuleConnectionMode.StandAlone;
+				// A StandAlone state forces simulation mode, whatever mode was requested. A
+				// Connected state forces connected mode. Any other state keeps the current mode,
+				// and Exit ends the application through CloseAppRequest.
+				this.ConnectionMode = ModuleConnectionMode.SIMULATION;
 			}
-			else if(this.mFunctionality.ConnectionState == RaltaLia.Acq.ConnectionState.None)
+			else if(((LVRtmFunctionality)this.mFunctionality).ConnectionState == RaltaLia.Acq.ConnectionState.Connected)
 			{
-				this.ConnectionMode = ModuleConnectionMode.StandBy;
+				this.ConnectionMode = ModuleConnectionMode.CONNECTED;
 			}
 						
-            this.mFunctionality.ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
+            ((LVRtmFunctionality)this.mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
 			// The handler is attached before Start so that a state change raised while acquisition
 			// starts still reaches the status bar. The sampling frequency is initialised after
 			// Start and before the base acquisition setup runs.
@@ -115,27 +114,27 @@ namespace RaltaLia.CyriNia.FendeTor
 			
         /// <summary>
         /// This handler may be raised by the acquisition layer, and it touches the form's status
-        /// bar directly. It only reacts to RtmDirect and None. Every other state leaves the status
+        /// bar directly. It only reacts to StandAlone and Connected. Every other state leaves the status
         /// text as it was.
         /// </summary>
         protected void ConnectionStateChanged(object sender, EventArgs e)
         {
-            if(this.mFunctionality.ConnectionState == RaltaLia.Acq.ConnectionState.RtmDirect)
+            if(((LVRtmFunctionality)this.mFunctionality).ConnectionState == RaltaLia.Acq.ConnectionState.StandAlone)
             {
-                // A direct RTM link has no rack address to display, so the status bar shows
-                // stand-alone mode with empty connection text.
+                // Stand-alone has no RTM address to display, so the status bar shows simulation
+                // mode with empty connection text.
                 String connectionInfo = "";
 
-                this.mModuleForm.SetStatusBarText(ModuleConnectionMode.StandAlone, connectionInfo);
+                this.mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, connectionInfo);
             }
-            else if(this.mFunctionality.ConnectionState == RaltaLia.Acq.ConnectionState.None)
+            else if(((LVRtmFunctionality)this.mFunctionality).ConnectionState == RaltaLia.Acq.ConnectionState.Connected)
             {
-                String connectionInfo = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.RackIpAddress].ToString();
+                String connectionInfo = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 
-                // The status bar is written twice on purpose. The second call leaves stand-by as
-                // the mode shown, together with the rack IP address.
+                // The status bar is written twice on purpose. The second call leaves connected as
+                // the mode shown, together with the RTM address.
                 this.mModuleForm.SetStatusBarText(this.ConnectionMode, connectionInfo);
-                this.mModuleForm.SetStatusBarText(ModuleConnectionMode.StandBy, connectionInfo);
+                this.mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, connectionInfo);
             }
         }
     }
@@ -253,44 +252,44 @@ namespace RaltaLia.CyriNia.FendeTor
 		/// <summary>
 		/// Restores the module defaults after the base reset. Only entries of the current module's
 		/// settings are written, so the current module must be the DSSS module or the indices
-		/// address the wrong settings. Both the upper-case and the mixed-case entry of each paired
-		/// setting are written, so that the two stay in step.
+		/// address the wrong settings. Both entries of each pair (generator 1 and 2, channel 1 and
+		/// 2) are written, so that the two stay in step.
 		/// </summary>
 		public override void ResetSystem()
 		{
 			base.ResetSystem();
             LVCommonSettings	settings = MelvoTo.GetApp().CurrentModule.Settings;
-            settings[(int)DsssSettings.Setting.Pn_Sel].Value = BinarySequenceMode.Pseudo_Random;
-            settings[(int)DsssSettings.Setting.Pb_Sel].Value = BinarySequenceMode.Pseudo_Random;
+            settings[(int)DsssSettings.Setting.DG1DataSource].Value = BinarySequenceMode.Pseudo_Random;
+            settings[(int)DsssSettings.Setting.DG2DataSource].Value = BinarySequenceMode.Pseudo_Random;
             // The user sequence strings are set back to "01", and their size setting to 3, for
-            // both the Pn and the Pb generator.
-            settings[(int)DsssSettings.Setting.Pn_UserSequence].Value = "01";
-			settings[(int)DsssSettings.Setting.Pn_UserSequenceSize].Value = 3;
-			settings[(int)DsssSettings.Setting.Pb_UserSequence].Value = "01";
-			settings[(int)DsssSettings.Setting.Pb_UserSequenceSize].Value = 3;
-			settings[(int)DsssSettings.Setting.SNR].Value = 0.0f;
-			settings[(int)DsssSettings.Setting.Snr].Value = 0.0f;
-			settings[(int)DsssSettings.Setting.RakeTap].Value = "0001";
-			settings[(int)DsssSettings.Setting.CodeSCrambling].Value = "FFFF";
-			settings[(int)DsssSettings.Setting.RakeDemodTap].Value = "0FF0";
-			settings[(int)DsssSettings.Setting.CodeScrambling].Value = "FFFF";
-			settings[(int)DsssSettings.Setting.BW].Value = 1.0f;
-			settings[(int)DsssSettings.Setting.BW1].Value = 1.0f;
-			settings[(int)DsssSettings.Setting.BW_ON_OFF].Value = OpenedClosedEnum.Opened;
-			settings[(int)DsssSettings.Setting.BW1_ON_OFF].Value = OpenedClosedEnum.Opened;
-			settings[(int)DsssSettings.Setting.CHIP_RATE].Value = ChipRate._8;
-			settings[(int)DsssSettings.Setting.ChipRate].Value = ChipRate._8;
-			settings[(int)DsssSettings.Setting.SPREADING_FACTOR].Value = SpreadingFactor._32;
-			settings[(int)DsssSettings.Setting.SpreadingFactor].Value = SpreadingFactor._32;
-			settings[(int)DsssSettings.Setting.Ch_Select].Value = ChannelSelect._1;
-			settings[(int)DsssSettings.Setting.NOISE_ON_OFF].Value = OnOffEnum.On;
-			settings[(int)DsssSettings.Setting.Rake_Type].Value = OnOffEnum.On;
-			settings[(int)DsssSettings.Setting.Chip_Delay].Value = ChipDelay.ZeroChip;
-			settings[(int)DsssSettings.Setting.EbNo].Value = 2;
-			settings[(int)DsssSettings.Setting.EbNo1].Value = 3;
-			settings[(int)DsssSettings.Setting.RRC].Value = 375;
-			settings[(int)DsssSettings.Setting.ConnectionShow].Value = ShownConnections.Hide;
-			settings[(int)DsssSettings.Setting.Debug].Value = 0;
+            // both data generators.
+            settings[(int)DsssSettings.Setting.DG1UserData].Value = "01";
+			settings[(int)DsssSettings.Setting.DG1UserDataLenght].Value = 3;
+			settings[(int)DsssSettings.Setting.DG2UserData].Value = "01";
+			settings[(int)DsssSettings.Setting.DG2UserDataLenght].Value = 3;
+			settings[(int)DsssSettings.Setting.DGDelay1].Value = 0.0f;
+			settings[(int)DsssSettings.Setting.DGDelay2].Value = 0.0f;
+			settings[(int)DsssSettings.Setting.RegisterUp1].Value = "0001";
+			settings[(int)DsssSettings.Setting.RegisterDown1].Value = "FFFF";
+			settings[(int)DsssSettings.Setting.RegisterUp2].Value = "0FF0";
+			settings[(int)DsssSettings.Setting.RegisterDown2].Value = "FFFF";
+			settings[(int)DsssSettings.Setting.TxGain1].Value = 1.0f;
+			settings[(int)DsssSettings.Setting.TxGain2].Value = 1.0f;
+			settings[(int)DsssSettings.Setting.Switch1].Value = OpenedClosedEnum.Opened;
+			settings[(int)DsssSettings.Setting.Switch2].Value = OpenedClosedEnum.Opened;
+			settings[(int)DsssSettings.Setting.TxChipPeriod].Value = ChipRate._8;
+			settings[(int)DsssSettings.Setting.PrimaryClockFreq].Value = ChipRate._8;
+			settings[(int)DsssSettings.Setting.SpreadingFactor1].Value = SpreadingFactor._32;
+			settings[(int)DsssSettings.Setting.SpreadingFactor2].Value = SpreadingFactor._32;
+			settings[(int)DsssSettings.Setting.ChannelSelect].Value = ChannelSelect._1;
+			settings[(int)DsssSettings.Setting.RrcEnabled].Value = OnOffEnum.On;
+			settings[(int)DsssSettings.Setting.GoldCodeGenerator1].Value = OnOffEnum.On;
+			settings[(int)DsssSettings.Setting.CodeDelay].Value = ChipDelay.ZeroChip;
+			settings[(int)DsssSettings.Setting.DGn1].Value = 2;
+			settings[(int)DsssSettings.Setting.DGn2].Value = 3;
+			settings[(int)DsssSettings.Setting.SyncLevel].Value = 375;
+			settings[(int)DsssSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
+			settings[(int)DsssSettings.Setting.BerReset].Value = 0;
 			// The settings grid does not refresh itself when these values change, so it is
 			// refreshed once after all writes.
 			this.settingsPanel.RefreshGrid();

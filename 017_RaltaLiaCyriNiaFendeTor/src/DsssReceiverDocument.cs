@@ -415,7 +415,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			IIo tpOut = (IIo)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
 			if (tpOut != null)
 			{
-				if ((uint)tpOut.Read(DsssParameter.PakGot) == 0)
+				if ((uint)tpOut.Read(DsssParameter.Led_Sync) == 0)
 					pakGot = false;
 				else
 					pakGot = true;
@@ -423,7 +423,7 @@ namespace RaltaLia.CyriNia.FendeTor
                 // The register holds the raw IEEE 754 bit pattern of a float, so the bits are
                 // reinterpreted rather than converted; a plain cast would turn a pattern like
                 // 0x3F800000 into 1065353216 instead of 1.0.
-                uint bits = (uint)tpOut.Read(DsssParameter.PpmOffset);
+                uint bits = (uint)tpOut.Read(DsssParameter.Ber);
                 ppmOffset = BitConverter.ToSingle(BitConverter.GetBytes(bits), 0);
 			}
 			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[29].Value = pakGot;

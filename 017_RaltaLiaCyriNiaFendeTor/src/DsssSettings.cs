@@ -133,7 +133,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
         /// <summary>
         /// Pushes all hardware-backed settings in one pass. Faults go first. Switch1 and Switch2
-        /// both produce the same combined INTERRUPTEUR word.
+        /// both produce the same combined SwitchesStatus word.
         /// </summary>
         public override void Write()
         {
@@ -223,7 +223,7 @@ namespace RaltaLia.CyriNia.FendeTor
                             else
                             {
                                 int parameterValue = Convert.ToInt32(text, 16);
-                                mRtmIo.Write(DsssParameter.REGISTRE_BAS_1, (uint)parameterValue);
+                                mRtmIo.Write(DsssParameter.RegisterDown1, (uint)parameterValue);
                             }
                             break;
                         }
@@ -267,7 +267,7 @@ namespace RaltaLia.CyriNia.FendeTor
                             else
                             {
                                 int parameterValue2 = Convert.ToInt32(text, 16);
-                                mRtmIo.Write(DsssParameter.REGISTRE_BAS_2, (uint)parameterValue2);
+                                mRtmIo.Write(DsssParameter.RegisterDown2, (uint)parameterValue2);
                             }
                             break;
                         }
@@ -311,7 +311,7 @@ namespace RaltaLia.CyriNia.FendeTor
                             else
                             {
                                 int parameterValue3 = Convert.ToInt32(text, 16);
-                                mRtmIo.Write(DsssParameter.REGISTRE_HAUT_1, (uint)parameterValue3);
+                                mRtmIo.Write(DsssParameter.RegisterUp1, (uint)parameterValue3);
                             }
                             break;
                         }
@@ -355,7 +355,7 @@ namespace RaltaLia.CyriNia.FendeTor
                             else
                             {
                                 int parameterValue4 = Convert.ToInt32(text, 16);
-                                mRtmIo.Write(DsssParameter.REGISTRE_HAUT_2, (uint)parameterValue4);
+                                mRtmIo.Write(DsssParameter.RegisterUp2, (uint)parameterValue4);
                             }
                             break;
                         }
@@ -371,7 +371,7 @@ namespace RaltaLia.CyriNia.FendeTor
                             num11 = ((num11 == 0) ? 1 : 0);
                             // Bit 1 comes from mSettings[3] and bit 0 from mSettings[8]. For
                             // example, readings of 0 and 1 give 2.
-                            mRtmIo.Write(DsssParameter.INTERRUPTEUR, (uint)((num11 << 1 & 2) + (num10 & 1)));
+                            mRtmIo.Write(DsssParameter.SwitchesStatus, (uint)((num11 << 1 & 2) + (num10 & 1)));
                             break;
                         }
                     default:
@@ -402,8 +402,8 @@ namespace RaltaLia.CyriNia.FendeTor
                                         // integer. In the example above, 440 is sent as 0.44f.
                                         float value3 = num14 / 1000f;
                                         uint parameterValue5 = BitConverter.ToUInt32(BitConverter.GetBytes(value3), 0);
-                                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.DG1_DELAY_RATIONNEL, parameterValue5);
-                                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.DG1_DELAY_ENTIER, (uint)num13);
+                                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_Variable_Delay, parameterValue5);
+                                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_Fixed_Delay, (uint)num13);
                                     }
                                     break;
                                 }
@@ -421,8 +421,8 @@ namespace RaltaLia.CyriNia.FendeTor
                                     {
                                         float value4 = num17 / 1000f;
                                         uint parameterValue6 = BitConverter.ToUInt32(BitConverter.GetBytes(value4), 0);
-                                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.DG2_DELAY_RATIONNEL, parameterValue6);
-                                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.DG2_DELAY_ENTIER, (uint)num16);
+                                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_Variable_Delay, parameterValue6);
+                                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_Fixed_Delay, (uint)num16);
                                     }
                                     break;
                                 }
@@ -432,27 +432,27 @@ namespace RaltaLia.CyriNia.FendeTor
                                     // The gain is sent as the bit pattern of the float, so 1.0f
                                     // goes out as its IEEE-754 encoding rather than the integer 1.
                                     uint parameterValue7 = BitConverter.ToUInt32(BitConverter.GetBytes(value5), 0);
-                                    mRtmIo.Write(DsssParameter.GAIN_1, parameterValue7);
+                                    mRtmIo.Write(DsssParameter.TxGain1, parameterValue7);
                                     break;
                                 }
                             case Setting.TxGain2:
                                 {
                                     float value6 = (float)setting.Value;
                                     uint parameterValue8 = BitConverter.ToUInt32(BitConverter.GetBytes(value6), 0);
-                                    mRtmIo.Write(DsssParameter.GAIN_2, parameterValue8);
+                                    mRtmIo.Write(DsssParameter.TxGain2, parameterValue8);
                                     break;
                                 }
                             case Setting.ChannelSelect:
-                                mRtmIo.Write(DsssParameter.SELECT_PORTEUSE, (uint)(int)setting.Value);
+                                mRtmIo.Write(DsssParameter.ChannelSelect, (uint)(int)setting.Value);
                                 break;
                             case Setting.RrcEnabled:
                                 if ((OnOffEnum)setting.Value == OnOffEnum.On)
                                 {
-                                    mRtmIo.Write(DsssParameter.MET_DATA_EN_FILTRE, 1u);
+                                    mRtmIo.Write(DsssParameter.RrcDisabled, 1u);
                                 }
                                 else
                                 {
-                                    mRtmIo.Write(DsssParameter.MET_DATA_EN_FILTRE, 0u);
+                                    mRtmIo.Write(DsssParameter.RrcDisabled, 0u);
                                 }
                                 break;
                             case Setting.SpreadingFactor1:
@@ -462,7 +462,7 @@ namespace RaltaLia.CyriNia.FendeTor
                                 {
                                     this[Setting.SpreadingFactor2].Value = (SpreadingFactor)setting.Value;
                                 }
-                                mRtmIo.Write(DsssParameter.FACTEUR_ETALEMENT_1, (uint)(int)setting.Value);
+                                mRtmIo.Write(DsssParameter.SpreadingFactor1, (uint)(int)setting.Value);
                                 // The delay step depends on the spreading factor, so the delay is
                                 // recomputed and resent after every factor change.
                                 Write(this[Setting.DGDelay1]);
@@ -476,20 +476,20 @@ namespace RaltaLia.CyriNia.FendeTor
                                     this[Setting.SpreadingFactor2].Value = (SpreadingFactor)this[Setting.SpreadingFactor1].Value;
                                     break;
                                 }
-                                mRtmIo.Write(DsssParameter.FACTEUR_ETALEMENT_2, (uint)(int)setting.Value);
+                                mRtmIo.Write(DsssParameter.SpreadingFactor2, (uint)(int)setting.Value);
                                 Write(this[Setting.DGDelay2]);
                                 break;
                             case Setting.CodeDelay:
-                                mRtmIo.Write(DsssParameter.DELAI_CODE, (uint)(int)setting.Value);
+                                mRtmIo.Write(DsssParameter.ChipDelay, (uint)(int)setting.Value);
                                 break;
                             case Setting.GoldCodeGenerator1:
-                                mRtmIo.Write(DsssParameter.MET_CODE_GEN_OR, (uint)(int)setting.Value);
+                                mRtmIo.Write(DsssParameter.CodeGen, (uint)(int)setting.Value);
                                 break;
                             case Setting.TxChipPeriod:
                                 // PrimaryClockFreq follows the transmit chip period and feeds the
                                 // delay step, so both delays are rewritten afterwards.
                                 this[Setting.PrimaryClockFreq].Value = (ChipRate)setting.Value;
-                                mRtmIo.Write(DsssParameter.TX_PERIODE_CHIP, (uint)(int)setting.Value);
+                                mRtmIo.Write(DsssParameter.TxChipPeriod, (uint)(int)setting.Value);
                                 Write(this[Setting.DGDelay1]);
                                 Write(this[Setting.DGDelay2]);
                                 break;
@@ -501,10 +501,10 @@ namespace RaltaLia.CyriNia.FendeTor
                         }
                         break;
                     case Setting.DGn1:
-                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.DG1_BITRATEGEN, (uint)(int)setting.Value);
+                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_n, (uint)(int)setting.Value);
                         break;
                     case Setting.DGn2:
-                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.DG2_BITRATEGEN, (uint)(int)setting.Value);
+                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_n, (uint)(int)setting.Value);
                         break;
                     case Setting.DG1DataSource:
                         {
@@ -552,7 +552,7 @@ namespace RaltaLia.CyriNia.FendeTor
                                 // negative int, and the cast to uint keeps the same bits.
                                 int parameterValue11 = Convert.ToInt32(text, 2);
                                 this[Setting.DG1UserDataLenght].Value = num21;
-                                ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.DG1_USERDATA, (uint)parameterValue11);
+                                ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_Sequence, (uint)parameterValue11);
                             }
                             break;
                         }
@@ -576,7 +576,7 @@ namespace RaltaLia.CyriNia.FendeTor
                                 int num23 = (((BinarySequenceMode)this[Setting.DG2DataSource].Value == BinarySequenceMode.User_Data) ? (num22 - 1 << 1) : ((num22 - 1 << 1) + 1));
                                 int parameterValue12 = Convert.ToInt32(text, 2);
                                 this[Setting.DG2UserDataLenght].Value = num23;
-                                ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.DG2_USERDATA, (uint)parameterValue12);
+                                ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_Sequence, (uint)parameterValue12);
                             }
                             break;
                         }
@@ -585,34 +585,34 @@ namespace RaltaLia.CyriNia.FendeTor
                         // length is sent only for the other modes.
                         if ((BinarySequenceMode)this[Setting.DG1DataSource].Value == BinarySequenceMode.User_Data)
                         {
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.DG1_TAILLE_USERDATA, 0u);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_SequenceLength, 0u);
                         }
                         else
                         {
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.DG1_TAILLE_USERDATA, (uint)(int)this[Setting.DG1UserDataLenght].Value);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_SequenceLength, (uint)(int)this[Setting.DG1UserDataLenght].Value);
                         }
                         break;
                     case Setting.DG2UserDataLenght:
                         // Same rule as DG1UserDataLenght, for generator 2.
                         if ((BinarySequenceMode)this[Setting.DG2DataSource].Value == BinarySequenceMode.User_Data)
                         {
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.DG2_TAILLE_USERDATA, 0u);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_SequenceLength, 0u);
                         }
                         else
                         {
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.DG2_TAILLE_USERDATA, (uint)(int)this[Setting.DG2UserDataLenght].Value);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_SequenceLength, (uint)(int)this[Setting.DG2UserDataLenght].Value);
                         }
                         break;
                     case Setting.SyncLevel:
-                        mRtmIo.Write(DsssParameter.SYNC_ALARM, (uint)(int)setting.Value);
+                        mRtmIo.Write(DsssParameter.SyncLevel, (uint)(int)setting.Value);
                         break;
                     case Setting.BerReset:
-                        mRtmIo.Write(DsssParameter.BER_RESET, (uint)(int)setting.Value);
+                        mRtmIo.Write(DsssParameter.BerReset, (uint)(int)setting.Value);
                         break;
                     case Setting.Faults:
                         // The whole fault set goes to the hardware as one integer taken from
                         // CyriNiaFaults.Faults.
-                        mRtmIo.Write(DsssParameter.FAULTS, (uint)((CyriNiaFaults)setting.Value).Faults);
+                        mRtmIo.Write(DsssParameter.Faults, (uint)((CyriNiaFaults)setting.Value).Faults);
                         break;
                 }
             }
@@ -635,7 +635,7 @@ namespace RaltaLia.CyriNia.FendeTor
             {
                 // The rate is read as an unsigned integer, so any fractional part of the frequency
                 // is not kept.
-                currentSamplingFreq = (uint)mRtmIo.Read(DsssParameter.SAMPLING_FREQ);
+                currentSamplingFreq = (uint)mRtmIo.Read(DsssParameter.SamplingFreq);
             }
         }
     }

@@ -137,7 +137,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[27];
             // Default bit-rate mode: setting 24 is editable and 26 is locked; any other mode
             // reverses this.
-            if ((BinarySequenceMode)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[27].Value == BinarySequenceMode.Default)
+            if ((BinarySequenceMode)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[27].Value == BinarySequenceMode.Pseudo_Random)
 			{
 				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[26];
 				this.SetReadOnly(bag, s, ReadOnlyAttribute.Yes);
@@ -156,7 +156,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[21];
 			// Default DSSS-rate mode: setting 18 is editable and 20 is locked; any other mode
 			// reverses this.
-			if((BinarySequenceMode)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[21].Value == BinarySequenceMode.Default)
+			if((BinarySequenceMode)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[21].Value == BinarySequenceMode.Pseudo_Random)
 			{
 				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[20];
 				this.SetReadOnly(bag, s, ReadOnlyAttribute.Yes);
@@ -198,7 +198,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			switch(((LVSetting)sender).Id)
 			{
 				case 27: // BIT_RATE_MODE
-					if((BinarySequenceMode)((LVSetting)sender).Value == BinarySequenceMode.Default)
+					if((BinarySequenceMode)((LVSetting)sender).Value == BinarySequenceMode.Pseudo_Random)
 					{
 						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[26];
 						base.SetSettingReadOnly(true, s.Name, s.Category);
@@ -217,7 +217,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
 
 				case 21: // DSSS_RATE_MODE
-					if((BinarySequenceMode)((LVSetting)sender).Value == BinarySequenceMode.Default)
+					if((BinarySequenceMode)((LVSetting)sender).Value == BinarySequenceMode.Pseudo_Random)
 					{
 						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[20];
 						base.SetSettingReadOnly(true, s.Name, s.Category);

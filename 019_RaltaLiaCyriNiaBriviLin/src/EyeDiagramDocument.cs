@@ -26,7 +26,7 @@ namespace RaltaLia.CyriNia.BriviLin
 		/// Both the acquisition factory and the settings come from the application's current
 		/// module, so this document must only be created while a CyriNiaModule is current.
 		/// </summary>
-		public EyeDiagramDocument() : base(((CyriNiaModule)((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule).AcqFactory)
+		public EyeDiagramDocument() : base(((CyriNiaModule)((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule).AcqFactory)
 		{
 
 			InitializeComponent ();
@@ -51,14 +51,14 @@ namespace RaltaLia.CyriNia.BriviLin
 			this.frequencyForm.FineStep = 1000F;
 			// The dialog starts from the stored cutoff setting, so a dialog reopened later shows
 			// the current value rather than a default.
-			this.frequencyForm.Value = (int)((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[3].Value;
+			this.frequencyForm.Value = (int)((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[3].Value;
 			this.frequencyForm.ValueChanged += new KnobButtonChanged(frequencyForm_ValueChanged);
 
 			// Zoom is kept between 0.1 and 5 times the drawing's scale.
 			this.mSchemasDisplayPanel.SetZoomBounds(0.1F, 5F);
 
-			((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].SettingChanged += new EventHandler(OnSettingChanged);
-			((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[3].SettingChanged += new EventHandler(OnSettingChanged);
+			((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].SettingChanged += new EventHandler(OnSettingChanged);
+			((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[3].SettingChanged += new EventHandler(OnSettingChanged);
 
 			this.Controls.Add(this.mSchemasDisplayPanel);
 
@@ -89,7 +89,7 @@ namespace RaltaLia.CyriNia.BriviLin
 		public void SynchronizeDrawing()
 		{
 			LVMultiText mt = (LVMultiText)this.GetObject("MultiText_35");
-			if((OnOffEnum)((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].Value == OnOffEnum.On)
+			if((OnOffEnum)((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].Value == OnOffEnum.On)
 			{
 				mt.Text = LVLanguage.GetText("LKEY2_83", System.Reflection.Assembly.GetExecutingAssembly());
 			}
@@ -267,13 +267,13 @@ namespace RaltaLia.CyriNia.BriviLin
 					// OnSettingChanged, not directly.
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((OnOffEnum)((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].Value == OnOffEnum.On)
+						if((OnOffEnum)((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].Value == OnOffEnum.On)
 						{
-							((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].Value = OnOffEnum.Off;
+							((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].Value = OnOffEnum.Off;
 						}
 						else
 						{
-							((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].Value = OnOffEnum.On;
+							((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].Value = OnOffEnum.On;
 						}
 					}
 					break;
@@ -292,16 +292,16 @@ namespace RaltaLia.CyriNia.BriviLin
 		/// </summary>
 		private void OnLoad(Object sender, System.EventArgs e)
 		{
-			((EyeModuleForm)((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).ModuleForm).AddOwnedForm(frequencyForm);
+			((EyeModuleForm)((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).ModuleForm).AddOwnedForm(frequencyForm);
 		}
 	
 		private void frequencyForm_ValueChanged(KnobButtonEventArgs e)
 		{
 			// Writes only on a real change, so the setting change event does not fire again with
 			// the same value.
-			if((int)((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[3].Value != (int)e.Value)
+			if((int)((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[3].Value != (int)e.Value)
 			{
-				((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[3].Value = (int)e.Value;
+				((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[3].Value = (int)e.Value;
 			}
 		}
 

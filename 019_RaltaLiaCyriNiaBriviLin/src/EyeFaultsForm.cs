@@ -169,9 +169,9 @@ namespace RaltaLia.CyriNia.BriviLin
 		/// </summary>
 		private void OnOk(Object sender, System.EventArgs e)
 		{
-			CyriNiaFaults briviLinFaults = (CyriNiaFaults)((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
+			CyriNiaFaults briviLinFaults = (CyriNiaFaults)((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
 			briviLinFaults.Fault1 = this.flt1CheckBox.Checked;
-			((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value = briviLinFaults;
+			((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value = briviLinFaults;
 			this.Hide();
 		}
 
@@ -180,7 +180,7 @@ namespace RaltaLia.CyriNia.BriviLin
 		/// </summary>
 		private void OnCancel(Object sender, System.EventArgs e)
 		{
-			CyriNiaFaults briviLinFaults = (CyriNiaFaults)((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
+			CyriNiaFaults briviLinFaults = (CyriNiaFaults)((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
 			this.flt1CheckBox.Checked = briviLinFaults.Fault1;
 			this.Hide();
 		}
@@ -190,14 +190,14 @@ namespace RaltaLia.CyriNia.BriviLin
 		/// </summary>
 		private void OnApply(Object sender, System.EventArgs e)
 		{
-			CyriNiaFaults briviLinFaults = (CyriNiaFaults)((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
+			CyriNiaFaults briviLinFaults = (CyriNiaFaults)((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
 			briviLinFaults.Fault1 = this.flt1CheckBox.Checked;
-			((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value = briviLinFaults;
+			((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value = briviLinFaults;
 		}
 
 		private void OnLoad(Object sender, System.EventArgs e)
 		{
-			CyriNiaFaults briviLinFaults = (CyriNiaFaults)((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
+			CyriNiaFaults briviLinFaults = (CyriNiaFaults)((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
 			this.flt1CheckBox.Checked = briviLinFaults.Fault1;
 		}
 
@@ -207,7 +207,7 @@ namespace RaltaLia.CyriNia.BriviLin
 		/// </summary>
 		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			CyriNiaFaults briviLinFaults = (CyriNiaFaults)((CyriNiaModule)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
+			CyriNiaFaults briviLinFaults = (CyriNiaFaults)((CyriNiaModule)(((MelvoTo)CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
 			this.flt1CheckBox.Checked = briviLinFaults.Fault1;
 			e.Cancel = true;
 			Hide();

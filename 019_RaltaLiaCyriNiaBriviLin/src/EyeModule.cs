@@ -40,11 +40,11 @@ namespace RaltaLia.CyriNia.BriviLin
 		public override int Initialize()
 		{	
 			this.InitializeAcq();
-			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.Pam;
+			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.PRBS;
 			mModuleForm = new EyeModuleForm();
 
 			String sInfo;
-			sInfo = ((CyriNiaSettings)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).Settings))[CyriNiaSettings.Setting.serialNumber].ToString();
+			sInfo = ((CyriNiaSettings)(((MelvoTo)CyriNia.MelvoTo.GetApp()).Settings))[CyriNiaSettings.Setting.RtmIp].ToString();
 			this.mModuleForm.SetStatusBarText(ConnectionMode, sInfo);
 			mControls.Add(this.mModuleForm);
 
@@ -57,7 +57,7 @@ namespace RaltaLia.CyriNia.BriviLin
 			// reports afterwards then decides the final mode.
 			this.mAcqFactory = new CyriNiaAcqFactory(new object[1]{9100});
 			
-			if(this.ConnectionMode == ModuleConnectionMode.Offline)
+			if(this.ConnectionMode == ModuleConnectionMode.SIMULATION)
 			{
 				this.mFunctionality = new EyeFunctionality(this.mAcqFactory, true);
 			}
@@ -68,21 +68,21 @@ namespace RaltaLia.CyriNia.BriviLin
 			
 			// With no connection at all, the module asks the application to close instead of going
 			// on.
-			if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.Disconnected)
+			if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.Exit)
 			{		
 				throw new CloseAppRequest();	
 			}
 			else
-				if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.IDCExtended || ((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.IDCVirtual)
+				if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.StandAlone)
 				{
-					// Extended and virtual connection states both act as offline; a physical state
-					// acts as passive. Any other state leaves the mode unchanged.
-					this.ConnectionMode = ModuleConnectionMode.Offline;
+					// The stand-alone state acts as simulation; a connected state acts as connected.
+					// Any other state leaves the mode unchanged.
+					this.ConnectionMode = ModuleConnectionMode.SIMULATION;
 				}
 				else
-					if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.IDCPhysical)
+					if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.Connected)
 					{
-						this.ConnectionMode = ModuleConnectionMode.Passive;
+						this.ConnectionMode = ModuleConnectionMode.CONNECTED;
 					}
 
 			((EyeFunctionality)this.mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
@@ -98,17 +98,17 @@ namespace RaltaLia.CyriNia.BriviLin
 		/// </summary>
 		protected void ConnectionStateChanged(Object sender, EventArgs e)
 		{
-			if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.IDCExtended)
+			if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
-				mModuleForm.SetStatusBarText(ModuleConnectionMode.Offline, "");
+				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
 			} 
 			else
-				if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.IDCPhysical)
+				if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.Connected)
 				{
 					String sInfo;
-					sInfo = ((CyriNiaSettings)(((CyriNiaApp)CyriNia.MelvoTo.GetApp()).Settings))[CyriNiaSettings.Setting.serialNumber].ToString();
+					sInfo = ((CyriNiaSettings)(((MelvoTo)CyriNia.MelvoTo.GetApp()).Settings))[CyriNiaSettings.Setting.RtmIp].ToString();
 					this.mModuleForm.SetStatusBarText(ConnectionMode, sInfo);
-					this.mModuleForm.SetStatusBarText(ModuleConnectionMode.Passive, sInfo);
+					this.mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, sInfo);
 				}
 		}
 

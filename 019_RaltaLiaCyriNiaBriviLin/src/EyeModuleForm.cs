@@ -125,7 +125,7 @@ namespace RaltaLia.CyriNia.BriviLin
 			/* EYE */
 			set[(int)EyeSettings.Setting.BsgJitterAmp].Value = 0f;
 			set[(int)EyeSettings.Setting.FilterFreq].Value = 10000;
-			set[(int)EyeSettings.Setting.FilterEnabled].Value = OnOffEnum.ON;
+			set[(int)EyeSettings.Setting.FilterEnabled].Value = OnOffEnum.On;
 
 			set[(int)EyeSettings.Setting.NoiseFc].Value = 10000;
 			set[(int)EyeSettings.Setting.NoiseGain].Value = 3;

@@ -55,7 +55,7 @@ namespace RaltaLia.CyriNia.BriviLin
 					new LVDomainValidater(500, 50000) }
 				, "RaltaLia.IncIntTypeConverter, RaltaLia"));
 
-			mSettings.Add(new LVComboBoxSetting(OnOffEnum.ON, (int)Setting.FilterEnabled
+			mSettings.Add(new LVComboBoxSetting(OnOffEnum.On, (int)Setting.FilterEnabled
 				, "LKEY2_67", "LKEY2_64", "LKEY2_68"
 				, typeof(RaltaLia.OnOffEnum)
 				, new LVSettingCategory[] { new LVSettingCategory("EYE") }
@@ -105,10 +105,11 @@ namespace RaltaLia.CyriNia.BriviLin
 
 		/// <summary>
 		/// Writes all hardware-backed values. FilterEnabled is covered through FilterFreq, which
-		/// reads both; ShownConnections and Faults are GUI-only.
+		/// reads both; ShownConnections is GUI-only.
 		/// </summary>
 		public override void Write()
 		{	
+			Write(this[Setting.Faults]);
 			Write(this[Setting.BsgJitterAmp]);
 			Write(this[Setting.FilterFreq]);
 			Write(this[Setting.NoiseFc]);
@@ -128,7 +129,7 @@ namespace RaltaLia.CyriNia.BriviLin
 				case Setting.FilterEnabled:
 					// Both filter settings write the same register: -1.0 when the filter is off,
 					// otherwise the frequency as a float.
-					if(((OnOffEnum)this[Setting.FilterEnabled].Value) == OnOffEnum.OFF)
+					if(((OnOffEnum)this[Setting.FilterEnabled].Value) == OnOffEnum.Off)
 					{
 						float _f = -1.0f;
 						// The float's IEEE-754 bit pattern is sent as a uint, not a converted
@@ -161,9 +162,13 @@ namespace RaltaLia.CyriNia.BriviLin
 				{
 					float _f = ((float)this[Setting.BsgJitterAmp].Value);
 					uint param_reg = *(uint*)&_f;
-					((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.BsgJitterAmpReg, param_reg);
+					((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.BSG_Jitter_Ampl, param_reg);
 					break;
 				}
+
+				case Setting.Faults:
+					mRtmIo.Write(EyeParameter.Faults, (uint)((CyriNiaFaults)setting.Value).Faults);
+					break;
 
 				default:
 					System.Diagnostics.Trace.WriteLine("Paramètre ne s'écrivant pas sur le Rtm.");

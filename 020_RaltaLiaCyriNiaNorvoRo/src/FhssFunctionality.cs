@@ -34,14 +34,14 @@ namespace RaltaLia.CyriNia.NorvoRo
 		protected override void AssignFilesPath(ControllerType ct)
 		{	
 			// Any other controller type leaves the file paths unchanged.
-			if(ControllerType.OMAP355 == ct)
+			if(ControllerType.LV9431_10 == ct)
 			{
 				msBitPath = @"..\9431-10 Files\CyriNiaCdma.bit";
 				msOutPath = @"..\9431-10 Files\CyriNiaFhss.out";
 				msDllPath = @"..\9431-10 Files\CyriNiaCdma.dll";
 				msFirmwarePath = @"..\9431-10 Files\firmware9431.cce";
 			}
-			else if(ControllerType.AM3359 == ct)
+			else if(ControllerType.LV9431_20 == ct)
 			{
 				msBitPath = @"..\9431-20 Files\rtm_8085_cdma.bit";
 				msOutPath = @"..\9431-20 Files\FHSS.out";
@@ -68,9 +68,9 @@ namespace RaltaLia.CyriNia.NorvoRo
 				readMem = Controller.ReadMemory(TaldaLor.mStartAddress, 8);
 			else
 				readMem = new uint[8];
-			// Only OMAP355 uses the original layout; every other controller type gets the _20
+			// Only LV9431_10 uses the original layout; every other controller type gets the _20
 			// layout.
-			if (Controller.GetControllerType() == ControllerType.OMAP355)
+			if (Controller.GetControllerType() == ControllerType.LV9431_10)
 				mGeneratorInfoProvider = new TaldaLor(ToPipWords(readMem));
 			else
 				mGeneratorInfoProvider = new TaldaLor_20(ToPipWords(readMem));
@@ -82,19 +82,19 @@ namespace RaltaLia.CyriNia.NorvoRo
 		protected override void CheckPreconditions()
 		{
 			ArrayList checkPrecondition = new ArrayList();
-			if((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameter.AM_State) != StateOff)
+			if((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameter.Detect_9466) != StateOff)
 				checkPrecondition.Add(AmOffMessageId);
 
-			if((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameter.FM_State) != StateOff)
+			if((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameter.Detect_9467) != StateOff)
 				checkPrecondition.Add(FmOffMessageId);
 
-			if((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameterCell.PDM_Status) != StateOff)
+			if((uint)((IGeneratorController)Controller).ReadGenerator(GeneralParameterCell.Detect_9468) != StateOff)
 				checkPrecondition.Add(PmOffMessageId);
 
 			// Every check runs before throwing, so the exception lists each modulation still on,
 			// not just the first one found.
 			if (checkPrecondition.Count > 0)
-				throw new LVRtmFunctionalityException(LVRtmFunctionalityException.Error.MultiplePreconditionFail, checkPrecondition.ToArray(typeof(int)) as int[]);
+				throw new LVRtmFunctionalityException(LVRtmFunctionalityException.Error.MissingMandatoryCards, checkPrecondition.ToArray(typeof(int)) as int[]);
 		}
 
 		protected override void InitializePIP()
@@ -104,7 +104,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				readMem = Controller.ReadMemory(NorvoRoPIP.mStartAddress, 8);
 			else
 				readMem = new uint[8];
-			if (Controller.GetControllerType() == ControllerType.OMAP355)
+			if (Controller.GetControllerType() == ControllerType.LV9431_10)
 				mInfoProvider = new NorvoRoPIP(ToPipWords(readMem));
 			else
 				mInfoProvider = new NorvoRoPIP_20(ToPipWords(readMem));

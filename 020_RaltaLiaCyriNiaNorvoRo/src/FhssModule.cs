@@ -34,11 +34,11 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// depends on the connection mode it decides.
 			InitializeAcq();
 
-			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.Power_Analysis_1;
+			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.NONE;
 			mModuleForm = new FhssModuleForm();
 
 			// Update the communication status
-            String leftText = MelvoTo.GetApp().Settings[CyriNiaSettings.Setting.SerialNumber].ToString();
+            String leftText = MelvoTo.GetApp().Settings[CyriNiaSettings.Setting.RtmIp].ToString();
 			mModuleForm.SetStatusBarText(ConnectionMode, leftText);
 
 			// Add the form to the Controls collection so it can be disposed at the right time
@@ -54,23 +54,22 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// The factory receives a single argument, the number 9100.
 			mAcqFactory = new CyriNiaAcqFactory(new Object[]{9100});
 
-			if (ConnectionMode == ModuleConnectionMode.LocalCommunication)
+			if (ConnectionMode == ModuleConnectionMode.SIMULATION)
 				mFunctionality = new FhssFunctionality(mAcqFactory, true);
 			else
 				mFunctionality = new FhssFunctionality(mAcqFactory);
 
-			// A board already in the Running state ends the application instead of starting a
-			// second session on it.
-			if (mFunctionality.ConnectionState == ConnectionState.Running)
+			// An Exit state ends the application; a StandAlone state falls back to simulation.
+			if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Exit)
 				throw new CloseAppRequest();
-			else if (mFunctionality.ConnectionState == ConnectionState.Connected || mFunctionality.ConnectionState == ConnectionState.ReadyToStart)
-				ConnectionMode = ModuleConnectionMode.LocalCommunication;
-			else if (mFunctionality.ConnectionState == ConnectionState.NotConnected)
-				ConnectionMode = ModuleConnectionMode.SimulationMode;
+			else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
+				ConnectionMode = ModuleConnectionMode.SIMULATION;
+			else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected)
+				ConnectionMode = ModuleConnectionMode.CONNECTED;
 			
 			// The handler is attached before Start so that state changes raised while starting
 			// still update the status bar.
-			mFunctionality.ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
+			((LVRtmFunctionality)mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
 			mFunctionality.Start();
 			
 			// The base call comes last, after the functionality exists and the connection mode is
@@ -80,17 +79,17 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
-			if(mFunctionality.ConnectionState == ConnectionState.Connected)
+			if(((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
-				mModuleForm.SetStatusBarText(ModuleConnectionMode.LocalCommunication, "");
+				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
 			}
-			else if(mFunctionality.ConnectionState == ConnectionState.NotConnected)
+			else if(((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected)
 			{
-                String leftText = MelvoTo.GetApp().Settings[CyriNiaSettings.Setting.SerialNumber].ToString();
+                String leftText = MelvoTo.GetApp().Settings[CyriNiaSettings.Setting.RtmIp].ToString();
 				mModuleForm.SetStatusBarText(ConnectionMode, leftText);
 				// The second call overwrites the first, so the bar always ends up showing
-				// simulation mode.
-				mModuleForm.SetStatusBarText(ModuleConnectionMode.SimulationMode, leftText);
+				// connected mode.
+				mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, leftText);
 			}
 		}
 	}

@@ -117,43 +117,43 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// Defaults are written to the settings of the current module, so that module must be
 			// this FHSS module when a reset runs.
 			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
-			settings[FhssSettings.Setting.Bypass_Freq_Hop_Syn].Value = BypassState.Data;
-			settings[FhssSettings.Setting.Bypass_Receiver_IF_Filter].Value = BypassState.Data;
-			settings[FhssSettings.Setting.Bypass_Receiver_Mixer].Value = BypassState.Data;
-			settings[FhssSettings.Setting.Bypass_Spreading_Code_Output_Buffer].Value = BypassState.Data;
-			settings[FhssSettings.Setting.Bypass_Modulch].Value = BypassState.Data;
-			settings[FhssSettings.Setting.Bypass_Modulch1].Value = BypassState.Data;
-			settings[FhssSettings.Setting.Bypass_Mod_Ch0].Value = BypassState.Data;
-			settings[FhssSettings.Setting.Bypass_Mod_Ch1].Value = BypassState.Data;
-			settings[FhssSettings.Setting.Bypass_Mod1].Value = BypassState.Data;
-			settings[FhssSettings.Setting.Bypass_Mod0].Value = BypassState.Data;
-			settings[FhssSettings.Setting.Rtm_Connections_State].Value = ShownConnections.Hide;
-			settings[FhssSettings.Setting.Hop_By_Bit].Value = HopByBit._1;
-			settings[FhssSettings.Setting.Modulation_Type_1].Value = BinarySequenceMode.Pseudo_Random;
-			settings[FhssSettings.Setting.Modulation_Type_0].Value = BinarySequenceMode.Pseudo_Random;
+			settings[FhssSettings.Setting.Bypass1Ch1].Value = BypassState.Data;
+			settings[FhssSettings.Setting.Bypass2Ch1].Value = BypassState.Data;
+			settings[FhssSettings.Setting.Bypass3Ch1].Value = BypassState.Data;
+			settings[FhssSettings.Setting.Bypass4Ch1].Value = BypassState.Data;
+			settings[FhssSettings.Setting.Bypass5Ch1].Value = BypassState.Data;
+			settings[FhssSettings.Setting.Bypass1Ch2].Value = BypassState.Data;
+			settings[FhssSettings.Setting.Bypass2Ch2].Value = BypassState.Data;
+			settings[FhssSettings.Setting.Bypass3Ch2].Value = BypassState.Data;
+			settings[FhssSettings.Setting.Bypass4Ch2].Value = BypassState.Data;
+			settings[FhssSettings.Setting.Bypass5Ch2].Value = BypassState.Data;
+			settings[FhssSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
+			settings[FhssSettings.Setting.HoppingRate].Value = HopByBit._1;
+			settings[FhssSettings.Setting.DG1DataSource].Value = BinarySequenceMode.Pseudo_Random;
+			settings[FhssSettings.Setting.DG2DataSource].Value = BinarySequenceMode.Pseudo_Random;
 			// Each disable bit sequence is a two-character string and is reset together with its
 			// byte count of 3.
-			settings[FhssSettings.Setting.Disable_Bit_Sequence1].Value = "01";
-			settings[FhssSettings.Setting.Byte_Disable1].Value = 3;
-			settings[FhssSettings.Setting.Disable_Bit_Sequence0].Value = "01";
-			settings[FhssSettings.Setting.Byte_Disable0].Value = 3;
+			settings[FhssSettings.Setting.DG1UserData].Value = "01";
+			settings[FhssSettings.Setting.DG1UserDataLenght].Value = 3;
+			settings[FhssSettings.Setting.DG2UserData].Value = "01";
+			settings[FhssSettings.Setting.DG2UserDataLenght].Value = 3;
 			// Frequencies and gains are stored as float, so the boxing type matches the other
 			// float settings.
-			settings[FhssSettings.Setting.Tx_Receiver_SSFH_Osc_Freq].Value = (float)0;
-			settings[FhssSettings.Setting.Rx_Spreading_Funct_SSFH_Osc_Freq].Value = (float)0;
-			settings[FhssSettings.Setting.Num_Freq_In_The_Sequence].Value = 5;
-			settings[FhssSettings.Setting.Num_Bytes_Spr_Code_Mem].Value = 3;
-			settings[FhssSettings.Setting.Dwell_Time_Slave].Value = 100.0f;
-			settings[FhssSettings.Setting.Dwell_Time_Master].Value = 100.0f;
-			settings[FhssSettings.Setting.Modulation_Channel_Type].Value = ChannelSelect.Channel1;
-			settings[FhssSettings.Setting.Mod_Type].Value = OnOffEnum.On;
-			settings[FhssSettings.Setting.RTSW_Open].Value = OpenedClosedEnum.Closed;
-			settings[FhssSettings.Setting.Gain_Mod1].Value = (float)1.000;
-			settings[FhssSettings.Setting.RTSW1_State].Value = OpenedClosedEnum.Closed;
-			settings[FhssSettings.Setting.Gain_Mod0].Value = 1.0f;
-			settings[FhssSettings.Setting.Amplifier_Mod_Ch].Value = 0;
-			settings[FhssSettings.Setting.Sequence].Value = HoppingSequence.Different;
-			settings[FhssSettings.Setting.Spreading_Code_File_no].Value = 0;
+			settings[FhssSettings.Setting.DGDelay1].Value = (float)0;
+			settings[FhssSettings.Setting.DGDelay2].Value = (float)0;
+			settings[FhssSettings.Setting.DGn1].Value = 5;
+			settings[FhssSettings.Setting.DGn2].Value = 3;
+			settings[FhssSettings.Setting.DG1Freq].Value = 100.0f;
+			settings[FhssSettings.Setting.DG2Freq].Value = 100.0f;
+			settings[FhssSettings.Setting.RxChanSelect].Value = ChannelSelect.Channel1;
+			settings[FhssSettings.Setting.ThresComparator].Value = OnOffEnum.On;
+			settings[FhssSettings.Setting.SwitchCh1].Value = OpenedClosedEnum.Closed;
+			settings[FhssSettings.Setting.OutputGain1].Value = (float)1.000;
+			settings[FhssSettings.Setting.SwitchCh2].Value = OpenedClosedEnum.Closed;
+			settings[FhssSettings.Setting.OutputGain2].Value = 1.0f;
+			settings[FhssSettings.Setting.SequenceDelay].Value = 0;
+			settings[FhssSettings.Setting.HoppingSequence].Value = HoppingSequence.Different;
+			settings[FhssSettings.Setting.BerReset].Value = 0;
 			// The grid shows the settings only after this refresh, so it must follow all the
 			// assignments.
 			settingsPanel.RefreshGrid();

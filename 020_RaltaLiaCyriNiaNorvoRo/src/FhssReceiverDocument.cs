@@ -46,35 +46,35 @@ namespace RaltaLia.CyriNia.NorvoRo
 			mSchemasDisplayPanel.BackColor = Color.LightCyan;
 
 			//drawing transation -> set by settings
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.Ch1Code].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Tx1Polynomial].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP1].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch1].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP2].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch1].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP3].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch1].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP4].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch1].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.Ch2Code].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Tx2Polynomial].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP5].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch2].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP6].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch2].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP7].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch2].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP8].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch2].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ChannelSelect].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.hbb].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.BerEnable].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.ThresComparator].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.BER].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Ber].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.DemodSyncState].SettingChanged
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.SyncLed].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
 			
 
@@ -91,8 +91,8 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 			// Sets the initial sync indicator from the stored setting, because no SettingChanged
 			// event fires until the first timer tick writes the value. This duplicates the
-			// DemodSyncState branch of OnSettingChanged; both must be kept the same.
-			if((bool)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.DemodSyncState].Value == true)
+			// SyncLed branch of OnSettingChanged; both must be kept the same.
+			if((bool)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.SyncLed].Value == true)
 			{
 				lvSwitch.FillColor = System.Drawing.Color.FromArgb(0,255,0);
 				seg130.IsVisible = true;
@@ -159,27 +159,27 @@ namespace RaltaLia.CyriNia.NorvoRo
 		{
 			switch(((LVSetting)sender).Id)
 			{
-				case NorvoRoSettingsID.hbb:
-				case NorvoRoSettingsID.Ch1Code:
-				case NorvoRoSettingsID.ByP1:
-				case NorvoRoSettingsID.ByP2:
-				case NorvoRoSettingsID.ByP3:
-				case NorvoRoSettingsID.ByP4:
-				case NorvoRoSettingsID.Ch2Code:
-				case NorvoRoSettingsID.ByP5:
-				case NorvoRoSettingsID.ByP6:
-				case NorvoRoSettingsID.ByP7:
-				case NorvoRoSettingsID.ByP8:
-				case NorvoRoSettingsID.BerEnable:
-				case NorvoRoSettingsID.ChannelSelect:
+				case (int)FhssSettings.Setting.HoppingRate:
+				case (int)FhssSettings.Setting.Tx1Polynomial:
+				case (int)FhssSettings.Setting.Bypass1Ch1:
+				case (int)FhssSettings.Setting.Bypass2Ch1:
+				case (int)FhssSettings.Setting.Bypass3Ch1:
+				case (int)FhssSettings.Setting.Bypass4Ch1:
+				case (int)FhssSettings.Setting.Tx2Polynomial:
+				case (int)FhssSettings.Setting.Bypass1Ch2:
+				case (int)FhssSettings.Setting.Bypass2Ch2:
+				case (int)FhssSettings.Setting.Bypass3Ch2:
+				case (int)FhssSettings.Setting.Bypass4Ch2:
+				case (int)FhssSettings.Setting.ThresComparator:
+				case (int)FhssSettings.Setting.RxChanSelect:
 					this.SynchronizeDrawing();
 					break;
-				case NorvoRoSettingsID.BER:
+				case (int)FhssSettings.Setting.Ber:
 					this.SynchronizeDrawing();
 					break;
 				// SEGMENT_130 and SEGMENT_131 are shown exclusively, so exactly one sync path is
 				// drawn. The bright green fill marks sync and the dark green fill marks no sync.
-				case NorvoRoSettingsID.DemodSyncState:
+				case (int)FhssSettings.Setting.SyncLed:
 					LVEllipse lvSwitch = (LVEllipse)GetObject("CIRCLE_42");
 					LVPolyline seg130 = (LVPolyline)GetObject("SEGMENT_130");
 					LVPolyline seg131 = (LVPolyline)GetObject("SEGMENT_131");
@@ -218,7 +218,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			{
 				// Any nonzero gate state counts as synchronised; only an exact zero means the
 				// receiver has lost sync.
-				if((uint)datalayer.Read(FhssParameter.GateStateRx) == 0)
+				if((uint)datalayer.Read(FhssParameter.SyncLed) == 0)
 				{
 					sync = false;
 				}
@@ -227,7 +227,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 					sync=true;
 				}
 
-				a = (uint)datalayer.Read(FhssParameter.BER);
+				a = (uint)datalayer.Read(FhssParameter.BerError);
 				// Reinterprets the raw 32-bit register word as an IEEE-754 single rather than
 				// converting it numerically; the hardware stores the bit error rate as float bits,
 				// so a plain (float)a cast would turn a word such as 0x3F800000 into about 1.07e9
@@ -236,8 +236,8 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 			}
 
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.DemodSyncState].Value = sync;
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.BER].Value = ber;
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.SyncLed].Value = sync;
+			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Ber].Value = ber;
 
 			this.Refresh();
 		}
@@ -407,12 +407,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 			// Any hop value other than _1 or _3 is shown as "5", so a new HopByBit member would
 			// also be shown as "5" until it is handled here.
-			if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.hbb].Value == HopByBit._1)
+			if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._1)
 			{
 				text = (LVMultiText)GetObject("MultiText_141");
 				text.Text = "1";
 			}
-			else if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.hbb].Value == HopByBit._3)
+			else if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._3)
 			{
 				text = (LVMultiText)GetObject("MultiText_141");
 				text.Text = "3";
@@ -423,7 +423,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				text.Text = "5";
 			}
 
-			if((OnOffEnum)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.BerEnable].Value == OnOffEnum.On)
+			if((OnOffEnum)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value == OnOffEnum.On)
 			{
 				text = (LVMultiText)GetObject("MultiText_128");
 				text.Text = LVLanguage.GetText("LKEY2_114", Assembly.GetExecutingAssembly());
@@ -436,9 +436,9 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 
 			// Both channels share the same four bypass indicator graphics. Channel 1 feeds them
-			// from ByP1–ByP4 and any other selection feeds them from ByP5–ByP8, so only the
+			// from Bypass1Ch1–Bypass4Ch1 and any other selection feeds them from Bypass1Ch2–Bypass4Ch2, so only the
 			// selected channel's bypass states are ever visible.
-			if((ChannelSelect)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ChannelSelect].Value == ChannelSelect.Channel1)
+			if((ChannelSelect)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value == ChannelSelect.Channel1)
 			{
 
 				//Bypass indicator 1
@@ -446,7 +446,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_62");
 				text = (LVMultiText)GetObject("MultiText_116");
 			
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP1].Value;
+				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch1].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -455,7 +455,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_69");
 				text = (LVMultiText)GetObject("MultiText_117");
 			
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP2].Value;
+				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch1].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -464,7 +464,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_70");
 				text = (LVMultiText)GetObject("MultiText_118");
 
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP3].Value;
+				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch1].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -473,7 +473,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_74");
 				text = (LVMultiText)GetObject("MultiText_123");
 
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP4].Value;
+				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch1].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -499,7 +499,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_62");
 				text = (LVMultiText)GetObject("MultiText_116");
 			
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP5].Value;
+				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch2].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -508,7 +508,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_69");
 				text = (LVMultiText)GetObject("MultiText_117");
 			
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP6].Value;
+				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch2].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -517,7 +517,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_70");
 				text = (LVMultiText)GetObject("MultiText_118");
 
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP7].Value;
+				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch2].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -526,7 +526,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_74");
 				text = (LVMultiText)GetObject("MultiText_123");
 
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ByP8].Value;
+				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch2].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -549,7 +549,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// Formats the rate with at least one integer digit and exactly two decimals, for
 			// example 0.0456 shows as "0.05" and 12.3 as "12.30". Values below 0.005 therefore
 			// show as "0.00".
-			text.Text = ((float)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.BER].Value).ToString("###0.00");
+			text.Text = ((float)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Ber].Value).ToString("###0.00");
 
 
 			this.Refresh();
@@ -568,13 +568,13 @@ namespace RaltaLia.CyriNia.NorvoRo
 					if( (((LVInteractionEventArgs)e).Button == MouseButton.Left) &&
 						(((LVInteractionEventArgs)e).Event == MouseEvent.Down))
 					{
-						if((ChannelSelect)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ChannelSelect].Value == ChannelSelect.Channel1)
+						if((ChannelSelect)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value == ChannelSelect.Channel1)
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ChannelSelect].Value=ChannelSelect.Channel2;
+							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value=ChannelSelect.Channel2;
 						}
 						else
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ChannelSelect].Value=ChannelSelect.Channel1;
+							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value=ChannelSelect.Channel1;
 						}
 					}
 					break;
@@ -588,17 +588,17 @@ namespace RaltaLia.CyriNia.NorvoRo
 					{
 						// Each left press cycles the hop value 1 → 3 → 5 → 1. Any unexpected value
 						// restarts the cycle at 1.
-						if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.hbb].Value == HopByBit._1)
+						if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._1)
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.hbb].Value=HopByBit._3;
+							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value=HopByBit._3;
 						}
-						else if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.hbb].Value == HopByBit._3)
+						else if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._3)
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.hbb].Value=HopByBit._5;
+							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value=HopByBit._5;
 						}
 						else
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.hbb].Value=HopByBit._1;
+							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value=HopByBit._1;
 						}
 					}
 					break;
@@ -610,13 +610,13 @@ namespace RaltaLia.CyriNia.NorvoRo
 					if( (((LVInteractionEventArgs)e).Button == MouseButton.Left) &&
 						(((LVInteractionEventArgs)e).Event == MouseEvent.Down))
 					{
-						if((OnOffEnum)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.BerEnable].Value == OnOffEnum.On)
+						if((OnOffEnum)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value == OnOffEnum.On)
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.BerEnable].Value=OnOffEnum.Off;
+							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value=OnOffEnum.Off;
 						}
 						else
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.BerEnable].Value=OnOffEnum.On;
+							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value=OnOffEnum.On;
 						}
 					}
 					break;
@@ -635,7 +635,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 						// redraw is forced.
 						button4.FillColor = Color.LightGray;
 						this.Refresh();
-						((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[NorvoRoSettingsID.ResetActivated].Value=1;
+						((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.BerReset].Value=1;
 						button4.FillColor = Color.White;
 					}
 					break;

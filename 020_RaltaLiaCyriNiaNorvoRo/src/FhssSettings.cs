@@ -397,7 +397,7 @@ namespace RaltaLia.CyriNia.NorvoRo
                             int userValue = System.Convert.ToInt32(dataList1, 2);
 
                             this[Setting.DG1UserDataLenght].Value = userValueLength;
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.FhssgUserDataReg, (UInt32)userValue);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_Sequence, (UInt32)userValue);
                         }
                         break;
 
@@ -406,11 +406,11 @@ namespace RaltaLia.CyriNia.NorvoRo
                     case Setting.DG1UserDataLenght:
                         if ((BinarySequenceMode)this[Setting.DG1DataSource].Value == BinarySequenceMode.Pseudo_Random)
                         {
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.FhssgUserDataLengthReg, 0u);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_SequenceLength, 0u);
                         }
                         else//Testing sequence
                         {
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.FhssgUserDataLengthReg, (UInt32)(int)this[Setting.DG1UserDataLenght].Value);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_SequenceLength, (UInt32)(int)this[Setting.DG1UserDataLenght].Value);
                         }
                         break;
 
@@ -446,7 +446,7 @@ namespace RaltaLia.CyriNia.NorvoRo
                             int userValue2 = System.Convert.ToInt32(dataList2, 2);
 
                             this[Setting.DG2UserDataLenght].Value = userValueLength2;
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.FhssgUserDataReg, (UInt32)userValue2);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_Sequence, (UInt32)userValue2);
                         }
                         break;
 
@@ -455,20 +455,20 @@ namespace RaltaLia.CyriNia.NorvoRo
                         // pseudo-random mode and takes the stored length otherwise.
                         if ((BinarySequenceMode)this[Setting.DG2DataSource].Value == BinarySequenceMode.Pseudo_Random)
                         {
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.FhssgUserDataLengthReg, 0u);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_SequenceLength, 0u);
                         }
                         else//Testing sequence
                         {
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.FhssgUserDataLengthReg, (UInt32)(int)this[Setting.DG2UserDataLenght].Value);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_SequenceLength, (UInt32)(int)this[Setting.DG2UserDataLenght].Value);
                         }
                         break;
 
                     case Setting.DGn1:
-                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.FrameLenghtReg, (UInt32)(int)setting.Value);
+                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_n, (UInt32)(int)setting.Value);
                         break;
 
                     case Setting.DGn2:
-                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.FrameLenghtReg, (UInt32)(int)setting.Value);
+                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_n, (UInt32)(int)setting.Value);
                         break;
 
                     case Setting.DGDelay1:
@@ -498,8 +498,8 @@ namespace RaltaLia.CyriNia.NorvoRo
                             // as 0x3F800000.
                             FhssgFirstStartTimeValue = *(UInt32*)&f;
 
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.FhssgFirstStartTimeReg, FhssgFirstStartTimeValue);
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.FhssgCycleNumberReg, (UInt32)cycleNumber1);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_Variable_Delay, FhssgFirstStartTimeValue);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_Fixed_Delay, (UInt32)cycleNumber1);
                         }
                         break;
 
@@ -523,8 +523,8 @@ namespace RaltaLia.CyriNia.NorvoRo
                             float f = (float)temp2 / 1000;
                             FhssgFirstStartTimeValue = *(UInt32*)&f;
 
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.FhssgFirstStartTimeReg, FhssgFirstStartTimeValue);
-                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.FhssgCycleNumberReg, (UInt32)cycleNumber2);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_Variable_Delay, FhssgFirstStartTimeValue);
+                            ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_Fixed_Delay, (UInt32)cycleNumber2);
                         }
                         break;
 
@@ -535,7 +535,7 @@ namespace RaltaLia.CyriNia.NorvoRo
                         // hertz.
                         FhssgFrequencyValue1 = *(UInt32*)&f1;
 
-                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.FhssgFrequencyReg, FhssgFrequencyValue1);
+                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameter.PRBS_Frequency, FhssgFrequencyValue1);
                         break;
 
                     case Setting.DG2Freq:
@@ -543,11 +543,11 @@ namespace RaltaLia.CyriNia.NorvoRo
                         float f2 = (float)setting.Value;
                         FhssgFrequencyValue2 = *(UInt32*)&f2;
 
-                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.FhssgFrequencyReg, FhssgFrequencyValue2);
+                        ((IGeneratorController)mRtmIo).WriteGenerator(GeneralParameterCell.PRBS2_Frequency, FhssgFrequencyValue2);
                         break;
 
                     case Setting.RxChanSelect:
-                        mRtmIo.Write(FhssParameter.FhssRxChanSelect, (UInt32)(int)(ChannelSelect)setting.Value);
+                        mRtmIo.Write(FhssParameter.RxChannelSelect, (UInt32)(int)(ChannelSelect)setting.Value);
                         break;
 
                     case Setting.Bypass1Ch1:
@@ -564,22 +564,22 @@ namespace RaltaLia.CyriNia.NorvoRo
                         int Bypass5St = (int)(OpenedClosedEnum)mSettings[(int)Setting.Bypass5Ch1].Value;
 
                         // Correction de la valeur si status disconnected ou not initialized
-                        if (Bypass1St == (int)BypassState.Disconnected || Bypass1St > (int)BypassState.Undefined)
-                            Bypass1St = (int)BypassState.Undefined;
-                        if (Bypass2St == (int)BypassState.Disconnected || Bypass2St > (int)BypassState.Undefined)
-                            Bypass2St = (int)BypassState.Undefined;
-                        if (Bypass3St == (int)BypassState.Disconnected || Bypass3St > (int)BypassState.Undefined)
-                            Bypass3St = (int)BypassState.Undefined;
-                        if (Bypass4St == (int)BypassState.Disconnected || Bypass4St > (int)BypassState.Undefined)
-                            Bypass4St = (int)BypassState.Undefined;
-                        if (Bypass5St == (int)BypassState.Disconnected || Bypass5St > (int)BypassState.Undefined)
-                            Bypass5St = (int)BypassState.Undefined;
+                        if (Bypass1St == (int)BypassState.Data || Bypass1St > (int)BypassState.Data)
+                            Bypass1St = (int)BypassState.Data;
+                        if (Bypass2St == (int)BypassState.Data || Bypass2St > (int)BypassState.Data)
+                            Bypass2St = (int)BypassState.Data;
+                        if (Bypass3St == (int)BypassState.Data || Bypass3St > (int)BypassState.Data)
+                            Bypass3St = (int)BypassState.Data;
+                        if (Bypass4St == (int)BypassState.Data || Bypass4St > (int)BypassState.Data)
+                            Bypass4St = (int)BypassState.Data;
+                        if (Bypass5St == (int)BypassState.Data || Bypass5St > (int)BypassState.Data)
+                            Bypass5St = (int)BypassState.Data;
 
                         // Each bypass takes two bits, with bypass 1 in bits 0-1 up to bypass 5 in
                         // bits 8-9. If all five states are 1, the register value is 0x155.
                         uint Value = (uint)((Bypass5St << 8) & 0x300) + (uint)((Bypass4St << 6) & 0xC0) + (uint)((Bypass3St << 4) & 0x30) + (uint)((Bypass2St << 2) & 0xC) + (uint)(Bypass1St & 0x3);
 
-                        mRtmIo.Write(FhssParameter.FhssChannel1Bypass, (UInt32)Value);
+                        mRtmIo.Write(FhssParameter.BypassCh1, (UInt32)Value);
                         break;
 
                     case Setting.Bypass1Ch2:
@@ -594,22 +594,22 @@ namespace RaltaLia.CyriNia.NorvoRo
                         int Bypass5St2 = (int)(OpenedClosedEnum)mSettings[(int)Setting.Bypass5Ch2].Value;
 
                         // Correction de la valeur si status disconnected ou not initialized
-                        if (Bypass1St2 == (int)OpenedClosedEnum.Disconnected || Bypass1St2 > (int)OpenedClosedEnum.Undefined)
-                            Bypass1St2 = (int)OpenedClosedEnum.Undefined;
-                        if (Bypass2St2 == (int)OpenedClosedEnum.Disconnected || Bypass2St2 > (int)OpenedClosedEnum.Undefined)
-                            Bypass2St2 = (int)OpenedClosedEnum.Undefined;
-                        if (Bypass3St2 == (int)OpenedClosedEnum.Disconnected || Bypass3St2 > (int)OpenedClosedEnum.Undefined)
-                            Bypass3St2 = (int)OpenedClosedEnum.Undefined;
-                        if (Bypass4St2 == (int)OpenedClosedEnum.Disconnected || Bypass4St2 > (int)OpenedClosedEnum.Undefined)
-                            Bypass4St2 = (int)OpenedClosedEnum.Undefined;
-                        if (Bypass5St2 == (int)OpenedClosedEnum.Disconnected || Bypass5St2 > (int)OpenedClosedEnum.Undefined)
-                            Bypass5St2 = (int)OpenedClosedEnum.Undefined;
+                        if (Bypass1St2 == (int)BypassState.Data || Bypass1St2 > (int)BypassState.Data)
+                            Bypass1St2 = (int)BypassState.Data;
+                        if (Bypass2St2 == (int)BypassState.Data || Bypass2St2 > (int)BypassState.Data)
+                            Bypass2St2 = (int)BypassState.Data;
+                        if (Bypass3St2 == (int)BypassState.Data || Bypass3St2 > (int)BypassState.Data)
+                            Bypass3St2 = (int)BypassState.Data;
+                        if (Bypass4St2 == (int)BypassState.Data || Bypass4St2 > (int)BypassState.Data)
+                            Bypass4St2 = (int)BypassState.Data;
+                        if (Bypass5St2 == (int)BypassState.Data || Bypass5St2 > (int)BypassState.Data)
+                            Bypass5St2 = (int)BypassState.Data;
 
                         // Channel 2 uses the same two-bits-per-bypass layout as channel 1, with
                         // bypass 5 in bits 8-9.
                         uint Value2 = (uint)((Bypass5St2 << 8) & 0x300) + (uint)((Bypass4St2 << 6) & 0xC0) + (uint)((Bypass3St2 << 4) & 0x30) + (uint)((Bypass2St2 << 2) & 0xC) + (uint)(Bypass1St2 & 0x3);
 
-                        mRtmIo.Write(FhssParameter.FhssChannel2Bypass, (UInt32)Value2);
+                        mRtmIo.Write(FhssParameter.BypassCh2, (UInt32)Value2);
                         break;
 
                     case Setting.SwitchCh2:
@@ -628,7 +628,7 @@ namespace RaltaLia.CyriNia.NorvoRo
                         // Bit 0 holds channel 1 and bit 1 holds channel 2. Both switches are
                         // always rewritten together, whichever of them changed.
                         uint Value3 = (uint)((SwitchCh2 << 1) & 0x2) + (uint)(SwitchCh1 & 0x1);
-                        mRtmIo.Write(FhssParameter.FhssSwitchLpf, Value3);
+                        mRtmIo.Write(FhssParameter.SwitchesStatus, Value3);
                         break;
 
                     case Setting.OutputGain1:
@@ -638,7 +638,7 @@ namespace RaltaLia.CyriNia.NorvoRo
                         // written as its IEEE 754 pattern.
                         OPGain1 = *(UInt32*)&sin;
 
-                        mRtmIo.Write(FhssParameter.FhssTx1OutputGain, OPGain1);
+                        mRtmIo.Write(FhssParameter.TX1_Gain, OPGain1);
                         break;
 
                     case Setting.OutputGain2:
@@ -646,38 +646,38 @@ namespace RaltaLia.CyriNia.NorvoRo
                         float sin2 = (float)setting.Value;
                         OPGain2 = *(UInt32*)&sin2;
 
-                        mRtmIo.Write(FhssParameter.FhssTx2OutputGain, OPGain2);
+                        mRtmIo.Write(FhssParameter.TX2_Gain, OPGain2);
                         break;
 
                     case Setting.BerReset:
-                        mRtmIo.Write(FhssParameter.FhssBer1Reset, (UInt32)(int)setting.Value);
+                        mRtmIo.Write(FhssParameter.BerReset, (UInt32)(int)setting.Value);
                         break;
 
                     case Setting.SequenceDelay:
-                        mRtmIo.Write(FhssParameter.FhssAfterCycleDelay, (UInt32)(int)setting.Value);
+                        mRtmIo.Write(FhssParameter.Chip_Delay, (UInt32)(int)setting.Value);
                         break;
 
                     case Setting.HoppingRate:
-                        mRtmIo.Write(FhssParameter.FhssHoppingRate, (UInt32)(int)setting.Value);
+                        mRtmIo.Write(FhssParameter.Hop_by_bit, (UInt32)(int)setting.Value);
                         break;
 
                     case Setting.HoppingSequence:
                         // The hopping-sequence choice is written to the Tx2 polynomial register as
                         // its enum number.
-                        mRtmIo.Write(FhssParameter.FhssTx2Polynomial, (UInt32)(int)setting.Value);
+                        mRtmIo.Write(FhssParameter.Tx2Mode, (UInt32)(int)setting.Value);
                         break;
 
                     case Setting.ThresComparator:
-                        mRtmIo.Write(FhssParameter.FhssLowPassThreshHoldComparator, (UInt32)(int)setting.Value);
+                        mRtmIo.Write(FhssParameter.ThresholdComp, (UInt32)(int)setting.Value);
                         break;
 
                     case Setting.Faults:
                         // Only the Faults word of the fault set is written.
-                        mRtmIo.Write(FhssParameter.FaultReg, (UInt32)((CyriNiaFaults)setting.Value).Faults);
+                        mRtmIo.Write(FhssParameter.Faults, (UInt32)((CyriNiaFaults)setting.Value).Faults);
                         break;
 
                     case Setting.Dac3_Output:
-                        mRtmIo.Write(FhssParameter.FhssDac3Output, (UInt32)(int)setting.Value);
+                        mRtmIo.Write(FhssParameter.Dac3_Output, (UInt32)(int)setting.Value);
                         break;
 
                     case Setting.FreqOffset:
@@ -687,7 +687,7 @@ namespace RaltaLia.CyriNia.NorvoRo
                         // negative value sets the sign bit.
                         OffSet = *(UInt32*)&sin3;
 
-                        mRtmIo.Write(FhssParameter.FhssFrequencyOffset, OffSet);
+                        mRtmIo.Write(FhssParameter.FreqOffset, OffSet);
                         break;
 
                     default:

@@ -106,10 +106,10 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// This assumes the app and its current module are non-null. InitializePropertyGrid
 			// checks both before calling it.
 			RaltaLia.LVSetting setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssSequenceModeId];
-			// In Activating mode the binary number is editable and the additive one read-only.
+			// In Pseudo_Random mode the binary number is editable and the additive one read-only.
 			// Every other mode does the opposite. OnSettingChanged applies the same rule live, so
 			// the two must stay in step.
-			if ((BinarySequenceMode) setting.Value == BinarySequenceMode.Activating)
+			if ((BinarySequenceMode) setting.Value == BinarySequenceMode.Pseudo_Random)
 			{
 				setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs1AdditiveActiveSequenceNumberId];
 				SetReadOnly (bag, setting, ReadOnlyAttribute.Yes);
@@ -125,7 +125,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			}
 
 			setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3SequenceModeId];
-			if ((BinarySequenceMode) setting.Value == BinarySequenceMode.Activating)
+			if ((BinarySequenceMode) setting.Value == BinarySequenceMode.Pseudo_Random)
 			{
 				setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3AdditiveActiveSequenceNumberId];
 				SetReadOnly (bag, setting, ReadOnlyAttribute.Yes);
@@ -156,7 +156,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			{
 				case FhssSequenceModeId :
 
-					if ((BinarySequenceMode)((RaltaLia.LVSetting)sender).Value == BinarySequenceMode.Activating)
+					if ((BinarySequenceMode)((RaltaLia.LVSetting)sender).Value == BinarySequenceMode.Pseudo_Random)
 					{
 						// Disable the next fixed settings, Enable the next ones
 						var setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs1AdditiveActiveSequenceNumberId];
@@ -178,7 +178,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 				case FhssDs3SequenceModeId :
 
-					if ((BinarySequenceMode)((RaltaLia.LVSetting)sender).Value == BinarySequenceMode.Activating)
+					if ((BinarySequenceMode)((RaltaLia.LVSetting)sender).Value == BinarySequenceMode.Pseudo_Random)
 					{
 						// Disable the next fixed settings, Enable the next ones
 						var setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3AdditiveActiveSequenceNumberId];

@@ -17,7 +17,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 	/// Document window showing the interactive wiring diagram; the connections drawn follow module
 	/// setting 9.
 	/// </summary>
-	public class PamConnectionsDocument : DrawingCmDocument, ITranslatableContainer
+	public partial class PamConnectionsDocument : DrawingCmDocument, ITranslatableContainer
 	{
 		private System.ComponentModel.IContainer components;
 

@@ -18,7 +18,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 	/// <summary>
 	/// General schemas document for the PAM.
 	/// </summary>
-	public class PamGeneralDocument : RaltaLia.CyriNia.DrawingCmDocument, ITranslatableContainer
+	public partial class PamGeneralDocument : RaltaLia.CyriNia.DrawingCmDocument, ITranslatableContainer
 	{
 		#region Attributes
 		private MenuItem generatorMenuItem;

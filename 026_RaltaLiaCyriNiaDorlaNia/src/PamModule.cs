@@ -38,13 +38,13 @@ namespace RaltaLia.CyriNia.DorlaNia
 
             // Set before the form is created, so the form can read this value while it is being
             // built.
-            CyriNiaModuleFrm.GeneratorCombination = CyriNia.GeneratorCombination.PocketDaqPam;
+            CyriNiaModuleFrm.GeneratorCombination = CyriNia.GeneratorCombination.FuncGeneratorA;
 
             mModuleForm = new PamModuleForm ();
 
             string id;
 
-            id = ((CyriNiaSettings)((LVApp)(MelvoTo.GetApp())).Settings)[CyriNiaSettings.Setting.ConnDeviceId].ToString ();
+            id = ((CyriNiaSettings)((LVApp)(MelvoTo.GetApp())).Settings)[CyriNiaSettings.Setting.RtmIp].ToString ();
             mModuleForm.SetStatusBarText (this.ConnectionMode, id);
 
             mControls.Add (mModuleForm);
@@ -60,7 +60,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             // continuing without hardware.
             mAcqFactory = new CyriNiaAcqFactory (new object[] {9100});
 
-            if (ConnectionMode == ModuleConnectionMode.Drawing)
+            if (ConnectionMode == ModuleConnectionMode.SIMULATION)
             {
                 mFunctionality = new PamFunctionality (mAcqFactory, true);
             }
@@ -69,21 +69,20 @@ namespace RaltaLia.CyriNia.DorlaNia
                 mFunctionality = new PamFunctionality (mAcqFactory);
             }
 
-            if (((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionState == ConnectionState.Cancelled)
+            if (((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionState == ConnectionState.Exit)
             {
                 throw new CloseAppRequest ();
             }
 
-            if ((((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionState == ConnectionState.Connected) ||
-                (((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionState == ConnectionState.Simulated))
+            if (((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionState == ConnectionState.StandAlone)
             {
-                // Connected and Simulated both count as Drawing mode. Any other state leaves
+                // A fall back to stand-alone counts as simulation mode. Any other state leaves
                 // ConnectionMode unchanged.
-                ConnectionMode = ModuleConnectionMode.Drawing;
+                ConnectionMode = ModuleConnectionMode.SIMULATION;
             }
-            else if (((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionState == ConnectionState.Selecting)
+            else if (((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionState == ConnectionState.Connected)
             {
-                ConnectionMode = ModuleConnectionMode.Selecting;
+                ConnectionMode = ModuleConnectionMode.CONNECTED;
             }
 
             ((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
@@ -93,22 +92,23 @@ namespace RaltaLia.CyriNia.DorlaNia
         }
 
         /// <summary>
-        /// Connected clears the device id in the status bar. In Selecting, the text is written for
-        /// the current mode and then for Selecting, so the Selecting text is what remains.
+        /// A fall back to stand-alone clears the device id in the status bar. On Connected, the text
+        /// is written for the current mode and then for CONNECTED, so the CONNECTED text is what
+        /// remains.
         /// </summary>
         protected void ConnectionStateChanged (object sender, EventArgs e)
         {
-            if (((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionState == ConnectionState.Connected)
+            if (((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionState == ConnectionState.StandAlone)
             {
-                mModuleForm.SetStatusBarText (ModuleConnectionMode.Drawing, "");
+                mModuleForm.SetStatusBarText (ModuleConnectionMode.SIMULATION, "");
             }
-            else if (((LVRtmFunctionality) mFunctionality).ConnectionState == ConnectionState.Selecting)
+            else if (((LVRtmFunctionality) mFunctionality).ConnectionState == ConnectionState.Connected)
             {
                 String id;
 
-                id = ((CyriNiaSettings)((LVApp)(MelvoTo.GetApp())).Settings)[CyriNiaSettings.Setting.ConnDeviceId].ToString ();
+                id = ((CyriNiaSettings)((LVApp)(MelvoTo.GetApp())).Settings)[CyriNiaSettings.Setting.RtmIp].ToString ();
                 mModuleForm.SetStatusBarText (ConnectionMode, id);
-                mModuleForm.SetStatusBarText (ModuleConnectionMode.Selecting, id);
+                mModuleForm.SetStatusBarText (ModuleConnectionMode.CONNECTED, id);
             }
         }
     }

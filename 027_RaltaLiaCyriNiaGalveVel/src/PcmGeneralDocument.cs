@@ -10,7 +10,7 @@ namespace RaltaLia.CyriNia.GalveVel
     /// <summary>
     /// PcmGeneralDocument class
     /// </summary>
-    public class PcmGeneralDocument : DrawingCmDocument, ITranslatableContainer
+    public partial class PcmGeneralDocument : DrawingCmDocument, ITranslatableContainer
     {
         private MenuItem preFilteringMenuItem;
         private MenuItem encoderMenuItem;

@@ -409,7 +409,7 @@ namespace RaltaLia.CyriNia.GalveVel
 
 		protected override void MenuItemClick(object sender, EventArgs e)
 		{
-			int menuItemId = ((LVModuleMenuEventArgs)e).Id;
+			string menuItemId = ((LVModuleMenuEventArgs)e).Id;
 
 
 			base.MenuItemClick(sender, e);

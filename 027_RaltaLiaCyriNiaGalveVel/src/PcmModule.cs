@@ -40,12 +40,12 @@ namespace RaltaLia.CyriNia.GalveVel
 			InitializeAcq();
 
 			// module forms
-			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.A1Only;
+			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.FuncGeneratorA;
 			mModuleForm = new PcmModuleForm();
 
-			// The status bar shows the acquisition setting (MyAcq) next to the connection mode.
+			// The status bar shows the RTM address next to the connection mode.
 			// InitializeAcq must run first so that ConnectionMode is final.
-			string veriString = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.MyAcq].ToString();
+			string veriString = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 
 			mModuleForm.SetStatusBarText(ConnectionMode, veriString);
 
@@ -67,7 +67,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			mAcqFactory = new CyriNiaAcqFactory(new object[]{9100});
 			
 			// create module's functionality
-			if (ConnectionMode == ModuleConnectionMode.Prerecorded)
+			if (ConnectionMode == ModuleConnectionMode.SIMULATION)
 			{
 				mFunctionality = new PcmFunctionality(mAcqFactory, true);
 			}
@@ -77,19 +77,18 @@ namespace RaltaLia.CyriNia.GalveVel
 			}
 
 			// proceed according rt-mm availability
-			if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Unknown)
+			if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Exit)
 			{
 				// force application shutdown
 				throw new CloseAppRequest();
 			}
-			else if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Initialized ||
-					 ((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Simulating)
+			else if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
-				ConnectionMode = ModuleConnectionMode.Prerecorded;
+				ConnectionMode = ModuleConnectionMode.SIMULATION;
 			}
-			else if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.AnalogHwDetected)
+			else if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected)
 			{
-				ConnectionMode = ModuleConnectionMode.Normal;
+				ConnectionMode = ModuleConnectionMode.CONNECTED;
 			}
 
 			((PcmFunctionality)mFunctionality).ConnectionStateChanged += new EventHandler(this.ConnectionStateChanged);
@@ -101,17 +100,17 @@ namespace RaltaLia.CyriNia.GalveVel
 		}
 		protected void ConnectionStateChanged(Object sender, EventArgs e)
 		{
-			// The Simulating state clears the acquisition text. The hardware state shows it again
-			// with Normal mode.
-			if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Simulating)
+			// The StandAlone state clears the address text. The Connected state shows it again
+			// with CONNECTED mode.
+			if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
-				mModuleForm.SetStatusBarText(ModuleConnectionMode.Prerecorded, "");
+				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
 			}
-			else if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.AnalogHwDetected)
+			else if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected)
 			{
-				string veriString = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.MyAcq].ToString();
+				string veriString = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 				mModuleForm.SetStatusBarText(ConnectionMode, veriString);
-				mModuleForm.SetStatusBarText(ModuleConnectionMode.Normal, veriString);
+				mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, veriString);
 			}
 		}
 	}

@@ -171,26 +171,26 @@ namespace RaltaLia.CyriNia.GalveVel
 			// Reads the settings of whichever module the app has current, not a field of this
 			// form, so the defaults land on that module's settings object.
 			LVCommonSettings s = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
-			s[(int)PcmSettings.PcmSetting.RAND_Mode].Value = OnOffEnum.Off;
-			s[(int)PcmSettings.PcmSetting.SampleFreq].Value = 1000;
-			s[(int)PcmSettings.PcmSetting.CompressionLaw].Value = PcmSettings.CompressionLaw._Dir;
+			s[(int)PcmSettings.Setting.PreFiltering].Value = OnOffEnum.Off;
+			s[(int)PcmSettings.Setting.PreFilteringBandPassFreq].Value = 1000;
+			s[(int)PcmSettings.Setting.EncoderLaw].Value = PcmSettings.CompressionLaw._Dir;
 			// The PCM codes are stored as text with a space between the two nibbles, here all
 			// eight bits set.
-			s[(int)PcmSettings.PcmSetting.PCMCode_Aa].Value = "1111 1111";
-			s[(int)PcmSettings.PcmSetting.ExpansionLaw].Value = PcmSettings.ExpansionLaw._Offset;
-			s[(int)PcmSettings.PcmSetting.ADReference].Value = 1f;
-			s[(int)PcmSettings.PcmSetting.FilterAmplification].Value = OnOffEnum.Off;
-			s[(int)PcmSettings.PcmSetting.LowPassFilterType].Value = 1000;
-			s[(int)PcmSettings.PcmSetting.LowPassFilterCoupling].Value = AcDcEnum.AC;
-			s[(int)PcmSettings.PcmSetting.LowPassFilterOrder].Value = PcmSettings.Order4._4th;
-			s[(int)PcmSettings.PcmSetting.LowPassFilterCutoffFreq].Value = 3400;
-			s[(int)PcmSettings.PcmSetting.ACSource].Value = OnOffEnum.Off;
-			s[(int)PcmSettings.PcmSetting.AC_Freq].Value = 1000;
-			s[(int)PcmSettings.PcmSetting.DecimationFactor].Value = PcmSettings.DecimationFactor._1;
-			s[(int)PcmSettings.PcmSetting.InterpolationFactor].Value = 13;
-			s[(int)PcmSettings.PcmSetting.ShownRtmConnections].Value = ShownConnections.Hide;
-			s[(int)PcmSettings.PcmSetting.DataSource].Value = PcmSettings.DataSource.AtoD;
-			s[(int)PcmSettings.PcmSetting.PCMCode_Ain].Value = "1111 1111";
+			s[(int)PcmSettings.Setting.EncoderBitInterruptor].Value = "1111 1111";
+			s[(int)PcmSettings.Setting.DecoderLaw].Value = PcmSettings.ExpansionLaw._Offset;
+			s[(int)PcmSettings.Setting.DecoderOutputGain].Value = 1f;
+			s[(int)PcmSettings.Setting.PostFilteringNotch1].Value = OnOffEnum.Off;
+			s[(int)PcmSettings.Setting.PostFilteringNotch1Freq].Value = 1000;
+			s[(int)PcmSettings.Setting.PostFilteringLowPassCoupling].Value = AcDcEnum.AC;
+			s[(int)PcmSettings.Setting.PostFilteringLowPassOrder].Value = PcmSettings.Order4._4th;
+			s[(int)PcmSettings.Setting.PostFilteringLowPassFreq].Value = 3400;
+			s[(int)PcmSettings.Setting.PostFilteringNotch2].Value = OnOffEnum.Off;
+			s[(int)PcmSettings.Setting.PostFilteringNotch2Freq].Value = 1000;
+			s[(int)PcmSettings.Setting.DecimationFactor].Value = PcmSettings.DecimationFactor._1;
+			s[(int)PcmSettings.Setting.SwitchState].Value = 13;
+			s[(int)PcmSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
+			s[(int)PcmSettings.Setting.DataSource].Value = PcmSettings.DataSource.AtoD;
+			s[(int)PcmSettings.Setting.UserData].Value = "1111 1111";
 
 			// The settings are written directly into the settings object, so the grid must be
 			// refreshed afterwards or it keeps showing the old values.

@@ -209,7 +209,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			// Bound by the domain validator to 200 through 10000.
 			mSettings.Add( new LVSetting( DEFAULT_PREFILTERING_BANDPASS_FREQ, /*PreFilteringBandPassFreq*/(int)Setting.PreFilteringBandPassFreq,
 				"LKEY2_92", "LKEY2_93", "LKEY2_94", typeof(int),
-				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) },
+				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) }, null,
 				new IValidater[2] { new LVTypeValidater( typeof(int) ),
 					new LVDomainValidater(PREFILTERING_BANDPASS_FREQ_MIN, PREFILTERING_BANDPASS_FREQ_MAX) },
 				"RaltaLia.Inc100IntTypeConverter, RaltaLia" ));
@@ -222,7 +222,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			// Only the type is checked here; the text is reshaped in Write.
 			mSettings.Add( new LVSetting( DEFAULT_ENCODER_BITS, /*EncoderBitInterruptor*/(int)Setting.EncoderBitInterruptor,
 				"LKEY2_87", "LKEY2_88", "LKEY2_89", typeof(string),
-				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) },
+				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) }, null,
 				new IValidater[1] { new LVTypeValidater( typeof(string) ) } ));
 
 			// Decoder settings
@@ -233,7 +233,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			// Bound by the domain validator to 0 through 5.
 			mSettings.Add( new LVSetting( DEFAULT_DECODER_OUTPUT_GAIN, /*DecoderOutputGain*/(int)Setting.DecoderOutputGain,
 				"LKEY2_82", "LKEY2_83", "LKEY2_84", typeof(float),
-				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) },
+				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) }, null,
 				new IValidater[2] { new LVTypeValidater( typeof(float) ), new LVDomainValidater(DECODER_OUTPUT_GAIN_MIN, DECODER_OUTPUT_GAIN_MAX) },
 				"RaltaLia.IncFloatTypeConverter, RaltaLia" ));
 
@@ -244,7 +244,7 @@ namespace RaltaLia.CyriNia.GalveVel
 
 			mSettings.Add( new LVSetting( DEFAULT_POSTFILTERING_NOTCH1_FREQ, /*PostFilteringNotch1Freq*/(int)Setting.PostFilteringNotch1Freq,
 				"LKEY2_78", "LKEY2_68", "LKEY2_79", typeof(int),
-				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) },
+				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) }, null,
 				new IValidater[2] { new LVTypeValidater( typeof(int) ),
 					new LVDomainValidater(POSTFILTERING_NOTCH1_FREQ_MIN, POSTFILTERING_NOTCH1_FREQ_MAX) },
 				"RaltaLia.Inc100IntTypeConverter, RaltaLia" ));
@@ -260,7 +260,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			// Uses the notch 2 limits, which equal the low-pass limits of 200 through 10000.
 			mSettings.Add( new LVSetting( DEFAULT_POSTFILTERING_LOWPASS_FREQ, /*PostFilteringLowPassFreq*/(int)Setting.PostFilteringLowPassFreq,
 				"LKEY2_72", "LKEY2_68", "LKEY2_73", typeof(int),
-				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) },
+				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) }, null,
 				new IValidater[2] { new LVTypeValidater( typeof(int) ),
 					new LVDomainValidater(POSTFILTERING_NOTCH2_FREQ_MIN, POSTFILTERING_NOTCH2_FREQ_MAX) },
 				"RaltaLia.Inc100IntTypeConverter, RaltaLia" ));
@@ -271,7 +271,7 @@ namespace RaltaLia.CyriNia.GalveVel
 
 			mSettings.Add( new LVSetting( DEFAULT_POSTFILTERING_NOTCH2_FREQ, /*PostFilteringNotch2Freq*/(int)Setting.PostFilteringNotch2Freq,
 				"LKEY2_67", "LKEY2_68", "LKEY2_69", typeof(int),
-				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) },
+				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) }, null,
 				new IValidater[2] { new LVTypeValidater( typeof(int) ),
 					new LVDomainValidater(POSTFILTERING_NOTCH2_FREQ_MIN, POSTFILTERING_NOTCH2_FREQ_MAX) },
 				"RaltaLia.Inc100IntTypeConverter, RaltaLia" ));
@@ -288,7 +288,7 @@ namespace RaltaLia.CyriNia.GalveVel
 
 			mSettings.Add( new LVSetting( DEFAULT_USER_DATA, /*UserData*/(int)Setting.UserData,
 				"LKEY2_147", "LKEY2_88", "LKEY2_148", typeof(string),
-				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) },
+				new LVSettingCategory[1] { new LVSettingCategory( "PCM" ) }, null,
 				new IValidater[1] { new LVTypeValidater( typeof(string) ) } ));
 
 			// SwitchState

@@ -116,12 +116,12 @@ namespace RaltaLia.CyriNia.GalveVel
 					bool link;
 					bool preFiltering = (((int)settings[(int)PcmSettings.Setting.PreFiltering].Value == (int)OnOffEnum.On));
 
-					link = (((int)settings[(int)PcmSettings.Setting.ShownConnections].Value == (int)ShownConnections.Show));
+					link = (((int)settings[(int)PcmSettings.Setting.ShownConnections].Value == (int)ShownConnections.Filtering));
 					bits = (((int)settings[(int)PcmSettings.Setting.PostFilteringNotch1].Value == (int)OnOffEnum.On));
 
 					// Each off filter adds its bit: notch 2 off is 8, notch 1 off is 4,
-					// prefiltering off is 1, shown connections adds 2; the defaults of all off and
-					// hidden give 13, matching DEFAULT_SWITCH_STATE.
+					// prefiltering off is 1, the filtering connections add 2; the defaults of all
+					// off and hidden give 13, matching DEFAULT_SWITCH_STATE.
 					int switchState = (((int)settings[(int)PcmSettings.Setting.PostFilteringNotch2].Value == (int)OnOffEnum.On)? 0: 8) +
 						(bits? 0 : 4) + (link? 2:0) + (preFiltering? 0 : 1);
 

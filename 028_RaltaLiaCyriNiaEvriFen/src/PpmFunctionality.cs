@@ -28,19 +28,19 @@ namespace RaltaLia.CyriNia.EvriFen
 		}
 
 		/// <summary>
-		/// Any controller type other than Usb or Gige leaves the four paths as they were. The paths
+		/// Any controller type other than LV9431_10 or LV9431_20 leaves the four paths as they were. The paths
 		/// are relative, so they resolve against the process's current directory.
 		/// </summary>
 		protected override void AssignFilesPath( ControllerType ct )
 		{
-		    if( ct == ControllerType.Usb )
+		    if( ct == ControllerType.LV9431_10 )
 		    {
 				msBitPath = "..\\9431-10 Files\\CyriNia.bit";
 		        msOutPath = "..\\9431-10 Files\\CyriNiaPpm.out";
 		        msDllPath = "..\\9431-10 Files\\CyriNia.dll";
 		        msFirmwarePath = "..\\9431-10 Files\\firmware9431.cce";
 		    }
-			else if( ct == ControllerType.Gige )
+			else if( ct == ControllerType.LV9431_20 )
 		    {
 		        msBitPath = "..\\9431-20 Files\\rtm_8085.bit";
 		        msOutPath = "..\\9431-20 Files\\PPM.out";
@@ -55,14 +55,14 @@ namespace RaltaLia.CyriNia.EvriFen
 		/// </summary>
 		public override void InitGeneratorSettings()
 		{
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.Frequency ].Value  = 50;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.Amplitude ].Value  = 1000;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.Type ].Value       = GeneratorSettings.Function.Sine;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.Duty ].Value       = 1.0f;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.LoFrequency ].Value = 50;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.LoAmplitude ].Value = 12000;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.LoType ].Value = GeneratorSettings.Function.DC;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.LoDuty ].Value = 1.2f;
+			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_DutyCycle ].Value  = 50;
+			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_Frequency ].Value  = 1000;
+			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_Function ].Value       = GeneratorSettings.Function.Sinus;
+			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_OutputLevel ].Value       = 1.0f;
+			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_DutyCycle ].Value = 50;
+			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_Frequency ].Value = 12000;
+			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_Function ].Value = GeneratorSettings.Function.DC;
+			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_OutputLevel ].Value = 1.2f;
 		}
 
 		/// <summary>
@@ -86,9 +86,9 @@ namespace RaltaLia.CyriNia.EvriFen
 			    msgBytes = new uint[8];
 			}
 
-			// USB controllers get EvriFenPIP; every other controller type gets EvriFenPIP_20. Each
+			// LV9431_10 controllers get EvriFenPIP; every other controller type gets EvriFenPIP_20. Each
 			// uint word is widened to ulong.
-			if(Controller.GetControllerType() == ControllerType.Usb)
+			if(Controller.GetControllerType() == ControllerType.LV9431_10)
 			{
 				mInfoProvider = new EvriFenPIP(new ulong[]{ msgBytes[0], 
 				msgBytes[1], 

@@ -18,7 +18,7 @@ namespace RaltaLia.CyriNia.EvriFen
 	/// generator, receiver or connections documents through the main form, which must be a
 	/// PpmModuleForm.
 	/// </summary>
-	public class PpmGeneralDocument : DrawingCmDocument, 
+	public partial class PpmGeneralDocument : DrawingCmDocument, 
 		ITranslatableContainer
 	{
 		#region Menus

@@ -29,10 +29,10 @@ namespace RaltaLia.CyriNia.EvriFen
 		{
 			InitializeAcq();
 
-			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.A_AND_B;
+			CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.BOTH;
 			mModuleForm = new PpmModuleForm();
 			string port = "";
-			port = MelvoTo.GetApp().Settings[CyriNiaSettings.Setting.COM].ToString();
+			port = MelvoTo.GetApp().Settings[CyriNiaSettings.Setting.RtmIp].ToString();
 			mModuleForm.SetStatusBarText(ConnectionMode, port);
 
 			mControls.Add(mModuleForm);
@@ -43,7 +43,7 @@ namespace RaltaLia.CyriNia.EvriFen
 		protected override void InitializeAcq() {
 			string root = System.Windows.Forms.Application.StartupPath;
 
-			mAcqFactory = new CyriNiaAcqFactory(9100);
+			mAcqFactory = new CyriNiaAcqFactory(new object[] { 9100 });
 			// Simulation is requested only when the mode is already SIMULATION. The connection
 			// state checked below can still downgrade an online request.
 			if(ConnectionMode == ModuleConnectionMode.SIMULATION) {
@@ -52,15 +52,15 @@ namespace RaltaLia.CyriNia.EvriFen
 				mFunctionality = new PpmFunctionality(mAcqFactory);
 			}
 
-			// When no connection is found the application closes. Both SIMULATION and DISCONNECTED
-			// fall back to simulation mode. Any other state leaves ConnectionMode unchanged.
-			if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.CONNECTION_NOT_FOUND) {
+			// On Exit the application closes. StandAlone falls back to simulation mode. Any other
+			// state leaves ConnectionMode unchanged.
+			if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.Exit) {
 				throw new CloseAppRequest();
-			} else if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.SIMULATION || ((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.DISCONNECTED) {
+			} else if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.StandAlone) {
 				ConnectionMode = ModuleConnectionMode.SIMULATION;
 			} else {
-				if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.CONNECTED) {
-					ConnectionMode= ModuleConnectionMode.ONLINE;
+				if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.Connected) {
+					ConnectionMode= ModuleConnectionMode.CONNECTED;
 				}
 			}
 			((PpmFunctionality) mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
@@ -72,17 +72,17 @@ namespace RaltaLia.CyriNia.EvriFen
 		}
 
 		protected void ConnectionStateChanged(object sender, EventArgs e) {
-			if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.DISCONNECTED) {
+			if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.StandAlone) {
 				// A disconnect shows simulation with an empty port.
 				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
 			} else {
 				// The second call runs unconditionally and overwrites the first, so the status bar
-				// always shows ONLINE with the port.
-				if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.CONNECTED) {
+				// always shows CONNECTED with the port.
+				if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.Connected) {
 					string port = "";
-					port = MelvoTo.GetApp().Settings[CyriNiaSettings.Setting.COM].ToString();
+					port = MelvoTo.GetApp().Settings[CyriNiaSettings.Setting.RtmIp].ToString();
 					mModuleForm.SetStatusBarText(ConnectionMode, port);
-					mModuleForm.SetStatusBarText(ModuleConnectionMode.ONLINE, port);
+					mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, port);
 				}
 			}
 		}

@@ -110,13 +110,13 @@ namespace RaltaLia.CyriNia.EvriFen
 			// The settings belong to the application's current module, so the casts fail if the
 			// running app is not an LVModularApp.
 			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
-			settings[(int)PpmSettings.GRID_AMPLITUDE].Value = (float)1;
-			settings[(int)PpmSettings.GRID_FREQUENCY].Value = (int)15;
-			settings[(int)PpmSettings.GRID_INPUT_COUPLING].Value = PpmSettings.Coupling.DC;
-			settings[(int)PpmSettings.GRID_LOAD_POWER].Value = (float)1;
-			settings[(int)PpmSettings.GRID_VOLTAGE].Value = (int)3400;
-			settings[(int)PpmSettings.GRID_CONNECTION].Value = ShownConnections.Hide;
-			settings[(int)PpmSettings.GRID_OPERATION_MODULE].Value = PpmSettings.Mode.PWM;
+			settings[(int)PpmSettings.Setting.GeneratorGain].Value = (float)1;
+			settings[(int)PpmSettings.Setting.GeneratorPulseDuration].Value = (int)15;
+			settings[(int)PpmSettings.Setting.ReceiverCoupling].Value = PpmSettings.Coupling.DC;
+			settings[(int)PpmSettings.Setting.ReceiverGain].Value = (float)1;
+			settings[(int)PpmSettings.Setting.FilterFreq].Value = (int)3400;
+			settings[(int)PpmSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
+			settings[(int)PpmSettings.Setting.Mode].Value = PpmSettings.Mode.PWM;
 			// The grid does not follow these writes by itself and must be refreshed to show the
 			// defaults.
 			settingsPanel.RefreshGrid();

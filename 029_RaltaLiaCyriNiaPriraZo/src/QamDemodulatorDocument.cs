@@ -48,9 +48,9 @@ namespace RaltaLia.CyriNia.PriraZo
 
             mSchemasDisplayPanel = new LVInteractiveDisplayPanel(true);
 
-            // The controller type chooses which diagram resource is loaded. STANDARD loads the
+            // The controller type chooses which diagram resource is loaded. LV9431_10 loads the
             // plain diagram, and any other type loads the noise variant.
-            if (((IRtmController)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == ControllerType.STANDARD)
+            if (((IRtmController)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == ControllerType.LV9431_10)
             {
                 mXmlRessource = "RaltaLia.CyriNia.PriraZo.Resources.XmlDiagrams.QamDemodulator.xml";
             }

@@ -74,7 +74,7 @@ namespace RaltaLia.CyriNia.PriraZo
 			this.mSchemasDisplayPanel.CursorZoomWindow = new Cursor(this.GetType(),"Resources.CursorZoomWindow.cur");
 			this.mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(),"Resources.CursorPickHand.cur");
 
-			((QamApp) MelvoTo.GetApp()).CurrentModule.Settings[8].SettingChanged+=new EventHandler(OnSettingChanged);
+			((MelvoTo) MelvoTo.GetApp()).CurrentModule.Settings[8].SettingChanged+=new EventHandler(OnSettingChanged);
 
 			// Runs after the setting handler is attached so the first drawing already matches the
 			// saved choice; it expects the diagram objects to be loaded by InitializeControl.
@@ -105,7 +105,7 @@ namespace RaltaLia.CyriNia.PriraZo
 			// Setting 8 holds a ShownConnections value; any value other than Hide shows the
 			// connection segments and arrowheads, so Default and any further value behave alike.
 			// The grey button marks the current choice.
-			if ((ShownConnections) ((QamApp) MelvoTo.GetApp()).CurrentModule.Settings[8].Value ==ShownConnections.Hide)
+			if ((ShownConnections) ((MelvoTo) MelvoTo.GetApp()).CurrentModule.Settings[8].Value ==ShownConnections.Hide)
 			{
 				((LVRectangle) this.GetObject("RECTANGLE_9")).FillColor = Color.LightGray;
 				((LVRectangle) this.GetObject("RECTANGLE_10")).FillColor = Color.White;
@@ -186,13 +186,13 @@ namespace RaltaLia.CyriNia.PriraZo
 			switch (((LVModuleMenuEventArgs) e).Id)
 			{
 				case "ViewModulator":
-					((QamModuleForm) ((QamApp) MelvoTo.GetApp()).MainForm).ShowModulatorDoc();	
+					((QamModuleForm) ((MelvoTo) MelvoTo.GetApp()).MainForm).ShowModulatorDoc();	
 					break;
 				case "ViewDemodulator":
-					((QamModuleForm) ((QamApp) MelvoTo.GetApp()).MainForm).ShowDemodulatorDoc();	
+					((QamModuleForm) ((MelvoTo) MelvoTo.GetApp()).MainForm).ShowDemodulatorDoc();	
 					break;
 				case "ViewRtmConnections":
-					((QamModuleForm) ((QamApp) MelvoTo.GetApp()).MainForm).ShowRtmConnectionsDoc();	
+					((QamModuleForm) ((MelvoTo) MelvoTo.GetApp()).MainForm).ShowRtmConnectionsDoc();	
 					break;
 				default:
 					base.MenuItemClick (sender,e);
@@ -208,26 +208,26 @@ namespace RaltaLia.CyriNia.PriraZo
 					// Only a left double click opens a detailed diagram, so a single click on a
 					// block does nothing.
 					if (((LVInteractionEventArgs) e).Button==MouseButton.Left && ((LVInteractionEventArgs) e).Event==MouseEvent.DoubleClick)
-						((QamModuleForm) ((QamApp) MelvoTo.GetApp()).MainForm).ShowModulatorDoc();	
+						((QamModuleForm) ((MelvoTo) MelvoTo.GetApp()).MainForm).ShowModulatorDoc();	
 					break;
 				case "RECTANGLE_8":
 					if (((LVInteractionEventArgs) e).Button==MouseButton.Left && ((LVInteractionEventArgs) e).Event==MouseEvent.DoubleClick)
-						((QamModuleForm) ((QamApp) MelvoTo.GetApp()).MainForm).ShowDemodulatorDoc();	
+						((QamModuleForm) ((MelvoTo) MelvoTo.GetApp()).MainForm).ShowDemodulatorDoc();	
 					break;
 				case "MULTITEXT_1":
 					if (((LVInteractionEventArgs) e).Button==MouseButton.Left && ((LVInteractionEventArgs) e).Event==MouseEvent.DoubleClick)
-						((QamModuleForm) ((QamApp) MelvoTo.GetApp()).MainForm).ShowRtmConnectionsDoc();	
+						((QamModuleForm) ((MelvoTo) MelvoTo.GetApp()).MainForm).ShowRtmConnectionsDoc();	
 					break;
 				case "RECTANGLE_9":
 					// A single click is enough for the two toggle buttons; the change reaches the
 					// diagram through the setting's SettingChanged event, not by a direct redraw
 					// here.
 					if (((LVInteractionEventArgs) e).Button==MouseButton.Left && ((LVInteractionEventArgs) e).Event==MouseEvent.Click)
-						((QamApp) MelvoTo.GetApp()).CurrentModule.Settings[8].Value = ShownConnections.Hide;
+						((MelvoTo) MelvoTo.GetApp()).CurrentModule.Settings[8].Value = ShownConnections.Hide;
 					break;
 				case "RECTANGLE_10":
 					if (((LVInteractionEventArgs) e).Button==MouseButton.Left && ((LVInteractionEventArgs) e).Event==MouseEvent.Click)
-						((QamApp) MelvoTo.GetApp()).CurrentModule.Settings[8].Value = ShownConnections.Default;
+						((MelvoTo) MelvoTo.GetApp()).CurrentModule.Settings[8].Value = ShownConnections.Default;
 					break;
 
 			}

@@ -34,10 +34,10 @@ namespace RaltaLia.CyriNia.PriraZo
         public override int Initialize()
         {
             InitializeAcq();
-            CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.OrBasedOnVoltage;
+            CyriNiaModuleFrm.GeneratorCombination = GeneratorCombination.PRBS | GeneratorCombination.Noise;
 
             mModuleForm = new QamModuleForm();
-            string Id = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.Id].ToString();
+            string Id = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
             mModuleForm.SetStatusBarText(ConnectionMode, Id);
             mControls.Add(mModuleForm);
 
@@ -46,25 +46,25 @@ namespace RaltaLia.CyriNia.PriraZo
 
         protected override void InitializeAcq()
         {
-            mAcqFactory = new CyriNiaAcqFactory( 9100);
+            mAcqFactory = new CyriNiaAcqFactory(new object[] { 9100 });
 
             // Simulation mode asked for up front builds the functionality in simulation mode from
             // the start.
-            if (ConnectionMode == ModuleConnectionMode.SimulationMode)
+            if (ConnectionMode == ModuleConnectionMode.SIMULATION)
                 mFunctionality = new QamFunctionality(mAcqFactory, true);
             else
                 mFunctionality = new QamFunctionality(mAcqFactory);
 
             // Disconnected is fatal; the app is asked to close.
-            if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Disconnected)
+            if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Exit)
                 throw new Acq.CloseAppRequest();
 
             // When the hardware is contended or held by another application, the module falls back
             // to simulation. Any other state leaves ConnectionMode as it was.
-            if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Contention || ((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.BusyWithAnotherApplication)
-                ConnectionMode = ModuleConnectionMode.SimulationMode;
-            else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.NoContention)
-                ConnectionMode = ModuleConnectionMode.NormalMode;
+            if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
+                ConnectionMode = ModuleConnectionMode.SIMULATION;
+            else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected)
+                ConnectionMode = ModuleConnectionMode.CONNECTED;
 
 
             ((QamFunctionality)mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
@@ -82,13 +82,13 @@ namespace RaltaLia.CyriNia.PriraZo
         protected void ConnectionStateChanged(object sender, EventArgs e)
         {
 
-            if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Contention)
-                mModuleForm.SetStatusBarText(ModuleConnectionMode.SimulationMode, "");
-            else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.NoContention)
+            if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
+                mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
+            else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected)
             {
-                string Id = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.Id].ToString();
+                string Id = ((CyriNiaSettings)((LVApp)MelvoTo.GetApp()).Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
                 mModuleForm.SetStatusBarText(ConnectionMode, Id);
-                mModuleForm.SetStatusBarText(ModuleConnectionMode.NormalMode, Id);
+                mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, Id);
             }
         }
 

@@ -16,7 +16,7 @@ namespace RaltaLia.CyriNia.PriraZo
 	/// Diagram of the trainer connections. Its shown connections follow module setting 8, which can
 	/// be changed here by clicking the two interactive rectangles.
 	/// </summary>
-	public class QamRtmConnectionsDocument : DrawingCmDocument, ITranslatableContainer
+	public partial class QamRtmConnectionsDocument : DrawingCmDocument, ITranslatableContainer
 	{
 		private System.ComponentModel.IContainer components;
 

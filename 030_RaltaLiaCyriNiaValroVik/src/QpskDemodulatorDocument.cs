@@ -52,9 +52,9 @@ namespace RaltaLia.CyriNia.ValroVik
       LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);		//Needed for automatic translation of forms
 
       mSchemasDisplayPanel = new LVInteractiveDisplayPanel(true);
-      // An RTM controller loads the plain diagram; any other controller type loads the diagram
+      // A 9431-10 controller loads the plain diagram; any other controller type loads the diagram
       // variant that has the noise section.
-      if (((IRtmController)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == ControllerType.RTM)
+      if (((IRtmController)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == ControllerType.LV9431_10)
       {
         this.mXmlRessource = "RaltaLia.CyriNia.ValroVik.Resources.XmlDiagrams.QpskDemodulator.xml";
       }

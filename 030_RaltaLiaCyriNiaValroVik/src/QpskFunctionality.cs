@@ -18,14 +18,14 @@ namespace RaltaLia.CyriNia.ValroVik
 		{
 			// Any other controller type leaves the paths unchanged. Paths are relative to the
 			// working directory's parent.
-			if (ct == Acq.Rtm.ControllerType.Controller1)
+			if (ct == Acq.Rtm.ControllerType.LV9431_10)
 			{
 				msBitPath = "..\\9431-10 Files\\CyriNia.bit";
 				msOutPath = "..\\9431-10 Files\\CyriNiaQpsk.out";
 				msDllPath = "..\\9431-10 Files\\CyriNia.dll";
 				msFirmwarePath = "..\\9431-10 Files\\firmware9431.cce";
 			}
-			else if (ct == Acq.Rtm.ControllerType.Controller2)
+			else if (ct == Acq.Rtm.ControllerType.LV9431_20)
 			{
 				msBitPath = "..\\9431-20 Files\\rtm_8085.bit";
 				msOutPath = "..\\9431-20 Files\\QPSK_V2.out";
@@ -41,13 +41,13 @@ namespace RaltaLia.CyriNia.ValroVik
 
 			qpskModule.GeneratorSettings.NoiseImplemented = true;
 
-			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.GeneratorFrequency].Value = 2000f;
-			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.Amplitude].Value = 5;
-			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.NoisePower].Value = 0f;
-			// UserDefined mode pairs with the DataSequence set next, here "01".
-			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.DataMode].Value = CyriNia.GeneratorSettings.BinarySequenceMode.UserDefined;
-			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.DataSequence].Value = "01";
-			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.SymbolRateFromModulator].Value = 0;
+			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.PRBS_Frequency].Value = 2000f;
+			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.PRBS_n].Value = 5;
+			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.Noise_Level].Value = 0f;
+			// User_Entry mode pairs with the PRBS_Sequence set next, here "01".
+			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.PRBS_Mode].Value = CyriNia.GeneratorSettings.BinarySequenceMode.User_Entry;
+			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.PRBS_Sequence].Value = "01";
+			qpskModule.GeneratorSettings[CyriNia.GeneratorSettings.Setting.PRBS_Delay].Value = 0;
 		}
 
 		protected override void WriteSettings()
@@ -70,7 +70,7 @@ namespace RaltaLia.CyriNia.ValroVik
 				parameters = new uint[8];
 			}
 
-			if (Controller.GetControllerType() == Acq.Rtm.ControllerType.Controller1)
+			if (Controller.GetControllerType() == Acq.Rtm.ControllerType.LV9431_10)
 			{
 				// Each uint widens to ulong; the indexes assume exactly eight words, matching the
 				// read length above.

@@ -51,7 +51,7 @@ namespace RaltaLia.CyriNia.ValroVik
 			mPolynomialEditorForm = new PolynomialEditor();
 			// The polynomial setting is held as a binary string, so it is parsed in base 2; for
 			// example "10011" gives 19. The value 16 is passed through to the editor as given.
-			mPolynomialEditorForm.InitializePolynomial(LVLanguage.GetText("LKEY2_64", Assembly.GetExecutingAssembly() ),16, Convert.ToInt32(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.POLYNOMIAL].Value.ToString(),2));
+			mPolynomialEditorForm.InitializePolynomial(LVLanguage.GetText("LKEY2_64", Assembly.GetExecutingAssembly() ),16, Convert.ToInt32(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].Value.ToString(),2));
 			// Only the first term whose text is "0" is made read-only; setting the index to Count
 			// ends the loop right after that match.
 			for (int iButtonsNum=0;iButtonsNum<mPolynomialEditorForm.Buttons.Count;iButtonsNum++)
@@ -74,10 +74,10 @@ namespace RaltaLia.CyriNia.ValroVik
 			mSchemasDisplayPanel.CursorPutProbe = new System.Windows.Forms.Cursor(GetType(), "Resources.CursorPickHand.cur");
 			mSchemasDisplayPanel.BackColor = System.Drawing.Color.LightGoldenrodYellow;
 			
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.MODULATOR_BURST_MODE].SettingChanged += new System.EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.POLYNOMIAL].SettingChanged += new System.EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.BINARY_SH_REGISTER_SIZE].SettingChanged += new System.EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.OUTPUT_INVERSION].SettingChanged += new System.EventHandler(OnSettingChanged);
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.ScramblerEnable].SettingChanged += new System.EventHandler(OnSettingChanged);
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].SettingChanged += new System.EventHandler(OnSettingChanged);
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.DifferentialEnable].SettingChanged += new System.EventHandler(OnSettingChanged);
+			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.FilterEnable].SettingChanged += new System.EventHandler(OnSettingChanged);
 			// Labels are set from the current settings before the first paint, so the schematic
 			// matches the state the module was opened with.
 			SynchronizeDrawing();
@@ -128,7 +128,7 @@ namespace RaltaLia.CyriNia.ValroVik
 		public void SynchronizeDrawing() 
 		{
             LVMultiText current = (LVMultiText)GetObject("MultiText_42");
-            if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.MODULATOR_BURST_MODE].Value == OnOffEnum.ON)
+            if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.ScramblerEnable].Value == OnOffEnum.On)
             {
                 current.Text = LVLanguage.GetText("LKEY2_57", Assembly.GetExecutingAssembly() );
             }
@@ -137,7 +137,7 @@ namespace RaltaLia.CyriNia.ValroVik
                 current.Text = LVLanguage.GetText("LKEY2_58", Assembly.GetExecutingAssembly() );
             }
             current = (LVMultiText)GetObject("MultiText_53");
-            if ((OnOffQpskEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.BINARY_SH_REGISTER_SIZE].Value == OnOffQpskEnum.On)
+            if ((OnOffQpskEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.DifferentialEnable].Value == OnOffQpskEnum.On)
             {
                 current.Text = LVLanguage.GetText("LKEY2_57", Assembly.GetExecutingAssembly() );
             }
@@ -147,7 +147,7 @@ namespace RaltaLia.CyriNia.ValroVik
             }
             current = (LVMultiText)GetObject("MultiText_56");
             LVMultiText third = (LVMultiText)GetObject("MultiText_60");
-            if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.OUTPUT_INVERSION].Value == OnOffEnum.ON)
+            if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.FilterEnable].Value == OnOffEnum.On)
             {
                 current.Text = LVLanguage.GetText("LKEY2_57", Assembly.GetExecutingAssembly() );
                 third.Text = LVLanguage.GetText("LKEY2_57", Assembly.GetExecutingAssembly() );
@@ -169,18 +169,18 @@ namespace RaltaLia.CyriNia.ValroVik
 			LVSetting setting = (LVSetting)sender;
 			switch (setting.Id)
 			{
-				case (int)QpskSettings.SettingsList.MODULATOR_BURST_MODE:
+				case (int)QpskSettings.Setting.ScramblerEnable:
 					SynchronizeDrawing();
 					break;
-				case (int)QpskSettings.SettingsList.BINARY_SH_REGISTER_SIZE:
+				case (int)QpskSettings.Setting.DifferentialEnable:
 					SynchronizeDrawing();
 					break;
-				case (int)QpskSettings.SettingsList.POLYNOMIAL:
-					mPolynomialEditorForm.Polynomial = Convert.ToInt32(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.POLYNOMIAL].Value.ToString(),2);
+				case (int)QpskSettings.Setting.Polynome:
+					mPolynomialEditorForm.Polynomial = Convert.ToInt32(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].Value.ToString(),2);
 					SynchronizeDrawing();
 					break;
-				case (int)QpskSettings.SettingsList.OUTPUT_INVERSION:
-					mPolynomialEditorForm.Polynomial = Convert.ToInt32(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.POLYNOMIAL].Value.ToString(),2);
+				case (int)QpskSettings.Setting.FilterEnable:
+					mPolynomialEditorForm.Polynomial = Convert.ToInt32(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].Value.ToString(),2);
 					SynchronizeDrawing();
 					break;
 				default:
@@ -341,13 +341,13 @@ namespace RaltaLia.CyriNia.ValroVik
 				case "RECTANGLE_13":
 					if (((LVInteractionEventArgs)e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.MODULATOR_BURST_MODE].Value == OnOffEnum.ON)
+						if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.ScramblerEnable].Value == OnOffEnum.On)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.MODULATOR_BURST_MODE].Value = OnOffEnum.OFF;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.ScramblerEnable].Value = OnOffEnum.Off;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.MODULATOR_BURST_MODE].Value = OnOffEnum.ON;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.ScramblerEnable].Value = OnOffEnum.On;
 						}
 					}
 					break;
@@ -355,13 +355,13 @@ namespace RaltaLia.CyriNia.ValroVik
 				case "RECTANGLE_17":
 					if (((LVInteractionEventArgs)e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if ((OnOffQpskEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.BINARY_SH_REGISTER_SIZE].Value == OnOffQpskEnum.On)
+						if ((OnOffQpskEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.DifferentialEnable].Value == OnOffQpskEnum.On)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.BINARY_SH_REGISTER_SIZE].Value = OnOffQpskEnum.Off;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.DifferentialEnable].Value = OnOffQpskEnum.Off;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.BINARY_SH_REGISTER_SIZE].Value = OnOffQpskEnum.On;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.DifferentialEnable].Value = OnOffQpskEnum.On;
 						}
 					}
 					break;
@@ -376,13 +376,13 @@ namespace RaltaLia.CyriNia.ValroVik
 				case "RECTANGLE_20":
 					if (((LVInteractionEventArgs)e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.OUTPUT_INVERSION].Value == OnOffEnum.ON)
+						if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.FilterEnable].Value == OnOffEnum.On)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.OUTPUT_INVERSION].Value =OnOffEnum.OFF;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.FilterEnable].Value =OnOffEnum.Off;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.OUTPUT_INVERSION].Value = OnOffEnum.ON;
+							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.FilterEnable].Value = OnOffEnum.On;
 						}
 					}
 					break;
@@ -395,7 +395,7 @@ namespace RaltaLia.CyriNia.ValroVik
 						LVRectangle btn = (LVRectangle)GetObject("RECTANGLE_22");
 						btn.FillColor = System.Drawing.Color.LightGray;
 						this.Refresh();
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.BURST_WIDTH_RESET].Value = 1;
+						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Shift1Bit].Value = 1;
 						btn.FillColor = System.Drawing.Color.White;
 					}
 					break;
@@ -506,9 +506,9 @@ namespace RaltaLia.CyriNia.ValroVik
 		/// </summary>
 		private void Polynomial_ValueChanged(object sender, PolynomialEditor.PolynomialChangedEventArgs e)
 		{
-			if(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.POLYNOMIAL].Value.ToString() != e.PolynomialValue.ToString())
+			if(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].Value.ToString() != e.PolynomialValue.ToString())
 			{
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.SettingsList.POLYNOMIAL].Value = Convert.ToString(e.PolynomialValue,2);
+				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].Value = Convert.ToString(e.PolynomialValue,2);
 			}
 		}
 		/// <summary>

@@ -15,7 +15,7 @@ namespace RaltaLia.CyriNia.ValroVik
 		#region constructor/destructor
 		public QpskModule()
 		{
-			((LVModule)this).mSettings = new QpskSettings();
+			this.mSettings = new QpskSettings();
 		}
 		#endregion //constructor/destructor
 		#region Accessors and modifiers
@@ -42,10 +42,10 @@ namespace RaltaLia.CyriNia.ValroVik
 		public override int Initialize()
 		{
 			InitializeAcq();
-			CyriNiaModuleFrm.GeneratorCombination = CyriNia.GeneratorCombination.QPSK;
+			CyriNiaModuleFrm.GeneratorCombination = CyriNia.GeneratorCombination.PRBS | CyriNia.GeneratorCombination.Noise;
 			mModuleForm = new QpskModuleForm();
 	
-			string name = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.INSTRUMENT_RACK_NAME].ToString();
+			string name = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 			mModuleForm.SetStatusBarText(ConnectionMode, name);
 			
 			mControls.Add(mModuleForm);
@@ -56,7 +56,7 @@ namespace RaltaLia.CyriNia.ValroVik
 		{
 			// The constructor argument is passed through to the acquisition factory unchanged.
 			mAcqFactory = new CyriNiaAcqFactory(new object[] {9100});
-			if (ConnectionMode==ModuleConnectionMode.Offline)
+			if (ConnectionMode==ModuleConnectionMode.SIMULATION)
 			{
 				mFunctionality = new QpskFunctionality(mAcqFactory, true);
 			}
@@ -64,20 +64,20 @@ namespace RaltaLia.CyriNia.ValroVik
 			{
 				mFunctionality = new QpskFunctionality(mAcqFactory);
 			}
-			// An expired connection stops the application before any module form exists.
-			if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Expired)
+			// An Exit state stops the application before any module form exists.
+			if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Exit)
 			{
 				throw new CloseAppRequest();
 			}
-			// An Authorized state is shown to the user as Offline. Any other state leaves
+			// A StandAlone state is shown to the user as simulation. Any other state leaves
 			// ConnectionMode unchanged.
-			if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Offline || ((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Authorized)
+			if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
-				ConnectionMode = ModuleConnectionMode.Offline;
+				ConnectionMode = ModuleConnectionMode.SIMULATION;
 			}
-			else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Online)
+			else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected)
 			{
-				ConnectionMode = ModuleConnectionMode.Online;
+				ConnectionMode = ModuleConnectionMode.CONNECTED;
 			}
 
 			((LVRtmFunctionality)mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
@@ -88,19 +88,19 @@ namespace RaltaLia.CyriNia.ValroVik
 		#region Events
 
 		/// <summary>
-		/// Only Offline and Online change the status bar. Going offline clears the rack name.
+		/// Only StandAlone and Connected change the status bar. Going stand-alone clears the RTM address.
 		/// </summary>
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
-			if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Offline)
+			if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
-				this.mModuleForm.SetStatusBarText(ModuleConnectionMode.Offline, "");
+				this.mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
 			}
-			else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Online)
+			else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected)
 			{
-				String str = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.INSTRUMENT_RACK_NAME].ToString();
+				String str = ((CyriNiaSettings)MelvoTo.GetApp().Settings)[CyriNiaSettings.Setting.RtmIp].ToString();
 				mModuleForm.SetStatusBarText(ConnectionMode, str);
-				mModuleForm.SetStatusBarText(ModuleConnectionMode.Online, str);
+				mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, str);
 			}
 		}
 		

@@ -178,13 +178,13 @@ public class QpskModuleForm : CyriNiaModuleFrm, ITranslatableContainer, ITransla
 
 		// Each assignment may raise SettingChanged, so the connections diagram updates as soon as
 		// Connections is set to Hide.
-		settings[Qpsk.DataFrequency].Value = 10000;
-		settings[Qpsk.DataSource].Value = OnOffEnum.Off;
-		settings[Qpsk.UserBits].Value = OnOffQpskEnum.Off;
-		settings[Qpsk.Generator].Value = OnOffEnum.On;
-		settings[Qpsk.BinaryValues].Value = "10000000000101101"; 
-		settings[Qpsk.SymbolOutputs].Value = OnOffEnum.Off;
-		settings[Qpsk.Connections].Value = ShownConnections.Hide;
+		settings[QpskSettings.Setting.CarrierFreq].Value = 10000;
+		settings[QpskSettings.Setting.DescramblerEnable].Value = OnOffEnum.Off;
+		settings[QpskSettings.Setting.DifferentialEnable].Value = OnOffQpskEnum.Off;
+		settings[QpskSettings.Setting.FilterEnable].Value = OnOffEnum.On;
+		settings[QpskSettings.Setting.Polynome].Value = "10000000000101101"; 
+		settings[QpskSettings.Setting.ScramblerEnable].Value = OnOffEnum.Off;
+		settings[QpskSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
 
 		// The grid is refreshed once after all values are written so it shows the final defaults.
 		settingsPanel.RefreshGrid();		

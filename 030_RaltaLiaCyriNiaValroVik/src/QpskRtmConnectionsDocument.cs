@@ -53,7 +53,7 @@ public partial class QpskRtmConnectionsDocument : DrawingCmDocument, ITranslatab
 		mSchemasDisplayPanel.CursorPutProbe			= new System.Windows.Forms.Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
 		//Add settingsHandler to settingCollection
-		((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[Qpsk.Connections].SettingChanged+=new EventHandler(OnSettingChanged);
+		((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[QpskSettings.Setting.ShownConnections].SettingChanged+=new EventHandler(OnSettingChanged);
 
 		//Initialize the description of an element to  show active connection
 		UpdateConnection();
@@ -78,14 +78,14 @@ public partial class QpskRtmConnectionsDocument : DrawingCmDocument, ITranslatab
 				// nothing.
 				if ((((LVInteractionEventArgs)e).Button==MouseButton.Left)&&(((LVInteractionEventArgs)e).Event==MouseEvent.Up))
 				{
-					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[Qpsk.Connections].Value=ShownConnections.Hide;
+					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[QpskSettings.Setting.ShownConnections].Value=ShownConnections.Hide;
 				}
 			break;
 
 			case "RECTANGLE_93":
 				if ((((LVInteractionEventArgs)e).Button==MouseButton.Left)&&(((LVInteractionEventArgs)e).Event==MouseEvent.Up))
 				{
-					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[Qpsk.Connections].Value=ShownConnections.Default;
+					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[QpskSettings.Setting.ShownConnections].Value=ShownConnections.Default;
 				}
 			break;
 
@@ -98,7 +98,7 @@ public partial class QpskRtmConnectionsDocument : DrawingCmDocument, ITranslatab
 	public void OnSettingChanged(object sender, EventArgs args)
 	{
 		// The setting id is checked so the redraw happens only for the Connections setting.
-		if (((LVSetting)sender).Id == (int)Qpsk.Connections)
+		if (((LVSetting)sender).Id == (int)QpskSettings.Setting.ShownConnections)
 		{
 			UpdateConnection();
 		}

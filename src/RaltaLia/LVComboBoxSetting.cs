@@ -16,6 +16,12 @@ namespace RaltaLia
 		}
 
 		public LVComboBoxSetting(object value, int id, string name, string category, string description, Type type,
+			LVSettingCategory category1)
+			: base(value, id, name, category, description, type, new LVSettingCategory[] { category1 }, null, new IValidater[0], null)
+		{
+		}
+
+		public LVComboBoxSetting(object value, int id, string name, string category, string description, Type type,
 			string[] sections)
 			: base(value, id, name, category, description, type, sections)
 		{

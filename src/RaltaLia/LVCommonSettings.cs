@@ -97,9 +97,13 @@ namespace RaltaLia
 				mOwner = owner;
 			}
 
-			public LVSetting this[int index]
+			/// <summary>
+			/// Gets the setting whose id is <paramref name="id"/>, or null: the settings call their
+			/// own by id (<c>mSettings[(int)Setting.Switch1]</c>), and most add them out of id order.
+			/// </summary>
+			public LVSetting this[int id]
 			{
-				get { return (LVSetting)List[index]; }
+				get { return mOwner[id]; }
 			}
 
 			public int Add(LVSetting setting)

@@ -45,6 +45,19 @@ namespace RaltaLia
 		{
 		}
 
+		/// <param name="category1">The one settings-panel category that shows the setting.</param>
+		public LVSetting(object value, int id, string name, string category, string description, Type type,
+			LVSettingCategory category1, IPersistor[] persistors, params IValidater[] validaters)
+			: this(value, id, name, category, description, type, new LVSettingCategory[] { category1 }, persistors, validaters, null)
+		{
+		}
+
+		public LVSetting(object value, int id, string name, string category, string description, Type type,
+			LVSettingCategory category1, IPersistor[] persistors, IValidater[] validaters, string typeConverter)
+			: this(value, id, name, category, description, type, new LVSettingCategory[] { category1 }, persistors, validaters, typeConverter)
+		{
+		}
+
 		/// <param name="sections">Names of the sections of a settings panel that show the setting.</param>
 		public LVSetting(object value, int id, string name, string category, string description, Type type, string[] sections)
 			: this(value, id, name, category, description, type, ToCategories(sections), null, new IValidater[0], null)

@@ -15,8 +15,12 @@ namespace RaltaLia
 		private PropertyBag mBag;
 		private PropertySpec mSpec;
 
+		/// <summary>
+		/// The descriptor's name joins the spec's group and name: Mono's property grid shows only the
+		/// first of several properties of one name (two generators' "Frequency", say).
+		/// </summary>
 		public PropertySpecDescriptor(PropertyBag bag, PropertySpec spec)
-			: base(spec.Name, spec.Attributes)
+			: base(spec.Category + "." + spec.Name, spec.Attributes)
 		{
 			mBag = bag;
 			mSpec = spec;

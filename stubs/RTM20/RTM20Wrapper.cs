@@ -208,6 +208,38 @@ namespace RaltaLia.RTM20
 		}
 		#endregion
 
+		#region Network settings
+		/// <summary>
+		/// Gets the network settings the RTM starts with: whether it takes its address by DHCP, and
+		/// its static address, subnet mask and gateway (four bytes each).
+		/// </summary>
+		public void GetNetworkSettings(out bool dhcp, out byte[] ip, out byte[] mask, out byte[] gateway)
+		{
+			string[] answer = Call("NET");
+			dhcp = answer[0] == "1";
+			ip = IPAddress.Parse(answer[1]).GetAddressBytes();
+			mask = IPAddress.Parse(answer[2]).GetAddressBytes();
+			gateway = IPAddress.Parse(answer[3]).GetAddressBytes();
+		}
+
+		/// <summary>
+		/// Makes the RTM take its address by DHCP, or not, from its next start.
+		/// </summary>
+		public void SetDhcp(bool enabled)
+		{
+			Call("NETDHCP", enabled ? 1 : 0);
+		}
+
+		/// <summary>
+		/// Gives the RTM a static address, subnet mask and gateway, taken from its next start
+		/// (DHCP off).
+		/// </summary>
+		public void SetStaticAddress(byte[] ip, byte[] mask, byte[] gateway)
+		{
+			Call("NETSET", new IPAddress(ip), new IPAddress(mask), new IPAddress(gateway));
+		}
+		#endregion
+
 		#region USB serial adapters
 		/// <summary>
 		/// Adds the ids ("vendor:product") of the USB devices plugged into the RTM.

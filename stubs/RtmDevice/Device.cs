@@ -53,6 +53,9 @@ namespace RtmDevice
 		private const int SM_MCU_PUT_FILE = 69644;
 		private const int SM_MCU_DLL_LOAD = 69649;
 		private const int SM_MCU_DLL_UNLOAD = 69650;
+		private const int SM_ETHERNET_IP = 459009;
+		private const int SM_ETHERNET_OPTION = 459010;
+		private const int SM_OPTION_DHCP = 1;
 
 		/// <summary>
 		/// SignalMaster error numbers the device answers with.
@@ -74,6 +77,9 @@ namespace RtmDevice
 		private Dictionary<string, Session> mUserLocks = new Dictionary<string, Session>();
 		private string[] mLcd = new string[4];
 		private DateTime mRebootEnd = DateTime.MinValue;
+		private bool mDhcp;
+		private Dictionary<int, IPAddress> mNetwork = new Dictionary<int, IPAddress>();
+		private TelnetShell mTelnet;
 		private volatile bool mRunning;
 		private TcpListener mControl;
 		private TcpListener mStream;
@@ -89,6 +95,14 @@ namespace RtmDevice
 			mModel = model;
 			// The 9431-20/-30 maps the DSP memory at 0x10000000, the 9431-10 at 0.
 			mWindow = IsSignalMaster ? 0u : 0x10000000u;
+			// The network settings it starts with, by their SignalMaster number: its address, the
+			// mask of its /8, then no gateway, name servers or log server.
+			mNetwork[1] = address;
+			mNetwork[2] = IPAddress.Parse("255.0.0.0");
+			for (int type = 3; type <= 6; type++)
+			{
+				mNetwork[type] = IPAddress.Any;
+			}
 			StartProgram();
 		}
 
@@ -138,6 +152,29 @@ namespace RtmDevice
 		{
 			get { return mLcd; }
 		}
+
+		/// <summary>
+		/// Gets whether the device takes its address by DHCP at its next start.
+		/// </summary>
+		public bool Dhcp
+		{
+			get { return mDhcp; }
+		}
+
+		/// <summary>
+		/// Gets a network setting the device takes at its next start, by its SignalMaster number
+		/// (1 address, 2 subnet mask, 3 gateway, 4 and 5 name servers, 6 log server).
+		/// </summary>
+		public IPAddress NetworkSetting(int type)
+		{
+			return mNetwork[type];
+		}
+
+		/// <summary>
+		/// Gets or sets whether the RAM drive (drive f, which holds the loaded files) is damaged;
+		/// the shell's "fstest f" then reports an error until the drive is configured again.
+		/// </summary>
+		public bool RamDriveFailed { get; set; }
 
 		/// <summary>
 		/// Gets the names of the files loaded into the device.
@@ -192,6 +229,18 @@ namespace RtmDevice
 			Run(AcceptControlClients);
 			Run(AnswerDetection);
 			Run(StreamFrames);
+			// The telnet port is a privileged one: without the right to it the device runs without
+			// its shell.
+			mTelnet = new TelnetShell(this);
+			try
+			{
+				mTelnet.Start(mAddress);
+			}
+			catch (SocketException e)
+			{
+				Say("no telnet: " + e.Message);
+				mTelnet = null;
+			}
 		}
 
 		/// <summary>
@@ -202,6 +251,10 @@ namespace RtmDevice
 			mRunning = false;
 			mControl.Stop();
 			mDiscovery.Close();
+			if (mTelnet != null)
+			{
+				mTelnet.Stop();
+			}
 			if (mStream != null)
 			{
 				mStream.Stop();
@@ -429,6 +482,20 @@ namespace RtmDevice
 					return "";
 				case "USB":
 					return "";
+				case "NET":
+					return " " + (mDhcp ? 1 : 0) + " " + mNetwork[1] + " " + mNetwork[2] + " " + mNetwork[3];
+				case "NETDHCP":
+					mDhcp = request[1] == "1";
+					Say("DHCP " + (mDhcp ? "on" : "off") + " from the next start");
+					return "";
+				case "NETSET":
+					mDhcp = false;
+					for (int type = 1; type <= 3; type++)
+					{
+						mNetwork[type] = IPAddress.Parse(request[type]);
+					}
+					Say("address " + mNetwork[1] + " mask " + mNetwork[2] + " gateway " + mNetwork[3] + " from the next start");
+					return "";
 				case "SMSET":
 				case "SMGET":
 					if (DateTime.Now < mRebootEnd)
@@ -514,8 +581,64 @@ namespace RtmDevice
 				case SM_MCU_DLL_UNLOAD:
 					mDlls.Remove(uint.Parse(request[2]));
 					return "";
+				case SM_ETHERNET_IP:
+					// An address travels as the int of its four bytes in memory order.
+					int type = int.Parse(request[2]);
+					if (!mNetwork.ContainsKey(type))
+					{
+						throw new DeviceError(ERR_UNSUPPORTED);
+					}
+					if (get)
+					{
+						return " " + BitConverter.ToUInt32(mNetwork[type].GetAddressBytes(), 0);
+					}
+					mNetwork[type] = new IPAddress(BitConverter.GetBytes((int)long.Parse(request[3])));
+					Say("network setting " + type + " = " + mNetwork[type] + " from the next start");
+					return "";
+				case SM_ETHERNET_OPTION:
+					if (int.Parse(request[2]) != SM_OPTION_DHCP)
+					{
+						throw new DeviceError(ERR_UNSUPPORTED);
+					}
+					if (get)
+					{
+						return mDhcp ? " 1" : " 0";
+					}
+					mDhcp = request[3] != "0";
+					Say("DHCP " + (mDhcp ? "on" : "off") + " from the next start");
+					return "";
 				default:
 					throw new DeviceError(ERR_UNSUPPORTED);
+			}
+		}
+
+		/// <summary>
+		/// Carries out a command line of the telnet shell; returns its output.
+		/// </summary>
+		public string Shell(string line)
+		{
+			string[] words = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			lock (this)
+			{
+				Say("telnet: " + line);
+				if (words.Length == 2 && words[0] == "fstest" && words[1] == "f")
+				{
+					return RamDriveFailed ? "fstest: ERROR drive f is damaged" : "fstest: drive f OK, " + mFiles.Count + " files";
+				}
+				if (words.Length >= 2 && words[0] == "fsconfig" && words[1] == "f")
+				{
+					// Without its sizes the drive is removed, with them it is made anew, empty.
+					mFiles.Clear();
+					if (words.Length == 2)
+					{
+						Say("RAM drive f removed");
+						return "fsconfig: drive f removed";
+					}
+					RamDriveFailed = false;
+					Say("RAM drive f formatted (" + string.Join(" ", words, 2, words.Length - 2) + ")");
+					return "fsconfig: drive f formatted";
+				}
+				return "sh: " + line + ": not found";
 			}
 		}
 

@@ -7,9 +7,10 @@ namespace RtmDevice
 	/// <summary>
 	/// Builds the acquisition frames from the device's memory, as the DSP program would from its
 	/// signals: the signals are those of the generators whose settings the host wrote in the
-	/// general block (generator A then B, each as frequency in Hz, waveform, DC in mV, DC gain and
-	/// amplitude in mV; the PRBS order at +0x40, the PRBS and clock frequencies at +0x44 and
-	/// +0x4C), shown as the scope, spectrum, logic analyser and meter settings of their blocks ask.
+	/// general block (generator A then B, each as frequency in Hz, function, duty cycle in %, DC
+	/// offset as 10 bits for -1.5 to 1.5 V, and level in volts as a float; the PRBS order at
+	/// +0x40, the PRBS bit rate and the clock frequency as floats at +0x44 and +0x4C), shown as
+	/// the scope, spectrum, logic analyser and meter settings of their blocks ask.
 	/// A frame is the packet type and the payload length (little-endian 32-bit integers) followed
 	/// by the payload.
 	/// </summary>
@@ -43,12 +44,14 @@ namespace RtmDevice
 		{
 			public double Frequency;
 			public uint WaveForm;
+			public double DutyCycle;
 			public double Dc;
 			public double Amplitude;
 
 			/// <summary>
-			/// The output in volts at time <paramref name="t"/> seconds: a sine (waveform 0), a
-			/// square (1), a triangle (2) or a sawtooth (3).
+			/// The output in volts at time <paramref name="t"/> seconds: a sine (function 0), a
+			/// ramp (1), a triangle (2), a pulse of the duty cycle (3), a square (4) or the DC
+			/// offset alone (5).
 			/// </summary>
 			public double Value(double t)
 			{
@@ -57,19 +60,24 @@ namespace RtmDevice
 				switch (WaveForm)
 				{
 					case 1:
-						wave = phase < 0.5 ? 1.0 : -1.0;
+						wave = 2.0 * phase - 1.0;
 						break;
 					case 2:
 						wave = phase < 0.5 ? 4.0 * phase - 1.0 : 3.0 - 4.0 * phase;
 						break;
 					case 3:
-						wave = 2.0 * phase - 1.0;
+						wave = phase < DutyCycle ? 1.0 : -1.0;
 						break;
+					case 4:
+						wave = phase < 0.5 ? 1.0 : -1.0;
+						break;
+					case 5:
+						return Dc;
 					default:
 						wave = Math.Sin(2.0 * Math.PI * phase);
 						break;
 				}
-				return Dc + Amplitude * wave;
+				return Amplitude * wave;
 			}
 
 			/// <summary>
@@ -113,21 +121,23 @@ namespace RtmDevice
 			Generator generator = new Generator();
 			generator.Frequency = mDevice.ReadDsp(address);
 			generator.WaveForm = mDevice.ReadDsp(address + 0x04);
-			generator.Dc = (int)mDevice.ReadDsp(address + 0x08) / 1000.0;
-			generator.Amplitude = mDevice.ReadDsp(address + 0x10) / 1000.0;
+			generator.DutyCycle = mDevice.ReadDsp(address + 0x08) / 100.0;
+			generator.Dc = ((int)(mDevice.ReadDsp(address + 0x0C) << 22) >> 22) * 1.5 / 511;
+			generator.Amplitude = Float(address + 0x10);
 			return generator;
 		}
 
 		/// <summary>
-		/// The frequencies of the generators: A and B as integers, PRBS and clock as floats.
+		/// The frequencies of the generators: A and B as integers, PRBS and clock as floats, each
+		/// as the host wrote it.
 		/// </summary>
 		private byte[] Generators(uint general)
 		{
 			byte[] payload = new byte[24];
 			Put(payload, 0, BitConverter.GetBytes(mDevice.ReadDsp(general + 0x04)));
 			Put(payload, 4, BitConverter.GetBytes(mDevice.ReadDsp(general + 0x1C)));
-			Put(payload, 8, BitConverter.GetBytes((float)mDevice.ReadDsp(general + 0x44)));
-			Put(payload, 12, BitConverter.GetBytes((float)mDevice.ReadDsp(general + 0x4C)));
+			Put(payload, 8, BitConverter.GetBytes(mDevice.ReadDsp(general + 0x44)));
+			Put(payload, 12, BitConverter.GetBytes(mDevice.ReadDsp(general + 0x4C)));
 			return Frame(GENERATORS, payload);
 		}
 
@@ -220,14 +230,14 @@ namespace RtmDevice
 			uint block = Block(4);
 			uint sampling = mDevice.ReadDsp(block);
 			double period = (sampling == 0 ? 10 : sampling) * 1e-6;
-			double clock = mDevice.ReadDsp(general + 0x4C);
-			double prbsRate = mDevice.ReadDsp(general + 0x44);
+			double clock = Float(general + 0x4C);
+			double prbsRate = Float(general + 0x44);
 			int order = (int)(mDevice.ReadDsp(general + 0x40) & 0xFFFF);
-			if (clock == 0)
+			if (!(clock > 0))
 			{
 				clock = 1000;
 			}
-			if (prbsRate == 0)
+			if (!(prbsRate > 0))
 			{
 				prbsRate = 1000;
 			}
@@ -260,7 +270,9 @@ namespace RtmDevice
 				{
 					sample |= 1;
 				}
-				long m = (long)(t * prbsRate) + prbs.Length;
+				// Eight sequence lengths ahead, so that the eight delayed bits never index below 0
+				// (a 2-bit register's sequence is only 3 long).
+				long m = (long)(t * prbsRate) + 8 * prbs.Length;
 				for (int bit = 1; bit <= 8; bit++)
 				{
 					if (prbs[(m - (bit - 1)) % prbs.Length])
@@ -283,6 +295,14 @@ namespace RtmDevice
 		private uint Block(int index)
 		{
 			return mDevice.ReadDsp(Device.TABLE_ADDRESS + (uint)(4 * index));
+		}
+
+		/// <summary>
+		/// Reads a word of the memory that holds a float.
+		/// </summary>
+		private float Float(uint address)
+		{
+			return BitConverter.ToSingle(BitConverter.GetBytes(mDevice.ReadDsp(address)), 0);
 		}
 
 		private static void Put(byte[] payload, int offset, byte[] bytes)

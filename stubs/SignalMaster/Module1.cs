@@ -28,6 +28,8 @@ namespace RaltaLia.SignalMaster
 		public const int CMD_FPGA_LOAD = 458753;
 		public const int CMD_MCU_PUT_FILE = 69644;
 		public const int CMD_MCU_DLL_LOAD = 69649;
+		public const int CMD_ETHERNET_IP = 459009;
+		public const int CMD_ETHERNET_OPTION = 459010;
 
 		private const int ERR_NOT_PRESENT = 6;
 		private const int ERR_BAD_HANDLE = 15;
@@ -302,7 +304,7 @@ namespace RaltaLia.SignalMaster
 		}
 
 		/// <summary>
-		/// Reads a version (into an smVersion record).
+		/// Reads a version (into an smVersion record), or a network address or option (into an int).
 		/// </summary>
 		public static int sm_get(int handle, int command, long value, void* result, int end)
 		{
@@ -319,6 +321,10 @@ namespace RaltaLia.SignalMaster
 				{
 					version->strDescriptor[c] = (sbyte)descriptor[c];
 				}
+			}
+			if (status == 0 && (command == CMD_ETHERNET_IP || command == CMD_ETHERNET_OPTION))
+			{
+				*(uint*)result = uint.Parse(answer[0]);
 			}
 			return status;
 		}

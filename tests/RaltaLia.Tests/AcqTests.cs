@@ -6,6 +6,8 @@ using System.Threading;
 using RaltaLia.Acq;
 using RaltaLia.Acq.Rtm;
 using RaltaLia.AcqInterfaces;
+using RaltaLia.CyriNia;
+using RaltaLia.CyriNia.LVLogicAnalyserDcts;
 using RtmDevice;
 using Xunit;
 
@@ -110,6 +112,25 @@ namespace RaltaLia.Tests
 			BitConverter.GetBytes(8).CopyTo(frame, 4);
 			BitConverter.GetBytes(value).CopyTo(frame, 8);
 			return frame;
+		}
+
+		private static uint Bits(float value)
+		{
+			return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
+		}
+
+		/// <summary>
+		/// The first packet that reaches <paramref name="buffer"/> within ten seconds.
+		/// </summary>
+		private static LVAcqData Receive(LVAcqDataBuffer buffer)
+		{
+			LVAcqData[] data = new LVAcqData[0];
+			for (int i = 0; i < 20 && data.Length == 0; i++)
+			{
+				data = buffer.Get(500);
+			}
+			Assert.NotEmpty(data);
+			return data[0];
 		}
 
 		private static Random mRandom = new Random();
@@ -276,20 +297,25 @@ namespace RaltaLia.Tests
 				controller.ExceptionOccured += delegate { };
 				controller.Connect(address);
 
-				// Generator A: a 50 Hz square wave of 1000 mV without DC, whose true RMS is 1 V.
+				// Generator A: a 50 Hz square wave (function 4) of 1 V, whose true RMS is 1 V; the
+				// PRBS as the generator settings start it (2, the default of PRBS_n, once stopped
+				// the device's logic frames) at a bit rate of 1201.95 (float bits).
 				uint general = controller.ReadMemory(0x400, 1)[0];
-				controller.WriteMemory(general + 0x04, new uint[] { 50, 1, 0, 0, 1000 });
+				controller.WriteMemory(general + 0x04, new uint[] { 50, 4, 50, 0, Bits(1.0f) });
+				controller.WriteMemory(general + 0x40, new uint[] { 2, Bits(1201.95f) });
 				LVAcqDataBuffer buffer = new LVAcqDataBuffer(typeof(Packet), 1);
+				LVAcqDataBuffer logic = new LVAcqDataBuffer(typeof(LogicAnalyserData), 1);
+				LVAcqDataBuffer generators = new LVAcqDataBuffer(typeof(GeneratorData), 1);
 				controller.AddBuffer(buffer);
+				controller.AddBuffer(logic);
+				controller.AddBuffer(generators);
 				controller.OpenAcqPort(8096);
 
-				LVAcqData[] data = new LVAcqData[0];
-				for (int i = 0; i < 20 && data.Length == 0; i++)
-				{
-					data = buffer.Get(500);
-				}
-				Assert.NotEmpty(data);
-				Assert.Equal(1.0f, ((Packet)data[0]).Value, 3);
+				Assert.Equal(1.0f, ((Packet)Receive(buffer)).Value, 3);
+				Assert.IsType<LogicAnalyserData>(Receive(logic));
+				GeneratorData frequencies = (GeneratorData)Receive(generators);
+				Assert.Equal(50, frequencies.FGAFrequency);
+				Assert.Equal(1201.95f, frequencies.PrbsFrequency);
 
 				controller.Disconnect();
 				if (controller is Controller20)

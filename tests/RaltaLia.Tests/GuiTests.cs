@@ -254,8 +254,8 @@ namespace RaltaLia.Tests
 			PropertyBag bag = (PropertyBag)panel.Grid.SelectedObject;
 			PropertyDescriptorCollection properties = bag.GetProperties();
 			Assert.Equal(2, properties.Count);
-			PropertyDescriptor gain = properties["LKEY_GAIN"];
-			PropertyDescriptor onOff = properties["LKEY_SWITCH"];
+			PropertyDescriptor gain = properties["LKEY_GROUP.LKEY_GAIN"];
+			PropertyDescriptor onOff = properties["LKEY_GROUP.LKEY_SWITCH"];
 
 			Assert.Equal(0.5f, gain.GetValue(bag));
 			gain.SetValue(bag, gain.Converter.ConvertFrom("0,75"));
@@ -274,10 +274,10 @@ namespace RaltaLia.Tests
 			panel.SetSettingReadOnly(true, "LKEY_GAIN", "LKEY_GROUP");
 			panel.RefreshGrid();
 			Assert.Same(bag, panel.Grid.SelectedObject);
-			Assert.True(bag.GetProperties()["LKEY_GAIN"].IsReadOnly);
-			Assert.False(bag.GetProperties()["LKEY_SWITCH"].IsReadOnly);
+			Assert.True(bag.GetProperties()["LKEY_GROUP.LKEY_GAIN"].IsReadOnly);
+			Assert.False(bag.GetProperties()["LKEY_GROUP.LKEY_SWITCH"].IsReadOnly);
 			panel.SetSettingReadOnly(false, "LKEY_GAIN", "LKEY_GROUP");
-			Assert.False(bag.GetProperties()["LKEY_GAIN"].IsReadOnly);
+			Assert.False(bag.GetProperties()["LKEY_GROUP.LKEY_GAIN"].IsReadOnly);
 			panel.Dispose();
 		}
 		#endregion

@@ -17,7 +17,7 @@ namespace RaltaLia.Tests
 
 			public Settings()
 			{
-				mSettings.Add(new LVSetting(1.0f, 7, "N", "C", "D", typeof(float), null, null,
+				mSettings.Add(new LVSetting(1.0f, 7, "N", "C", "D", typeof(float), (LVSettingCategory[])null, null,
 					new LVTypeValidater(typeof(float)), new LVDomainValidater(0.0f, 1.5f)));
 				mSettings.Add(new LVSetting(OnOffEnum.Off, 3, typeof(OnOffEnum)));
 			}

@@ -2,7 +2,7 @@ using System;
 
 namespace RaltaLia.SignalMaster.Management
 {
-  public class LVEthernetConfig:LVSMManager
+  public partial class LVEthernetConfig:LVSMManager
   {
     public enum OptionType
     {

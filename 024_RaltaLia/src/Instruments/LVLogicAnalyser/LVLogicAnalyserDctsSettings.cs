@@ -38,11 +38,11 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 				Trace.WriteLine("Module non créé!");
 				return;
 			}
-			IGeneratorController controller = (IGeneratorController) module.AcqFactory.GetInstanceOf(typeof(Acq.Rtm.IRtmController));
 			// Any exception from the remote write is traced and swallowed, so a failed write
 			// leaves the hardware unchanged without telling the caller.
 			try
 			{
+				IGeneratorController controller = (IGeneratorController) module.AcqFactory.GetInstanceOf(typeof(Acq.Rtm.IRtmController));
 				switch ((LVLogicAnalyserSettings.Setting) setting.Id)
 				{
 					case Setting.DisplayMode:
@@ -115,7 +115,15 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 		{
 			LVLogicAnalyserModule module = LVLogicAnalyser.GetApp().Module;
 			LVLogicAnalyserSettings settings = (LVLogicAnalyserSettings) LVLogicAnalyser.GetApp().Module.Settings;
-			IGeneratorController controller = (IGeneratorController) module.AcqFactory.GetInstanceOf(typeof(Acq.Rtm.IRtmController));
+			// As for the writes, a controller that cannot be reached is only traced.
+			try
+			{
+				IGeneratorController controller = (IGeneratorController) module.AcqFactory.GetInstanceOf(typeof(Acq.Rtm.IRtmController));
+			}
+			catch (System.Exception e)
+			{
+				Trace.WriteLine(e.Message);
+			}
 		}
 		#endregion
 	}

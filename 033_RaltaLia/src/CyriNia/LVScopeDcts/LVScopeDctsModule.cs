@@ -180,10 +180,15 @@ namespace RaltaLia.CyriNia.LVScopeDcts
 
             try
             {
+                // The display redraws its traces and settings panel, which must run on the
+                // window's thread rather than the acquisition thread.
+                ModuleForm.Invoke((MethodInvoker)delegate
+                {
                 ((LVScopeModuleForm)ModuleForm).UpdateData(curvePoints.Channel1, curvePoints.Channel2, curvePoints.ExtTrig);
 
                 // The trigger setting is set to enabled only after the form accepts the data.
                 settings[(int)LVScopeSettings.Setting.Trigger].Value = EnabledDisabledEnum.Enabled;
+                });
             }
             catch
             {

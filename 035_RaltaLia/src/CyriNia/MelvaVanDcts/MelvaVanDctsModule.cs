@@ -90,8 +90,16 @@ namespace RaltaLia.CyriNia.MelvaVanDcts
                 "tcp://localhost:" + 9100 + "/CyriNiaAcq.rem");
 
             // Activator.GetObject only builds a proxy; this call is the first real trip to the
-            // server and fails here if the server is not running.
-            mIIo = (IIo)this.AcqFactory.GetInstanceOf(typeof(IIo));
+            // server. When the server is not running it is only traced, and the analyser waits
+            // for its data like the other instruments.
+            try
+            {
+                mIIo = (IIo)this.AcqFactory.GetInstanceOf(typeof(IIo));
+            }
+            catch (Exception e)
+            {
+                System.Diagnostics.Trace.WriteLine(e.Message);
+            }
         }
 
         /// <summary>

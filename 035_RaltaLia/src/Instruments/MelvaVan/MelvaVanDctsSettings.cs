@@ -206,7 +206,16 @@ namespace RaltaLia.Instruments.MelvaVan
         /// <returns>Maxspan value</returns>
         public override unsafe float GetSpanMax()
         {
-            uint tmp = (uint)((IGeneratorController)MelvaVan.GetApp().Module.AcqFactory.GetInstanceOf(typeof(IRtmController))).ReadGenerator(GeneralParameter.FrequencySpanMax);
+            // A device that cannot be reached reads as zero, like one that is not ready yet.
+            uint tmp = 0;
+            try
+            {
+                tmp = (uint)((IGeneratorController)MelvaVan.GetApp().Module.AcqFactory.GetInstanceOf(typeof(IRtmController))).ReadGenerator(GeneralParameter.FrequencySpanMax);
+            }
+            catch (Exception error)
+            {
+                System.Diagnostics.Trace.WriteLine(error.Message);
+            }
             // The hardware returns the maximum span as float bits in a uint.
             float tmpBis = *(float*)&tmp;
             // A zero reading, such as hardware not yet ready, falls back to 200000 so Write still
@@ -227,7 +236,15 @@ namespace RaltaLia.Instruments.MelvaVan
             MelvaVanSettings generaSetting = (MelvaVanSettings)MelvaVan.GetApp().Module.Settings;
 
             // Same decoding and 200000 fallback as GetSpanMax.
-            uint tmp = (uint)((IGeneratorController)p.AcqFactory.GetInstanceOf(typeof(IRtmController))).ReadGenerator(GeneralParameter.FrequencySpanMax);
+            uint tmp = 0;
+            try
+            {
+                tmp = (uint)((IGeneratorController)p.AcqFactory.GetInstanceOf(typeof(IRtmController))).ReadGenerator(GeneralParameter.FrequencySpanMax);
+            }
+            catch (Exception error)
+            {
+                System.Diagnostics.Trace.WriteLine(error.Message);
+            }
             float tmpBis = *(float*)&tmp;
             if (tmpBis == 0)
             {

@@ -6,7 +6,7 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 	/// </summary>
 	public enum PARAM_ID
 	{
-		SYMBOLS_RANGE = (int)LVLogicAnalyserSettings.Setting.NbrSample,
+		SYMBOLS_RANGE = (int)LVLogicAnalyserSettings.Setting.ScreenWidth,
 		SYMBOL_1_DISPLAY = (int)LVLogicAnalyserSettings.Setting.Symbol1,
 		SYMBOL_2_DISPLAY = (int)LVLogicAnalyserSettings.Setting.Symbol2,
 		NBR_CURSORS = (int)LVLogicAnalyserSettings.Setting.CursorsVertical

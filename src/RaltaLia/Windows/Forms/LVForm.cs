@@ -54,6 +54,15 @@ namespace RaltaLia.Windows.Forms
 			}
 		}
 
+		/// <summary>
+		/// Gets or sets the help text of the form.
+		/// </summary>
+		public string HelpString
+		{
+			get { return mHelpProvider.GetHelpString(this); }
+			set { mHelpProvider.SetHelpString(this, value); }
+		}
+
 		public HelpNavigator HelpNavigator
 		{
 			get { return mHelpNavigator; }

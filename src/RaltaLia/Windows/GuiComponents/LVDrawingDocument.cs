@@ -136,6 +136,14 @@ namespace RaltaLia.Windows.GuiComponents
 			mSchemasDisplayPanel.AutoFitDrawing();
 		}
 
+		/// <summary>
+		/// Fits the diagram once the document is docked and sized, when its module window loads.
+		/// </summary>
+		public void AutoFitDrawingFirstTime()
+		{
+			mSchemasDisplayPanel.AutoFitDrawing();
+		}
+
 		public void PreviousView()
 		{
 			mSchemasDisplayPanel.PreviousView();

@@ -173,15 +173,27 @@ namespace RaltaLia.Windows.GuiComponents
 		}
 
 		/// <summary>
-		/// Gives the new value to the setting; a value its rules refuse throws
-		/// <see cref="ArgumentException"/>, which the grid reports.
+		/// Gives the new value to the setting. A value its rules refuse throws
+		/// <see cref="ArgumentException"/>, so that the grid keeps the old value; a shown panel
+		/// also tells the user, as the grid does not on Mono.
 		/// </summary>
 		private void OnBagSetValue(object sender, PropertySpecEventArgs e)
 		{
 			LVSetting setting = (LVSetting)mSpecSettings[e.Property];
 			if (setting != null)
 			{
-				setting.Value = e.Value;
+				try
+				{
+					setting.Value = e.Value;
+				}
+				catch (ArgumentException ex)
+				{
+					if (Visible)
+					{
+						MessageBox.Show(this, ex.Message);
+					}
+					throw;
+				}
 			}
 		}
 		#endregion

@@ -1,0 +1,25 @@
+using System.Drawing;
+using RaltaLia.Drawing;
+
+namespace RaltaLia.CyriNia.BelraDor
+{
+	public partial class DeltaCvsdGeneralDocument
+	{
+		/// <summary>
+		/// Shows the connections chosen by the ShownConnections setting: the selector of the
+		/// current choice is grey, the other white; any value but Hide shows the connections.
+		/// </summary>
+		protected void UpdateConnection()
+		{
+			ShownConnections shown = (ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)DeltaCvsdSettings.Setting.ShownConnections].Value;
+
+			((LVRectangle)GetObject("RECTANGLE_9")).FillColor = shown == ShownConnections.Hide ? Color.LightGray : Color.White;
+			((LVRectangle)GetObject("RECTANGLE_17")).FillColor = shown == ShownConnections.Default ? Color.LightGray : Color.White;
+
+			GetObject("SEGMENT_1").IsVisible = shown != ShownConnections.Hide;
+			GetObject("TRIANGLE_1").IsVisible = shown != ShownConnections.Hide;
+
+			Refresh();
+		}
+	}
+}

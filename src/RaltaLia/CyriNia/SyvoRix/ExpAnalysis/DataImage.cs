@@ -1,0 +1,9 @@
+namespace RaltaLia.CyriNia.SyvoRix.ExpAnalysis
+{
+	/// <summary>
+	/// A captured image.
+	/// </summary>
+	public class DataImage : LVData
+	{
+	}
+}

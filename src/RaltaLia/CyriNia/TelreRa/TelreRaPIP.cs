@@ -1,0 +1,51 @@
+using System.Diagnostics;
+using RaltaLia.Acq.Rtm;
+
+namespace RaltaLia.CyriNia.TelreRa
+{
+	/// <summary>
+	/// Gives the address and size of each <see cref="BpskParameter"/> on the 9431-10. The eight
+	/// words read at <see cref="mStartAddress"/> hold the addresses of the program's blocks; the
+	/// BPSK parameters are the 32-bit words of the module's block (the eighth), in the order of
+	/// <see cref="BpskParameter"/>.
+	/// </summary>
+	public class TelreRaPIP : LVRtmParameterInfoProvider
+	{
+		/// <summary>
+		/// Address of the table of the program's block addresses.
+		/// </summary>
+		public static uint mStartAddress = 0x400;
+		/// <summary>
+		/// Address of the module's block.
+		/// </summary>
+		protected uint mBaseAddress;
+
+		/// <summary>
+		/// <paramref name="baseAddresses"/> holds the eight words of the table.
+		/// </summary>
+		public TelreRaPIP(ulong[] baseAddresses)
+			: base(baseAddresses)
+		{
+			mBaseAddress = (uint)mBaseAddresses[7];
+		}
+
+		public override uint GetParamAddress(int param)
+		{
+			if (param >= (int)BpskParameter.BpskFaults && param <= (int)BpskParameter.RxCenterFreq)
+			{
+				return mBaseAddress + (uint)(4 * param);
+			}
+			Debug.Assert(false, "Adresse de l'élément non définie");
+			return mBaseAddress;
+		}
+
+		public override int GetParamSize(int param)
+		{
+			if (param >= (int)BpskParameter.BpskFaults && param <= (int)BpskParameter.RxCenterFreq)
+			{
+				return 4;
+			}
+			return 0;
+		}
+	}
+}
