@@ -12,7 +12,7 @@ using RaltaLia.AcqInterfaces;
 
 namespace RaltaLia.Instruments.LVLogicAnalyser
 {
-	public class LVLogicAnalyser : LVInstrument
+	public class LVLogicAnalyser : LVInstrument, IInstrument
 	{
 		protected LVLogicAnalyserModule module;
 		protected static Type logicAnalyserType;

@@ -158,8 +158,7 @@ namespace RaltaLia.Instruments.LVLogicAnalyser {
 			// The literal ids 1 and 2 equal Setting.TimePerSample and Setting.NbrSample. Like
 			// Command, these have no category.
 			mSettings.Add(new LVSetting(0.1953125F, 1, typeof(float)));
-			// The int 256 is declared with type float.
-			mSettings.Add(new LVSetting(256, 2, typeof(float)));
+			mSettings.Add(new LVSetting(256, 2, typeof(int)));
 			mSettings.Add(new LVComboBoxSetting(ClockGrid.Off, (int) Setting.ClockGrid, "LKEY_74", "LKEY_73", "LKEY_75", typeof(ClockGrid), new LVSettingCategory[]{new LVSettingCategory("LogicAnalyser")}, null, null));
 			mSettings.Add(new LVComboBoxSetting(OnOffEnum.Off, (int) Setting.BitsGridShow, "LKEY_105", "LKEY_73", "LKEY_106", typeof(OnOffEnum), new LVSettingCategory[]{new LVSettingCategory("LogicAnalyser")}, null, null));
 		}

@@ -11,7 +11,7 @@ using RaltaLia.AcqInterfaces;
 
 namespace RaltaLia.Instruments.MelvaVan
 {
-	public class MelvaVan : LVInstrument
+	public class MelvaVan : LVInstrument, IInstrument
 	{
 		protected MelvaVanModule module;
 		protected static Type spectrumType;

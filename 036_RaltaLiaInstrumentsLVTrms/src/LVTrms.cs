@@ -16,7 +16,7 @@ namespace RaltaLia.Instruments.LVTrms
 	/// This class is an implementation of the LVTrms true RMS instrument,
 	/// that is compatible with the general instrument class.
 	/// </summary>
-	public class LVTrms : LVInstrument
+	public class LVTrms : LVInstrument, IInstrument
 	{
 		#region CONSTRUCTOR
 

@@ -9,9 +9,10 @@ namespace RaltaLia
 {
 	/// <summary>
 	/// Base of every program of the suite: its main window and settings. Each application
-	/// registers itself on creation so that any class can reach it by type.
+	/// registers itself on creation so that any class can reach it by type. An instrument
+	/// program's application is reached by reference from the module that started it.
 	/// </summary>
-	public class LVApp : IDisposable
+	public class LVApp : MarshalByRefObject, IDisposable
 	{
 		private static ArrayList mApps = new ArrayList();
 
@@ -37,6 +38,14 @@ namespace RaltaLia
 			get { return mSettings; }
 		}
 		#endregion
+
+		/// <summary>
+		/// Keeps the application reachable from other processes as long as it runs.
+		/// </summary>
+		public override object InitializeLifetimeService()
+		{
+			return null;
+		}
 
 		#region Registry of the applications
 		/// <summary>

@@ -1,0 +1,356 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using RaltaLia.CyriNia.LVLogicAnalyserDcts;
+using RaltaLia.CyriNia.LVScopeDcts;
+using RaltaLia.CyriNia.LVTrmsDcts;
+using RaltaLia.CyriNia.MelvaVanDcts;
+using RaltaLia.Instruments.LVLogicAnalyser;
+using RaltaLia.Instruments.LVScope;
+using RaltaLia.Instruments.LVTrms;
+using RaltaLia.Instruments.MelvaVan;
+using RaltaLia.Windows.Forms;
+using Xunit;
+
+namespace RaltaLia.Tests
+{
+	/// <summary>
+	/// The jobs of the instrument programs (parts 023 to 037): the frames they parse, the names
+	/// their displays read settings by, and what the scope and the true-RMS meter show.
+	/// </summary>
+	public class InstrumentsTests
+	{
+		private static void Put(byte[] data, int offset, float value)
+		{
+			Array.Copy(BitConverter.GetBytes(value), 0, data, offset, 4);
+		}
+
+		private static T Frame<T>(byte[] payload) where T : RaltaLia.Acq.LVAcqData, new()
+		{
+			T data = new T();
+			data.SetData(payload, 0, payload.Length);
+			return data;
+		}
+
+		/// <summary>
+		/// Builds an instrument program's application around <paramref name="module"/> as its
+		/// constructor does, without opening its remoting port: other programs of the suite may
+		/// hold it while the tests run.
+		/// </summary>
+		private static void App<T>(object module, LVCommonSettings settings, string typeField) where T : LVApp
+		{
+			T app = (T)FormatterServices.GetUninitializedObject(typeof(T));
+			typeof(LVApp).GetConstructor(Type.EmptyTypes).Invoke(app, null);
+			typeof(LVApp).GetField("mSettings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app, settings);
+			typeof(T).GetField("module", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app, module);
+			typeof(T).GetField(typeField, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, typeof(T));
+		}
+
+		[Fact]
+		public void FramesParseIntoTheValuesTheInstrumentsShow()
+		{
+			// Scope: big-endian point count at bytes 5-6, then each curve after one spare slot.
+			byte[] scope = new byte[600 * 4 * 3 + 24];
+			scope[6] = 3;
+			for (int curve = 0; curve < 3; curve++)
+			{
+				for (int i = 0; i < 3; i++)
+				{
+					Put(scope, 4 * (curve * 3 + i + curve + 2), curve * 10 + i);
+				}
+			}
+			ScopeData scopeData = Frame<ScopeData>(scope);
+			Assert.Equal(new float[] { 0, 1, 2 }, scopeData.Channel1);
+			Assert.Equal(new float[] { 10, 11, 12 }, scopeData.Channel2);
+			Assert.Equal(new float[] { 20, 21, 22 }, scopeData.ExtTrig);
+			scope[5] = 0x7F;
+			Assert.Empty(Frame<ScopeData>(scope).Channel1);
+
+			// Spectrum: big-endian count, points from byte 4; the panoramic view starts after a shift.
+			byte[] spectrum = new byte[2408];
+			spectrum[1] = 1;
+			spectrum[3] = 2;
+			Put(spectrum, 4, -40f);
+			Put(spectrum, 8, -50f);
+			Put(spectrum, 12, -60f);
+			MelvaVanData spectrumData = Frame<MelvaVanData>(spectrum);
+			Assert.Equal(new float[] { -40f }, spectrumData.Points);
+			Assert.Equal(new float[] { -50f, -60f }, spectrumData.PanoramicPoints);
+
+			// True RMS: volts as sent, or dBm into 50 ohms with a -90 floor.
+			byte[] trms = new byte[8];
+			Put(trms, 0, 1f);
+			Assert.Equal(1f, Frame<TrmsData>(trms).TrmsValue(Mode.Volts));
+			Assert.Equal(13.01f, Frame<TrmsData>(trms).TrmsValue(Mode.dBm), 2);
+			Put(trms, 0, 0f);
+			Assert.Equal(-90f, Frame<TrmsData>(trms).TrmsValue(Mode.dBm));
+
+			// Logic analyser: the probe bytes say which bit of a sample word carries each lead;
+			// lead Qn (probe n + 1) lands on bit n, and a lead with no test point (255) reads 0.
+			byte[] logic = new byte[2048];
+			Put(logic, 0, 2e-5f);
+			logic[4] = 2;
+			for (int probe = 0; probe < 10; probe++)
+			{
+				logic[(probe + 2) * 4] = (byte)(probe == 3 ? 255 : probe);
+			}
+			logic[48] = 0x0F;
+			logic[52] = 0x02;
+			LogicAnalyserData logicData = Frame<LogicAnalyserData>(logic);
+			Assert.Equal(new short[] { 0x03, 0x01 }, logicData.Bits);
+			Assert.False(logicData.ProbeConnected[3]);
+			Assert.True(logicData.ProbeConnected[4]);
+			Assert.Equal(2e-5f, logicData.TimePerSample);
+		}
+
+		private class ScopeSettings : LVScopeSettings
+		{
+			public override void Write()
+			{
+			}
+
+			public override void Write(LVSetting setting)
+			{
+			}
+		}
+
+		private class SpectrumSettings : MelvaVanSettings
+		{
+			public override void Read()
+			{
+			}
+
+			public override void Write()
+			{
+			}
+
+			public override void Write(LVSetting setting)
+			{
+			}
+		}
+
+		private class LogicSettings : LVLogicAnalyserSettings
+		{
+			public override void Read()
+			{
+			}
+
+			public override void Write()
+			{
+			}
+
+			public override void Write(LVSetting setting)
+			{
+			}
+		}
+
+		/// <summary>
+		/// Every name the displays, forms and settings writers read a setting by stands for a
+		/// setting that exists, of the type they cast its value to.
+		/// </summary>
+		[Fact]
+		public void SettingNamesNameTheSettingsTheDisplaysRead()
+		{
+			ScopeSettings scope = new ScopeSettings();
+			foreach (Type names in new Type[] { typeof(LVScopeSettings.Setting), typeof(LVScopeSettings.ChannelEID),
+				typeof(LVScopeSettings.TriggerEID), typeof(LVScopeSettings.ViewEID), typeof(LVScopeSettings.RefreshEID) })
+			{
+				foreach (Enum name in Enum.GetValues(names))
+				{
+					Assert.True(scope[Convert.ToInt32(name)] != null, names.Name + "." + name);
+				}
+			}
+			Assert.IsType<LVScopeSettings.Scale>(scope[LVScopeSettings.Setting.Gain1].Value);
+			Assert.IsType<float>(scope[LVScopeSettings.Setting.VolGain1].Value);
+			Assert.IsType<float>(scope[LVScopeSettings.Setting.SecPerDiv].Value);
+			Assert.IsType<int>(scope[LVScopeSettings.Setting.TriggerPosPoint].Value);
+			Assert.IsType<LVScopeSettings.Slope>(scope[LVScopeSettings.Setting.TriggerCondition].Value);
+			Assert.IsType<AcDcEnum>(scope[LVScopeSettings.Setting.ExtCouplingMode].Value);
+			Assert.IsType<LVScopeSettings.ViewMemories>(scope[INSTR_SETTINGS.FUNCMODE].Value);
+			Assert.IsType<LVScopeSettings.Scale>(scope[INSTR_SETTINGS.DISPL_EXTENSION_POS].Value);
+			Assert.IsType<float>(scope[INSTR_SETTINGS.TRIGGER_VPOS].Value);
+			// A group is named by its first setting: channel 2's is its on/off choice.
+			Assert.IsType<OnOffEnum>(scope[LVScopeSettings.Setting.Channel2Setting].Value);
+			Assert.Equal(6, (int)LVScopeSettings.Setting.Channel2Setting);
+
+			SpectrumSettings spectrum = new SpectrumSettings();
+			foreach (MelvaVanSettings.Setting name in Enum.GetValues(typeof(MelvaVanSettings.Setting)))
+			{
+				Assert.True(spectrum[name] != null, "MelvaVanSettings." + name);
+			}
+			Assert.IsType<float>(spectrum[MelvaVanSettings.Setting.CENTER_FREQUENCY].Value);
+			Assert.IsType<bool>(spectrum[MelvaVanSettings.Setting.CONTROL_VALIDATION].Value);
+
+			LogicSettings logic = new LogicSettings();
+			foreach (LVLogicAnalyserSettings.Setting name in Enum.GetValues(typeof(LVLogicAnalyserSettings.Setting)))
+			{
+				Assert.True(logic[name] != null, "LVLogicAnalyserSettings." + name);
+			}
+			Assert.IsType<float>(logic[(int)PARAM_ID.SYMBOLS_RANGE].Value);
+			Assert.IsType<EnabledDisabledEnum>(logic[(int)PARAM_ID.SYMBOL_1_DISPLAY].Value);
+		}
+
+		#region Scope
+		private class ScopePanel : LVScopeGraphicPanel
+		{
+			public LVGraphicLinAxis Channel1Axis
+			{
+				get { return curveVAxis[0]; }
+			}
+
+			public LVGraphicLinAxis TimeAxis
+			{
+				get { return curveHAxis[traceActive]; }
+			}
+
+			public bool Triggered
+			{
+				get { return isTriggered; }
+			}
+		}
+
+		private class ScopeForm : LVScopeModuleForm
+		{
+			public ScopeForm()
+				: base(IntPtr.Zero)
+			{
+			}
+
+			public override void InitGraphicPanel()
+			{
+				scopeGraphicPanel = new ScopePanel();
+			}
+		}
+
+		private class ScopeModule : LVScopeModule
+		{
+			public ScopeModule()
+				: base(IntPtr.Zero, new ScopeSettings())
+			{
+			}
+
+			public override int Initialize()
+			{
+				Controls.Add(new ScopeForm());
+				return 0;
+			}
+
+			public override void StartInstrument(Type instrument)
+			{
+			}
+
+			protected override void InitializeAcq()
+			{
+			}
+		}
+
+		private static double Number(string text)
+		{
+			return double.Parse(text, CultureInfo.CurrentCulture);
+		}
+
+		/// <summary>
+		/// The scope as its program builds it, shown, fed one frame: the channel scale follows the
+		/// settings, the trace starts at the trigger, and the cursor and measurement readings
+		/// come from the frame.
+		/// </summary>
+		[Fact]
+		public void ScopeShowsAFrameAsItsSettingsAndCursorsAsk()
+		{
+			ScopeModule module = new ScopeModule();
+			module.Initialize();
+			App<LVScope>(module, new LVScopeAppSettings(), "scopeType");
+			ScopeForm form = (ScopeForm)module.ModuleForm;
+			form.Show();
+			Application.DoEvents();
+			ScopePanel panel = (ScopePanel)form.ScopeGraphicPanel;
+			LVCommonSettings settings = module.Settings;
+
+			// Eight divisions of 1 V, centred; half a volt per division halves the span.
+			settings[LVScopeSettings.Setting.Channel1Setting].Value = OnOffEnum.On;
+			settings[LVScopeSettings.Setting.Gain1].Value = LVScopeSettings.Scale._1_V;
+			Assert.Equal(1f, (float)settings[LVScopeSettings.Setting.VolGain1].Value);
+			Assert.Equal(-4f, panel.Channel1Axis.Min, 3);
+			Assert.Equal(4f, panel.Channel1Axis.Max, 3);
+			settings[LVScopeSettings.Setting.Gain1].Value = LVScopeSettings.Scale._500_mV;
+			Assert.Equal(2f, panel.Channel1Axis.Max, 3);
+
+			// Channel 1 is a 1 V sine of 60 points rising through 0 between points 10 and 11;
+			// channel 2 is 0.25 V.
+			float[] ch1 = new float[600];
+			float[] ch2 = new float[600];
+			for (int i = 0; i < 600; i++)
+			{
+				ch1[i] = (float)Math.Sin(2 * Math.PI * (i - 10.5) / 60);
+				ch2[i] = 0.25f;
+			}
+			settings[LVScopeSettings.Setting.CursorsState].Value = LVScopeSettings.Cursors.Horizontal;
+			form.UpdateData(ch1, ch2, new float[600]);
+
+			Assert.True(panel.Triggered);
+			Assert.Equal(11f, panel.TimeAxis.Min);
+			// Cursors at 3 and 7 of 10 divisions of 1 ms.
+			Assert.Equal(3.0, Number(panel.TextLabelTimeC1), 2);
+			Assert.Equal(4.0, Number(panel.TextLabelTimeDiff), 2);
+			Assert.Equal(0.25, Number(panel.TextLabelCh2C1), 2);
+			Assert.Equal(0.0, Number(panel.TextLabelCh2Diff), 2);
+			// 60 points of 10 ms / 300 make a 500 Hz period.
+			Assert.Equal(0.71, Number(panel.TextLabelCh1RMS), 2);
+			Assert.Equal(500, Number(panel.TextLabelCh1Freq), 0);
+			Assert.Equal("?", panel.TextLabelCh2Freq);
+			form.Close();
+		}
+		#endregion
+
+		#region True-RMS meter
+		private class TrmsModule : LVTrmsModule
+		{
+			public TrmsModule()
+				: base(IntPtr.Zero, new LVTrmsSettings())
+			{
+			}
+
+			public override void StartInstrument(Type instrument)
+			{
+			}
+
+			protected override void InitializeAcq()
+			{
+			}
+		}
+
+		/// <summary>
+		/// The meter shows a reading in the unit and colour of the range chosen in its settings:
+		/// millivolts on the small ranges, red above the range and cyan below it.
+		/// </summary>
+		[Fact]
+		public void TrmsShowsAReadingInTheChosenRange()
+		{
+			TrmsModule module = new TrmsModule();
+			module.Initialize();
+			App<LVTrms>(module, new LVTrmsAppSettings(), "trmsType");
+			LVTrmsModuleForm form = (LVTrmsModuleForm)module.ModuleForm;
+
+			module.Settings[(int)LVTrmsSettings.Setting.RangeVolts].Value = LVTrmsSettings.RangeVolts._100_MilliVolts;
+			form.UpdateDisplay(0.0523f);
+			Assert.Equal(Color.Lime, form.DisplayForm.TextColor);
+			Assert.Equal("LKEY_42", form.GetUnits());
+			form.UpdateDisplay(0.005f);
+			Assert.Equal(Color.Cyan, form.DisplayForm.TextColor);
+
+			module.Settings[(int)LVTrmsSettings.Setting.RangeVolts].Value = LVTrmsSettings.RangeVolts._1_Volt;
+			form.UpdateDisplay(1.5f);
+			Assert.Equal(Color.Red, form.DisplayForm.TextColor);
+			Assert.Equal("LKEY_43", form.GetUnits());
+
+			module.Settings[(int)LVTrmsSettings.Setting.Mode].Value = Mode.dBm;
+			module.Settings[(int)LVTrmsSettings.Setting.RangeDBm].Value = LVTrmsSettings.RangeDBm._13_dBm;
+			form.UpdateDisplay(-10f);
+			Assert.Equal(Color.Cyan, form.DisplayForm.TextColor);
+		}
+		#endregion
+	}
+}
