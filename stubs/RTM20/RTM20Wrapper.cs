@@ -197,9 +197,15 @@ namespace RaltaLia.RTM20
 			Call(words);
 		}
 
+		/// <summary>
+		/// Clears a line of the RTM's display; with no connection there is no display to clear.
+		/// </summary>
 		public void ClearLcdLine(int lineNumber)
 		{
-			Call("LCDCLEAR", lineNumber);
+			if (mLink != null)
+			{
+				Call("LCDCLEAR", lineNumber);
+			}
 		}
 
 		public void WriteLcdLine(string text, int lineNumber)
