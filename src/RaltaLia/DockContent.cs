@@ -15,6 +15,9 @@ namespace RaltaLia
 		{
 			mHelpProvider = new System.Windows.Forms.HelpProvider();
 			LVLanguage.Translate += new EventHandler(OnTranslate);
+			// Its pane sizes it: scaling its controls from the design font's width to another font's
+			// would push the ones anchored right past the pane's edge.
+			AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 		}
 
 		#region Help

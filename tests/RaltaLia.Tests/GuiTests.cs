@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using RaltaLia;
@@ -206,6 +207,69 @@ namespace RaltaLia.Tests
 			Assert.Same(document, panel.ActiveDocument);
 			form.Close();
 		}
+
+		private class DesignedContent : RaltaLia.DockContent
+		{
+			public Panel Plot = new Panel();
+
+			public DesignedContent()
+			{
+				// As the designer writes an instrument's graphic panel, with a font wider than
+				// the design font: the plot fills the width and is anchored on every side.
+				Font = new Font(FontFamily.GenericSansSerif, 12f);
+				Plot.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+				Plot.Size = new Size(592, 353);
+				AutoScaleBaseSize = new Size(5, 13);
+				ClientSize = new Size(592, 513);
+				Controls.Add(Plot);
+			}
+		}
+
+		[Fact]
+		public void DockedWindowKeepsItsPlotInsideItsPaneAsThePaneResizes()
+		{
+			ModuleForm form = new ModuleForm();
+			form.ClientSize = new Size(800, 600);
+			DockPanel panel = new DockPanel();
+			panel.Dock = DockStyle.Fill;
+			form.Controls.Add(panel);
+			form.Show();
+			DesignedContent content = new DesignedContent();
+			content.Show(panel, DockState.Document);
+			Application.DoEvents();
+			Assert.Equal(content.ClientSize.Width, content.Plot.Right);
+			form.ClientSize = new Size(1000, 700);
+			Application.DoEvents();
+			Assert.Equal(content.ClientSize.Width, content.Plot.Right);
+			form.Close();
+		}
+
+		private static bool MessageShown(string message)
+		{
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form.Visible && form.Controls.Count == 1 && form.Controls[0].Text == message)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// The start-up message the trainer's functionality shows stays until the module's window comes.
+		/// </summary>
+		[Fact]
+		public void StartUpMessageClosesWhenTheModuleWindowComes()
+		{
+			LVMessagePopper.Show("LKEY_72");
+			LVMessagePopper.SetMessage("LKEY_73");
+			Assert.True(MessageShown("LKEY_73"));
+			ModuleForm form = new ModuleForm();
+			form.Show();
+			Assert.False(MessageShown("LKEY_73"));
+			form.Close();
+		}
 		#endregion
 
 		#region Settings panel
@@ -292,6 +356,53 @@ namespace RaltaLia.Tests
 			Assert.Equal(DialogResult.OK, Answer(stored, "secret", "mOkButton", null));
 			Assert.Equal(DialogResult.Cancel, Answer(null, "", "mOkButton", "mCancelButton"));
 			Assert.Equal(DialogResult.Abort, Answer(stored, "x", "mResetButton", null));
+		}
+
+		private class FaultsForm : LVForm
+		{
+			public FaultsForm()
+			{
+				// As the modules' faults forms: closing the window only hides it, to be shown again.
+				Closing += delegate(object sender, CancelEventArgs e)
+				{
+					e.Cancel = true;
+					Hide();
+				};
+			}
+		}
+
+		/// <summary>
+		/// The module window takes input again once the password dialog and the faults form are
+		/// gone, whether the faults form hides itself (its OK and Cancel) or its window is closed.
+		/// </summary>
+		[Fact]
+		public void ModuleWindowComesBackAfterThePasswordDialogAndTheFaultsForm()
+		{
+			ModuleForm owner = new ModuleForm();
+			owner.Show();
+			FaultsForm faults = new FaultsForm();
+			MethodInvoker end = new MethodInvoker(faults.Hide);
+			faults.VisibleChanged += delegate
+			{
+				if (faults.Visible)
+				{
+					faults.BeginInvoke(end);
+				}
+			};
+			LVPswdDlg password = new LVPswdDlg("85021", LVXmlFileSettings.EncryptValue("secret"));
+			password.Shown += delegate
+			{
+				password.Controls["mPasswordBox"].Text = "secret";
+				((Button)password.Controls["mOkButton"]).PerformClick();
+			};
+			Assert.Equal(DialogResult.OK, password.ShowDialog(faults, owner));
+			Assert.True(owner.Enabled);
+
+			end = new MethodInvoker(faults.Close);
+			faults.ShowDialog(owner);
+			Assert.True(owner.Enabled);
+			faults.Dispose();
+			owner.Close();
 		}
 
 		private static DialogResult Answer(string stored, string password, string button, string then)

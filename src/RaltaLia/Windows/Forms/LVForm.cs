@@ -15,6 +15,7 @@ namespace RaltaLia.Windows.Forms
 		private string mHelpFileName = "";
 		private string mHelpKeyword = "";
 		private HelpNavigator mHelpNavigator = HelpNavigator.TableOfContents;
+		private bool mClosedRaised;
 
 		public LVForm()
 		{
@@ -84,6 +85,32 @@ namespace RaltaLia.Windows.Forms
 				dir = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
 			}
 			return dir;
+		}
+		#endregion
+
+		#region Dialog
+		/// <summary>
+		/// A dialog ends when it is hidden, as on Windows. Mono gives back the windows a dialog
+		/// disabled only in its FormClosed step, which it skips for a dialog that is only hidden;
+		/// that step runs here once.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (Visible)
+			{
+				mClosedRaised = false;
+			}
+			else if (Modal && !mClosedRaised)
+			{
+				OnFormClosed(new FormClosedEventArgs(CloseReason.UserClosing));
+			}
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			mClosedRaised = true;
+			base.OnFormClosed(e);
 		}
 		#endregion
 

@@ -93,10 +93,13 @@ namespace RaltaLia.Windows.GuiComponents
 
 		/// <summary>
 		/// Sends the events of the main menu's items to <see cref="OnMenuItemClick"/> and
-		/// <see cref="OnMenuPopUp"/>, each once, and takes the parent window as owner.
+		/// <see cref="OnMenuPopUp"/>, each once, and takes the parent window as owner. The
+		/// start-up message of the module (<see cref="LVMessagePopper"/>) closes as its window
+		/// comes.
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
+			LVMessagePopper.Close();
 			LVModuleMenu menu = Menu as LVModuleMenu;
 			if (menu != null)
 			{
