@@ -189,9 +189,10 @@ namespace RaltaLia.CyriNia
 				try
 				{
 					counter++;
-					// This allows 29 attempts per type, with no delay between them. A null result
-					// also counts as a failed attempt. After the 29th failure the remaining types
-					// are skipped.
+					// This allows 29 attempts per type, a failed one waiting 200 ms before the next,
+					// so the instrument has a few seconds to start listening. A null result also
+					// counts as a failed attempt. After the 29th failure the remaining types are
+					// skipped.
 					if(counter == 30)
 					{
 						Trace.WriteLine("Impossible d'obtenir une instance du type remote " + types[i].FullName);
@@ -216,6 +217,7 @@ namespace RaltaLia.CyriNia
 					// This releases StartInstrument's 4-second wait early on any failed attempt.
 					mWaitForLoadedEvent.Set();
 					Trace.WriteLine(knownInstrumentName + " : échec de la tentative " + counter + " pour la création du type " + types[i].FullName + " : " + ex.Message);
+					Thread.Sleep(200);
 				}							
 			}
 			// The flag is cleared whether or not every type was obtained, which allows another

@@ -85,6 +85,8 @@ namespace RtmDevice
 		private TcpListener mStream;
 		private UdpClient mDiscovery;
 		private List<Socket> mStreamClients = new List<Socket>();
+		private string mDspProgram;
+		private AdslProgram mAdsl;
 
 		/// <param name="address">The address the device answers on (not 127.0.0.1, which the
 		/// programs take for "no device").</param>
@@ -103,6 +105,7 @@ namespace RtmDevice
 			{
 				mNetwork[type] = IPAddress.Any;
 			}
+			mAdsl = new AdslProgram(this);
 			StartProgram();
 		}
 
@@ -143,6 +146,27 @@ namespace RtmDevice
 		public uint ReadDsp(uint address)
 		{
 			return Read(mWindow + address);
+		}
+
+		public void WriteDsp(uint address, uint value)
+		{
+			Write(mWindow + address, value);
+		}
+
+		/// <summary>
+		/// Gets the file name of the DSP program loaded last, or null.
+		/// </summary>
+		public string DspProgram
+		{
+			get { return mDspProgram; }
+		}
+
+		/// <summary>
+		/// Gets the ADSL program, which runs while the DSP program is the ADSL one.
+		/// </summary>
+		public AdslProgram Adsl
+		{
+			get { return mAdsl; }
 		}
 
 		/// <summary>
@@ -186,7 +210,7 @@ namespace RtmDevice
 
 		/// <summary>
 		/// What a DSP program does when it starts: it writes the table of its blocks and the
-		/// detection of the plugged modules (all present).
+		/// detection of the plugged modules (all present); the ADSL program then gives its tables.
 		/// </summary>
 		private void StartProgram()
 		{
@@ -196,6 +220,7 @@ namespace RtmDevice
 			}
 			Write(mWindow + TABLE[2], 0x00010001);
 			Write(mWindow + TABLE[2] + 4, 0x00000001);
+			mAdsl.Start();
 		}
 
 		private void Say(string text)
@@ -463,6 +488,10 @@ namespace RtmDevice
 				case "LOAD":
 					string name = Text(request[2]);
 					Store(request[1] + " " + name, Convert.FromBase64String(request[3]));
+					if (request[1] == "FPGAOUT")
+					{
+						mDspProgram = name;
+					}
 					if (request[1] == "FPGAOUT" || request[1] == "DSPDLL")
 					{
 						StartProgram();
@@ -549,6 +578,7 @@ namespace RtmDevice
 					return ReadWords(uint.Parse(request[2]), int.Parse(request[3]));
 				case SM_DSP_LOAD:
 					Store("DSP", Convert.FromBase64String(request[4]));
+					mDspProgram = request.Length > 5 ? Text(request[5]) : null;
 					StartProgram();
 					return "";
 				case SM_FPGA_LOAD:
@@ -658,11 +688,19 @@ namespace RtmDevice
 			return answer.ToString();
 		}
 
+		/// <summary>
+		/// Writes the words of a request from <paramref name="address"/>, then lets the running
+		/// program answer them.
+		/// </summary>
 		private void WriteWords(uint address, string[] request, int first)
 		{
 			for (int i = first; i < request.Length; i++)
 			{
 				Write(address + (uint)(4 * (i - first)), Convert.ToUInt32(request[i], 16));
+			}
+			for (int i = first; i < request.Length; i++)
+			{
+				mAdsl.Written(address + (uint)(4 * (i - first)) - mWindow);
 			}
 		}
 

@@ -10,7 +10,11 @@ namespace RtmDevice
 	/// general block (generator A then B, each as frequency in Hz, function, duty cycle in %, DC
 	/// offset as 10 bits for -1.5 to 1.5 V, and level in volts as a float; the PRBS order at
 	/// +0x40, the PRBS bit rate and the clock frequency as floats at +0x44 and +0x4C), shown as
-	/// the scope, spectrum, logic analyser and meter settings of their blocks ask.
+	/// the scope, spectrum, logic analyser and meter settings of their blocks ask. A test point
+	/// a probe is on carries generator A when its number is odd and generator B when it is even
+	/// (the stand-in has no module circuits); no test point (0) carries 0 V. The scope and
+	/// spectrum frames are sent while their instrument asks for data; the ADSL program adds its
+	/// frames while it runs.
 	/// A frame is the packet type and the payload length (little-endian 32-bit integers) followed
 	/// by the payload.
 	/// </summary>
@@ -26,11 +30,16 @@ namespace RtmDevice
 		public const int GENERATORS = 0xD4;
 
 		private const int SCOPE_POINTS = 600;
-		private const int SPECTRUM_POINTS = 600;
+		private const int SCREEN_POINTS = 300;
+		private const int SPECTRUM_POINTS = 301;
+		private const int PANORAMIC_POINTS = 300;
+		private const double SPECTRUM_MAX = 200000;
+		private const double DB_PER_DIVISION = 5;
 		private const int LOGIC_SAMPLES = 500;
 		private const double NOISE_FLOOR = -90.0;
 
 		private Device mDevice;
+		private System.Diagnostics.Stopwatch mLoad = new System.Diagnostics.Stopwatch();
 
 		public FrameBuilder(Device device)
 		{
@@ -97,6 +106,23 @@ namespace RtmDevice
 				}
 				return Math.Sqrt(sum / 1000);
 			}
+
+			/// <summary>
+			/// The mean (DC part) of the output in volts, which AC coupling takes away.
+			/// </summary>
+			public double Mean()
+			{
+				if (Frequency <= 0)
+				{
+					return Value(0);
+				}
+				double sum = 0;
+				for (int i = 0; i < 1000; i++)
+				{
+					sum += Value(i / (1000.0 * Frequency));
+				}
+				return sum / 1000;
+			}
 		}
 
 		/// <summary>
@@ -104,16 +130,43 @@ namespace RtmDevice
 		/// </summary>
 		public List<byte[]> Build()
 		{
+			// The device's load: the time the last frames took to build over their 100 ms period,
+			// in percent (so the milliseconds themselves).
+			double load = mLoad.Elapsed.TotalMilliseconds;
+			mLoad.Restart();
 			uint general = Block(0);
 			Generator a = ReadGenerator(general + 0x04);
 			Generator b = ReadGenerator(general + 0x1C);
 			List<byte[]> frames = new List<byte[]>();
 			frames.Add(Generators(general));
-			frames.Add(Scope(a, b));
-			frames.Add(Spectrum(a, b));
+			if ((mDevice.ReadDsp(Block(3)) & 0xFFFF) != 0)
+			{
+				frames.Add(Scope(Block(3), a, b));
+			}
+			if (mDevice.ReadDsp(Block(5) + 0x08) != 0)
+			{
+				frames.Add(Spectrum(Block(5), a, b));
+			}
 			frames.Add(Trms(a));
 			frames.Add(Logic(general, a));
+			if (mDevice.Adsl.Running)
+			{
+				frames.AddRange(mDevice.Adsl.Frames(load));
+			}
+			mLoad.Stop();
 			return frames;
+		}
+
+		/// <summary>
+		/// The signal at test point <paramref name="testPoint"/>.
+		/// </summary>
+		private static Generator AtTestPoint(uint testPoint, Generator a, Generator b)
+		{
+			if (testPoint == 0)
+			{
+				return new Generator();
+			}
+			return testPoint % 2 == 1 ? a : b;
 		}
 
 		private Generator ReadGenerator(uint address)
@@ -142,69 +195,96 @@ namespace RtmDevice
 		}
 
 		/// <summary>
-		/// Ten divisions of the scope's time base (µs per division at +4 of the scope block, 100
-		/// when unset): the period of a point, the point count (big-endian, bytes 5 and 6), then
-		/// channel 1 (generator A), channel 2 (generator B) and the external trigger (a square
-		/// wave in step with A), each curve followed by one spare value.
+		/// Two screens of the scope (its block: request flag in the low half and coupling bits in
+		/// the high half of +0, the time base in seconds a division as a float at +4, 1 ms when
+		/// unset, the test points of channels 1 and 2 in the halves of +8 and of the external
+		/// trigger at +0xC): ten divisions are 300 point periods. The period of a point, the point
+		/// count (big-endian, bytes 5 and 6), then channel 1, channel 2 and the external trigger,
+		/// each the signal at its test point less its mean when its coupling bit (0x1, 0x2, 0x4)
+		/// asks for AC, and followed by one spare value.
 		/// </summary>
-		private byte[] Scope(Generator a, Generator b)
+		private byte[] Scope(uint block, Generator a, Generator b)
 		{
-			uint timeBase = mDevice.ReadDsp(Block(3) + 4);
-			double period = (timeBase == 0 ? 100 : timeBase) * 1e-6 * 10 / SCOPE_POINTS;
+			double timeBase = Float(block + 4);
+			if (!(timeBase > 0))
+			{
+				timeBase = 1e-3;
+			}
+			double period = timeBase * 10 / SCREEN_POINTS;
+			uint coupling = mDevice.ReadDsp(block) >> 16;
+			uint probes = mDevice.ReadDsp(block + 8);
+			Generator[] curves = new Generator[]
+			{
+				AtTestPoint(probes & 0xFFFF, a, b),
+				AtTestPoint(probes >> 16, a, b),
+				AtTestPoint(mDevice.ReadDsp(block + 0x0C) & 0xFFFF, a, b)
+			};
 			byte[] payload = new byte[SCOPE_POINTS * 4 * 3 + 24];
 			Put(payload, 0, BitConverter.GetBytes((float)period));
 			payload[5] = (byte)(SCOPE_POINTS >> 8);
 			payload[6] = (byte)(SCOPE_POINTS & 0xFF);
-			Generator trigger = new Generator();
-			trigger.Frequency = a.Frequency;
-			trigger.WaveForm = 1;
-			trigger.Amplitude = 1;
-			Generator[] curves = new Generator[] { a, b, trigger };
 			for (int curve = 0; curve < curves.Length; curve++)
 			{
+				double offset = (coupling & (1u << curve)) != 0 ? curves[curve].Mean() : 0;
 				for (int i = 0; i < SCOPE_POINTS; i++)
 				{
-					Put(payload, 4 * (curve * SCOPE_POINTS + i + curve + 2), BitConverter.GetBytes((float)curves[curve].Value(i * period)));
+					Put(payload, 4 * (curve * SCOPE_POINTS + i + curve + 2), BitConverter.GetBytes((float)(curves[curve].Value(i * period) - offset)));
 				}
 			}
 			return Frame(SCOPE, payload);
 		}
 
 		/// <summary>
-		/// The spectrum in dBm (into 50 ohms) over the span (Hz, +0x10 of the spectrum block,
-		/// 20 kHz when unset) from the start frequency (+0x18): the point count (big-endian) then
-		/// the points, with a peak at each generator's frequency.
+		/// The spectrum of the signal at the analyser's test point (+0xC of its block) as the
+		/// analyser plots it, in vertical divisions: in the log view (+0x20 = 1) the level in dBV
+		/// over the 5 dB of a division (the analyser's default; it does not write its dB per
+		/// division), in the linear view six divisions for the reference level (+0x1C, dBV as a
+		/// float). The point counts (big-endian, bytes 0-1 and 2-3), then 301 points on the ten
+		/// divisions of the span (+0x10, Hz as a float, 200 kHz when unset) from the frequency
+		/// written at +0x14 (float), then 300 panoramic points from 0 to 200 kHz. Each generator
+		/// gives a peak at its frequency.
 		/// </summary>
-		private byte[] Spectrum(Generator a, Generator b)
+		private byte[] Spectrum(uint block, Generator a, Generator b)
 		{
-			uint block = Block(5);
-			double span = mDevice.ReadDsp(block + 0x10);
-			double start = mDevice.ReadDsp(block + 0x18);
-			if (span == 0)
+			double span = Float(block + 0x10);
+			if (!(span > 0))
 			{
-				span = 20000;
+				span = SPECTRUM_MAX;
 			}
-			double step = span / (SPECTRUM_POINTS - 1);
-			byte[] payload = new byte[2408];
+			double start = Float(block + 0x14);
+			bool log = mDevice.ReadDsp(block + 0x20) != 0;
+			double fullScale = Math.Pow(10, Float(block + 0x1C) / 20);
+			Generator signal = AtTestPoint(mDevice.ReadDsp(block + 0x0C) & 0xFFFF, a, b);
+			byte[] payload = new byte[4 + 4 * (SPECTRUM_POINTS + PANORAMIC_POINTS)];
 			payload[0] = (byte)(SPECTRUM_POINTS >> 8);
 			payload[1] = (byte)(SPECTRUM_POINTS & 0xFF);
-			for (int i = 0; i < SPECTRUM_POINTS; i++)
+			payload[2] = (byte)(PANORAMIC_POINTS >> 8);
+			payload[3] = (byte)(PANORAMIC_POINTS & 0xFF);
+			for (int i = 0; i < SPECTRUM_POINTS + PANORAMIC_POINTS; i++)
 			{
-				double f = start + i * step;
-				double level = NOISE_FLOOR;
-				foreach (Generator generator in new Generator[] { a, b })
-				{
-					double rms = generator.Rms();
-					if (rms > 0)
-					{
-						double peak = 10 * Math.Log10(rms * rms / 50 * 1000);
-						double distance = (f - generator.Frequency) / step;
-						level = Math.Max(level, peak - 6 * distance * distance);
-					}
-				}
-				Put(payload, 4 + 4 * i, BitConverter.GetBytes((float)level));
+				bool panoramic = i >= SPECTRUM_POINTS;
+				double step = panoramic ? SPECTRUM_MAX / PANORAMIC_POINTS : span / SCREEN_POINTS;
+				double f = panoramic ? (i - SPECTRUM_POINTS) * step : start + i * step;
+				double level = Level(signal, f, step);
+				double point = log ? level / DB_PER_DIVISION : 6 * Math.Pow(10, level / 20) / fullScale;
+				Put(payload, 4 + 4 * i, BitConverter.GetBytes((float)point));
 			}
 			return Frame(SPECTRUM, payload);
+		}
+
+		/// <summary>
+		/// The level in dBV at <paramref name="f"/> of a peak at the generator's frequency and
+		/// RMS value, <paramref name="step"/> Hz apart from the next point.
+		/// </summary>
+		private static double Level(Generator generator, double f, double step)
+		{
+			double rms = generator.Rms();
+			if (rms <= 0)
+			{
+				return NOISE_FLOOR;
+			}
+			double distance = (f - generator.Frequency) / step;
+			return Math.Max(NOISE_FLOOR, 20 * Math.Log10(rms) - 6 * distance * distance);
 		}
 
 		/// <summary>
@@ -310,7 +390,7 @@ namespace RtmDevice
 			Array.Copy(bytes, 0, payload, offset, bytes.Length);
 		}
 
-		private static byte[] Frame(int type, byte[] payload)
+		internal static byte[] Frame(int type, byte[] payload)
 		{
 			byte[] frame = new byte[8 + payload.Length];
 			Put(frame, 0, BitConverter.GetBytes(type));

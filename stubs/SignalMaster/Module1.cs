@@ -253,11 +253,14 @@ namespace RaltaLia.SignalMaster
 			return argument == null ? ERR_FILE_NOT_FOUND : Execute(handle, out answer, "SMSET", command, value, argument);
 		}
 
+		/// <summary>
+		/// A load of a program file (a DSP load): the content, then the file's name.
+		/// </summary>
 		public static int sm_set(int handle, int command, int value1, int value2, sbyte* text, int end)
 		{
 			string argument = TextArgument(command, text);
 			string[] answer;
-			return argument == null ? ERR_FILE_NOT_FOUND : Execute(handle, out answer, "SMSET", command, value1, value2, argument);
+			return argument == null ? ERR_FILE_NOT_FOUND : Execute(handle, out answer, "SMSET", command, value1, value2, argument, RtmDeviceLink.Word(Path.GetFileName(NativeString(text).Replace('\\', Path.DirectorySeparatorChar))));
 		}
 
 		public static int sm_set(int handle, int command, sbyte* text1, sbyte* text2, int end)

@@ -8,6 +8,9 @@ using RaltaLia.Acq.Rtm;
 using RaltaLia.AcqInterfaces;
 using RaltaLia.CyriNia;
 using RaltaLia.CyriNia.LVLogicAnalyserDcts;
+using RaltaLia.CyriNia.LVScopeDcts;
+using RaltaLia.CyriNia.MelvaVanDcts;
+using RaltaLia.CyriNia.SyvoRix;
 using RtmDevice;
 using Xunit;
 
@@ -325,6 +328,157 @@ namespace RaltaLia.Tests
 			}
 			finally
 			{
+				device.Stop();
+			}
+		}
+	
+		/// <summary>
+		/// Connects a controller of <paramref name="model"/> to the device at
+		/// <paramref name="address"/>, with events on as the modules run it.
+		/// </summary>
+		private static I9431Controller Connect(string model, string address)
+		{
+			I9431Controller controller = model == "9431-10" ? (I9431Controller)new LV9431_10Controller() : new Controller20();
+			controller.EventDrivenException = true;
+			controller.ExceptionOccured += delegate { };
+			controller.Connect(address);
+			return controller;
+		}
+
+		private static ulong[] Table(I9431Controller controller)
+		{
+			return Array.ConvertAll(controller.ReadMemory(0x400, 8), delegate (uint word) { return (ulong)word; });
+		}
+
+		[Theory]
+		[InlineData("9431-10")]
+		[InlineData("9431-20")]
+		public void ScopeAndSpectrumFramesFollowTheSettingsTheInstrumentsWrite(string model)
+		{
+			string address;
+			Device device = StartDevice(model, out address);
+			try
+			{
+				I9431Controller controller = Connect(model, address);
+				ulong[] table = Table(controller);
+				controller.SetParameterInfoProvider(model == "9431-10" ? (IRtmParameterInfoProvider)new RenviRio(table) : new RenviRio_20(table));
+				// Generator A (test point 1): a 10 kHz sine of 1 V; B (test point 2): a pulse of
+				// 1 V at 75 %, whose mean is 0.5 V.
+				controller.WriteMemory((uint)table[0] + 0x04, new uint[] { 10000, 0, 50, 0, Bits(1.0f), 0, 1000, 3, 75, 0, Bits(1.0f) });
+
+				// The scope asks for data at 50 us a division, channel 2 in AC: a point is 50 us *
+				// 10 / 300, so a quarter of the sine's period is 15 points.
+				controller.Write(GeneralParameter.ScopeRequestData, 1u);
+				controller.Write(GeneralParameter.ScopeCoupling, 0x2u);
+				controller.Write(GeneralParameter.ScopeTimeBase, Bits(50e-6f));
+				controller.Write(GeneralParameter.ScopeCh2Ch1Probe, 0x00020001u);
+				// The analyser asks for 20 kHz a division (written x 10) in the log view from 0 Hz
+				// with the sine's test point: its 0.707 V (-3.01 dBV) at point 15, in 5 dB divisions.
+				controller.Write(GeneralParameter.SpectrumRequestData, 1u);
+				controller.Write(GeneralParameter.SpectrumProbe, 1u);
+				controller.Write(GeneralParameter.SpectrumSpan, Bits(200000f));
+				controller.Write(GeneralParameter.SpectrumLogLin, 1u);
+				LVAcqDataBuffer scope = new LVAcqDataBuffer(typeof(ScopeData), 1);
+				LVAcqDataBuffer spectrum = new LVAcqDataBuffer(typeof(MelvaVanData), 1);
+				controller.AddBuffer(scope);
+				controller.AddBuffer(spectrum);
+				controller.OpenAcqPort(8096);
+
+				ScopeData curves = (ScopeData)Receive(scope);
+				Assert.Equal(600, curves.Channel1.Length);
+				Assert.Equal(1.0f, curves.Channel1[15], 3);
+				Assert.Equal(0.0f, curves.Channel1[30], 3);
+				Assert.Equal(0.5f, Max(curves.Channel2), 3);
+				Assert.Equal(-1.5f, -Max(Array.ConvertAll(curves.Channel2, delegate (float v) { return -v; })), 3);
+				Assert.Equal(0.0f, Max(curves.ExtTrig));
+				MelvaVanData levels = (MelvaVanData)Receive(spectrum);
+				Assert.Equal(301, levels.Points.Length);
+				Assert.Equal(-3.0103f / 5, levels.Points[15], 3);
+				Assert.Equal(-3.0103f / 5, levels.PanoramicPoints[15], 3);
+
+				controller.Disconnect();
+			}
+			finally
+			{
+				device.Stop();
+			}
+		}
+
+		private static float Max(float[] values)
+		{
+			float max = float.MinValue;
+			foreach (float value in values)
+			{
+				max = Math.Max(max, value);
+			}
+			return max;
+		}
+
+		[Theory]
+		[InlineData("9431-10")]
+		[InlineData("9431-20")]
+		public void AdslProgramChecksThePolynomialsAndStreamsTheToneTable(string model)
+		{
+			string address;
+			Device device = StartDevice(model, out address);
+			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(folder);
+			try
+			{
+				I9431Controller controller = Connect(model, address);
+				File.WriteAllText(Path.Combine(folder, "ADSL.out"), "");
+				controller.LoadProgram(RtmFileType.RtmServer, Path.Combine(folder, "ADSL.out"));
+				ulong[] table = Table(controller);
+				controller.SetParameterInfoProvider(model == "9431-10" ? (IRtmParameterInfoProvider)new PelnoTix(table) : new PelnoTix_20(table));
+
+				// Tones 8 and 9 carry 4 bits each: one byte a frame; the program orders them last.
+				uint[] bits = new uint[16];
+				bits[4] = 0x00040004;
+				controller.WriteMemory((uint)controller.Read(AdslParameter.BitPerToneTableAddress), bits);
+				controller.Write(AdslParameter.MsgFlags, 0x01u);
+				Assert.Equal(0u, controller.Read(AdslParameter.InitBufferError));
+				Assert.Equal(8u | (9u << 16), controller.ReadMemory((uint)controller.Read(AdslParameter.TX_O_TONE_ORDERING_MSB) + 60, 1)[0]);
+
+				// x^8+x^4+x^3+x+1 is irreducible but not primitive: refused, the last valid one
+				// comes back; x^8+x^4+x^3+x^2+1 is taken. Any x^8 + ... + 1 makes a CRC.
+				controller.Write(AdslParameter.RsPolynomial, 0x11Bu);
+				controller.Write(AdslParameter.MsgFlags, 0x04u);
+				Assert.Equal(0u, controller.Read(AdslParameter.RsPolynomialError));
+				Assert.Equal(0x11Du, controller.Read(AdslParameter.RsPolynomial));
+				Assert.Equal(0u, controller.Read(AdslParameter.MsgFlags));
+				controller.Write(AdslParameter.RsPolynomial, 0x11Du);
+				controller.Write(AdslParameter.CrcPolynomial, 0x107u);
+				controller.Write(AdslParameter.MsgFlags, 0x06u);
+				Assert.Equal(1u, controller.Read(AdslParameter.RsPolynomialError));
+				Assert.Equal(1u, controller.Read(AdslParameter.CrcPolynomialError));
+
+				LVAcqDataBuffer constellation = new LVAcqDataBuffer(typeof(TxConstellationData), 1);
+				LVAcqDataBuffer data = new LVAcqDataBuffer(typeof(AdslData), 1);
+				controller.AddBuffer(constellation);
+				controller.AddBuffer(data);
+				controller.OpenAcqPort(8096);
+
+				// 16-QAM points of a loaded tone, on the grid of -1, -1/3, 1/3 and 1.
+				ConstellationData points = (ConstellationData)Receive(constellation);
+				Assert.Contains(points.ToneNumber, new int[] { 8, 9 });
+				Assert.Equal(4, points.NumberOfBits);
+				foreach (System.Drawing.PointF point in points.Points)
+				{
+					Assert.Equal(0f, Math.Abs(Math.Abs(point.X * 3) - 2) - 1, 4);
+					Assert.Equal(0f, Math.Abs(Math.Abs(point.Y * 3) - 2) - 1, 4);
+				}
+				// 8 bits a frame at 4000 frames a second; the net rate less the CRC byte of each
+				// superframe of 68 data frames.
+				AdslData rates = (AdslData)Receive(data);
+				Assert.Equal(32000, rates.AggregateDataRate);
+				Assert.Equal(32000, rates.TotalDataRate);
+				Assert.Equal(32000 - 32000 / 68, rates.NetDataRate);
+
+				controller.Disconnect();
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
 				device.Stop();
 			}
 		}

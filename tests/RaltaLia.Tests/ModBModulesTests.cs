@@ -80,10 +80,7 @@ namespace RaltaLia.Tests
 			}
 			finally
 			{
-				if (module.ModuleForm != null)
-				{
-					module.ModuleForm.Dispose();
-				}
+				ModuleWindows.Close(module.ModuleForm);
 				module.Dispose();
 				app.CurrentModule = null;
 			}
