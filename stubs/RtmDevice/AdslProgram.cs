@@ -97,7 +97,7 @@ namespace RtmDevice
 
 		/// <summary>
 		/// What the program does when it starts: it gives the addresses of its tone tables and
-		/// starts from the first frame.
+		/// runs live from the first frame.
 		/// </summary>
 		public void Start()
 		{
@@ -109,6 +109,7 @@ namespace RtmDevice
 			{
 				mDevice.WriteDsp(Block + BITS_PER_TONE_ADDRESS, Block + BITS_PER_TONE_TABLE);
 				mDevice.WriteDsp(Block + TONE_ORDER_ADDRESS, Block + TONE_ORDER_TABLE);
+				mDevice.WriteDsp(Block + LIVE_MODE, 1);
 				mFrame = 0;
 				mCrcErrors = 0;
 				mRsPolynomial = DEFAULT_POLYNOMIAL;
@@ -404,14 +405,15 @@ namespace RtmDevice
 		}
 
 		/// <summary>
-		/// The bytes of data frame <paramref name="frame"/> (the data count up by one a byte).
+		/// The bytes of data frame <paramref name="frame"/>: a count of the bytes sent, mixed
+		/// (multiplicative hash) as scrambled data are.
 		/// </summary>
 		private static byte[] FrameBytes(long frame, int count)
 		{
 			byte[] bytes = new byte[count];
 			for (int i = 0; i < count; i++)
 			{
-				bytes[i] = (byte)(frame * count + i);
+				bytes[i] = (byte)(((uint)(frame * count + i) * 0x9E3779B1u) >> 24);
 			}
 			return bytes;
 		}

@@ -235,10 +235,11 @@ namespace RtmDevice
 		}
 
 		/// <summary>
-		/// The spectrum of the signal at the analyser's test point (+0xC of its block) as the
-		/// analyser plots it, in vertical divisions: in the log view (+0x20 = 1) the level in dBV
-		/// over the 5 dB of a division (the analyser's default; it does not write its dB per
-		/// division), in the linear view six divisions for the reference level (+0x1C, dBV as a
+		/// The spectrum of the signal at the analyser's test point (+0xC of its block; with no
+		/// test point, of both generators, as in the modules whose diagrams have no test point for
+		/// it) as the analyser plots it, in vertical divisions: in the log view (+0x20 = 1) the
+		/// level in dBV over the 5 dB of a division (the analyser's default; it does not write
+		/// its dB per division), in the linear view six divisions for the reference level (+0x1C, dBV as a
 		/// float). The point counts (big-endian, bytes 0-1 and 2-3), then 301 points on the ten
 		/// divisions of the span (+0x10, Hz as a float, 200 kHz when unset) from the frequency
 		/// written at +0x14 (float), then 300 panoramic points from 0 to 200 kHz. Each generator
@@ -254,7 +255,8 @@ namespace RtmDevice
 			double start = Float(block + 0x14);
 			bool log = mDevice.ReadDsp(block + 0x20) != 0;
 			double fullScale = Math.Pow(10, Float(block + 0x1C) / 20);
-			Generator signal = AtTestPoint(mDevice.ReadDsp(block + 0x0C) & 0xFFFF, a, b);
+			uint testPoint = mDevice.ReadDsp(block + 0x0C) & 0xFFFF;
+			Generator[] signals = testPoint != 0 ? new Generator[] { AtTestPoint(testPoint, a, b) } : new Generator[] { a, b };
 			byte[] payload = new byte[4 + 4 * (SPECTRUM_POINTS + PANORAMIC_POINTS)];
 			payload[0] = (byte)(SPECTRUM_POINTS >> 8);
 			payload[1] = (byte)(SPECTRUM_POINTS & 0xFF);
@@ -265,7 +267,11 @@ namespace RtmDevice
 				bool panoramic = i >= SPECTRUM_POINTS;
 				double step = panoramic ? SPECTRUM_MAX / PANORAMIC_POINTS : span / SCREEN_POINTS;
 				double f = panoramic ? (i - SPECTRUM_POINTS) * step : start + i * step;
-				double level = Level(signal, f, step);
+				double level = NOISE_FLOOR;
+				foreach (Generator signal in signals)
+				{
+					level = Math.Max(level, Level(signal, f, step));
+				}
 				double point = log ? level / DB_PER_DIVISION : 6 * Math.Pow(10, level / 20) / fullScale;
 				Put(payload, 4 + 4 * i, BitConverter.GetBytes((float)point));
 			}
@@ -284,7 +290,7 @@ namespace RtmDevice
 				return NOISE_FLOOR;
 			}
 			double distance = (f - generator.Frequency) / step;
-			return Math.Max(NOISE_FLOOR, 20 * Math.Log10(rms) - 6 * distance * distance);
+			return 20 * Math.Log10(rms) - 6 * distance * distance;
 		}
 
 		/// <summary>
