@@ -31,6 +31,12 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 
 		public void Close()
 		{
+			// A remote call arrives on a remoting thread: the window is closed on its own thread.
+			if (mInstrumentMainForm.InvokeRequired)
+			{
+				mInstrumentMainForm.BeginInvoke(new Action(Close));
+				return;
+			}
 			((LVLogicAnalyserModuleForm)mInstrumentMainForm).releaseParent();
 			mInstrumentMainForm.Close();
 		}
@@ -44,6 +50,12 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 		{
 			if (! mInstrumentIsClosing)
 			{
+				// A remote call arrives on a remoting thread: the window is translated on its own thread.
+				if (mInstrumentMainForm.InvokeRequired)
+				{
+					mInstrumentMainForm.BeginInvoke(new Action<string>(SetLanguage), language);
+					return;
+				}
 				LVLanguage.SetLanguage(language);
 				LVLogicAnalyser.GetApp().Settings[(int)(LVLogicAnalyserAppSettings.Setting.Language)].Value = language;
 			}
@@ -51,6 +63,12 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 
 		public void ResetSettings()
 		{
+			// A remote call arrives on a remoting thread: the window resets its settings on its own thread.
+			if (mInstrumentMainForm.InvokeRequired)
+			{
+				mInstrumentMainForm.BeginInvoke(new Action(ResetSettings));
+				return;
+			}
 			((LVLogicAnalyserModuleForm)mInstrumentMainForm).ResetSettings();
 		}
 

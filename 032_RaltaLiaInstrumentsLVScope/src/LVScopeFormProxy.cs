@@ -32,6 +32,12 @@ namespace RaltaLia.Instruments.LVScope
         #region Public Methods
         public void Close()
         {
+            // A remote call arrives on a remoting thread: the window is closed on its own thread.
+            if (mInstrumentMainForm.InvokeRequired)
+            {
+                mInstrumentMainForm.BeginInvoke(new Action(Close));
+                return;
+            }
             ((LVScopeModuleForm)mInstrumentMainForm).releaseParent();
             mInstrumentMainForm.Close();
         }
@@ -45,6 +51,12 @@ namespace RaltaLia.Instruments.LVScope
         {
             if (!mInstrumentIsClosing)
             {
+                // A remote call arrives on a remoting thread: the window is translated on its own thread.
+                if (mInstrumentMainForm.InvokeRequired)
+                {
+                    mInstrumentMainForm.BeginInvoke(new Action<string>(SetLanguage), language);
+                    return;
+                }
                 Localization.LVLanguage.SetLanguage(language);
                 ((LVApp)LVScope.GetApp()).Settings[(int)LVScopeAppSettings.Setting.Language].Value = language;
             }
@@ -52,6 +64,12 @@ namespace RaltaLia.Instruments.LVScope
 
         public void ResetSettings()
         {
+            // A remote call arrives on a remoting thread: the window resets its settings on its own thread.
+            if (mInstrumentMainForm.InvokeRequired)
+            {
+                mInstrumentMainForm.BeginInvoke(new Action(ResetSettings));
+                return;
+            }
             ((LVScopeModuleForm)mInstrumentMainForm).ResetSettings();
         }
 

@@ -31,10 +31,16 @@ namespace RaltaLia.Instruments.MelvaVan
 
         /// <summary>
         /// The form is cast to MelvaVanModuleForm, so a proxy around any other form type throws
-        /// here.
+        /// when the close runs. A remote call returns before the window has closed.
         /// </summary>
         public void Close()
         {
+            // A remote call arrives on a remoting thread: the window is closed on its own thread.
+            if (mInstrumentMainForm.InvokeRequired)
+            {
+                mInstrumentMainForm.BeginInvoke(new Action(Close));
+                return;
+            }
             ((MelvaVanModuleForm)mInstrumentMainForm).releaseParent();
             mInstrumentMainForm.Close();
         }
@@ -49,6 +55,12 @@ namespace RaltaLia.Instruments.MelvaVan
             // Once closing has begun, neither the language nor the stored setting is changed.
             if (!(mInstrumentIsClosing))
             {
+                // A remote call arrives on a remoting thread: the window is translated on its own thread.
+                if (mInstrumentMainForm.InvokeRequired)
+                {
+                    mInstrumentMainForm.BeginInvoke(new Action<string>(SetLanguage), language);
+                    return;
+                }
                 LVLanguage.SetLanguage(language);
 
                 ((RaltaLia.LVApp)MelvaVan.GetApp()).Settings[0].Value = language;
@@ -56,6 +68,12 @@ namespace RaltaLia.Instruments.MelvaVan
         }
         public void ResetSettings()
         {
+            // A remote call arrives on a remoting thread: the window resets its settings on its own thread.
+            if (mInstrumentMainForm.InvokeRequired)
+            {
+                mInstrumentMainForm.BeginInvoke(new Action(ResetSettings));
+                return;
+            }
             ((MelvaVanModuleForm)mInstrumentMainForm).ResetSettings();
         }
         

@@ -43,6 +43,12 @@ namespace RaltaLia.Instruments.LVTrms
         
 		public void Close()
 		{
+			// A remote call arrives on a remoting thread: the window is closed on its own thread.
+			if (mInstrumentMainForm.InvokeRequired)
+			{
+				mInstrumentMainForm.BeginInvoke(new Action(Close));
+				return;
+			}
             ((LVTrmsModuleForm)mInstrumentMainForm).releaseParent();
             mInstrumentMainForm.Close();
 		}
@@ -56,6 +62,12 @@ namespace RaltaLia.Instruments.LVTrms
 		{
 			if ( ! mInstrumentIsClosing )
 			{
+				// A remote call arrives on a remoting thread: the window is translated on its own thread.
+				if (mInstrumentMainForm.InvokeRequired)
+				{
+					mInstrumentMainForm.BeginInvoke(new Action<string>(SetLanguage), language);
+					return;
+				}
 				LVLanguage.SetLanguage(language);
 
 				LVTrms currentTRMS = (LVTrms)LVTrms.GetApp();
@@ -65,6 +77,12 @@ namespace RaltaLia.Instruments.LVTrms
 
 		public void ResetSettings()
 		{
+			// A remote call arrives on a remoting thread: the window resets its settings on its own thread.
+			if (mInstrumentMainForm.InvokeRequired)
+			{
+				mInstrumentMainForm.BeginInvoke(new Action(ResetSettings));
+				return;
+			}
             ((LVTrmsModuleForm)mInstrumentMainForm).ResetSettings();
 		}
 

@@ -3,7 +3,9 @@ using System.Windows.Forms;
 namespace RaltaLia
 {
 	/// <summary>
-	/// Reaches the main window of an instrument program from another process.
+	/// Reaches the main window of an instrument program from another process. Close,
+	/// SetLanguage and ResetSettings act on the window's own thread: a call from another thread
+	/// returns once the work is queued there.
 	/// </summary>
 	public interface IWindowsFormProxy
 	{

@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Globalization;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Threading;
 using System.Windows.Forms;
 using RaltaLia.CyriNia.LVLogicAnalyserDcts;
 using RaltaLia.CyriNia.LVScopeDcts;
@@ -12,6 +14,7 @@ using RaltaLia.Instruments.LVLogicAnalyser;
 using RaltaLia.Instruments.LVScope;
 using RaltaLia.Instruments.LVTrms;
 using RaltaLia.Instruments.MelvaVan;
+using RaltaLia.Localization;
 using RaltaLia.Windows.Forms;
 using Xunit;
 
@@ -38,10 +41,13 @@ namespace RaltaLia.Tests
 		/// <summary>
 		/// Builds an instrument program's application around <paramref name="module"/> as its
 		/// constructor does, without opening its remoting port: other programs of the suite may
-		/// hold it while the tests run.
+		/// hold it while the tests run. It replaces the one an earlier test built, since the
+		/// program's windows reach the first registered.
 		/// </summary>
 		private static void App<T>(object module, LVCommonSettings settings, string typeField) where T : LVApp
 		{
+			ArrayList apps = (ArrayList)typeof(LVApp).GetField("mApps", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			apps.Remove(LVApp.GetApp(typeof(T)));
 			T app = (T)FormatterServices.GetUninitializedObject(typeof(T));
 			typeof(LVApp).GetConstructor(Type.EmptyTypes).Invoke(app, null);
 			typeof(LVApp).GetField("mSettings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app, settings);
@@ -302,6 +308,51 @@ namespace RaltaLia.Tests
 			Assert.Equal(500, Number(panel.TextLabelCh1Freq), 0);
 			Assert.Equal("?", panel.TextLabelCh2Freq);
 			form.Close();
+		}
+
+		/// <summary>
+		/// A module reaches an instrument's window through its form proxy, whose calls arrive on
+		/// a remoting thread: the language change and the reset run on the window's own thread,
+		/// and Close ends the window's message loop.
+		/// </summary>
+		[Fact]
+		public void FormProxyCallsRunOnTheThreadOfTheInstrumentsWindow()
+		{
+			LVScopeFormProxy proxy = null;
+			LVSetting scale = null;
+			Thread translatedOn = null;
+			Thread resetOn = null;
+			ManualResetEvent shown = new ManualResetEvent(false);
+			Thread window = new Thread(delegate()
+			{
+				ScopeModule module = new ScopeModule();
+				module.Initialize();
+				App<LVScope>(module, new LVScopeAppSettings(), "scopeType");
+				scale = module.Settings[(int)LVScopeSettings.ChannelEID.ChScale];
+				scale.Value = LVScopeSettings.Scale._1_V;
+				scale.SettingChanged += delegate { resetOn = Thread.CurrentThread; };
+				proxy = new LVScopeFormProxy(module.ModuleForm);
+				module.ModuleForm.Shown += delegate { shown.Set(); };
+				Application.Run(module.ModuleForm);
+			});
+			window.Start();
+			Assert.True(shown.WaitOne(10000));
+			EventHandler translated = delegate { translatedOn = Thread.CurrentThread; };
+			LVLanguage.Translate += translated;
+			try
+			{
+				proxy.SetLanguage("en");
+				proxy.ResetSettings();
+				proxy.Close();
+				Assert.True(window.Join(10000));
+			}
+			finally
+			{
+				LVLanguage.Translate -= translated;
+			}
+			Assert.Same(window, translatedOn);
+			Assert.Same(window, resetOn);
+			Assert.Equal(LVScopeSettings.Scale._5_mV, scale.Value);
 		}
 		#endregion
 

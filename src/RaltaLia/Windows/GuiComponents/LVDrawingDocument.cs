@@ -90,11 +90,13 @@ namespace RaltaLia.Windows.GuiComponents
 		}
 
 		/// <summary>
-		/// Gets whether this is the active document of its dock panel.
+		/// Gets whether this is the active document of its dock panel: the one its document pane
+		/// shows. The panel's own ActiveDocument follows the keyboard focus, which Mono never
+		/// gives a document that is shown again (Show, Activate).
 		/// </summary>
 		public bool IsActiveDocument
 		{
-			get { return DockPanel != null && DockPanel.ActiveDocument == this; }
+			get { return DockPanel != null && DockPanel.ActiveDocumentPane != null && DockPanel.ActiveDocumentPane.ActiveContent == this; }
 		}
 		#endregion
 

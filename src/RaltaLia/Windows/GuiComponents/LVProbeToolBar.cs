@@ -173,6 +173,19 @@ namespace RaltaLia.Windows.GuiComponents
 		}
 
 		/// <summary>
+		/// The bar first comes at the top right of its owner's client area.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (Owner != null)
+			{
+				Rectangle client = Owner.RectangleToScreen(Owner.ClientRectangle);
+				Location = new Point(client.Right - Width, client.Top);
+			}
+		}
+
+		/// <summary>
 		/// Closing the bar only hides it, so that it can be shown again.
 		/// </summary>
 		protected override void OnFormClosing(FormClosingEventArgs e)
