@@ -12,9 +12,8 @@ namespace RtmDevice
 	/// +0x40, the PRBS bit rate and the clock frequency as floats at +0x44 and +0x4C), shown as
 	/// the scope, spectrum, logic analyser and meter settings of their blocks ask. A test point
 	/// a probe is on carries generator A when its number is odd and generator B when it is even
-	/// (the stand-in has no module circuits); no test point (0) carries 0 V. The scope and
-	/// spectrum frames are sent while their instrument asks for data; the ADSL program adds its
-	/// frames while it runs.
+	/// (the stand-in has no module circuits); no test point (0) carries 0 V. The spectrum frames
+	/// are sent while the analyser asks for data; the ADSL program adds its frames while it runs.
 	/// A frame is the packet type and the payload length (little-endian 32-bit integers) followed
 	/// by the payload.
 	/// </summary>
@@ -139,10 +138,7 @@ namespace RtmDevice
 			Generator b = ReadGenerator(general + 0x1C);
 			List<byte[]> frames = new List<byte[]>();
 			frames.Add(Generators(general));
-			if ((mDevice.ReadDsp(Block(3)) & 0xFFFF) != 0)
-			{
-				frames.Add(Scope(Block(3), a, b));
-			}
+			frames.Add(Scope(Block(3), a, b));
 			if (mDevice.ReadDsp(Block(5) + 0x08) != 0)
 			{
 				frames.Add(Spectrum(Block(5), a, b));
@@ -195,8 +191,7 @@ namespace RtmDevice
 		}
 
 		/// <summary>
-		/// Two screens of the scope (its block: request flag in the low half and coupling bits in
-		/// the high half of +0, the time base in seconds a division as a float at +4, 1 ms when
+		/// Two screens of the scope (its block: coupling bits in the high half of +0, the time base in seconds a division as a float at +4, 1 ms when
 		/// unset, the test points of channels 1 and 2 in the halves of +8 and of the external
 		/// trigger at +0xC): ten divisions are 300 point periods. The period of a point, the point
 		/// count (big-endian, bytes 5 and 6), then channel 1, channel 2 and the external trigger,

@@ -366,9 +366,8 @@ namespace RaltaLia.Tests
 				// 1 V at 75 %, whose mean is 0.5 V.
 				controller.WriteMemory((uint)table[0] + 0x04, new uint[] { 10000, 0, 50, 0, Bits(1.0f), 0, 1000, 3, 75, 0, Bits(1.0f) });
 
-				// The scope asks for data at 50 us a division, channel 2 in AC: a point is 50 us *
-				// 10 / 300, so a quarter of the sine's period is 15 points.
-				controller.Write(GeneralParameter.ScopeRequestData, 1u);
+				// The scope at 50 us a division, channel 2 in AC: a point is 50 us * 10 / 300, so a
+				// quarter of the sine's period is 15 points.
 				controller.Write(GeneralParameter.ScopeCoupling, 0x2u);
 				controller.Write(GeneralParameter.ScopeTimeBase, Bits(50e-6f));
 				controller.Write(GeneralParameter.ScopeCh2Ch1Probe, 0x00020001u);

@@ -307,6 +307,14 @@ namespace RaltaLia.Tests
 			Assert.Equal(0.71, Number(panel.TextLabelCh1RMS), 2);
 			Assert.Equal(500, Number(panel.TextLabelCh1Freq), 0);
 			Assert.Equal("?", panel.TextLabelCh2Freq);
+
+			// Each frame the program takes sets the trigger state: the settings row the user is
+			// on stays as it is.
+			PropertyGrid grid = form.ScopeSettingsPanel.ScopePropertyGrid;
+			GridItem row = grid.SelectedGridItem;
+			Assert.NotNull(row);
+			settings[LVScopeSettings.Setting.Trigger].Value = EnabledDisabledEnum.Enabled;
+			Assert.Same(row, grid.SelectedGridItem);
 			form.Close();
 		}
 

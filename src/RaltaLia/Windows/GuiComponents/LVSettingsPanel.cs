@@ -31,6 +31,12 @@ namespace RaltaLia.Windows.GuiComponents
 
 		private WheelFilter mWheelFilter;
 
+		/// <summary>
+		/// The bag the grid was last filled from, and the read-only states it had then.
+		/// </summary>
+		private object mFilledBag;
+		private string mFilledStates;
+
 		public LVSettingsPanel()
 		{
 			propertyGrid = new PropertyGrid();
@@ -104,8 +110,9 @@ namespace RaltaLia.Windows.GuiComponents
 		}
 
 		/// <summary>
-		/// Fills the grid again from the shown bag, so that it shows the current values, texts
-		/// and read-only states.
+		/// Shows the current values, texts and read-only states of the shown bag. The grid reads
+		/// the values as it paints, so while the bag and its read-only states stay as last filled
+		/// it is only painted again, and a row being edited stays open.
 		/// </summary>
 		public void RefreshGrid()
 		{
@@ -114,6 +121,26 @@ namespace RaltaLia.Windows.GuiComponents
 			{
 				return;
 			}
+			if (selected == mFilledBag && ReadOnlyStates(selected) == mFilledStates)
+			{
+				propertyGrid.Invalidate(true);
+				return;
+			}
+			FillGrid();
+		}
+
+		/// <summary>
+		/// Fills the grid again from the shown bag, keeping the selected row.
+		/// </summary>
+		private void FillGrid()
+		{
+			object selected = propertyGrid.SelectedObject;
+			if (selected == null)
+			{
+				return;
+			}
+			mFilledBag = selected;
+			mFilledStates = ReadOnlyStates(selected);
 			string label = propertyGrid.SelectedGridItem != null ? propertyGrid.SelectedGridItem.Label : null;
 			propertyGrid.SelectedObject = null;
 			propertyGrid.SelectedObject = selected;
@@ -121,6 +148,30 @@ namespace RaltaLia.Windows.GuiComponents
 			{
 				SelectItem(label);
 			}
+		}
+
+		/// <summary>
+		/// One character a property of <paramref name="bag"/>: 1 where it is read only.
+		/// </summary>
+		private static string ReadOnlyStates(object bag)
+		{
+			System.Text.StringBuilder states = new System.Text.StringBuilder();
+			if (bag is PropertyBag)
+			{
+				foreach (PropertySpec spec in ((PropertyBag)bag).Properties)
+				{
+					bool readOnly = false;
+					if (spec.Attributes != null)
+					{
+						foreach (Attribute attribute in spec.Attributes)
+						{
+							readOnly |= attribute is ReadOnlyAttribute && ((ReadOnlyAttribute)attribute).IsReadOnly;
+						}
+					}
+					states.Append(readOnly ? '1' : '0');
+				}
+			}
+			return states.ToString();
 		}
 
 		private void SelectItem(string label)
@@ -215,7 +266,7 @@ namespace RaltaLia.Windows.GuiComponents
 		public override void OnTranslate(object sender, EventArgs e)
 		{
 			base.OnTranslate(sender, e);
-			RefreshGrid();
+			FillGrid();
 		}
 
 		/// <summary>
