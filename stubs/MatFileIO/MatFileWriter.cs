@@ -1,3 +1,4 @@
+// Stand-in for the MatFileIO library, which no registry serves: it writes real MAT files (level 5).
 using System;
 using System.IO;
 using System.Text;
