@@ -13,6 +13,7 @@ using RaltaLia.CyriNia.MelvaVanDcts;
 using RaltaLia.CyriNia.SyvoRix;
 using RtmDevice;
 using Xunit;
+using static RaltaLia.Tests.TestRig;
 
 namespace RaltaLia.Tests
 {
@@ -117,11 +118,6 @@ namespace RaltaLia.Tests
 			return frame;
 		}
 
-		private static uint Bits(float value)
-		{
-			return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
-		}
-
 		/// <summary>
 		/// The first packet that reaches <paramref name="buffer"/> within ten seconds.
 		/// </summary>
@@ -134,40 +130,6 @@ namespace RaltaLia.Tests
 			}
 			Assert.NotEmpty(data);
 			return data[0];
-		}
-
-		private static Random mRandom = new Random();
-
-		/// <summary>
-		/// A loopback address of its own (other than 127.0.0.1), so that runs at the same time do
-		/// not meet.
-		/// </summary>
-		private static string FreeAddress()
-		{
-			lock (mRandom)
-			{
-				return "127." + mRandom.Next(1, 255) + "." + mRandom.Next(1, 255) + "." + mRandom.Next(2, 255);
-			}
-		}
-
-		/// <summary>
-		/// Starts a device stand-in of <paramref name="model"/> on a free loopback address.
-		/// </summary>
-		private static Device StartDevice(string model, out string address)
-		{
-			while (true)
-			{
-				address = FreeAddress();
-				Device device = new Device(IPAddress.Parse(address), model);
-				try
-				{
-					device.Start();
-					return device;
-				}
-				catch (System.Net.Sockets.SocketException)
-				{
-				}
-			}
 		}
 
 		[Fact]

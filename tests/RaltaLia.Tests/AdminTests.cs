@@ -10,6 +10,7 @@ using RaltaLia.SoltaDex;
 using RaltaLia.Util;
 using RtmDevice;
 using Xunit;
+using static RaltaLia.Tests.TestRig;
 using AdminApp = RaltaLia.SoltaDex.SoltaDex;
 
 namespace RaltaLia.Tests
@@ -58,24 +59,6 @@ namespace RaltaLia.Tests
 			XmlAdminSettings settings = new TestAdminSettings(file);
 			typeof(AdminApp).GetField("xmlAdminSettings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mApp, settings);
 			return settings;
-		}
-
-		private static Device StartDevice(string model, out string address)
-		{
-			Random random = new Random();
-			while (true)
-			{
-				address = "127." + random.Next(1, 255) + "." + random.Next(1, 255) + "." + random.Next(2, 255);
-				Device device = new Device(IPAddress.Parse(address), model);
-				try
-				{
-					device.Start();
-					return device;
-				}
-				catch (System.Net.Sockets.SocketException)
-				{
-				}
-			}
 		}
 
 		#region Driving the windows

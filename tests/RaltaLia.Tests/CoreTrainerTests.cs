@@ -8,6 +8,7 @@ using RaltaLia.CyriNia;
 using RaltaLia.SoltaDex;
 using RtmDevice;
 using Xunit;
+using static RaltaLia.Tests.TestRig;
 
 namespace RaltaLia.Tests
 {
@@ -56,49 +57,12 @@ namespace RaltaLia.Tests
 			}
 		}
 
-		private static MelvoTo TrainerApp()
-		{
-			// The trainer reads the RTM's address and model from the admin settings file.
-			XmlAdminSettings admin = new XmlAdminSettings();
-			if (!admin.FileExists())
-			{
-				Directory.CreateDirectory(Path.GetDirectoryName(admin.FileName.Replace('\\', Path.DirectorySeparatorChar)));
-				admin.CreateNode("", "Settings", new string[] { "Value" });
-				admin.CreateNode("Settings", "RtmAddress", new string[] { "Value" });
-				admin.ChangeDefaultRTM("127.0.0.1");
-				admin.ChangeDefaultRtmModel(XmlAdminSettings.MODEL_9431_10);
-			}
-			MelvoTo app = MelvoTo.GetApp();
-			return app != null ? app : new MelvoTo();
-		}
-
-		/// <summary>
-		/// Starts a 9431-10 device stand-in on a loopback address of its own.
-		/// </summary>
-		private static Device StartDevice(out string address)
-		{
-			Random random = new Random();
-			while (true)
-			{
-				address = "127." + random.Next(1, 255) + "." + random.Next(1, 255) + "." + random.Next(2, 255);
-				Device device = new Device(IPAddress.Parse(address), XmlAdminSettings.MODEL_9431_10);
-				try
-				{
-					device.Start();
-					return device;
-				}
-				catch (System.Net.Sockets.SocketException)
-				{
-				}
-			}
-		}
-
 		[Fact]
 		public void GeneratorSettingsReachTheDeviceThroughTheParameterProvider()
 		{
 			MelvoTo app = TrainerApp();
 			string address;
-			Device device = StartDevice(out address);
+			Device device = StartDevice(XmlAdminSettings.MODEL_9431_10, out address);
 			CyriNiaAcqFactory factory = new CyriNiaAcqFactory(new object[] { 0 });
 			CyriNiaController controller = (CyriNiaController)factory.CreateInstance(typeof(IRtmController), new object[] { ControllerType.LV9431_10 });
 			try

@@ -17,6 +17,7 @@ using RaltaLia.Drawing;
 using RaltaLia.SoltaDex;
 using RtmDevice;
 using Xunit;
+using static RaltaLia.Tests.TestRig;
 
 namespace RaltaLia.Tests
 {
@@ -26,22 +27,6 @@ namespace RaltaLia.Tests
 	[Collection("WinForms")]
 	public class ModAModulesTests
 	{
-		private static MelvoTo TrainerApp()
-		{
-			// The trainer reads the RTM's address and model from the admin settings file.
-			XmlAdminSettings admin = new XmlAdminSettings();
-			if (!admin.FileExists())
-			{
-				Directory.CreateDirectory(Path.GetDirectoryName(admin.FileName.Replace('\\', Path.DirectorySeparatorChar)));
-				admin.CreateNode("", "Settings", new string[] { "Value" });
-				admin.CreateNode("Settings", "RtmAddress", new string[] { "Value" });
-				admin.ChangeDefaultRTM("127.0.0.1");
-				admin.ChangeDefaultRtmModel(XmlAdminSettings.MODEL_9431_10);
-			}
-			MelvoTo app = MelvoTo.GetApp();
-			return app != null ? app : new MelvoTo();
-		}
-
 		private static CyriNiaModule NewModule(string name)
 		{
 			switch (name)
@@ -66,57 +51,7 @@ namespace RaltaLia.Tests
 		[InlineData("Eye", typeof(EyeModuleForm))]
 		public void ModuleStartsInSimulation(string name, Type formType)
 		{
-			MelvoTo app = TrainerApp();
-			CyriNiaModule module = NewModule(name);
-			app.CurrentModule = module;
-			module.ConnectionMode = ModuleConnectionMode.SIMULATION;
-			try
-			{
-				Assert.Equal(0, module.Initialize());
-				Assert.Equal(ModuleConnectionMode.SIMULATION, module.ConnectionMode);
-				Assert.IsType(formType, module.ModuleForm);
-				Assert.Equal(ConnectionState.StandAlone, ((MelvoToFunctionality)typeof(LVModule).GetField("mFunctionality", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module)).ConnectionState);
-			}
-			finally
-			{
-				ModuleWindows.Close(module.ModuleForm);
-				module.Dispose();
-				app.CurrentModule = null;
-			}
-		}
-
-		/// <summary>
-		/// Starts a 9431-10 device stand-in on a loopback address of its own.
-		/// </summary>
-		private static Device StartDevice(out string address)
-		{
-			Random random = new Random();
-			while (true)
-			{
-				address = "127." + random.Next(1, 255) + "." + random.Next(1, 255) + "." + random.Next(2, 255);
-				Device device = new Device(IPAddress.Parse(address), XmlAdminSettings.MODEL_9431_10);
-				try
-				{
-					device.Start();
-					return device;
-				}
-				catch (System.Net.Sockets.SocketException)
-				{
-				}
-			}
-		}
-
-		private static uint Bits(float value)
-		{
-			return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
-		}
-
-		private static CyriNiaFaults Faults(bool fault1, bool fault3)
-		{
-			CyriNiaFaults faults = new CyriNiaFaults();
-			faults.Fault1 = fault1;
-			faults.Fault3 = fault3;
-			return faults;
+			AssertStartsInSimulation(NewModule(name), formType);
 		}
 
 		public static IEnumerable<object[]> SettingWrites()
@@ -141,7 +76,7 @@ namespace RaltaLia.Tests
 		{
 			MelvoTo app = TrainerApp();
 			string address;
-			Device device = StartDevice(out address);
+			Device device = StartDevice(XmlAdminSettings.MODEL_9431_10, out address);
 			CyriNiaAcqFactory factory = new CyriNiaAcqFactory(new object[] { 0 });
 			CyriNiaController controller = (CyriNiaController)factory.CreateInstance(typeof(IRtmController), new object[] { ControllerType.LV9431_10 });
 			CyriNiaModule module = NewModule(name);
@@ -158,7 +93,7 @@ namespace RaltaLia.Tests
 					case "Ppm": controller.SetParameterInfoProvider(new EvriFenPIP(words)); break;
 					default: controller.SetParameterInfoProvider(new LVEyePIP(words)); break;
 				}
-				typeof(LVModule).GetField("mAcqFactory", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(module, factory);
+				SetFactory(module, factory);
 				app.CurrentModule = module;
 
 				module.Settings[setting].Value = value;
@@ -182,7 +117,7 @@ namespace RaltaLia.Tests
 		{
 			MelvoTo app = TrainerApp();
 			AskModule module = new AskModule();
-			typeof(LVModule).GetField("mAcqFactory", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(module, new CyriNiaAcqFactory(new object[] { 0 }));
+			SetFactory(module, new CyriNiaAcqFactory(new object[] { 0 }));
 			app.CurrentModule = module;
 			AskSystemDiagramDocument doc = new AskSystemDiagramDocument();
 			try

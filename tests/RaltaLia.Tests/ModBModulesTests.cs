@@ -15,6 +15,7 @@ using RaltaLia.CyriNia.GalveVel;
 using RaltaLia.SoltaDex;
 using RtmDevice;
 using Xunit;
+using static RaltaLia.Tests.TestRig;
 
 namespace RaltaLia.Tests
 {
@@ -24,22 +25,6 @@ namespace RaltaLia.Tests
 	[Collection("WinForms")]
 	public class ModBModulesTests
 	{
-		private static MelvoTo TrainerApp()
-		{
-			// The trainer reads the RTM's address and model from the admin settings file.
-			XmlAdminSettings admin = new XmlAdminSettings();
-			if (!admin.FileExists())
-			{
-				Directory.CreateDirectory(Path.GetDirectoryName(admin.FileName.Replace('\\', Path.DirectorySeparatorChar)));
-				admin.CreateNode("", "Settings", new string[] { "Value" });
-				admin.CreateNode("Settings", "RtmAddress", new string[] { "Value" });
-				admin.ChangeDefaultRTM("127.0.0.1");
-				admin.ChangeDefaultRtmModel(XmlAdminSettings.MODEL_9431_10);
-			}
-			MelvoTo app = MelvoTo.GetApp();
-			return app != null ? app : new MelvoTo();
-		}
-
 		private static CyriNiaModule NewModule(string name)
 		{
 			switch (name)
@@ -49,11 +34,6 @@ namespace RaltaLia.Tests
 				case "Dpcm": return new DpcmModule();
 				default: return new DeltaCvsdModule();
 			}
-		}
-
-		private static void SetFactory(CyriNiaModule module, CyriNiaAcqFactory factory)
-		{
-			typeof(LVModule).GetField("mAcqFactory", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(module, factory);
 		}
 
 		/// <summary>
@@ -67,57 +47,7 @@ namespace RaltaLia.Tests
 		[InlineData("DeltaCvsd", typeof(DeltaCvsdModuleForm))]
 		public void ModuleStartsInSimulation(string name, Type formType)
 		{
-			MelvoTo app = TrainerApp();
-			CyriNiaModule module = NewModule(name);
-			app.CurrentModule = module;
-			module.ConnectionMode = ModuleConnectionMode.SIMULATION;
-			try
-			{
-				Assert.Equal(0, module.Initialize());
-				Assert.Equal(ModuleConnectionMode.SIMULATION, module.ConnectionMode);
-				Assert.IsType(formType, module.ModuleForm);
-				Assert.Equal(ConnectionState.StandAlone, ((MelvoToFunctionality)typeof(LVModule).GetField("mFunctionality", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module)).ConnectionState);
-			}
-			finally
-			{
-				ModuleWindows.Close(module.ModuleForm);
-				module.Dispose();
-				app.CurrentModule = null;
-			}
-		}
-
-		/// <summary>
-		/// Starts a device stand-in of <paramref name="model"/> on a loopback address of its own.
-		/// </summary>
-		private static Device StartDevice(string model, out string address)
-		{
-			Random random = new Random();
-			while (true)
-			{
-				address = "127." + random.Next(1, 255) + "." + random.Next(1, 255) + "." + random.Next(2, 255);
-				Device device = new Device(IPAddress.Parse(address), model);
-				try
-				{
-					device.Start();
-					return device;
-				}
-				catch (System.Net.Sockets.SocketException)
-				{
-				}
-			}
-		}
-
-		private static uint Bits(float value)
-		{
-			return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
-		}
-
-		private static CyriNiaFaults Faults(bool fault1, bool fault3)
-		{
-			CyriNiaFaults faults = new CyriNiaFaults();
-			faults.Fault1 = fault1;
-			faults.Fault3 = fault3;
-			return faults;
+			AssertStartsInSimulation(NewModule(name), formType);
 		}
 
 		public static IEnumerable<object[]> SettingWrites()

@@ -16,6 +16,7 @@ using RaltaLia.CyriNia.ValroVik;
 using RaltaLia.SoltaDex;
 using RtmDevice;
 using Xunit;
+using static RaltaLia.Tests.TestRig;
 
 namespace RaltaLia.Tests
 {
@@ -25,22 +26,6 @@ namespace RaltaLia.Tests
 	[Collection("WinForms")]
 	public class ModCModulesTests
 	{
-		private static MelvoTo TrainerApp()
-		{
-			// The trainer reads the RTM's address and model from the admin settings file.
-			XmlAdminSettings admin = new XmlAdminSettings();
-			if (!admin.FileExists())
-			{
-				Directory.CreateDirectory(Path.GetDirectoryName(admin.FileName.Replace('\\', Path.DirectorySeparatorChar)));
-				admin.CreateNode("", "Settings", new string[] { "Value" });
-				admin.CreateNode("Settings", "RtmAddress", new string[] { "Value" });
-				admin.ChangeDefaultRTM("127.0.0.1");
-				admin.ChangeDefaultRtmModel(XmlAdminSettings.MODEL_9431_10);
-			}
-			MelvoTo app = MelvoTo.GetApp();
-			return app != null ? app : new MelvoTo();
-		}
-
 		private static CyriNiaModule NewModule(string name)
 		{
 			switch (name)
@@ -51,11 +36,6 @@ namespace RaltaLia.Tests
 				case "Dsss": return new DsssModule();
 				default: return new FhssModule();
 			}
-		}
-
-		private static void SetField(object target, string name, object value)
-		{
-			typeof(LVModule).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
 		}
 
 		/// <summary>
@@ -70,44 +50,7 @@ namespace RaltaLia.Tests
 		[InlineData("Fhss", typeof(FhssModuleForm))]
 		public void ModuleStartsInSimulation(string name, Type formType)
 		{
-			MelvoTo app = TrainerApp();
-			CyriNiaModule module = NewModule(name);
-			app.CurrentModule = module;
-			module.ConnectionMode = ModuleConnectionMode.SIMULATION;
-			try
-			{
-				Assert.Equal(0, module.Initialize());
-				Assert.Equal(ModuleConnectionMode.SIMULATION, module.ConnectionMode);
-				Assert.IsType(formType, module.ModuleForm);
-				Assert.Equal(ConnectionState.StandAlone, ((MelvoToFunctionality)typeof(LVModule).GetField("mFunctionality", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module)).ConnectionState);
-			}
-			finally
-			{
-				ModuleWindows.Close(module.ModuleForm);
-				module.Dispose();
-				app.CurrentModule = null;
-			}
-		}
-
-		/// <summary>
-		/// Starts a 9431-10 device stand-in on a loopback address of its own.
-		/// </summary>
-		private static Device StartDevice(out string address)
-		{
-			Random random = new Random();
-			while (true)
-			{
-				address = "127." + random.Next(1, 255) + "." + random.Next(1, 255) + "." + random.Next(2, 255);
-				Device device = new Device(IPAddress.Parse(address), XmlAdminSettings.MODEL_9431_10);
-				try
-				{
-					device.Start();
-					return device;
-				}
-				catch (System.Net.Sockets.SocketException)
-				{
-				}
-			}
+			AssertStartsInSimulation(NewModule(name), formType);
 		}
 
 		/// <summary>
@@ -126,7 +69,7 @@ namespace RaltaLia.Tests
 			{
 				mApp = TrainerApp();
 				string address;
-				Device = StartDevice(out address);
+				Device = StartDevice(XmlAdminSettings.MODEL_9431_10, out address);
 				CyriNiaAcqFactory factory = new CyriNiaAcqFactory(new object[] { 0 });
 				Controller = (CyriNiaController)factory.CreateInstance(typeof(IRtmController), new object[] { ControllerType.LV9431_10 });
 				Controller.Connect(address);
@@ -142,7 +85,7 @@ namespace RaltaLia.Tests
 				}
 				Controller.SetGeneratorPIP(new TaldaLor(words));
 				Module = NewModule(name);
-				SetField(Module, "mAcqFactory", factory);
+				SetFactory(Module, factory);
 				mApp.CurrentModule = Module;
 			}
 
@@ -160,19 +103,6 @@ namespace RaltaLia.Tests
 				Controller.Disconnect();
 				Device.Stop();
 			}
-		}
-
-		private static uint Bits(float value)
-		{
-			return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
-		}
-
-		private static CyriNiaFaults Faults(bool fault1, bool fault3)
-		{
-			CyriNiaFaults faults = new CyriNiaFaults();
-			faults.Fault1 = fault1;
-			faults.Fault3 = fault3;
-			return faults;
 		}
 
 		public static IEnumerable<object[]> SettingWrites()
@@ -288,7 +218,7 @@ namespace RaltaLia.Tests
 		{
 			MelvoTo app = TrainerApp();
 			CdmaModule module = new CdmaModule();
-			SetField(module, "mAcqFactory", new CyriNiaAcqFactory(new object[] { 0 }));
+			SetFactory(module, new CyriNiaAcqFactory(new object[] { 0 }));
 			app.CurrentModule = module;
 			CdmaSystemDiagramDocument system = new CdmaSystemDiagramDocument();
 			CdmaRtmConnectionsDocument connections = new CdmaRtmConnectionsDocument();

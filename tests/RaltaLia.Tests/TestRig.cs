@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using RaltaLia.Acq;
+using RaltaLia.Acq.Rtm;
+using RaltaLia.AcqInterfaces;
+using RaltaLia.CyriNia;
+using RaltaLia.SoltaDex;
+using RtmDevice;
+using Xunit;
+
+namespace RaltaLia.Tests
+{
+	/// <summary>
+	/// What the tests of several parts set up alike: the trainer application, a device stand-in
+	/// on a loopback address of its own, and the values they write.
+	/// </summary>
+	internal static class TestRig
+	{
+		private static Random mRandom = new Random();
+
+		/// <summary>
+		/// The trainer application, with an admin settings file for it to read the RTM's address
+		/// and model from.
+		/// </summary>
+		public static MelvoTo TrainerApp()
+		{
+			XmlAdminSettings admin = new XmlAdminSettings();
+			if (!admin.FileExists())
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(admin.FileName.Replace('\\', Path.DirectorySeparatorChar)));
+				admin.CreateNode("", "Settings", new string[] { "Value" });
+				admin.CreateNode("Settings", "RtmAddress", new string[] { "Value" });
+				admin.ChangeDefaultRTM("127.0.0.1");
+				admin.ChangeDefaultRtmModel(XmlAdminSettings.MODEL_9431_10);
+			}
+			MelvoTo app = MelvoTo.GetApp();
+			return app != null ? app : new MelvoTo();
+		}
+
+		/// <summary>
+		/// Starts <paramref name="module"/> in the trainer with no device: its functionality runs
+		/// stand-alone and its window is a <paramref name="formType"/>.
+		/// </summary>
+		public static void AssertStartsInSimulation(CyriNiaModule module, Type formType)
+		{
+			MelvoTo app = TrainerApp();
+			app.CurrentModule = module;
+			module.ConnectionMode = ModuleConnectionMode.SIMULATION;
+			try
+			{
+				Assert.Equal(0, module.Initialize());
+				Assert.Equal(ModuleConnectionMode.SIMULATION, module.ConnectionMode);
+				Assert.IsType(formType, module.ModuleForm);
+				Assert.Equal(ConnectionState.StandAlone, ((MelvoToFunctionality)typeof(LVModule).GetField("mFunctionality", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module)).ConnectionState);
+			}
+			finally
+			{
+				ModuleWindows.Close(module.ModuleForm);
+				module.Dispose();
+				app.CurrentModule = null;
+			}
+		}
+
+		/// <summary>
+		/// Gives <paramref name="module"/> the acquisition factory its start would create.
+		/// </summary>
+		public static void SetFactory(LVModule module, IFactory factory)
+		{
+			typeof(LVModule).GetField("mAcqFactory", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(module, factory);
+		}
+
+		/// <summary>
+		/// A loopback address of its own (other than 127.0.0.1), so that runs at the same time do
+		/// not meet.
+		/// </summary>
+		public static string FreeAddress()
+		{
+			lock (mRandom)
+			{
+				return "127." + mRandom.Next(1, 255) + "." + mRandom.Next(1, 255) + "." + mRandom.Next(2, 255);
+			}
+		}
+
+		/// <summary>
+		/// Starts a device stand-in of <paramref name="model"/> on a free loopback address.
+		/// </summary>
+		public static Device StartDevice(string model, out string address)
+		{
+			while (true)
+			{
+				address = FreeAddress();
+				Device device = new Device(IPAddress.Parse(address), model);
+				try
+				{
+					device.Start();
+					return device;
+				}
+				catch (System.Net.Sockets.SocketException)
+				{
+				}
+			}
+		}
+
+		/// <summary>
+		/// The word that holds <paramref name="value"/> as a float.
+		/// </summary>
+		public static uint Bits(float value)
+		{
+			return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
+		}
+
+		public static CyriNiaFaults Faults(bool fault1, bool fault3)
+		{
+			CyriNiaFaults faults = new CyriNiaFaults();
+			faults.Fault1 = fault1;
+			faults.Fault3 = fault3;
+			return faults;
+		}
+	}
+}
