@@ -27,58 +27,6 @@ namespace RaltaLia.Windows.GuiComponents
 		/// The name of the translations of the diagram's texts, a resource beside the diagram.
 		/// </summary>
 		protected string mRessourcesFile;
-		protected HelpProvider mHelpProvider;
-		private string mHelpFileName = "";
-		private string mHelpKeyword = "";
-		private HelpNavigator mHelpNavigator = HelpNavigator.TableOfContents;
-
-		public LVDrawingDocument()
-		{
-			mHelpProvider = new HelpProvider();
-		}
-
-		#region Help
-		/// <summary>
-		/// Gets or sets the name of the help file.
-		/// </summary>
-		public string HelpFileName
-		{
-			get { return mHelpFileName; }
-			set { mHelpFileName = value; }
-		}
-
-		/// <summary>
-		/// Gets or sets the full path of the help file.
-		/// </summary>
-		public string HelpNamespace
-		{
-			get { return mHelpProvider.HelpNamespace; }
-			set { mHelpProvider.HelpNamespace = value; }
-		}
-
-		/// <summary>
-		/// Gets or sets the help topic of the document.
-		/// </summary>
-		public string HelpKeyword
-		{
-			get { return mHelpKeyword; }
-			set
-			{
-				mHelpKeyword = value;
-				mHelpProvider.SetHelpKeyword(this, value);
-			}
-		}
-
-		public HelpNavigator HelpNavigator
-		{
-			get { return mHelpNavigator; }
-			set
-			{
-				mHelpNavigator = value;
-				mHelpProvider.SetHelpNavigator(this, value);
-			}
-		}
-		#endregion
 
 		#region Properties
 		/// <summary>
