@@ -181,9 +181,11 @@ namespace RaltaLia.CyriNia {
 							return FirwareUpdateResult.Normal;
 						} else if (ffr == FirmwareFailureResult.Exit) {
 							return FirwareUpdateResult.Close;
+						} else if (ffr == FirmwareFailureResult.StandAlone) {
+							return FirwareUpdateResult.StandAlone;
 						}
-						// Any failure-form choice other than retry or quit restarts the password
-						// path. This loop only ends through a return.
+						// Each failure-form choice (retry, stand-alone, quit) ends the loop
+						// through a return.
 						dr = DialogResult.Yes;
 					} else {
 						MessageBox.Show(LVLanguage.GetText("LKEY_71", Assembly.GetExecutingAssembly()), LVLanguage.GetText("LKEY_70", Assembly.GetExecutingAssembly()), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -192,6 +194,8 @@ namespace RaltaLia.CyriNia {
 							return FirwareUpdateResult.Normal;
 						} else if (ffr == FirmwareFailureResult.Exit) {
 							return FirwareUpdateResult.Close;
+						} else if (ffr == FirmwareFailureResult.StandAlone) {
+							return FirwareUpdateResult.StandAlone;
 						}
 						dr = DialogResult.Yes;
 					}
@@ -202,6 +206,8 @@ namespace RaltaLia.CyriNia {
 						return FirwareUpdateResult.Normal;
 					} else if (ffr == FirmwareFailureResult.Exit) {
 						return FirwareUpdateResult.Close;
+					} else if (ffr == FirmwareFailureResult.StandAlone) {
+						return FirwareUpdateResult.StandAlone;
 					}
 					dr = DialogResult.Yes;
 				}

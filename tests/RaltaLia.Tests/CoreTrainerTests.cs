@@ -152,6 +152,7 @@ namespace RaltaLia.Tests
 		/// A module that finds its device on an older firmware asks whether to update it, takes
 		/// the update only with the administrator password (a wrong one asks again), loads the
 		/// firmware file, waits for the device's restart, reconnects and loads its programs.
+		/// Declined, its failure form's stand-alone choice runs the module without the device.
 		/// </summary>
 		[Theory]
 		[InlineData(XmlAdminSettings.MODEL_9431_10, "3.20.40")]
@@ -193,6 +194,19 @@ namespace RaltaLia.Tests
 				Assert.Equal(device.FirmwareFileVersion, device.Firmware);
 				Assert.Equal(ConnectionState.Connected, functionality.ConnectionState);
 				Assert.Equal(model == XmlAdminSettings.MODEL_9431_10 ? "CyriNiaAsk.out" : "ASK.out", device.DspProgram);
+
+				// On the old firmware again, the update declined, the failure form's stand-alone
+				// choice starts the module without the device.
+				functionality.Dispose();
+				device.Firmware = firmware;
+				Answering(delegate { functionality = new AskFunctionality(new CyriNiaAcqFactory(new object[] { 0 })); },
+					delegate (Form question) { question.DialogResult = DialogResult.No; },
+					delegate (Form failure)
+					{
+						((RadioButton)Find(failure, "lvRadioButton2")).Checked = true;
+						((Button)Find(failure, "lvButton1")).PerformClick();
+					});
+				Assert.Equal(ConnectionState.StandAlone, functionality.ConnectionState);
 			}
 			finally
 			{
