@@ -346,8 +346,8 @@ namespace RaltaLia.Tests
 		}
 
 		/// <summary>
-		/// A setting changed from code is what its row shows at once, also in the edit box of the
-		/// selected row, so the old text can't be written back.
+		/// A setting changed from code is what its row shows at once, whether the row is selected
+		/// or not; the selected row's edit box takes it too, so the old text can't be written back.
 		/// </summary>
 		[Fact]
 		public void SettingsPanelShowsASettingChangedFromCode()
@@ -360,16 +360,46 @@ namespace RaltaLia.Tests
 			{
 				row = row.Parent;
 			}
-			row = row.GridItems["LKEY_GROUP"].GridItems["LKEY_SWITCH"];
-			row.Select();
-			Application.DoEvents();
-			Assert.Equal("Off", EditBox(panel.Grid).Text);
+			row.GridItems["LKEY_GROUP"].GridItems["LKEY_GAIN"].Select();
+			byte[] off = RowsBelowEditBox(panel.Grid);
 
 			panel.Settings[1].Value = OnOffEnum.On;
+			byte[] on = RowsBelowEditBox(panel.Grid);
+			Assert.False(System.Linq.Enumerable.SequenceEqual(off, on));
+			panel.Settings[1].Value = OnOffEnum.Off;
+			Assert.Equal(off, RowsBelowEditBox(panel.Grid));
+
+			panel.Settings[0].Value = 0.25f;
 			Application.DoEvents();
-			Assert.Same(row, panel.Grid.SelectedGridItem);
-			Assert.Equal("On", EditBox(panel.Grid).Text);
+			Assert.Equal(0.25f, Convert.ToSingle(EditBox(panel.Grid).Text, System.Globalization.CultureInfo.CurrentCulture));
 			panel.Close();
+		}
+
+		/// <summary>
+		/// What the screen shows of the grid below the selected row's edit box, once the grid
+		/// has handled its messages.
+		/// </summary>
+		private static byte[] RowsBelowEditBox(PropertyGrid grid)
+		{
+			for (int i = 0; i < 10; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			Control box = EditBox(grid).Parent;
+			Rectangle area = grid.RectangleToScreen(grid.ClientRectangle);
+			int top = box.RectangleToScreen(box.ClientRectangle).Bottom + 1;
+			area = Rectangle.FromLTRB(area.Left, top, area.Right, area.Bottom);
+			using (Bitmap shot = new Bitmap(area.Width, area.Height))
+			using (System.IO.MemoryStream bytes = new System.IO.MemoryStream())
+			{
+				using (Graphics graphics = Graphics.FromImage(shot))
+				{
+					graphics.CopyFromScreen(area.Location, Point.Empty, area.Size);
+				}
+				shot.Save(bytes, System.Drawing.Imaging.ImageFormat.Bmp);
+				return bytes.ToArray();
+			}
 		}
 
 		private static TextBox EditBox(Control control)

@@ -144,7 +144,11 @@ namespace RaltaLia.Windows.GuiComponents
 					mShownValue = item.Value;
 					((ValueGrid)propertyGrid).ShowValues();
 				}
-				propertyGrid.Invalidate(true);
+				// Invalidate(true) reaches only direct children: the rows lie one level further down.
+				foreach (Control child in propertyGrid.Controls)
+				{
+					child.Invalidate(true);
+				}
 				return;
 			}
 			FillGrid();
