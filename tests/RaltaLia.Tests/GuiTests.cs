@@ -285,6 +285,8 @@ namespace RaltaLia.Tests
 					new LVSettingCategory[] { new LVSettingCategory("ASK") }, null, null));
 				mSettings.Add(new LVSetting(3, 2, "LKEY_OTHER", "LKEY_GROUP", "LKEY_DESC", typeof(int),
 					new LVSettingCategory[] { new LVSettingCategory("BPSK") }, null, null));
+				mSettings.Add(new LVSetting(OnOffEnum.Off, 3, "LKEY_SWITCH", "LKEY_SECOND", "LKEY_DESC", typeof(OnOffEnum),
+					new LVSettingCategory[] { new LVSettingCategory("ASK") }, null, null));
 			}
 		}
 
@@ -317,7 +319,7 @@ namespace RaltaLia.Tests
 			panel.Load();
 			PropertyBag bag = (PropertyBag)panel.Grid.SelectedObject;
 			PropertyDescriptorCollection properties = bag.GetProperties();
-			Assert.Equal(2, properties.Count);
+			Assert.Equal(3, properties.Count);
 			PropertyDescriptor gain = properties["LKEY_GROUP.LKEY_GAIN"];
 			PropertyDescriptor onOff = properties["LKEY_GROUP.LKEY_SWITCH"];
 
@@ -372,6 +374,12 @@ namespace RaltaLia.Tests
 			panel.Settings[0].Value = 0.25f;
 			Application.DoEvents();
 			Assert.Equal(0.25f, Convert.ToSingle(EditBox(panel.Grid).Text, System.Globalization.CultureInfo.CurrentCulture));
+
+			// A row made read only fills the grid again; the selected row stays in its own group.
+			row.GridItems["LKEY_SECOND"].GridItems["LKEY_SWITCH"].Select();
+			panel.SetSettingReadOnly(true, "LKEY_GAIN", "LKEY_GROUP");
+			panel.RefreshGrid();
+			Assert.Equal("LKEY_SECOND", panel.Grid.SelectedGridItem.Parent.Label);
 			panel.Close();
 		}
 

@@ -166,12 +166,14 @@ namespace RaltaLia.Windows.GuiComponents
 			}
 			mFilledBag = selected;
 			mFilledStates = ReadOnlyStates(selected);
-			string label = propertyGrid.SelectedGridItem != null ? propertyGrid.SelectedGridItem.Label : null;
+			GridItem shown = propertyGrid.SelectedGridItem;
+			string label = shown != null ? shown.Label : null;
+			string group = shown != null && shown.Parent != null ? shown.Parent.Label : null;
 			propertyGrid.SelectedObject = null;
 			propertyGrid.SelectedObject = selected;
 			if (label != null)
 			{
-				SelectItem(label);
+				SelectItem(group, label);
 			}
 		}
 
@@ -199,7 +201,7 @@ namespace RaltaLia.Windows.GuiComponents
 			return states.ToString();
 		}
 
-		private void SelectItem(string label)
+		private void SelectItem(string groupLabel, string label)
 		{
 			GridItem root = propertyGrid.SelectedGridItem;
 			while (root != null && root.Parent != null)
@@ -219,7 +221,7 @@ namespace RaltaLia.Windows.GuiComponents
 				}
 				foreach (GridItem item in group.GridItems)
 				{
-					if (item.Label == label)
+					if (item.Label == label && group.Label == groupLabel)
 					{
 						item.Select();
 						return;
