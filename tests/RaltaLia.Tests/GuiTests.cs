@@ -367,7 +367,7 @@ namespace RaltaLia.Tests
 
 			panel.Settings[1].Value = OnOffEnum.On;
 			byte[] on = RowsBelowEditBox(panel.Grid);
-			Assert.False(System.Linq.Enumerable.SequenceEqual(off, on));
+			Assert.NotEqual(off, on);
 			panel.Settings[1].Value = OnOffEnum.Off;
 			Assert.Equal(off, RowsBelowEditBox(panel.Grid));
 
