@@ -575,8 +575,9 @@ namespace RaltaLia.Acq.Rtm
 				return (build != mRtmVersion.Build) ||
 					(minor != mRtmVersion.MinorVersion) || (major != mRtmVersion.MajorVersion);
 			else
-				return (major > mRtmVersion.MajorVersion) && (build > mRtmVersion.Build) &&
-					(minor > mRtmVersion.MinorVersion);
+				return (major > mRtmVersion.MajorVersion) ||
+					((major == mRtmVersion.MajorVersion) && ((minor > mRtmVersion.MinorVersion) ||
+					((minor == mRtmVersion.MinorVersion) && (build > mRtmVersion.Build))));
 		}
 		
 		/// <summary>
