@@ -26,8 +26,7 @@ namespace RaltaLia.Acq.Rtm
 
         /// <summary>
         /// Starts signalled, so it acts as a single-entry lock serializing parameter reads and
-        /// writes and USB serial exchanges; Read and Write leave it unsignalled if a
-        /// non-LVRtmException escapes.
+        /// writes and USB serial exchanges; each holder sets it again in a finally block.
         /// </summary>
         private System.Threading.AutoResetEvent writing = new System.Threading.AutoResetEvent(true);
 
@@ -593,10 +592,12 @@ namespace RaltaLia.Acq.Rtm
             }
             catch (LVRtmException lvRtmEx)
             {
-
+                throw;
             }
-
-            writing.Set();
+            finally
+            {
+                writing.Set();
+            }
             return dataRead;
         }
 
@@ -608,8 +609,14 @@ namespace RaltaLia.Acq.Rtm
 
             int nLength = tbDataStr.Length;
             writing.WaitOne();
-            rtm20wrapper.WriteCP210X(nLength, tbDataStr, deviceId);
-            writing.Set();
+            try
+            {
+                rtm20wrapper.WriteCP210X(nLength, tbDataStr, deviceId);
+            }
+            finally
+            {
+                writing.Set();
+            }
         }
 
         public void WriteFtdi(byte[] pData, string deviceId)
@@ -618,8 +625,14 @@ namespace RaltaLia.Acq.Rtm
 
             int nLength = tbDataStr.Length;
             writing.WaitOne();
-            rtm20wrapper.WriteFtdi(nLength, tbDataStr, deviceId);
-            writing.Set();
+            try
+            {
+                rtm20wrapper.WriteFtdi(nLength, tbDataStr, deviceId);
+            }
+            finally
+            {
+                writing.Set();
+            }
         }
 
         public byte[] ReadCP210X(string data, string deviceId, int nBytes, ref int err)
@@ -627,8 +640,14 @@ namespace RaltaLia.Acq.Rtm
             int nLength = data.Length;
             ArrayList lArgvOut = new ArrayList ();
             writing.WaitOne();
-            err =rtm20wrapper.ReadCP210X(nLength, data, deviceId, nBytes, lArgvOut);
-            writing.Set();
+            try
+            {
+                err =rtm20wrapper.ReadCP210X(nLength, data, deviceId, nBytes, lArgvOut);
+            }
+            finally
+            {
+                writing.Set();
+            }
             byte[] arr = (byte[])lArgvOut.ToArray(typeof(byte));
             
             return arr;
@@ -639,9 +658,14 @@ namespace RaltaLia.Acq.Rtm
             int nLength = data.Length;
             ArrayList lArgvOut = new ArrayList ();
             writing.WaitOne();
-            err = rtm20wrapper.ReadFtdi (nLength, data, deviceId, nBytes, lArgvOut);
-            
-            writing.Set();
+            try
+            {
+                err = rtm20wrapper.ReadFtdi (nLength, data, deviceId, nBytes, lArgvOut);
+            }
+            finally
+            {
+                writing.Set();
+            }
             
             // The first five returned bytes are dropped before the payload reaches the caller;
             // fewer than five makes RemoveRange throw after the lock is released.
@@ -705,9 +729,12 @@ namespace RaltaLia.Acq.Rtm
                 }
                 catch (LVRtmException lvRtmEx)  
                 {
-               
+                    throw;
                 }
-                writing.Set();
+                finally
+                {
+                    writing.Set();
+                }
             }            
         }
 
