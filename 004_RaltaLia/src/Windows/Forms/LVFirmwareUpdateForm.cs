@@ -187,6 +187,7 @@ namespace RaltaLia.Windows.Forms
 			this.mLabel3.Text = RaltaLia.Localization.LVLanguage.GetText("LKEY_40" , System.Reflection.Assembly.GetExecutingAssembly() ) ;
 			this.mProgressBar.Minimum = 0 ;
 			this.mProgressBar.Maximum = aTime ;
+			this.mProgressBar.Value = 0 ;
 			// OK stays disabled until the bar fills, so the dialog cannot be dismissed with it
 			// mid-update.
 			this.mCloseButton.Enabled = false ;
