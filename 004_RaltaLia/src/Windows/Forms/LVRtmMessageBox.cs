@@ -59,6 +59,8 @@ namespace RaltaLia.Windows.Forms
 		public static LVRtmDialogResult Show(string asMessage, string asTitle, LVRtmMessageBoxButtons aButtons)
 		{
 			LVRtmMessageBox lMessageBox = new LVRtmMessageBox();
+			try
+			{
 			// Measuring needs a Graphics on the form, so the handle is created here before the box
 			// is shown.
 			Graphics lGraphic = Graphics.FromHwnd(lMessageBox.Handle);
@@ -301,6 +303,11 @@ namespace RaltaLia.Windows.Forms
 			// None means the dialog closed without a button this case maps, for example via the
 			// close box.
 			return LVRtmDialogResult.None;
+			}
+			finally
+			{
+				lMessageBox.Dispose();
+			}
 		}
 
 		/// <summary>
