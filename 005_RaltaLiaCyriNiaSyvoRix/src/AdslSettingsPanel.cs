@@ -22,16 +22,16 @@ namespace RaltaLia.CyriNia.SyvoRix
         #region CONSTRUCTEUR
         public AdslSettingsPanel()
 		{
+            //
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+
             #region SETTINGS PANEL
             // Registers this panel with its language provider so that translation can find the
             // provider when the language changes.
             LVLanguage.LanguagePropertyProviderHashtable.Add(this,languageProvider);
             #endregion
-
-            //
-			// Required for Windows Form Designer support
-			//
-			InitializeComponent();
 
             // Subscriptions are made only when an application and a current module already exist.
             // A panel built without them, for example by the designer, never refreshes when a
