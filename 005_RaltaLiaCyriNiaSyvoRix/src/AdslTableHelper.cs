@@ -337,7 +337,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
                             {
                                 // For 4-byte values, each word's bits are reinterpreted as an IEEE
                                 // float without any numeric conversion.
-                                int intValue = (int)data[i * column + j];
+                                int intValue = (int)data[this.inverted ? j * row + i : i * column + j];
                                 float floatValue = *(float*)&intValue;
                                 ((ArrayList)arrayData[idx]).Add(floatValue);
                             }
