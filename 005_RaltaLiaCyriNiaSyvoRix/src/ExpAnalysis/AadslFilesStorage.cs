@@ -79,13 +79,15 @@ namespace RaltaLia.CyriNia.SyvoRix.ExpAnalysis
 			else if (matlabData is LVData<string> || matlabData is Matlab_LVData<string>
 				|| matlabData is LVData<DataString>)
 			{
-				// Starts empty so plain LVData<string> input, which has no extraction below,
-				// reaches the prefix test with a non-null string.
+				// Starts empty so input matching no extraction below reaches the prefix test
+				// with a non-null string.
 				string data = "";
 				if (matlabData is LVData<DataString>)
 					data = ((LVData<DataString>)matlabData).Data.Data;
 				else if (matlabData is Matlab_LVData<string>)
 					data = ((Matlab_LVData<string>)matlabData).Data;
+				else if (matlabData is LVData<string>)
+					data = ((LVData<string>)matlabData).Data;
 
 				// Only text starting with the localized modulation-type label is kept, which is
 				// the same key the oscilloscope group uses as its alias. Anything else is
