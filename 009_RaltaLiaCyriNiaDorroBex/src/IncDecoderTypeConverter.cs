@@ -110,11 +110,11 @@ namespace RaltaLia.CyriNia.DorroBex
 						delta1 = gains[nextIndex2] - value;
 						if(delta0 < delta1)
 						{
-							newGain = gains[previousIndex +delta];
+							newGain = (previousIndex +delta < 0) ? gains[gains.Length-1] : (previousIndex +delta >= gains.Length) ? gains[0] : gains[previousIndex +delta];
 						}
 						else
 						{
-							newGain = gains[nextIndex2 +delta];
+							newGain = (nextIndex2 +delta < 0) ? gains[gains.Length-1] : (nextIndex2 +delta >= gains.Length) ? gains[0] : gains[nextIndex2 +delta];
 						}
 					}
 				}
