@@ -111,11 +111,11 @@ namespace RaltaLia.CyriNia.DorroBex
 						delta1 = gains[nextIndex2] - value;
 						if(delta0 < delta1)
 						{
-							newGain = gains[previousIndex +delta];
+							newGain = StepGain(previousIndex +delta);
 						}
 						else
 						{
-							newGain = gains[nextIndex2 +delta];
+							newGain = StepGain(nextIndex2 +delta);
 						}
 					}
 				}
@@ -133,6 +133,16 @@ namespace RaltaLia.CyriNia.DorroBex
 				if(newGain != ((float)descriptor.GetValue(spec)))
 					descriptor.SetValue(spec, newGain);
 			}
+		}
+
+		// Below the first entry wraps to the last, past the last wraps to the first.
+		private float StepGain(int index)
+		{
+			if(index < 0)
+				return gains[gains.Length-1];
+			if(index >= gains.Length)
+				return gains[0];
+			return gains[index];
 		}
 		#endregion
 		#endregion
