@@ -94,7 +94,7 @@ namespace RaltaLia.Instruments.JalriTix
             
             
             // Reload the settings colors
-            graphicGrid.BackgroundColor = (Color)settings[ConstellationViewerSettings.Setting.GridColor].Value;
+            graphicGrid.BackgroundColor = (Color)settings[ConstellationViewerSettings.Setting.BackgroundColor].Value;
             graphicGrid.ItemColor       = (Color)settings[ConstellationViewerSettings.Setting.GridColor].Value;
             xCursor.ItemColor       = (Color)settings[ConstellationViewerSettings.Setting.CursorsColor].Value;
             yCursor.ItemColor       = (Color)settings[ConstellationViewerSettings.Setting.CursorsColor].Value;
