@@ -74,7 +74,8 @@ namespace RaltaLia.Instruments.JalriTix
         /// </summary>
         public override void Dispose()
         {
-            ( ( Component )this.ModuleForm ).Dispose();
+            if( this.ModuleForm != null )
+                ( ( Component )this.ModuleForm ).Dispose();
             base.Dispose();
         }
 
