@@ -540,7 +540,7 @@ namespace RaltaLia.Instruments.JalriTix
 			}
 
 			Image zalleviaLogo = RaltaLia.Windows.GuiComponents.Properties.Resources.zalleviaLogo; 
-			float imageAspectRatio = zalleviaLogo.Width / zalleviaLogo.Height;
+			float imageAspectRatio = (float)zalleviaLogo.Width / zalleviaLogo.Height;
 			e.Graphics.DrawImage(zalleviaLogo, dataLayoutRect.Width - (zalleviaLogo.Width+20),25, 150, 150/imageAspectRatio);
 
 			int padding = 15; 
