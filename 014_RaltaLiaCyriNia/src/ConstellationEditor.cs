@@ -779,8 +779,6 @@ namespace RaltaLia.CyriNia
 				{
 					mConstellationValue.SetValue(paramConstellationValue.GetValue(i),i);
 				}
-				
-				mConstellationValue = paramConstellationValue;
 			}
 
 			public int[] ConstellationValue
