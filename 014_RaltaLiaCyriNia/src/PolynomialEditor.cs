@@ -134,9 +134,9 @@ namespace RaltaLia.CyriNia
 			}
 			set
 			{
-				if(value > 32)
+				if(value > 30)
 				{
-					value = 32;
+					value = 30;
 				}
 				else if(value < 0)
 				{
