@@ -55,7 +55,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			slopeForm.Min = 20;
 			slopeForm.Max = 100;
 			slopeForm.FineStep = 10;
-			slopeForm.Value = (int)lvSettings[7].Value;
+			slopeForm.Value = (int)lvSettings[5].Value;
 
 			this.Controls.Add(mSchemasDisplayPanel);
 
