@@ -108,6 +108,10 @@ namespace RaltaLia.CyriNia.BelraDor
 		/// </summary>
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
+			if (mModuleForm == null)
+			{
+				return;
+			}
 			if (((DeltaCvsdFunctionality) mFunctionality).ConnectionState == Acq.ConnectionState.StandAlone)
 			{
 				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
