@@ -23,16 +23,15 @@ namespace RaltaLia.CyriNia.BelraDor
 		/// </summary>
 		public DeltaCvsdSettingsPanel()  
 		{
-			// Read before the null checks below, so this line throws if there is no application or
-			// current module.
-			LVCommonSettings deltaBrickSettings = MelvoTo.GetApp().CurrentModule.Settings;
+			// Null when there is no application or current module.
+			LVCommonSettings deltaBrickSettings = (MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null) ? MelvoTo.GetApp().CurrentModule.Settings : null;
 			
+			// Required for MS designer support
+			InitializeComponent();
+
 			// Required to add the control to the localization process.
 			// If the document is not a control you will have to add it manually.
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
-
-			// Required for MS designer support
-			InitializeComponent();
 		
 		    // Bind setting change.
             if (MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null)
