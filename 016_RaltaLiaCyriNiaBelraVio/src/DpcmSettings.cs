@@ -275,6 +275,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		{
 			Write(this[Setting.EncoderLaw]);
 			Write(this[Setting.EncoderBitInterruptor]);
+			Write(this[Setting.BufferMemOutput]);
 			Write(this[Setting.DecoderOperation]);
 			Write(this[Setting.DecoderLaw]);
 			Write(this[Setting.DecoderOutputGain]);
