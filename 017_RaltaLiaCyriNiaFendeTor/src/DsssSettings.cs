@@ -155,7 +155,12 @@ namespace RaltaLia.CyriNia.FendeTor
             Write(this[Setting.DGDelay1]);
             Write(this[Setting.DGDelay2]);
             Write(this[Setting.SyncLevel]);
-            Write(this[Setting.Switch1]);
+            Write(this[Setting.CodeDelay]);
+            Write(this[Setting.GoldCodeGenerator1]);
+            Write(this[Setting.DG1UserData]);
+            Write(this[Setting.DG2UserData]);
+            Write(this[Setting.DG1UserDataLenght]);
+            Write(this[Setting.DG2UserDataLenght]);
             Write(this[Setting.Switch2]);
         }
 
