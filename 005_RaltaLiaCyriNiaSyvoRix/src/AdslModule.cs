@@ -109,6 +109,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
+			if (mModuleForm == null)
+				return;
 			if(((AdslFunctionality) mFunctionality).ConnectionState == ConnectionState.Connected)
 			{
 				mModuleForm.SetStatusBarText(ModuleConnectionMode.CONNECTED, "");

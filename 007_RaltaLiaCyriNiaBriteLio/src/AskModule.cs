@@ -81,6 +81,8 @@ namespace RaltaLia.CyriNia.BriteLio
 
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
+			if (mModuleForm == null)
+				return;
 			// On disconnect the status bar shows simulation with an empty port; ConnectionMode
 			// itself is not changed here.
 			if (((AskFunctionality) mFunctionality).ConnectionState == ConnectionState.StandAlone)

@@ -103,6 +103,8 @@ namespace RaltaLia.CyriNia.TelreRa
 
 		protected void ConnectionStateChanged( Object sender , EventArgs e )
 		{
+			if (mModuleForm == null)
+				return;
 			// Stand-alone clears the address text; states other than StandAlone and Connected
 			// leave the status bar as it is.
 			if( ((BpskFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone )

@@ -117,6 +117,8 @@ namespace RaltaLia.CyriNia.BelraVio
 
         protected void ConnectionStateChanged(object sender, EventArgs e)
         {
+            if (mModuleForm == null)
+                return;
             if (((DpcmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
             {
                 // When the hardware drops, the status shows simulation with no address.

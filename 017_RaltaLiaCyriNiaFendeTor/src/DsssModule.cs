@@ -103,8 +103,8 @@ namespace RaltaLia.CyriNia.FendeTor
 			}
 						
             ((LVRtmFunctionality)this.mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
-			// The handler is attached before Start so that a state change raised while acquisition
-			// starts still reaches the status bar. The sampling frequency is initialised after
+			// The handler is attached before Start; a state change raised before the form exists
+			// is skipped. The sampling frequency is initialised after
 			// Start and before the base acquisition setup runs.
 			this.mFunctionality.Start();
             ((DsssSettings)this.Settings).InitSamplingFrequency();
@@ -119,6 +119,8 @@ namespace RaltaLia.CyriNia.FendeTor
         /// </summary>
         protected void ConnectionStateChanged(object sender, EventArgs e)
         {
+            if (mModuleForm == null)
+                return;
             if(((LVRtmFunctionality)this.mFunctionality).ConnectionState == RaltaLia.Acq.ConnectionState.StandAlone)
             {
                 // Stand-alone has no RTM address to display, so the status bar shows simulation

@@ -98,6 +98,8 @@ namespace RaltaLia.CyriNia.BriviLin
 		/// </summary>
 		protected void ConnectionStateChanged(Object sender, EventArgs e)
 		{
+			if (mModuleForm == null)
+				return;
 			if(((EyeFunctionality)this.mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
 				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");

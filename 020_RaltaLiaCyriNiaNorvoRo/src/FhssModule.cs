@@ -67,8 +67,8 @@ namespace RaltaLia.CyriNia.NorvoRo
 			else if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.Connected)
 				ConnectionMode = ModuleConnectionMode.CONNECTED;
 			
-			// The handler is attached before Start so that state changes raised while starting
-			// still update the status bar.
+			// The handler is attached before Start; state changes raised before the form exists
+			// are skipped, and Initialize sets the status bar text once the form is built.
 			((LVRtmFunctionality)mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
 			mFunctionality.Start();
 			
@@ -79,6 +79,8 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
+			if (mModuleForm == null)
+				return;
 			if(((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
 				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");

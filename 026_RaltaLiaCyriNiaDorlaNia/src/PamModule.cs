@@ -98,6 +98,8 @@ namespace RaltaLia.CyriNia.DorlaNia
         /// </summary>
         protected void ConnectionStateChanged (object sender, EventArgs e)
         {
+            if (mModuleForm == null)
+                return;
             if (((LVRtmFunctionality) ((PamFunctionality) mFunctionality)).ConnectionState == ConnectionState.StandAlone)
             {
                 mModuleForm.SetStatusBarText (ModuleConnectionMode.SIMULATION, "");

@@ -100,6 +100,8 @@ namespace RaltaLia.CyriNia.GalveVel
 		}
 		protected void ConnectionStateChanged(Object sender, EventArgs e)
 		{
+			if (mModuleForm == null)
+				return;
 			// The StandAlone state clears the address text. The Connected state shows it again
 			// with CONNECTED mode.
 			if (((PcmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)

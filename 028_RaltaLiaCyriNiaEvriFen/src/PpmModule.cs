@@ -64,14 +64,16 @@ namespace RaltaLia.CyriNia.EvriFen
 				}
 			}
 			((PpmFunctionality) mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
-			// The handler is attached before Start so that no state change raised during startup
-			// is missed.
+			// The handler is attached before Start; state changes raised before the form exists
+			// are skipped.
 			mFunctionality.Start();
 
 			base.InitializeAcq();
 		}
 
 		protected void ConnectionStateChanged(object sender, EventArgs e) {
+			if (mModuleForm == null)
+				return;
 			if(((PpmFunctionality) mFunctionality).ConnectionState == ConnectionState.StandAlone) {
 				// A disconnect shows simulation with an empty port.
 				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");

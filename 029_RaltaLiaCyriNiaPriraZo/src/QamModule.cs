@@ -68,7 +68,7 @@ namespace RaltaLia.CyriNia.PriraZo
 
 
             ((QamFunctionality)mFunctionality).ConnectionStateChanged += new EventHandler(ConnectionStateChanged);
-            // The handler is attached before Start so no state change is missed.
+            // The handler is attached before Start; state changes raised before the form exists are skipped.
             mFunctionality.Start();
             base.InitializeAcq();
         }
@@ -81,6 +81,8 @@ namespace RaltaLia.CyriNia.PriraZo
         /// </summary>
         protected void ConnectionStateChanged(object sender, EventArgs e)
         {
+            if (mModuleForm == null)
+                return;
 
             if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
                 mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");

@@ -92,6 +92,8 @@ namespace RaltaLia.CyriNia.ValroVik
 		/// </summary>
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
+			if (mModuleForm == null)
+				return;
 			if (((LVRtmFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
 				this.mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");

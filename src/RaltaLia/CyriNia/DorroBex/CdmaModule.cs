@@ -71,6 +71,8 @@ namespace RaltaLia.CyriNia.DorroBex
 
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
+			if (mModuleForm == null)
+				return;
 			ConnectionState state = ((LVRtmFunctionality)mFunctionality).ConnectionState;
 			if (state == ConnectionState.StandAlone)
 			{

@@ -64,6 +64,8 @@ namespace RaltaLia.CyriNia.SydaBex
 		/// </summary>
 		protected void ConnectionStateChanged(object sender, EventArgs e)
 		{
+			if (mModuleForm == null)
+				return;
 			if (((FskFunctionality)mFunctionality).ConnectionState == ConnectionState.StandAlone)
 			{
 				mModuleForm.SetStatusBarText(ModuleConnectionMode.SIMULATION, "");
