@@ -129,6 +129,8 @@ namespace RaltaLia.CyriNia.NorvoRo
 			SetDoTranslation("MultiText_119",false);
 			SetDoTranslation("MultiText_141",false);
 			SetDoTranslation("MultiText_128",false);
+			SetDoTranslation("MultiText_123",false);
+			SetDoTranslation("MultiText_158",false);
 
 			this.mSchemasDisplayPanel.InteractiveMouseClick += new EventHandler(this.InteractiveMouseClick);
 
