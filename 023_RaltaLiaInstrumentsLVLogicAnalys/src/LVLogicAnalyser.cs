@@ -100,8 +100,6 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 
 		private void OnMainFormClosing(object sender, EventArgs e)
 		{
-			if (Closing != null)
-				Closing(new LVInstrumentEventArgs(this));
 			this.Dispose();
 		}
 
