@@ -55,9 +55,10 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 						}
 						else if ((int) setting.Value == (int) LogicAnalyserDisplayType.AnalogicGraphic)
 						{
-							// Analog graphic writes mode 1 and does not touch the no-analog flag;
+							// Analog graphic writes mode 1 and clears the no-analog flag to 0;
 							// any other display mode writes nothing.
 							controller.WriteGenerator(RaltaLia.CyriNia.GeneralParameter.LOGIC_ANALYSER_MODE, (uint)1);
+							controller.WriteGenerator(RaltaLia.CyriNia.GeneralParameter.LOGIC_ANALYSER_NO_ANALOG, (uint)0);
 						}
 						break;
 
