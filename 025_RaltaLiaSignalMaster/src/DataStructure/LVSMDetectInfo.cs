@@ -22,6 +22,7 @@ namespace RaltaLia.SignalMaster.DataStructure
 		private unsafe void ReleaseDetectInfo()
 		{
 			Module1.delete(this.mSMDetectInfo);
+			this.mSMDetectInfo = null;
 			GC.KeepAlive(this);
 		}
 

@@ -45,6 +45,7 @@ namespace RaltaLia.SignalMaster.DataStructure
 			{
 				// Frees only the struct block, not the memory pSMlstData points to.
 				Module1.delete(this.mSMList);
+				this.mSMList = null;
 				System.GC.KeepAlive(this);
 			}
         }

@@ -65,9 +65,8 @@ namespace RaltaLia.SignalMaster.DataStructure
 		{
             if (A_0)
 			{
-				// After this call the pointer still holds the freed address, so no getter or
-				// setter may be used afterwards.
 				Module1.delete((void*)this.mSMSlider);
+				this.mSMSlider = null;
 				System.GC.KeepAlive(this);
 			}
         }

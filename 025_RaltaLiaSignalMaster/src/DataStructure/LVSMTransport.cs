@@ -33,6 +33,7 @@ namespace RaltaLia.SignalMaster.DataStructure
 		private unsafe void ReleaseTransport()
 		{
 			Module1.delete(this.mSMTransport);
+			this.mSMTransport = null;
 			GC.KeepAlive(this);
 		}
 
@@ -242,14 +243,13 @@ namespace RaltaLia.SignalMaster.DataStructure
 			{
 				do
 				{
-					// No terminating zero is written, so a name shorter than the one already
-					// stored leaves the old tail in place; chars above 127 are truncated to one
-					// byte.
+					// Chars above 127 are truncated to one byte.
 					name[i] = (sbyte)chars[i];
 					i++;
 				}
 				while (i < length);
 			}
+			name[length] = 0;
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
