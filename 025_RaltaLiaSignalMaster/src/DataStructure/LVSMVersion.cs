@@ -18,7 +18,11 @@ namespace RaltaLia.SignalMaster.DataStructure
 
     unsafe private void vDispose()
     {
-      C.signalmaster.delete(this.mSMVersion);
+      if (this.mSMVersion != null)
+      {
+        C.signalmaster.delete(this.mSMVersion);
+        this.mSMVersion = null;
+      }
       GC.KeepAlive(this);
     }
 
@@ -88,8 +92,8 @@ namespace RaltaLia.SignalMaster.DataStructure
     public unsafe void SetDescriptor(string iDescriptor)
     {
       int lEndFor, lLenght;
-      // Truncated to 128 characters to fit bytes 6..133; no terminating zero is written, so a
-      // shorter string leaves any old trailing bytes in place.
+      // Truncated to 128 characters to fit bytes 6..133; a shorter string is followed by a
+      // terminating zero.
       if (iDescriptor.Length > 128)
       {
         lLenght = 128;
@@ -109,6 +113,10 @@ namespace RaltaLia.SignalMaster.DataStructure
           lEndFor++;
         }
         while (!(lEndFor >= lLenght));
+      }
+      if (lLenght < 128)
+      {
+        *(sbyte *)((IntPtr)(this.mSMVersion) + lLenght + 6) = 0;
       }
     }
     /// <summary>
