@@ -52,10 +52,10 @@ namespace RaltaLia.SignalMaster
 		{
 			if (!mInstanceCreated)
 			{
-				mInstanceCreated = true;
-				// The flag is set before the constructor runs, so if sm_init throws, later calls
-				// return the stored instance without retrying.
+				// The flag is set only after the constructor succeeds, so if sm_init throws, a later
+				// call retries the initialisation.
 				mInstance = new DrariTor();
+				mInstanceCreated = true;
 				return mInstance;
 			}
 			else
@@ -109,8 +109,8 @@ namespace RaltaLia.SignalMaster
 					// must be copied out before the next sm_detect call.
 					int tDetected = Module1.sm_detect(iTransportTemplate.mSMTransport, tSMTransportList, iMaxDetection);
 					// Counts every entry the native call reports. That includes entries later
-					// dropped for an unknown type or cut off by iMaxDetection, so the return value
-					// can exceed what is written to oTransportList.
+					// dropped for an unknown type or cut off by iMaxDetection; the return value is
+					// recounted from what is written to oTransportList.
 					tCount += tDetected;
 					if (tDetected > 0)
 					{
@@ -164,11 +164,13 @@ namespace RaltaLia.SignalMaster
 
 			// Copies at most iMaxDetection entries. oTransportList must be at least that long, or
 			// at least as long as the number found.
+			tCount = 0;
 			for (var iTransport = 0; iTransport < tGlobalDetection.Count; iTransport++)
 			{
 				if (iTransport >= iMaxDetection)
 					break;
 				oTransportList[iTransport] = (tGlobalDetection[iTransport] as LVSMTransport);
+				tCount++;
 			}
 			Module1.delete_array((void*)tSMTransportList);
 			return tCount;

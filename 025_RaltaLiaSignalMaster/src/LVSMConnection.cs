@@ -257,8 +257,8 @@ namespace RaltaLia.SignalMaster
 
 		/// <summary>
 		/// Uses the template's settings to search every adapter, overwriting its remote address
-		/// with each adapter's broadcast address. The return value is the sum the native search
-		/// reports, which can be larger than the number of entries copied into the list.
+		/// with each adapter's broadcast address. The return value is the number of entries copied
+		/// into the list.
 		/// </summary>
 		public unsafe int Detect(LVSMTransport iTransportTemplate, LVSMTransport[] oTransportList, int iMaxDetection)
 		{
@@ -353,7 +353,7 @@ namespace RaltaLia.SignalMaster
 								((LVSMTransport)found[index]).SetPCIDevice(*(int*)((byte*)entry + 58));
 								((LVSMTransport)found[index]).SetPCIFucntion(*(int*)((byte*)entry + 62));
 								// Entries with any other type, including USB (4), are dropped from
-								// the list but still counted in the returned total.
+								// the list.
 								switch (*(ushort*)((byte*)entry - 2))
 								{
 								case 0:
@@ -402,7 +402,7 @@ namespace RaltaLia.SignalMaster
 			}
 			Module1.ct(buffer);
 			GC.KeepAlive(this);
-			return detected;
+			return copied;
 		}
 
 		public unsafe void Close()

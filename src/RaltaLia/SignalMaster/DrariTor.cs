@@ -15,7 +15,6 @@ namespace RaltaLia.SignalMaster
 		/// <returns>The number of boards that answered.</returns>
 		public static unsafe int DetectV2(LVSMTransport iTransportTemplate, LVSMDetectInfo[] oDetectInfo, int iMaxDetection)
 		{
-			int tCount = 0;
 			_smDetectInfo* tInfoList = (_smDetectInfo*)Module1.new_array((uint)(iMaxDetection * sizeof(_smDetectInfo)));
 			ArrayList tFound = new ArrayList();
 			ArrayList tIpAdds = NetworkConfiguration.GetTCPIPSettings();
@@ -34,7 +33,6 @@ namespace RaltaLia.SignalMaster
 				}
 				iTransportTemplate.SetHisIPAdd(tBroadcast);
 				int tDetected = Module1.sm_detect_info(iTransportTemplate.mSMTransport, tInfoList, iMaxDetection);
-				tCount += tDetected;
 				for (int iEntry = 0; iEntry < tDetected && iEntry < iMaxDetection; iEntry++)
 				{
 					LVSMDetectInfo tInfo = new LVSMDetectInfo();
@@ -47,7 +45,7 @@ namespace RaltaLia.SignalMaster
 				oDetectInfo[iInfo] = (LVSMDetectInfo)tFound[iInfo];
 			}
 			Module1.delete_array(tInfoList);
-			return tCount;
+			return Math.Min(tFound.Count, iMaxDetection);
 		}
 	}
 }
