@@ -294,16 +294,16 @@ namespace RaltaLia.SignalMaster
 			return Execute(handle, out answer, words);
 		}
 
-		public static int sm_set(int handle, int command, int dsp, int page, int size, int count, uint address, uint increment, int data, int end)
+		public static int sm_set(int handle, int command, int dsp, int page, int size, int count, uint address, uint increment, uint* data, int end)
 		{
 			string[] answer;
-			return Execute(handle, out answer, "SMSET", command, dsp, page, size, count, address, increment, data);
+			return Execute(handle, out answer, "SMSET", command, dsp, page, size, count, address, increment);
 		}
 
-		public static int sm_set(int handle, int command, uint address, int size, byte data, int end)
+		public static int sm_set(int handle, int command, uint address, int size, byte* data, int end)
 		{
 			string[] answer;
-			return Execute(handle, out answer, "SMSET", command, address, size, data);
+			return Execute(handle, out answer, "SMSET", command, address, size);
 		}
 
 		/// <summary>
@@ -363,16 +363,10 @@ namespace RaltaLia.SignalMaster
 			return status;
 		}
 
-		public static int sm_get(int handle, int command, int dsp, int page, int size, int count, uint address, uint increment, int data, int end)
+		public static int sm_get(int handle, int command, int dsp, int page, int size, int count, uint address, uint increment, uint* data, int end)
 		{
 			string[] answer;
-			return Execute(handle, out answer, "SMGET", command, dsp, page, size, count, address, increment, data);
-		}
-
-		public static int sm_get(int handle, int command, uint address, int size, byte data, int end)
-		{
-			string[] answer;
-			return Execute(handle, out answer, "SMGET", command, address, size, data);
+			return Execute(handle, out answer, "SMGET", command, dsp, page, size, count, address, increment);
 		}
 
 		public static int sm_get(int handle, int command, uint address, int size, byte* data, int end)

@@ -141,10 +141,10 @@ namespace RaltaLia.SignalMaster.Management
           oDspData = (uint*)C.signalmaster.cs(unchecked((uint)-1));
         }
         status = C.signalmaster.sm_get(*(int*)this.mSMHandle,131090,0,1,iDspSize,iDspAddress,1u,oDspData,0);
-        // On a non-zero status the method throws before ct runs, so the native buffer stays
-        // allocated on this path.
+        // On a non-zero status the native buffer is released before the method throws.
         if (status != 0)
         {
+          C.signalmaster.ct(oDspData);
           throw new RaltaLia.SignalMaster.Exceptions.LVSMException(status);
         }
         oDspData1 = new uint[iDspSize];
@@ -204,8 +204,8 @@ namespace RaltaLia.SignalMaster.Management
     }
 
     /// <summary>
-    /// Caller supplies the data pointer; it must be non-null, as it is dereferenced and its first
-    /// element is passed by value.
+    /// Caller supplies the data pointer; it must be non-null, as the buffer address is passed to
+    /// the native call.
     /// </summary>
     public unsafe void MDSPWrite(int iDspID,int iDspPage,int iDspSize,int iDspCount,uint iDspAddress,uint iDspInc,uint *iDspData)
     {
@@ -216,7 +216,7 @@ namespace RaltaLia.SignalMaster.Management
         {
           throw new RaltaLia.SignalMaster.Exceptions.LVSMException(89);
         }
-        status = C.signalmaster.sm_set(*(int*)this.mSMHandle,131106,iDspID,iDspPage,iDspSize,iDspCount,iDspAddress,iDspInc,*(int *)iDspData,0);
+        status = C.signalmaster.sm_set(*(int*)this.mSMHandle,131106,iDspID,iDspPage,iDspSize,iDspCount,iDspAddress,iDspInc,iDspData,0);
         if (status != 0)
         {
           throw new RaltaLia.SignalMaster.Exceptions.LVSMException(status);
@@ -234,9 +234,9 @@ namespace RaltaLia.SignalMaster.Management
         {
           throw new RaltaLia.SignalMaster.Exceptions.LVSMException(89);
         }
-        // The first word of iDspData is passed by value, so the native side cannot write into the
-        // caller's buffer through this argument.
-        status = C.signalmaster.sm_get(*(int*)this.mSMHandle,131107,iDspID,iDspPage,iDspSize,iDspCount,iDspAddress,iDspInc,*(int *)iDspData,0);
+        // The address of iDspData is passed, so the native side writes into the caller's buffer
+        // through this argument.
+        status = C.signalmaster.sm_get(*(int*)this.mSMHandle,131107,iDspID,iDspPage,iDspSize,iDspCount,iDspAddress,iDspInc,iDspData,0);
         if (status != 0)
         {
           throw new RaltaLia.SignalMaster.Exceptions.LVSMException(status);
