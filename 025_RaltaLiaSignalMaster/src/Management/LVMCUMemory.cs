@@ -25,7 +25,7 @@ namespace RaltaLia.SignalMaster.Management
     }
 
     /// <summary>
-    /// oData must be non-null; its first byte is dereferenced and passed by value.
+    /// oData must be non-null; the buffer pointer is passed to the native call.
     /// </summary>
     public unsafe void Read(uint iAddress,int iSize,byte* oData)
     {
@@ -41,7 +41,7 @@ namespace RaltaLia.SignalMaster.Management
         status = C.signalmaster.sm_get(*(int*)this.mSMHandle, 69634,
             iAddress,
             iSize,
-            *oData,
+            oData,
             0);
 
         if (status != 0)
@@ -53,7 +53,7 @@ namespace RaltaLia.SignalMaster.Management
     }
 
     /// <summary>
-    /// iData must be non-null; only its first byte is passed by value to the native call.
+    /// iData must be non-null; the buffer pointer is passed to the native call.
     /// </summary>
     public unsafe void Write(uint iAddress,int iSize,byte* iData)
     {
@@ -68,7 +68,7 @@ namespace RaltaLia.SignalMaster.Management
         status = C.signalmaster.sm_set(*(int*)this.mSMHandle, 69635,
             iAddress,
             iSize,
-            *iData,
+            iData,
             0);
 
         if (status != 0)
