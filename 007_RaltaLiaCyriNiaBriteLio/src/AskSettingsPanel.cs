@@ -21,10 +21,8 @@ namespace RaltaLia.CyriNia.BriteLio
 		/// </summary>
 		public AskSettingsPanel()
 		{
-			// languageProvider is still null here because InitializeComponent runs on the next
-			// line, so a null provider is what gets registered.
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 			this.InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 			
 			// Guards designer use or early creation, when no application or module exists yet.
 			if (MelvoTo.GetApp()!=null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule!=null)

@@ -34,11 +34,9 @@ namespace RaltaLia.CyriNia.TelreRa
 
 		public BpskSettingsPanel() : base()
 		{
-			// languageProvider is registered here, before InitializeComponent assigns it.
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this,languageProvider);
-			
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this,languageProvider);
 			// Without an application or current module there are no settings to watch, so the
 			// panel is built without change handlers.
 			if(MelvoTo.GetApp()!=null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule!=null)

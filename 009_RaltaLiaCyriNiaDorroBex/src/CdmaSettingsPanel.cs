@@ -31,12 +31,11 @@ namespace RaltaLia.CyriNia.DorroBex
 		/// </summary>
 		public CdmaSettingsPanel()
 		{
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
-
 			//
 			// Required for designer support.
 			//
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
 
 			// Add event handlers
 			if(MelvoTo.GetApp()!=null)

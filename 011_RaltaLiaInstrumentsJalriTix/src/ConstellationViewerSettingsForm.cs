@@ -39,8 +39,8 @@ namespace RaltaLia.Instruments.JalriTix {
 			ConstellationViewerSettings settings=(ConstellationViewerSettings) App.Module.Settings;
 			//register translate
 
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this,this.mLanguagePropertyProvider);
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this,this.mLanguagePropertyProvider);
 			// Must follow InitializeComponent, which turns the toolbar on.
 			this.propertyGrid.ToolbarVisible = false;
 			//settings

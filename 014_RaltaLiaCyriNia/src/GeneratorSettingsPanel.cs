@@ -24,9 +24,9 @@ namespace RaltaLia.CyriNia
 
 		#region Public methods
 		public GeneratorSettingsPanel() {
-			RaltaLia.Localization.LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
 
 			InitializeComponent();
+			RaltaLia.Localization.LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
 
 			// Handlers are attached only when both the app and its current module exist. Otherwise
 			// the panel never reacts to setting changes. Every id subscribed here needs a matching

@@ -25,15 +25,15 @@ namespace RaltaLia.CyriNia.BelraVio
 
 		public DpcmSettingsPanel()
 		{
-			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
-
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
+			LVCommonSettings settings = null;
 
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 			
 			// Without an app and a current module there is nothing to subscribe to.
 			if (MelvoTo.GetApp() != null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null)
 			{
+				settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
 				// Write reformats some values in place, for example by padding user data. These
 				// subscriptions make the grid show the reformatted text.
 				settings[(int) DpcmSettings.Setting.EncoderLaw].SettingChanged += new EventHandler(this.OnSettingChanged);

@@ -23,10 +23,9 @@ namespace RaltaLia.CyriNia.FendeTor
 
 		public DsssSettingsPanel()
 		{
-			RaltaLia.Localization.LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
-
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			RaltaLia.Localization.LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
 
 			// Change notifications are wired only when an app and a current module exist. Without
 			// them the panel never reacts to mode or rate changes.

@@ -25,11 +25,8 @@ namespace RaltaLia.CyriNia.BriviLin
 
 		public EyeSettingsPanel()
 		{
-			// The panel registers itself with the language hashtable before the designer controls
-			// are created.
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
-
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
 
 			// Change events are wired only when both the app and a current module exist. Otherwise
 			// the grid still fills but never refreshes on outside changes. Settings 0 to 4 and 6

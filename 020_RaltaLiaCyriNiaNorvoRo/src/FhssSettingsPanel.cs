@@ -39,11 +39,11 @@ namespace RaltaLia.CyriNia.NorvoRo
 		
 		public FhssSettingsPanel()
 		{			
-			LVLanguage.LanguagePropertyProviderHashtable.Add (this, languageProvider);
 			//
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add (this, languageProvider);
 
 			//
 			// Observe changes in settings

@@ -23,14 +23,11 @@ namespace RaltaLia.CyriNia.SydaBex
 
 		public FskSettingsPanel()
 		{
-			// Registered before InitializeComponent runs, so the entry is added while
-			// languageProvider is still null.
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
-
 			//
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 
 			// Without a running modular app or a current module nothing is subscribed, and the
 			// grid is never refreshed by setting changes.

@@ -20,9 +20,8 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 
 		public LVLogicAnalyserColorSettingsPanel()
 		{
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguagePropertyProvider);
-
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguagePropertyProvider);
 			SetLanguage(System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
 		}
 

@@ -29,12 +29,9 @@ namespace RaltaLia.CyriNia.DorlaNia
         /// </summary>
         public PamSettingsPanel()
         {
+            InitializeComponent();
             // Renders this class translatable. 
             LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
-            
-            // languageProvider is created inside InitializeComponent, so the registration above
-            // stores a null provider for this panel.
-            InitializeComponent();
 
             // When no application or current module exists, as in the designer, the panel makes no
             // subscriptions and shows no settings.

@@ -27,18 +27,18 @@ namespace RaltaLia.CyriNia.GalveVel
 
 		public PcmSettingsPanel()
 		{
-			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
-
-			// Init for Translation
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
+			LVCommonSettings settings = null;
 
 			// Required for Windows Form Designer support
 			InitializeComponent();
 
-			// Events are hooked only when an application and current module exist, yet the
-			// settings lookup above already uses the current module.
+			// Init for Translation
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
+
+			// Events are hooked only when an application and current module exist.
 			if( MelvoTo.GetApp() != null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null )
 			{
+				settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
 				settings[(int)PcmSettings.Setting.ShownConnections].SettingChanged += new System.EventHandler(OnSettingChanged);
 				settings[(int)PcmSettings.Setting.PreFilteringBandPassFreq].SettingChanged += new System.EventHandler(OnSettingChanged);
 				settings[(int)PcmSettings.Setting.PreFiltering].SettingChanged += new System.EventHandler(OnSettingChanged);

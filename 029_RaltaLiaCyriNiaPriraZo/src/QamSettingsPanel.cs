@@ -25,9 +25,8 @@ namespace RaltaLia.CyriNia.PriraZo
 
 		public QamSettingsPanel()
 		{
-      // The entry is registered before InitializeComponent, so it stores a null provider.
-      RaltaLia.Localization.LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
 			this.InitializeComponent();
+			RaltaLia.Localization.LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
       // This only subscribes when an app and a current module exist; otherwise the grid never
       // refreshes on changes.
       if (RaltaLia.CyriNia.MelvoTo.GetApp() != null && ((RaltaLia.LVModularApp) RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule != null)

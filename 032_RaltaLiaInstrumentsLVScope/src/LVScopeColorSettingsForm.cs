@@ -30,8 +30,8 @@ namespace RaltaLia.Instruments.LVScope
             : base()
         {
 
-            LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguagePropertyProvider);
             InitializeComponent();
+            LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguagePropertyProvider);
             SetLanguage(Thread.CurrentThread.CurrentUICulture.Name);
         }
 

@@ -18,8 +18,8 @@ namespace RaltaLia.Instruments.MelvaVan
 
 		public MelvaVanColorSettingsForm()
 		{
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguagePropertyProvider);
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguagePropertyProvider);
 			SetLanguage(Thread.CurrentThread.CurrentUICulture.Name);
 		}
 

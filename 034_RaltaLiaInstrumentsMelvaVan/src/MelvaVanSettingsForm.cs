@@ -34,10 +34,8 @@ namespace RaltaLia.Instruments.MelvaVan
         public MelvaVanSettingsForm()
         {
             MelvaVanSettings settings = (MelvaVanSettings)MelvaVan.GetApp().Module.Settings;
-            // The provider is registered before InitializeComponent creates it, so the table
-            // stores the field's value at this moment, not the instance created afterwards.
-            LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguagePropertyProvider);
             InitializeComponent();
+            LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguagePropertyProvider);
             propertyGrid.ToolbarVisible = false;
             // FrequencySpan and MaximumInputLin are never subscribed here, so their cases in
             // OnSettingChanged are not reached through these subscriptions.
