@@ -19,8 +19,8 @@ namespace RaltaLia.CyriNia.EvriFen
 		//---------------------------
 		public PpmSettingsPanel()
 		{
-			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 			
 			// Subscriptions are made only when an app and a current module exist. Otherwise the
 			// grid never refreshes on its own. Only settings 0, 1, 2, 3, 4 and 7 trigger a
