@@ -86,12 +86,13 @@ namespace RaltaLia.CyriNia.ValroVik
 		/// </summary>
 		public override void Write()
 		{
-			// Shift1Bit and DifferentialEnable are not in this list; they reach the controller
-			// only through their own change events.
+			// Shift1Bit is not in this list; it reaches the controller
+			// only through its own change events.
 			Write( this[ Setting.CarrierFreq ] );
 			Write( this[ Setting.PhaseCorrection ] );
 			Write( this[ Setting.ScramblerEnable ] );
 			Write( this[ Setting.DescramblerEnable ] );
+			Write( this[ Setting.DifferentialEnable ] );
 			Write( this[ Setting.Polynome ] );
 			Write( this[ Setting.FilterEnable ] );
 			Write( this[ Setting.Faults ] );
