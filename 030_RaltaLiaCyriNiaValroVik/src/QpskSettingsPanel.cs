@@ -24,9 +24,9 @@ namespace RaltaLia.CyriNia.ValroVik
 		/// </summary>
 		public QpskSettingsPanel()
 		{
-			// This registers languageProvider before InitializeComponent creates it.
-			LVLanguage.LanguagePropertyProviderHashtable.Add( this, languageProvider );
+			// This registers languageProvider after InitializeComponent creates it.
 			InitializeComponent();
+			LVLanguage.LanguagePropertyProviderHashtable.Add( this, languageProvider );
 
 			// Without an application or a loaded module, no listeners are attached and the grid
 			// shows nothing.
