@@ -182,16 +182,17 @@ namespace RaltaLia.SoltaDex
 				// Queries the adapters again on every read, so the result can differ from the list
 				// shown in the dialog.
 				ArrayList tcpipSettings = RaltaLia.Net.Info.NetworkConfiguration.GetTCPIPSettings();
-				TcpAdapter[] tcpAdapters = new TcpAdapter[tcpipSettings.Count];
+				ArrayList tcpAdapters = new ArrayList();
 
 				for(int i = 0; i < tcpipSettings.Count; i++)
 				{
 					RaltaLia.Net.Info.NetworkConfiguration.AdapterTCPIPSettings adapter = (RaltaLia.Net.Info.NetworkConfiguration.AdapterTCPIPSettings)tcpipSettings[i];
 					// Only the first IP and mask of each adapter are kept; an adapter with an
-					// empty Ips or SubnetMasks array throws IndexOutOfRangeException here.
-					tcpAdapters[i] = new TcpAdapter( adapter.Ips[0].ToString(), adapter.SubnetMasks[0].ToString() );
+					// empty Ips or SubnetMasks array is skipped.
+					if(adapter.Ips.Length > 0 && adapter.SubnetMasks.Length > 0)
+						tcpAdapters.Add( new TcpAdapter( adapter.Ips[0].ToString(), adapter.SubnetMasks[0].ToString() ) );
 				}
-				return tcpAdapters;
+				return (TcpAdapter[])tcpAdapters.ToArray(typeof(TcpAdapter));
 			}
 		}
 		#endregion
@@ -321,7 +322,7 @@ namespace RaltaLia.SoltaDex
 			// LVNetworkInfoWindow
 			//
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.CancelButton = this.mImportBtn;
+			this.CancelButton = this.mCloseBtn;
 			this.ClientSize = new System.Drawing.Size(288, 273);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 																		  this.mCloseBtn,
@@ -461,12 +462,9 @@ namespace RaltaLia.SoltaDex
 				// the first one in the list always wins.
 				if (strSelectedItem.CompareTo(adapter.Description) == 0)
 				{
-					// Only null is checked; an empty Ips or SubnetMasks array still throws on
-					// index 0.
-					if(adapter.Ips != null)
-						mAddressTb.Text = adapter.Ips[0].ToString();
-					if(adapter.SubnetMasks != null)
-						mMaskTb.Text = adapter.SubnetMasks[0].ToString();
+					// A missing or empty Ips or SubnetMasks array leaves the matching text box empty.
+					mAddressTb.Text = (adapter.Ips != null && adapter.Ips.Length > 0) ? adapter.Ips[0].ToString() : "";
+					mMaskTb.Text = (adapter.SubnetMasks != null && adapter.SubnetMasks.Length > 0) ? adapter.SubnetMasks[0].ToString() : "";
 		
 					break;
 				}
