@@ -89,6 +89,7 @@ namespace RaltaLia.SoltaDex
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             mRtmList.Items.Clear();           
+            mSelectBtn.Enabled = false;
             base.OnFormClosing (e);
         }
         #region Windows Form Designer generated code
@@ -304,9 +305,9 @@ namespace RaltaLia.SoltaDex
 
         private void mRtmList_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // Enables Select once any index change occurs; clearing the list elsewhere disables it
+            // Enables Select only while an item is selected; clearing the list elsewhere disables it
             // again explicitly.
-            mSelectBtn.Enabled = true;
+            mSelectBtn.Enabled = mRtmList.SelectedIndex >= 0;
         }
 
         private void mRefreshBtn_Click(object sender, System.EventArgs e)
