@@ -137,8 +137,14 @@ namespace RaltaLia.SoltaDex
             {
                 Thread.Sleep(1); // freeze while waiting for data
             }
-            mStream.Read(lbaByteToRead, 0, lbaByteToRead.Length);
-			lsBuffer												= Encoding.ASCII.GetString(lbaByteToRead);
+			StringBuilder lsbReceived								= new StringBuilder();
+			int liRead;
+			do
+			{
+				liRead												= mStream.Read(lbaByteToRead, 0, lbaByteToRead.Length);
+				lsbReceived.Append(Encoding.ASCII.GetString(lbaByteToRead, 0, liRead));
+			} while (liRead > 0 && mStream.DataAvailable);
+			lsBuffer												= lsbReceived.ToString() + "\0";
 			liPosit													= lsBuffer.IndexOf("\0") - 2;
 			
 			if(liPosit >= 0)
