@@ -94,7 +94,7 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 
 		internal void KeepInstrumentOnTop(object sender, EventArgs e)
 		{
-			Win32.SetWindowPos((uint)mInstrumentMainForm.Handle.ToInt32(), -2, mInstrumentMainForm.Location.X, mInstrumentMainForm.Location.Y, mInstrumentMainForm.Width, mInstrumentMainForm.Height, (uint)(Win32.SetWindowPosFlags.SWP_NOMOVE | Win32.SetWindowPosFlags.SWP_NOSIZE | Win32.SetWindowPosFlags.SWP_SHOWWINDOW));
+			Win32.SetWindowPos((uint)mInstrumentMainForm.Handle.ToInt32(), -1, mInstrumentMainForm.Location.X, mInstrumentMainForm.Location.Y, mInstrumentMainForm.Width, mInstrumentMainForm.Height, (uint)(Win32.SetWindowPosFlags.SWP_NOMOVE | Win32.SetWindowPosFlags.SWP_NOSIZE | Win32.SetWindowPosFlags.SWP_SHOWWINDOW));
 		}
 
 	}

@@ -126,7 +126,7 @@ namespace RaltaLia.Instruments.LVScope
         internal void KeepInstrumentOnTop(object sender, EventArgs e)
         {
             // Iers constant copied from Win32.cs because the member needed is not accessible outside of its namespace
-            const int HWND_TOPMOST = -2; 
+            const int HWND_TOPMOST = -1; 
             const uint SWP_NOMOVE = 0x0002;
             const uint SWP_NOSIZE = 0x0001;
             const uint SWP_SHOWWINDOW = 0x0040;

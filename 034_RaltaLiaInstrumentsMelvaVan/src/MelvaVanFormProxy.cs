@@ -110,7 +110,7 @@ namespace RaltaLia.Instruments.MelvaVan
             // window.
             const uint SWP_LeaveSizeAndPosition = 0x0001 | 0x0002| 0x0040;
             // The handle is narrowed through int to uint, so it only fits 32-bit handle values.
-            RaltaLia.Win32.SetWindowPos( (uint)(int)mInstrumentMainForm.Handle, -2,
+            RaltaLia.Win32.SetWindowPos( (uint)(int)mInstrumentMainForm.Handle, -1,
                                 mInstrumentMainForm.Location.X, mInstrumentMainForm.Location.Y,
                                 mInstrumentMainForm.Width,mInstrumentMainForm.Height, SWP_LeaveSizeAndPosition);
 

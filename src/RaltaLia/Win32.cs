@@ -17,7 +17,7 @@ namespace RaltaLia
 		public const uint SPI_GETNONCLIENTMETRICS = 0x0029;
 
 		/// <summary>Insert-after value that keeps a window in front of the others.</summary>
-		internal const int HWND_TOPMOST = -2;
+		internal const int HWND_TOPMOST = -1;
 
 		[Flags]
 		public enum SetWindowPosFlags : uint
