@@ -74,6 +74,10 @@ namespace RaltaLia.Instruments.LVScope
 					curveXY[i].DoDraw = true;
 				}
 				curveExt.DoDraw = false;
+				curveM1Ch[0].DoDraw = false;
+				curveM1Ch[1].DoDraw = false;
+				curveM2Ch[0].DoDraw = false;
+				curveM2Ch[1].DoDraw = false;
 
 				float axisMarginPercent;
 
