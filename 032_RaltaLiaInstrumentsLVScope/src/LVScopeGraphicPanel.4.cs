@@ -23,7 +23,7 @@ namespace RaltaLia.Instruments.LVScope
 			posTraceCursor[0].Position = pos;
 
 			// Synchronize posTraceCursor[1] with settings
-			pos = (float) scopeModule.Settings[(int)LVScopeSettings.Setting.PosCh1].Value;
+			pos = (float) scopeModule.Settings[(int)LVScopeSettings.Setting.Ch2TracePosition].Value;
 			pos = (pos - graphicPosTrace[1].MoveabledAxis.Min)*(graphicPosTrace[1].MoveabledAxis.Max - graphicPosTrace[1].MoveabledAxis.Min);
 			graphicPosTrace[1].MoveabledPos = pos;
 			posTraceCursor[1].Position = pos;
