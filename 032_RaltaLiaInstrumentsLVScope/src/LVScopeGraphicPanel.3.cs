@@ -85,7 +85,7 @@ namespace RaltaLia.Instruments.LVScope {
             this.graphicPanel.Print(e.Graphics, offset, dims);
             // From here on every colour comes from the settings. Each value is unboxed with a
             // cast, which throws InvalidCastException if a setting does not hold a Color.
-            graphicGrid.BackgroundColor = (Color)settings[LVScopeColorSettings.Setting.GridColor].Value;
+            graphicGrid.BackgroundColor = (Color)settings[LVScopeColorSettings.Setting.BackgroundColor].Value;
             graphicGrid.BorderColor = (Color)settings[LVScopeColorSettings.Setting.AxisColor].Value;
             graphicGrid.ItemColor = (Color)settings[LVScopeColorSettings.Setting.GridColor].Value;
             graphicHAxis.ItemColor = (Color)settings[LVScopeColorSettings.Setting.AxisColor].Value;

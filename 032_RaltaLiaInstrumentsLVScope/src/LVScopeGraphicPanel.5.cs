@@ -79,7 +79,7 @@ namespace RaltaLia.Instruments.LVScope
 			// and the vertical axis span of 0..8 set below, giving one unit per division.
 			graphicGrid.VerticalDivisionNb = 10;
 			graphicGrid.HorizontalDivisionNb = 8;
-			graphicGrid.BackgroundColor = (Color)colorSettings[LVScopeColorSettings.Setting.GridColor].Value;
+			graphicGrid.BackgroundColor = (Color)colorSettings[LVScopeColorSettings.Setting.BackgroundColor].Value;
 			graphicGrid.BorderColor = (Color)colorSettings[LVScopeColorSettings.Setting.AxisColor].Value;
 			graphicGrid.ItemColor = (Color)colorSettings[LVScopeColorSettings.Setting.GridColor].Value;
 			graphicPanel.AddDrawableToPanel(graphicGrid, Orientation.NoOrientation);
