@@ -78,10 +78,6 @@ namespace RaltaLia.Instruments.MelvaVan
 
 		private void OnMainFormClosing(object sender, EventArgs e)
 		{
-			if (Closing != null)
-			{
-				Closing(new LVInstrumentEventArgs(this));
-			}
 			Dispose();
 		}
 
