@@ -13,10 +13,10 @@ set{graphicPanel=value;}}public MelvaVanDataPanel DataPanel{
 // value[3], value[2], value[1], then x 3..300 = value[0..297]. nbrNegPoint is set by
 // EvaluateStartFrequency when the computed start frequency is below zero. The setter may be called
 // from a worker thread, because the redraw goes through RefreshThreadSafe.
-get{return dataPanel;}}public float[]LastAcquisitionData{get{float[]a=new float[lastAcquisitionCurve.Data.Count];for(int b=0;b<a.Length;b++){a.SetValue(((PointF)lastAcquisitionCurve.Data[b]).Y,b);}return a;}set{lastAcquisitionCurve.ClearData();int a;for(a=0;a<nbrNegPoint;a++){ lastAcquisitionCurve.AddData(a,value[nbrNegPoint-a]);}int b;int j;for(b=nbrNegPoint,j=0;b<value.Length;b++,j++){lastAcquisitionCurve.AddData(b,value[j]);}lastAcquisitionCurve.MaxDataNumber=value.Length;dataPanel.UpdateCursorsData();RefreshThreadSafe();}}public void RefreshThreadSafe(){try{if(InvokeRequired){RefreshCallback c=new
+get{return dataPanel;}}public float[]LastAcquisitionData{get{float[]a=new float[lastAcquisitionCurve.Data.Count];for(int b=0;b<a.Length;b++){a.SetValue(((PointF)lastAcquisitionCurve.Data[b]).Y,b);}return a;}set{if(InvokeRequired){float[]v=(float[])value.Clone();try{BeginInvoke(new MethodInvoker(delegate{LastAcquisitionData=v;}));}catch{;}return;}lastAcquisitionCurve.ClearData();int a;for(a=0;a<nbrNegPoint;a++){ lastAcquisitionCurve.AddData(a,value[nbrNegPoint-a]);}int b;int j;for(b=nbrNegPoint,j=0;b<value.Length;b++,j++){lastAcquisitionCurve.AddData(b,value[j]);}lastAcquisitionCurve.MaxDataNumber=value.Length;dataPanel.UpdateCursorsData();RefreshThreadSafe();}}public void RefreshThreadSafe(){try{if(InvokeRequired){RefreshCallback c=new
 RefreshCallback(RefreshThreadSafe);BeginInvoke(c);}else{this.Refresh();}}catch{;}}public float[]PanoramicData{
 // Panoramic data only go to the data panel; they are not plotted as a curve here.
-set{dataPanel.UpdatePanoramicData(value);}}public float[]Memory1Data{
+set{if(InvokeRequired){float[]v=(float[])value.Clone();try{BeginInvoke(new MethodInvoker(delegate{PanoramicData=v;}));}catch{;}return;}dataPanel.UpdatePanoramicData(value);}}public float[]Memory1Data{
 // Memory traces are stored without the negative-frequency shift used for the last acquisition.
 // This setter calls Refresh directly instead of RefreshThreadSafe, so it has to run on the UI
 // thread.
@@ -37,7 +37,7 @@ new RaltaLia.Windows.Forms.ObjectMouseUp(this.OnRightPanelObjMouseUp);graphicPan
 // Every BuildGrid call adds another subscription to these panel events. A second call would run
 // each handler once more per mouse event.
 graphicPanel.BottomPanelObjMouseUp+=new RaltaLia.Windows.Forms.ObjectMouseUp(this.OnBottomPanelObjMouseUp);graphicPanel.BottomPanelObjMove+=new
-RaltaLia.Windows.Forms.ObjectMove(this.OnBottomPanelObjMove);graphicPanel.Refresh();}private void OnCenterPanelObjMouseDown(object sender,
+RaltaLia.Windows.Forms.ObjectMove(this.OnBottomPanelObjMove);yAmplitude.ScaleFormat=(int)b[MelvaVanSettings.Setting.Scale].Value==(int)MelvaVanSettings.Scale.Logarithmic?"0.0":"0.00";UpdateAmplitudeAxis();graphicPanel.Refresh();}private void OnCenterPanelObjMouseDown(object sender,
 int x,int y,RaltaLia.Windows.Forms.LVGraphicDrawable[]obj){int cursorMethod=(int)((MelvaVanSettings)MelvaVan.GetApp()
 .Module.Settings)[MelvaVanSettings.Setting.Cursors].Value;if(cursorMethod==(int)MelvaVanSettings.Cursors.BothH||cursorMethod==(int)
 MelvaVanSettings.Cursors.Horizontal){for(int i=0;i<obj.Length;i++){if(obj.GetValue(i)is LVGraphicGrid){float valY=yAxis.GetAxisDataFromImgData(y);if(Math.Abs(valY-horizontalCursor1.Position)<=Math.Abs(valY-horizontalCursor2.Position)){selectedCursor=horizontalCursor1;
@@ -99,7 +99,7 @@ new System.EventHandler(OnSettingsChanged);s[MelvaVanSettings.Setting.MaximumInp
 .Setting.Scale].SettingChanged+=new System.EventHandler(OnSettingsChanged);s[MelvaVanSettings.Setting.ShowLastAcquisition].SettingChanged+=
 new System.EventHandler(OnSettingsChanged);s[MelvaVanSettings.Setting.Memories].SettingChanged+=new System.EventHandler(OnSettingsChanged);s[MelvaVanSettings.Setting
 .dBByDivision].SettingChanged+=new System.EventHandler(OnSettingsChanged);s[MelvaVanSettings.Setting.FrequencyCursorPos].SettingChanged+=
-new System.EventHandler(OnSettingsChanged);c[MelvaVanColorSettings.Setting.AxisColor].SettingChanged+=new System.EventHandler(OnColorSettingsChanged
+new System.EventHandler(OnSettingsChanged);s[MelvaVanSettings.Setting.MaxFrequency].SettingChanged+=new System.EventHandler(OnSettingsChanged);c[MelvaVanColorSettings.Setting.AxisColor].SettingChanged+=new System.EventHandler(OnColorSettingsChanged
 );c[MelvaVanColorSettings.Setting.BackgroundColor].SettingChanged+=new System.EventHandler(OnColorSettingsChanged);c[MelvaVanColorSettings.Setting
 .Cursor1Color].SettingChanged+=new System.EventHandler(OnColorSettingsChanged);c[MelvaVanColorSettings.Setting.Cursor2Color].SettingChanged+=
 new System.EventHandler(OnColorSettingsChanged);c[MelvaVanColorSettings.Setting.GridColor].SettingChanged+=new System.EventHandler(OnColorSettingsChanged
@@ -164,7 +164,7 @@ dataPanel.UpdateCursors(horizontalCursor1,horizontalCursor2);}else if((MelvaVanS
 notC1;horizontalCursor2.ItemColor=notC2;verticalCursor1.ItemColor=c1;verticalCursor2.ItemColor=
 c2;dataPanel.UpdateCursors(verticalCursor1,verticalCursor2);}this.Refresh();break;case(int)MelvaVanSettings.Setting.FrequencySpan:EvaluateStartFrequency(
 MelvaVanGraphicPanel.Parameter.cursor);break;case(int)MelvaVanSettings.Setting.Frequency:EvaluateStartFrequency(MelvaVanGraphicPanel.Parameter
-.frequency);break;case(int)MelvaVanSettings.Setting.MaxFrequency:EvaluateStartFrequency(MelvaVanGraphicPanel.Parameter.frequency);break;
+.frequency);break;case(int)MelvaVanSettings.Setting.MaxFrequency:case(int)MelvaVanSettings.Setting.FrequencyCursorPos:EvaluateStartFrequency(MelvaVanGraphicPanel.Parameter.frequency);break;
 // A negative maximum input is not kept together with 10 dB per division. After confirmation,
 // dBByDivision is switched to 5 dB. If the user cancels, the previous maximum input is put back.
 // When ShowValidationMsg is off, res stays OK, so the switch to 5 dB happens without asking.
