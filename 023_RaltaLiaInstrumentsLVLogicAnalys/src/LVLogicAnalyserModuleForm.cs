@@ -843,10 +843,7 @@ namespace RaltaLia.Instruments.LVLogicAnalyser
 			
 			// Détermination des dimensions du logo
 			Image logoImage = RaltaLia.Windows.GuiComponents.Properties.Resources.zalleviaLogo;
-			// Both sizes are int, so the division truncates before widening to float: a 300x120
-			// logo gives 2, not 2.5, and a logo taller than wide gives 0, making the drawn height
-			// 150/0 (infinity).
-			float logoAspectRatio = logoImage.Width / logoImage.Height;
+			float logoAspectRatio = (float)logoImage.Width / logoImage.Height;
 			
 			// Affichage du logo
 			e.Graphics.DrawImage(logoImage, rectPrintArea.Width - (logoImage.Width + 20), 25, 150, ( 150 / logoAspectRatio ) );

@@ -1199,11 +1199,8 @@ namespace RaltaLia.Instruments.LVScope
 
 			//logo
 			Image img = Windows.GuiComponents.Properties.Resources.zalleviaLogo;
-			// This is integer division of two ints, so the ratio is truncated before it becomes a
-			// float. A 300x100 logo gives 3, but a 250x100 logo gives 2 and not 2.5. A logo taller
-			// than it is wide gives 0, and the height argument below becomes infinity.
-			float withHeightRatio = img.Width / img.Height;
-			// The logo is drawn 150 units wide, with its height taken from the truncated ratio.
+			float withHeightRatio = (float)img.Width / img.Height;
+			// The logo is drawn 150 units wide, with its height taken from the ratio.
 			// The x position is computed from the image's native width, not from the drawn width
 			// of 150.
 			e.Graphics.DrawImage(img, region.Width - (img.Width + 20), 25, 150, 150 / withHeightRatio);

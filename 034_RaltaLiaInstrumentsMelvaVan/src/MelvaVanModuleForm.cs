@@ -493,7 +493,7 @@ namespace RaltaLia.Instruments.MelvaVan
 
             // The logo ratio and size set the top band of the page: graph and data text always
             // start 25 units below the logo's own height plus a 25 unit top offset.
-            float ratio = (logoImage.Width / logoImage.Height);
+            float ratio = ((float)logoImage.Width / logoImage.Height);
             e.Graphics.DrawImage(logoImage, printRegion.Width - (logoImage.Width + 20), 25, 150, 150/ratio);
 
             int offset = 15;
