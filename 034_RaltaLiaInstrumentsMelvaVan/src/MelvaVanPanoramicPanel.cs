@@ -249,13 +249,13 @@ namespace RaltaLia.Instruments.MelvaVan
 
             if (scale == (int)MelvaVanSettings.Scale.Linear)
             {
-                this.curveVAxis.Min = -6.0f;
-                this.curveVAxis.Max = 0;
+                this.curveVAxis.Min = 0.0f;
+                this.curveVAxis.Max = 6;
             }
             else // we are  on log scale
             {
-                this.curveVAxis.Min = 0.0f;
-                this.curveVAxis.Max = 6;
+                this.curveVAxis.Min = -6.0f;
+                this.curveVAxis.Max = 0;
             }
 
             this.Refresh();
@@ -351,8 +351,16 @@ namespace RaltaLia.Instruments.MelvaVan
             
             //-------------------------------------
             //Configure axes
-            this.curveVAxis.Min = -6.0f;
-            this.curveVAxis.Max = 0;
+            if ((int)settings[MelvaVanSettings.Setting.Scale].Value == (int)MelvaVanSettings.Scale.Linear)
+            {
+                this.curveVAxis.Min = 0.0f;
+                this.curveVAxis.Max = 6;
+            }
+            else // we are  on log scale
+            {
+                this.curveVAxis.Min = -6.0f;
+                this.curveVAxis.Max = 0;
+            }
             this.curveVAxis.Spacing = 1;
             this.curveVAxis.Orientation = RaltaLia.Windows.Forms.Orientation.VERTICAL;
             this.curveVAxis.DoDraw = false;
