@@ -137,6 +137,7 @@ namespace RaltaLia.Instruments.MelvaVan
                 if (value == true)
                 {
                     this.btnCancel.Visible = true;
+                    this.CancelButton = this.btnCancel;
                     // Centers both buttons as one group with an 8-pixel gap, e.g. a width of 376
                     // with two 64-pixel buttons gives an OK left edge of 188 - 68 = 120 and a
                     // Cancel left edge of 192.
@@ -149,6 +150,7 @@ namespace RaltaLia.Instruments.MelvaVan
                 else
                 {
                     this.btnCancel.Visible = false;
+                    this.CancelButton = this.btnOk;
                     // With Cancel hidden, OK alone is centered, e.g. 376 / 2 - 32 = 156.
                     this.btnOk.Location = new Point(this.Width / 2 - (this.btnOk.Width) / 2
                         , this.btnOk.Location.Y);
