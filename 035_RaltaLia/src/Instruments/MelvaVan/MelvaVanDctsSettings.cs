@@ -178,7 +178,7 @@ namespace RaltaLia.Instruments.MelvaVan
                             break;
 
                         case Setting.CONTROL_VALIDATION:
-                            ((IGeneratorController)p.AcqFactory.GetInstanceOf(typeof(IRtmController))).WriteGenerator(GeneralParameter.HardwareControlValidation, (uint)(int)setting.Value);
+                            ((IGeneratorController)p.AcqFactory.GetInstanceOf(typeof(IRtmController))).WriteGenerator(GeneralParameter.HardwareControlValidation, (bool)setting.Value ? 1u : 0u);
                             break;
 
                         default:
