@@ -158,9 +158,6 @@ namespace RaltaLia.Instruments.LVTrms
 		private void OnMainFormClosing(object sender, EventArgs e)
 		{
 
-			if ( Closing != null )
-				Closing(new LVInstrumentEventArgs(this));
-
 			Dispose();
 		}
 
