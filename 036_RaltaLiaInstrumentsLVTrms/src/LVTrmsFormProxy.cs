@@ -122,7 +122,7 @@ namespace RaltaLia.Instruments.LVTrms
 		internal void KeepInstrumentOnTop(object sender, EventArgs e)
 		{
 			Win32.SetWindowPos((uint)mInstrumentMainForm.Handle.ToInt32(),
-				-2,		// HWND_TOPMOST
+				-1,		// HWND_TOPMOST
 				mInstrumentMainForm.Location.X,
 				mInstrumentMainForm.Location.Y,
 				mInstrumentMainForm.Width,
