@@ -130,6 +130,25 @@ namespace RaltaLia.Tests
 				Assert.Equal(new string[] { "LKEY_57", "LKEY_19", "LKEY_23" }, new string[] { titles[1], titles[2], titles[4] });
 				Assert.Equal(address, settings.GetDefaultRtm());
 				Assert.Equal(XmlAdminSettings.MODEL_9431_20, settings.GetDefaultRtmModel());
+
+				// Closed from its frame with a row selected, the window opens again with no row
+				// and Select off.
+				bool selectable = true;
+				ShowPanel(new LVRtmSelectionPanel(),
+					Click("mBrowseBtn"),
+					delegate (Form detection)
+					{
+						((ListBox)Find(detection, "mRtmList")).SelectedIndex = 0;
+						detection.Close();
+					},
+					Click("mBrowseBtn"),
+					delegate (Form detection)
+					{
+						selectable = Find(detection, "mSelectBtn").Enabled;
+						detection.Close();
+					},
+					Close);
+				Assert.False(selectable);
 			}
 			finally
 			{
