@@ -143,6 +143,28 @@ namespace RaltaLia.Tests
 		}
 
 		/// <summary>
+		/// Writing all the settings at once, as a start or a reconnection does after the device
+		/// program is loaded again, sends each hardware setting: QPSK's differential coding, DSSS's
+		/// chip delay.
+		/// </summary>
+		[Fact]
+		public void AllSettingsWriteSendsEveryHardwareSetting()
+		{
+			foreach (object[] write in new object[][] {
+				new object[] { "Qpsk", (int)QpskSettings.Setting.DifferentialEnable, OnOffQpskEnum.On, (int)QpskParameter.DifferentialEnable },
+				new object[] { "Dsss", (int)DsssSettings.Setting.CodeDelay, RaltaLia.CyriNia.FendeTor.ChipDelay.HalfChip, (int)DsssParameter.ChipDelay } })
+			{
+				using (Rig rig = new Rig((string)write[0]))
+				{
+					rig.Module.Settings[(int)write[1]].Value = write[2];
+					rig.Device.Write(rig.Table[7] + 4 * (uint)(int)write[3], 0);
+					rig.Module.Settings.Write();
+					Assert.Equal(1u, rig.Word((int)write[3]));
+				}
+			}
+		}
+
+		/// <summary>
 		/// The data generators of DSSS and FHSS are the RTM's two PRBS generators, placed by the
 		/// general provider the functionality chooses: generator 1 in the first PRBS, generator 2
 		/// in the second, 0x24 higher.
