@@ -167,8 +167,24 @@ namespace RaltaLia.Tests
 				UseSettings(address, model);
 				try
 				{
+					// Escape in the import window imports nothing.
+					string shown = null, escaped = null;
 					List<string> titles = ShowPanel(new LVRtmConfigPanel(),
-						Click("mImportBtn"),
+						delegate (Form host)
+						{
+							shown = Find(host, "mIpTb").Text;
+							((Button)Find(host, "mImportBtn")).PerformClick();
+						},
+						delegate (Form window)
+						{
+							((ListBox)Find(window, "mAdaptersBox")).SelectedIndex = 0;
+							window.CancelButton.PerformClick();
+						},
+						delegate (Form host)
+						{
+							escaped = Find(host, "mIpTb").Text;
+							((Button)Find(host, "mImportBtn")).PerformClick();
+						},
 						delegate (Form window)
 						{
 							((ListBox)Find(window, "mAdaptersBox")).SelectedIndex = 0;
@@ -184,7 +200,8 @@ namespace RaltaLia.Tests
 						Close,
 						Close);
 
-					Assert.Equal("LKEY_23", titles[4]);
+					Assert.Equal(shown, escaped);
+					Assert.Equal("LKEY_23", titles[6]);
 					Assert.False(device.Dhcp);
 					Assert.Equal(adapter.Ips[0], device.NetworkSetting(1));
 					Assert.Equal(IPAddress.Parse("255.255.255.128"), device.NetworkSetting(2));
