@@ -203,6 +203,48 @@ namespace RaltaLia.Tests
 			Assert.IsType<EnabledDisabledEnum>(logic[(int)PARAM_ID.SYMBOL_1_DISPLAY].Value);
 		}
 
+		#region Spectrum analyser
+		private class SpectrumModule : MelvaVanModule
+		{
+			public SpectrumModule()
+				: base(IntPtr.Zero, new SpectrumSettings())
+			{
+			}
+		}
+
+		/// <summary>
+		/// The spectrum analyser's window as its program builds it: 10 dB a division under a
+		/// maximum input below 0 dBV asks first, and Escape keeps the division as it was; the
+		/// panoramic view's axis follows the scale.
+		/// </summary>
+		[Fact]
+		public void SpectrumAsksBeforeTenDecibelsADivisionAndItsPanoramicFollowsTheScale()
+		{
+			SpectrumModule module = new SpectrumModule();
+			App<MelvaVan>(module, new MelvaVanAppSettings(), "spectrumType");
+			module.Initialize();
+			Form form = (Form)module.ModuleForm;
+			form.Show();
+			Application.DoEvents();
+			LVCommonSettings settings = module.Settings;
+			object division = settings[MelvaVanSettings.Setting.dBByDivision].Value;
+			settings[MelvaVanSettings.Setting.MaximumInputLog].Value = MelvaVanSettings.MaximumInputLog.__10_DBV;
+			Answering(delegate { settings[MelvaVanSettings.Setting.dBByDivision].Value = MelvaVanSettings.dBByDivision._10_dB; },
+				delegate (Form ask) { ask.CancelButton.PerformClick(); });
+			Assert.Equal(division, settings[MelvaVanSettings.Setting.dBByDivision].Value);
+			Assert.Equal(MelvaVanSettings.MaximumInputLog.__10_DBV, settings[MelvaVanSettings.Setting.MaximumInputLog].Value);
+
+			// Log levels are at most 0 divisions, linear ones at least 0.
+			Control panoramic = Find(form, "panoramicPanel");
+			FieldInfo axis = panoramic.GetType().GetField("curveVAxis", BindingFlags.NonPublic | BindingFlags.Instance);
+			settings[MelvaVanSettings.Setting.Scale].Value = MelvaVanSettings.Scale.Linear;
+			Assert.Equal(6f, ((LVGraphicCenterLinAxis)axis.GetValue(panoramic)).Max);
+			settings[MelvaVanSettings.Setting.Scale].Value = MelvaVanSettings.Scale.Logarithmic;
+			Assert.Equal(-6f, ((LVGraphicCenterLinAxis)axis.GetValue(panoramic)).Min);
+			form.Close();
+		}
+		#endregion
+
 		#region Scope
 		private class ScopePanel : LVScopeGraphicPanel
 		{
