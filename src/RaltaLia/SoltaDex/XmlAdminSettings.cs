@@ -102,11 +102,11 @@ namespace RaltaLia.SoltaDex
 
         public static string GetOldPassword(string oldSettingsFilePath)
         {
-            string ip = new LVXmlFileSettings(oldSettingsFilePath).GetAttribute("LVRtmNode", "Password", "valeur", true);
+            string password = new LVXmlFileSettings(oldSettingsFilePath).GetAttribute("LVRtmNode", "Password", "valeur", true);
 
-            if (ip != null)
+            if (password != null)
             {
-                return ip;
+                return password;
             }
             else
             {
