@@ -1092,7 +1092,7 @@ namespace RaltaLia.CyriNia
 		{
 			// Looked up on every call from the current module. This line is outside the try, so an
 			// exception here reaches the caller and the flag reset at the end does not run.
-			this.mRtmIo = (IIo)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController));
+			this.mRtmIo = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IGeneratorController));
 			try
 			{
 				// The unsafe casts copy a float's raw IEEE 754 bits into a uint. The hardware

@@ -390,7 +390,7 @@ namespace RaltaLia.CyriNia.BelraDor
 
 			// Settings[12] must hold an CyriNiaFaults, otherwise this cast throws. The same index
 			// is used in every handler of this form.
-			faults = (CyriNiaFaults)((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[12].Value;
+			faults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[12].Value;
 
 			faults.Fault1 = this.flt1CheckBox.Checked;
 			faults.Fault2 = this.flt2CheckBox.Checked;
@@ -404,7 +404,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			faults.Fault10 = this.flt6CheckBox.Checked;
 			faults.Fault11 = this.flt7CheckBox.Checked;
 
-			((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[12].Value = faults;
+			MelvoTo.GetApp().CurrentModule.Settings[12].Value = faults;
 
 			// OK saves the choices and then only hides the form; it does not close it.
 			this.Hide();
@@ -417,7 +417,7 @@ namespace RaltaLia.CyriNia.BelraDor
 
 			// Cancel drops unsaved ticks by reloading the boxes from the stored settings, so the
 			// next time the form is shown they match what was last saved.
-			faults = (CyriNiaFaults)((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[12].Value;
+			faults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[12].Value;
 
 			this.flt1CheckBox.Checked = faults.Fault1;
 			this.flt2CheckBox.Checked = faults.Fault2;
@@ -436,7 +436,7 @@ namespace RaltaLia.CyriNia.BelraDor
 
 
 			// Apply saves the same way as OK but leaves the form open.
-			faults = (CyriNiaFaults)((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[12].Value;
+			faults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[12].Value;
 
 			faults.Fault1 = this.flt1CheckBox.Checked;
 			faults.Fault2 = this.flt2CheckBox.Checked;
@@ -446,7 +446,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			faults.Fault10 = this.flt6CheckBox.Checked;
 			faults.Fault11 = this.flt7CheckBox.Checked;
 
-			((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[12].Value = faults;
+			MelvoTo.GetApp().CurrentModule.Settings[12].Value = faults;
 		}
 
 		private void OnLoad(object sender, System.EventArgs e)
@@ -455,7 +455,7 @@ namespace RaltaLia.CyriNia.BelraDor
 
 
 			// The boxes are filled from the stored settings when the form first loads.
-			faults = (CyriNiaFaults)((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[12].Value;
+			faults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[12].Value;
 
 			this.flt1CheckBox.Checked = faults.Fault1;
 			this.flt2CheckBox.Checked = faults.Fault2;
@@ -474,7 +474,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			// Closing is cancelled and the form only hidden, so the same instance stays alive and
 			// can be shown again. The boxes are first reset from Settings[12] so that closing
 			// discards unsaved ticks, the same as Cancel.
-			faults = (CyriNiaFaults)((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[12].Value;
+			faults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[12].Value;
 
 			this.flt1CheckBox.Checked = faults.Fault1;
 			this.flt2CheckBox.Checked = faults.Fault2;

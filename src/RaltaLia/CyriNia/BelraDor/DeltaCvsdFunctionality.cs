@@ -57,7 +57,7 @@ namespace RaltaLia.CyriNia.BelraDor
 		{
 			// This cast throws if the app is not an LVModularApp or its current module is not a
 			// CyriNiaModule.
-			GeneratorSettings gs = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings;
+			GeneratorSettings gs = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings;
 
 			gs[GeneratorSettings.Setting.A_DutyCycle].Value = 50;
 			gs[GeneratorSettings.Setting.A_Frequency].Value = (int)1000;
@@ -75,7 +75,7 @@ namespace RaltaLia.CyriNia.BelraDor
 		/// </summary>
 		protected override void WriteSettings()
 		{
-			((DeltaCvsdModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings.Write();
+			((DeltaCvsdModule)MelvoTo.GetApp().CurrentModule).Settings.Write();
 		}
 
 		protected override void InitializePIP() //Copy the variables from Controller to PIP

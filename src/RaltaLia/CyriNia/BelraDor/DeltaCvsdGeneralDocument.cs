@@ -45,7 +45,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			mSchemasDisplayPanel.CursorZoomWindow = new Cursor(GetType(), "Resources.CursorZoomWindow.cur");
 			mSchemasDisplayPanel.CursorPutProbe =  new Cursor(GetType(), "Resources.CursorPickHand.cur");
 
-			((LVModule)MelvoTo.GetApp().CurrentModule).Settings[13].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[13].SettingChanged += new EventHandler(OnSettingChanged);
 
 			// Runs once here so the diagram matches setting 13 at open; afterwards
 			// OnSettingChanged keeps it in step.
@@ -189,13 +189,13 @@ namespace RaltaLia.CyriNia.BelraDor
 					// OnSettingChanged rather than here.
 					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.Click)
 					{
-						((LVModule)MelvoTo.GetApp().CurrentModule).Settings[13].Value = ShownConnections.Hide;
+						MelvoTo.GetApp().CurrentModule.Settings[13].Value = ShownConnections.Hide;
 					}
 					break;
 				case "RECTANGLE_17":
 					if(((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event==MouseEvent.Click)
 					{
-						((LVModule)MelvoTo.GetApp().CurrentModule).Settings[13].Value = ShownConnections.Default;
+						MelvoTo.GetApp().CurrentModule.Settings[13].Value = ShownConnections.Default;
 					}
 					break;
 			}

@@ -15,13 +15,13 @@ namespace RaltaLia.CyriNia.BelraDor
 		private const int SLOPE_SETTING = 7;
 		private const int MODE_SETTING = 8;
 				
-		public DeltaCvsdModulatorDocument() : base (((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).AcqFactory)
+		public DeltaCvsdModulatorDocument() : base (MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			//
 			// Required for Windows Form Designer support
 			//
 			LVCommonSettings settings;
-			settings = ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings;
+			settings = MelvoTo.GetApp().CurrentModule.Settings;
 			
 			InitializeComponent();
 			
@@ -97,7 +97,7 @@ namespace RaltaLia.CyriNia.BelraDor
 			RaltaLia.Drawing.LVMultiText text;
 			RaltaLia.Drawing.LVVectorObject segment0;
 			RaltaLia.Drawing.LVVectorObject segment1;
-			settings = ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings;
+			settings = MelvoTo.GetApp().CurrentModule.Settings;
 			text = (RaltaLia.Drawing.LVMultiText)GetObject("MultiText_31");
 			segment0 = (RaltaLia.Drawing.LVVectorObject)GetObject("Segment_60");
 			segment1 = (RaltaLia.Drawing.LVVectorObject)GetObject("Segment_78");
@@ -260,7 +260,7 @@ namespace RaltaLia.CyriNia.BelraDor
 		private void InteractiveMouseClick(object sender, EventArgs e)
 		{
 			LVCommonSettings settings;
-			settings = ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings;
+			settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			switch(((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).ID)
 			{
@@ -352,13 +352,13 @@ namespace RaltaLia.CyriNia.BelraDor
 		/// </summary>
 		private void OnLoad(object sender, EventArgs e)
 		{
-			((System.Windows.Forms.Form) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).ModuleForm).AddOwnedForm(this.slopeForm);
+			((System.Windows.Forms.Form) MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm(this.slopeForm);
 		}
 
 		private void OnSlopeFormValueChanged(RaltaLia.Windows.Forms.KnobButtonEventArgs e)
 		{
 			LVCommonSettings settings;
-			settings = ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings;
+			settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			// Writing the setting raises SettingChanged, which sets slopeForm.Value again;
 			// skipping equal values keeps that round trip from repeating.

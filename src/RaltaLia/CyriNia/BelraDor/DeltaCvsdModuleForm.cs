@@ -156,7 +156,7 @@ namespace RaltaLia.CyriNia.BelraDor
 
             // The defaults are written into the settings of the application's current module, not
             // into a field of this form. The cast assumes that module is an LVModule.
-            LVModule module = (LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule;
+            LVModule module = MelvoTo.GetApp().CurrentModule;
             LVCommonSettings commonSettings = module.Settings;
 
             // The defaults for a new session are set here. The enum values and the numbers 1000,

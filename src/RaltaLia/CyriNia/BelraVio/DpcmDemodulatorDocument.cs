@@ -22,8 +22,8 @@ namespace RaltaLia.CyriNia.BelraVio
 		/// The acquisition factory comes from the current module, which must be an LVModule of an
 		/// LVModularApp, or the casts throw.
 		/// </summary>
-		public DpcmDemodulatorDocument() : base(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory) {
-			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+		public DpcmDemodulatorDocument() : base(MelvoTo.GetApp().CurrentModule.AcqFactory) {
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			InitializeComponent();
 
@@ -68,7 +68,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		}
 
 		public void SynchronizeDrawing(){
-			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 			LVMultiText label = (LVMultiText)GetObject("MultiText_101");
 			LVVectorObject normal = GetObject("Segment_70");
 			LVVectorObject skip = GetObject("Segment_78");
@@ -197,7 +197,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		#endregion
 		#region InteractiveControls
 		private void InteractiveMouseClick(System.Object sender,System.EventArgs e){
-			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 			if (((LVInteractionEventArgs)e).Button==MouseButton.Right &&((LVInteractionEventArgs)e).Event==MouseEvent.Down){
 				// Only a right mouse-down on RECTANGLE_37, added to the interactive objects in the
 				// constructor, toggles the mode.

@@ -55,7 +55,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		/// </summary>
 		protected override void WriteSettings()
 		{
-			((DpcmModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings.Write();
+			((DpcmModule)MelvoTo.GetApp().CurrentModule).Settings.Write();
 		}
 
 		/// <summary>

@@ -86,7 +86,7 @@ namespace RaltaLia.CyriNia.BelraVio
             this.mSchemasDisplayPanel.CursorZoomWindow	= new Cursor (this.GetType(),"Resources.CursorZoomWindow.cur");
             this.mSchemasDisplayPanel.CursorPutProbe	= new Cursor (this.GetType(),"Resources.CursorPickHand.cur");
 
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[16].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[16].SettingChanged += new EventHandler(OnSettingChanged);
             // Applies the current value of setting 16 once at start, since the handler above only
             // fires on later changes.
             UpdateConnection();
@@ -331,7 +331,7 @@ namespace RaltaLia.CyriNia.BelraVio
 				case "RECTANGLE_9":
                 if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click) 
                 {
-                    ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[16].Value = ShownConnections.Hide;
+                    MelvoTo.GetApp().CurrentModule.Settings[16].Value = ShownConnections.Hide;
                 }
 				break;
 
@@ -344,7 +344,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		        case "RECTANGLE_19":
                 if (((LVInteractionEventArgs)e).Button==MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click) 
                 {
-                    ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[16].Value = ShownConnections.Default;
+                    MelvoTo.GetApp().CurrentModule.Settings[16].Value = ShownConnections.Default;
                 }
 		        break;
 

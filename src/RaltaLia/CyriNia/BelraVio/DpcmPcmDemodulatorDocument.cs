@@ -38,11 +38,11 @@ namespace RaltaLia.CyriNia.BelraVio
 		protected GainForm gainForm;
 
 
-		public DpcmPcmDemodulatorDocument() : base( ( (LVModule) ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ).AcqFactory )
+		public DpcmPcmDemodulatorDocument() : base( MelvoTo.GetApp().CurrentModule.AcqFactory )
 		{			
 			// Settings are fetched from the current module each time rather than cached, so every
 			// handler reads the live values.
-			LVCommonSettings settings = ( (LVModule) ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			// This call is required by the Windows.Forms Designer.
 			// required for Windows Form Designer support
@@ -119,7 +119,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		/// </summary>
 		public void SynchronizeDrawing()
 		{
-			LVCommonSettings settings = ( (LVModule) ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ).Settings;	
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;	
 
 			LVMultiText textObject = (LVMultiText) GetObject("MultiText_31");
 
@@ -296,7 +296,7 @@ namespace RaltaLia.CyriNia.BelraVio
 
 		private void InteractiveMouseClick(object sender, EventArgs e)
 		{
-			LVCommonSettings settings = ( (LVModule) ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			if ( ( ( LVInteractionEventArgs ) e ).Button == MouseButton.Left && ( ( LVInteractionEventArgs ) e ).Event == MouseEvent.Click )
 			{
@@ -380,7 +380,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		private void OnLoad(object sender, System.EventArgs e)
 		{
 
-			((Form) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).ModuleForm).AddOwnedForm((Form) gainForm);
+			((Form) MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm((Form) gainForm);
 
 
 		}
@@ -392,7 +392,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		/// </summary>
 		private void OnGainFormValueChanged(KnobButtonEventArgs e)
 		{
-			LVCommonSettings settings = ( (LVModule) ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			if ( (float) settings[6].Value != e.Value )
 			{

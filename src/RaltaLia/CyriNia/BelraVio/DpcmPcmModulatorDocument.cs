@@ -36,9 +36,9 @@ namespace RaltaLia.CyriNia.BelraVio
 		
 		
 
-		public DpcmPcmModulatorDocument() : base( ( (LVModule) ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ).AcqFactory )
+		public DpcmPcmModulatorDocument() : base( MelvoTo.GetApp().CurrentModule.AcqFactory )
 		{
-			LVCommonSettings settings = ( (LVModule) ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			// This call is required by the Windows.Forms Designer.
 			// required for Windows Form Designer support
@@ -114,7 +114,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		/// </summary>
 		public void SynchronizeDrawing()
 		{
-			LVCommonSettings settings = ( (LVModule) ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ).Settings;	
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;	
 
 			LVMultiText textObject = (LVMultiText) GetObject("MultiText_31");
 
@@ -287,7 +287,7 @@ namespace RaltaLia.CyriNia.BelraVio
 
 		private void InteractiveMouseClick(object sender, EventArgs e)
 		{
-			LVCommonSettings settings = ( (LVModule) ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			if ( ( ( LVInteractionEventArgs ) e ).Button == MouseButton.Left && ( ( LVInteractionEventArgs ) e ).Event == MouseEvent.Click )
 			{

@@ -11,7 +11,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		/// </summary>
 		protected void UpdateConnection()
 		{
-			ShownConnections shown = (ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)DpcmSettings.Setting.ShownConnections].Value;
+			ShownConnections shown = (ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[(int)DpcmSettings.Setting.ShownConnections].Value;
 
 			((LVRectangle)GetObject("RECTANGLE_89")).FillColor = shown == ShownConnections.Hide ? Color.LightGray : Color.White;
 			((LVRectangle)GetObject("RECTANGLE_90")).FillColor = shown == ShownConnections.Default ? Color.LightGray : Color.White;

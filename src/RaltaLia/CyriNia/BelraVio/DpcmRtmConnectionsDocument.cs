@@ -53,7 +53,7 @@ namespace RaltaLia.CyriNia.BelraVio
 			mSchemasDisplayPanel.CursorZoomWindow = new Cursor(this.GetType(), "Resources.CursorZoomWindow.cur");
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
-			( (LVModule) ( ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ) ).Settings[16].SettingChanged += new EventHandler(OnSettingChanged);			
+			MelvoTo.GetApp().CurrentModule.Settings[16].SettingChanged += new EventHandler(OnSettingChanged);			
 
 			// Draws the connections for the current setting once at startup; later changes arrive
 			// through OnSettingChanged.
@@ -79,14 +79,14 @@ namespace RaltaLia.CyriNia.BelraVio
 				case "RECTANGLE_89":
 					if ( ( ( LVInteractionEventArgs ) e ).Button == MouseButton.Left && ( ( LVInteractionEventArgs ) e ).Event == MouseEvent.Click )
 					{
-						( ( LVModule) ( ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ) ).Settings[16].Value = ShownConnections.Hide;						
+						MelvoTo.GetApp().CurrentModule.Settings[16].Value = ShownConnections.Hide;						
 					}
 					break;	
 
 				case "RECTANGLE_90":
 					if ( ( ( LVInteractionEventArgs ) e ).Button == MouseButton.Left && ( ( LVInteractionEventArgs ) e ).Event == MouseEvent.Click )
 					{
-						( ( LVModule) ( ( (LVModularApp) MelvoTo.GetApp() ).CurrentModule ) ).Settings[16].Value = ShownConnections.Default;						
+						MelvoTo.GetApp().CurrentModule.Settings[16].Value = ShownConnections.Default;						
 					}
 					break;	
 			}

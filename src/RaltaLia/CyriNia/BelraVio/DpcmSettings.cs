@@ -298,7 +298,7 @@ namespace RaltaLia.CyriNia.BelraVio
 		public override unsafe void Write(LVSetting setting)
 		{
 			// The controller is looked up from the current module on every call.
-			mRtmIo = (IIo) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
+			mRtmIo = (IIo) MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
 
 			try
 			{

@@ -31,9 +31,9 @@ namespace RaltaLia.CyriNia.BelraVio
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 			
 			// Without an app and a current module there is nothing to subscribe to.
-			if (MelvoTo.GetApp() != null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null)
+			if (MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null)
 			{
-				settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+				settings = MelvoTo.GetApp().CurrentModule.Settings;
 				// Write reformats some values in place, for example by padding user data. These
 				// subscriptions make the grid show the reformatted text.
 				settings[(int) DpcmSettings.Setting.EncoderLaw].SettingChanged += new EventHandler(this.OnSettingChanged);
@@ -59,13 +59,13 @@ namespace RaltaLia.CyriNia.BelraVio
 		protected override PropertyBag InitializePropertyGrid()
 		{
 			// Returns null when no module is loaded, so the grid has nothing to show.
-			if(MelvoTo.GetApp() != null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null)
+			if(MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null)
 			{
 				PropertyBag propertyBag= new PropertyBag();
 
 				// Only settings in the "DPCM" category are listed. Settings added without a
 				// category stay hidden.
-				ActivateSection(((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings, propertyBag, new LVSettingCategory("DPCM"));
+				ActivateSection(((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings, propertyBag, new LVSettingCategory("DPCM"));
 			
 				return(propertyBag);
 			}

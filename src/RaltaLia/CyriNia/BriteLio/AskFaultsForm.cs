@@ -353,7 +353,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			// Settings[0] of the current module must hold an CyriNiaFaults; any other value makes
 			// the cast throw. The module is read on each click, so edits go to whichever module is
 			// current then.
-			CyriNiaFaults faults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+			CyriNiaFaults faults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
 
 			faults.Fault1 = flt1CheckBox.Checked;
 			faults.Fault2 = flt2CheckBox.Checked;
@@ -363,7 +363,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			faults.Fault6 = flt6CheckBox.Checked;
 			faults.Fault7 = flt7CheckBox.Checked;
 
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value = faults;
+			MelvoTo.GetApp().CurrentModule.Settings[0].Value = faults;
 
             this.Hide();
         }
@@ -372,7 +372,7 @@ namespace RaltaLia.CyriNia.BriteLio
         {
 			// Cancel never writes to the settings; it rolls the check boxes back to the last saved
 			// values so the next show starts from them.
-			CyriNiaFaults faults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+			CyriNiaFaults faults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
 
 			flt1CheckBox.Checked = faults.Fault1;
 			flt2CheckBox.Checked = faults.Fault2;
@@ -389,7 +389,7 @@ namespace RaltaLia.CyriNia.BriteLio
         {
 			// Apply stores the same seven flags as OK but leaves the dialog open for further
 			// changes.
-			CyriNiaFaults faults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+			CyriNiaFaults faults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
 
 			faults.Fault1 = flt1CheckBox.Checked;
 			faults.Fault2 = flt2CheckBox.Checked;
@@ -399,14 +399,14 @@ namespace RaltaLia.CyriNia.BriteLio
 			faults.Fault6 = flt6CheckBox.Checked;
 			faults.Fault7 = flt7CheckBox.Checked;
 
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value = faults;
+			MelvoTo.GetApp().CurrentModule.Settings[0].Value = faults;
         }
 
         private void OnLoad(object sender, System.EventArgs e)
         {
 			// Only fills the check boxes on first load; later shows rely on Cancel, Closing or OK
 			// having left them matching the settings.
-			CyriNiaFaults faults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+			CyriNiaFaults faults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
 
 			flt1CheckBox.Checked = faults.Fault1;
 			flt2CheckBox.Checked = faults.Fault2;
@@ -421,7 +421,7 @@ namespace RaltaLia.CyriNia.BriteLio
         {
 			// Closing the window without a button discards edits, like Cancel, by reloading the
 			// check boxes from the stored settings before hiding.
-			CyriNiaFaults faults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+			CyriNiaFaults faults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
 
 			flt1CheckBox.Checked = faults.Fault1;
 			flt2CheckBox.Checked = faults.Fault2;

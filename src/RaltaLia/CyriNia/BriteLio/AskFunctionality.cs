@@ -38,7 +38,7 @@ namespace RaltaLia.CyriNia.BriteLio{
 		public override void InitGeneratorSettings()
 		{
 		    // This cast throws InvalidCastException if the current module is not an CyriNiaModule.
-		    CyriNiaModule cyriNia = (CyriNiaModule)(((LVModularApp)MelvoTo.GetApp()).CurrentModule);
+		    CyriNiaModule cyriNia = (CyriNiaModule)(MelvoTo.GetApp().CurrentModule);
             cyriNia.GeneratorSettings[GeneratorSettings.Setting.A_DutyCycle].Value = 50;
             cyriNia.GeneratorSettings[GeneratorSettings.Setting.A_Frequency].Value = 1200;
 			cyriNia.GeneratorSettings[GeneratorSettings.Setting.A_Function].Value = GeneratorSettings.Function.Sinus;
@@ -60,7 +60,7 @@ namespace RaltaLia.CyriNia.BriteLio{
 		/// </summary>
 		protected override void WriteSettings()
 		{
-			((AskModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings.Write();
+			((AskModule)MelvoTo.GetApp().CurrentModule).Settings.Write();
 		}
 	    
         protected override void InitializePIP()

@@ -38,7 +38,7 @@ namespace RaltaLia.CyriNia.BriteLio
 		/// Takes the acquisition factory from the current module, so that module must already be
 		/// initialized before this document is built.
 		/// </summary>
-		public AskGeneratorDocument() : base(((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).AcqFactory)
+		public AskGeneratorDocument() : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			// This call is required by the Windows Form Designer.
 			InitializeComponent();
@@ -69,7 +69,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			gainForm.FineStep = 0.1f;
 			// Starts the dialog from setting 2, the gain, so it opens on the stored value rather
 			// than on its own default.
-			gainForm.Value = (float) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[2].Value;
+			gainForm.Value = (float) MelvoTo.GetApp().CurrentModule.Settings[2].Value;
 			gainForm.ValueChanged += new KnobButtonChanged(gainForm_ValueChanged);
 
 			this.Controls.Add(mSchemasDisplayPanel);
@@ -79,7 +79,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			mSchemasDisplayPanel.CursorZoomWindow = new Cursor(this.GetType(), "Resources.CursorZoomWindow.cur");
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 	
-			((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[2].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[2].SettingChanged += new EventHandler(OnSettingChanged);
 
 			mSchemasDisplayPanel.BackColor = System.Drawing.Color.LightGoldenrodYellow;
 			// Only "CIRCLE_0" reacts to the mouse; InteractiveMouseClick and the Gain menu entry
@@ -229,15 +229,15 @@ namespace RaltaLia.CyriNia.BriteLio
 		{
 			// Writes only when the value differs, so the echo from OnSettingChanged stops here
 			// instead of raising the setting event again.
-			if ((float) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[2].Value != e.Value)
+			if ((float) MelvoTo.GetApp().CurrentModule.Settings[2].Value != e.Value)
 			{
-				((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[2].Value = e.Value;
+				MelvoTo.GetApp().CurrentModule.Settings[2].Value = e.Value;
 			}
 		}
 
 		private void OnLoad(object sender, EventArgs e)
 		{
-			((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm(gainForm);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(gainForm);
 		}
 	}
 }

@@ -47,7 +47,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			this.mSchemasDisplayPanel.CursorZoomWindow = new System.Windows.Forms.Cursor(this.GetType(),"Resources.CursorZoomWindow.cur");
 			this.mSchemasDisplayPanel.CursorPutProbe = new System.Windows.Forms.Cursor(this.GetType(),"Resources.CursorPickHand.cur");
 			
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)AskSettings.Setting.ShownConnections].SettingChanged += new EventHandler(this.OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AskSettings.Setting.ShownConnections].SettingChanged += new EventHandler(this.OnSettingChanged);
 			// Applies the current ShownConnections value once, since the handler above only reacts
 			// to later changes.
 			this.UpdateConnection();
@@ -92,21 +92,21 @@ namespace RaltaLia.CyriNia.BriteLio
 					if(((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs)e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && 
 						((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Down)
 					{
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)AskSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)AskSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
 					}
 					break;
 				case "RECTANGLE_93":
 					if(((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs)e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && 
 						((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Down)
 					{
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)AskSettings.Setting.ShownConnections].Value = ShownConnections.Default;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)AskSettings.Setting.ShownConnections].Value = ShownConnections.Default;
 					}
 					break;
 				case "RECTANGLE_94":
 					if(((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs)e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && 
 						((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Down)
 					{
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)AskSettings.Setting.ShownConnections].Value = ShownConnections.Synchro;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)AskSettings.Setting.ShownConnections].Value = ShownConnections.Synchro;
 					}
 					break;
 			}  		

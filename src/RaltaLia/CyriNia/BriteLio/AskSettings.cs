@@ -99,7 +99,7 @@ namespace RaltaLia.CyriNia.BriteLio
 			{
 				// The controller is fetched again on each write, so it follows whichever
 				// acquisition factory the current module has at that moment.
-				mRtmIo= (RaltaLia.Acq.IIo) ((LVModule) ((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
+				mRtmIo= (RaltaLia.Acq.IIo) MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
 				try
 				{
 					Setting s =(Setting)setting.Id;

@@ -25,10 +25,10 @@ namespace RaltaLia.CyriNia.BriteLio
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 			
 			// Guards designer use or early creation, when no application or module exists yet.
-			if (MelvoTo.GetApp()!=null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule!=null)
+			if (MelvoTo.GetApp()!=null && MelvoTo.GetApp().CurrentModule!=null)
 			{
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)AskSettings.Setting.ModulatorGain].SettingChanged += new EventHandler(this.OnSettingChanged);
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)AskSettings.Setting.DemodulatorThreshold].SettingChanged += new EventHandler(this.OnSettingChanged);
+				MelvoTo.GetApp().CurrentModule.Settings[(int)AskSettings.Setting.ModulatorGain].SettingChanged += new EventHandler(this.OnSettingChanged);
+				MelvoTo.GetApp().CurrentModule.Settings[(int)AskSettings.Setting.DemodulatorThreshold].SettingChanged += new EventHandler(this.OnSettingChanged);
 			}
 			SetLanguage(System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
 
@@ -45,11 +45,11 @@ namespace RaltaLia.CyriNia.BriteLio
 		{
 			// Returns null when there is no application or current module, so the grid stays
 			// empty.
-			if (MelvoTo.GetApp()!=null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule!=null)
+			if (MelvoTo.GetApp()!=null && MelvoTo.GetApp().CurrentModule!=null)
 			{
 				PropertyBag settingBag = new PropertyBag();
 				// Only settings in the module's category appear in the grid.
-				this.ActivateSection(((LVModule)(CyriNiaModule) ((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings, settingBag, new LVSettingCategory(CyriNiaStringTable.GetValue("LKEY2_1")));
+				this.ActivateSection(((LVModule)(CyriNiaModule) MelvoTo.GetApp().CurrentModule).Settings, settingBag, new LVSettingCategory(CyriNiaStringTable.GetValue("LKEY2_1")));
 				return settingBag;
 			}
 			else

@@ -54,7 +54,7 @@ namespace RaltaLia.CyriNia.BriviLin
 		/// </summary>
 		protected override void WriteSettings()
 		{
-			((EyeModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings.Write();
+			((EyeModule)MelvoTo.GetApp().CurrentModule).Settings.Write();
 		}
 
 		protected override void InitializePIP()

@@ -120,7 +120,7 @@ namespace RaltaLia.CyriNia.BriviLin
 
 			// Each assignment goes through the current module's settings, so every change raises
 			// its own SettingChanged and Write call to the hardware.
-			LVCommonSettings set = ((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings;
+			LVCommonSettings set = MelvoTo.GetApp().CurrentModule.Settings;
 
 			/* EYE */
 			set[(int)EyeSettings.Setting.BsgJitterAmp].Value = 0f;

@@ -55,7 +55,7 @@ namespace RaltaLia.CyriNia.BriviLin
 			mSchemasDisplayPanel.CursorPutProbe		= new System.Windows.Forms.Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
 			// Settings Hide/Show Connections
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[(int)EyeSettings.Setting.ShownConnections].SettingChanged += new System.EventHandler(this.OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)EyeSettings.Setting.ShownConnections].SettingChanged += new System.EventHandler(this.OnSettingChanged);
 			UpdateConnection();
 
 			mSchemasDisplayPanel.InteractiveMouseClick += new EventHandler(InteractiveMouseClick);
@@ -88,7 +88,7 @@ namespace RaltaLia.CyriNia.BriviLin
 					if (((LVInteractionEventArgs)e).Button == MouseButton.Left
 						&& ((LVInteractionEventArgs)e).Event == MouseEvent.Up)
 					{
-						((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[(int)EyeSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)EyeSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
 					}
 					break;
 				}
@@ -97,7 +97,7 @@ namespace RaltaLia.CyriNia.BriviLin
 					if (((LVInteractionEventArgs)e).Button == MouseButton.Left
 						&& ((LVInteractionEventArgs)e).Event == MouseEvent.Up)
 					{
-						((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[(int)EyeSettings.Setting.ShownConnections].Value = ShownConnections.Default;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)EyeSettings.Setting.ShownConnections].Value = ShownConnections.Default;
 					}
 					break;
 				}

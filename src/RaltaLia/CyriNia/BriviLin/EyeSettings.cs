@@ -119,7 +119,7 @@ namespace RaltaLia.CyriNia.BriviLin
 
 		public unsafe override void Write(LVSetting setting)
 		{	
-			mRtmIo = (IIo)((LVModularApp)MelvoTo.GetApp()).CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
+			mRtmIo = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
 
 			try
 			{

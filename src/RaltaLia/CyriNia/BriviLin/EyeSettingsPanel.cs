@@ -31,14 +31,14 @@ namespace RaltaLia.CyriNia.BriviLin
 			// Change events are wired only when both the app and a current module exist. Otherwise
 			// the grid still fills but never refreshes on outside changes. Settings 0 to 4 and 6
 			// are followed; index 5 is not.
-			if ( MelvoTo.GetApp() != null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null )
+			if ( MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null )
 			{
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[6].SettingChanged += new EventHandler( OnSettingChanged );
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].SettingChanged += new EventHandler( OnSettingChanged );
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[4].SettingChanged += new EventHandler( OnSettingChanged );
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[3].SettingChanged += new EventHandler( OnSettingChanged );
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].SettingChanged += new EventHandler( OnSettingChanged );
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].SettingChanged += new EventHandler( OnSettingChanged );
+				MelvoTo.GetApp().CurrentModule.Settings[6].SettingChanged += new EventHandler( OnSettingChanged );
+				MelvoTo.GetApp().CurrentModule.Settings[2].SettingChanged += new EventHandler( OnSettingChanged );
+				MelvoTo.GetApp().CurrentModule.Settings[4].SettingChanged += new EventHandler( OnSettingChanged );
+				MelvoTo.GetApp().CurrentModule.Settings[3].SettingChanged += new EventHandler( OnSettingChanged );
+				MelvoTo.GetApp().CurrentModule.Settings[1].SettingChanged += new EventHandler( OnSettingChanged );
+				MelvoTo.GetApp().CurrentModule.Settings[0].SettingChanged += new EventHandler( OnSettingChanged );
 			}
 			// This runs after the subscriptions and uses the thread's current UI culture.
 			SetLanguage(System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
@@ -59,12 +59,12 @@ namespace RaltaLia.CyriNia.BriviLin
 		{
 			// This returns null when there is no app or no current module, so callers must accept
 			// an empty grid.
-			if ( MelvoTo.GetApp() != null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null )
+			if ( MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null )
 			{
 				PropertyBag Properties = new PropertyBag();
 
 				// Only settings in the "EYE" category are added to the bag.
-				ActivateSection(((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings, Properties, new LVSettingCategory("EYE"));
+				ActivateSection(((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings, Properties, new LVSettingCategory("EYE"));
 
 				return Properties;
 			}

@@ -11,7 +11,7 @@ namespace RaltaLia.CyriNia.BriviLin
 		/// </summary>
 		protected void UpdateConnection()
 		{
-			ShownConnections shown = (ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)EyeSettings.Setting.ShownConnections].Value;
+			ShownConnections shown = (ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[(int)EyeSettings.Setting.ShownConnections].Value;
 
 			((LVRectangle)GetObject("RECTANGLE_9")).FillColor = shown == ShownConnections.Hide ? Color.LightGray : Color.White;
 			((LVRectangle)GetObject("RECTANGLE_10")).FillColor = shown == ShownConnections.Default ? Color.LightGray : Color.White;

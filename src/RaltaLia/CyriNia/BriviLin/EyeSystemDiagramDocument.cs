@@ -58,7 +58,7 @@ namespace RaltaLia.CyriNia.BriviLin
 			this.mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
             // Settings changed
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)EyeSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[(int)EyeSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);
             // Calling this once after subscribing applies the stored ShowConnections value before
             // any change event arrives.
             UpdateConnection();
@@ -105,13 +105,13 @@ namespace RaltaLia.CyriNia.BriviLin
                 case "RECTANGLE_9":
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
                     {
-                        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)EyeSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
+                        MelvoTo.GetApp().CurrentModule.Settings[(int)EyeSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
                     }
                     break;
                 case "RECTANGLE_10":
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
                     {
-                        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)EyeSettings.Setting.ShownConnections].Value = ShownConnections.Default;
+                        MelvoTo.GetApp().CurrentModule.Settings[(int)EyeSettings.Setting.ShownConnections].Value = ShownConnections.Default;
                     }
                     break;
 			}	

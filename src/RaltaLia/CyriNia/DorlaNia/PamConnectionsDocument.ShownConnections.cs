@@ -12,7 +12,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 		/// </summary>
 		protected void UpdateConnection()
 		{
-			ShownConnections shown = (ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)PamSettings.Setting.ShownConnections].Value;
+			ShownConnections shown = (ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ShownConnections].Value;
 
 			((LVRectangle)GetObject("RECTANGLE_89")).FillColor = shown == ShownConnections.Hide ? Color.LightGray : Color.White;
 			((LVRectangle)GetObject("RECTANGLE_90")).FillColor = shown == ShownConnections.Default ? Color.LightGray : Color.White;

@@ -44,7 +44,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 			mSchemasDisplayPanel.CursorZoomWindow = new Cursor(GetType(), "Resources.CursorZoomWindow.cur");
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor(GetType(), "Resources.CursorPickHand.cur");
 			
-			((LVModule) (((LVModularApp) MelvoTo.GetApp()).CurrentModule)).Settings[9].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[9].SettingChanged += new EventHandler(OnSettingChanged);
 			// Draws the connections for the current value of setting 9 once; later changes arrive
 			// through OnSettingChanged.
 			UpdateConnection();
@@ -72,19 +72,19 @@ namespace RaltaLia.CyriNia.DorlaNia
 			{
 				case "RECTANGLE_89" :
 					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down) )
-					{	((LVModule) (((LVModularApp) MelvoTo.GetApp()).CurrentModule)).Settings[9].Value = ShownConnections.Hide;}
+					{	MelvoTo.GetApp().CurrentModule.Settings[9].Value = ShownConnections.Hide;}
 					break;
 				case "RECTANGLE_90" :
 					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down) )
-					{	((LVModule) (((LVModularApp) MelvoTo.GetApp()).CurrentModule)).Settings[9].Value = ShownConnections.Default;}
+					{	MelvoTo.GetApp().CurrentModule.Settings[9].Value = ShownConnections.Default;}
 					break;
 				case "RECTANGLE_103" :
 					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down) )
-					{	((LVModule) (((LVModularApp) MelvoTo.GetApp()).CurrentModule)).Settings[9].Value = ShownConnections.Pulses;}
+					{	MelvoTo.GetApp().CurrentModule.Settings[9].Value = ShownConnections.Pulses;}
 					break;
 				case "RECTANGLE_104" :
 					if ( (((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Down) )
-					{	((LVModule) (((LVModularApp) MelvoTo.GetApp()).CurrentModule)).Settings[9].Value = ShownConnections.PreFiltering;}
+					{	MelvoTo.GetApp().CurrentModule.Settings[9].Value = ShownConnections.PreFiltering;}
 					break;
 			}
 		}

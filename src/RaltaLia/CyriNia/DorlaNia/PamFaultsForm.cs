@@ -402,7 +402,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 		{
 			// Settings[8] must hold an CyriNiaFaults; any other value makes this cast throw, and
 			// the same index is used by every handler here.
-			CyriNiaFaults cyriNiaFaults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value;
+			CyriNiaFaults cyriNiaFaults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[8].Value;
 			cyriNiaFaults.Fault1 = flt1CheckBox.Checked;
 			cyriNiaFaults.Fault2 = flt2CheckBox.Checked;
 			cyriNiaFaults.Fault3 = flt3CheckBox.Checked;
@@ -411,7 +411,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 			cyriNiaFaults.Fault6 = flt6CheckBox.Checked;
 			cyriNiaFaults.Fault7 = flt7CheckBox.Checked;
 			cyriNiaFaults.Fault8 = flt8CheckBox.Checked;
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = cyriNiaFaults;
+			MelvoTo.GetApp().CurrentModule.Settings[8].Value = cyriNiaFaults;
 			Hide();
 		}
 
@@ -421,7 +421,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 		/// </summary>
 		private void OnCancel(object sender, System.EventArgs e)
 		{
-			CyriNiaFaults cyriNiaFaults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value;
+			CyriNiaFaults cyriNiaFaults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[8].Value;
 			flt1CheckBox.Checked = cyriNiaFaults.Fault1;
 			flt2CheckBox.Checked = cyriNiaFaults.Fault2;
 			flt3CheckBox.Checked = cyriNiaFaults.Fault3;
@@ -438,7 +438,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 		/// </summary>
 		private void OnApply(object sender, System.EventArgs e)
 		{
-			CyriNiaFaults cyriNiaFaults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value;
+			CyriNiaFaults cyriNiaFaults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[8].Value;
 			cyriNiaFaults.Fault1 = flt1CheckBox.Checked;
 			cyriNiaFaults.Fault2 = flt2CheckBox.Checked;
 			cyriNiaFaults.Fault3 = flt3CheckBox.Checked;
@@ -447,7 +447,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 			cyriNiaFaults.Fault6 = flt6CheckBox.Checked;
 			cyriNiaFaults.Fault7 = flt7CheckBox.Checked;
 			cyriNiaFaults.Fault8 = flt8CheckBox.Checked;
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = cyriNiaFaults;
+			MelvoTo.GetApp().CurrentModule.Settings[8].Value = cyriNiaFaults;
 		}
 
 		/// <summary>
@@ -456,7 +456,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 		/// </summary>
 		private void OnLoad(object sender, System.EventArgs e)
 		{
-			CyriNiaFaults cyriNiaFaults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value;
+			CyriNiaFaults cyriNiaFaults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[8].Value;
 			flt1CheckBox.Checked = cyriNiaFaults.Fault1;
 			flt2CheckBox.Checked = cyriNiaFaults.Fault2;
 			flt3CheckBox.Checked = cyriNiaFaults.Fault3;
@@ -468,7 +468,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 		}
 		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			CyriNiaFaults cyriNiaFaults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value;
+			CyriNiaFaults cyriNiaFaults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[8].Value;
 			flt1CheckBox.Checked = cyriNiaFaults.Fault1;
 			flt2CheckBox.Checked = cyriNiaFaults.Fault2;
 			flt3CheckBox.Checked = cyriNiaFaults.Fault3;

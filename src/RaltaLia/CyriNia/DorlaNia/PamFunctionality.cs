@@ -54,7 +54,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 		/// </summary>
 		protected override void WriteSettings()
 		{
-			((PamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings.Write();
+			((PamModule)MelvoTo.GetApp().CurrentModule).Settings.Write();
 		}
 
 		/// <summary>

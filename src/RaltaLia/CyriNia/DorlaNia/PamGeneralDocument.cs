@@ -70,7 +70,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 			this.mSchemasDisplayPanel.CursorPutProbe = 
 				new Cursor(this.GetType(),"Resources.CursorPickHand.cur");
 			
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0x9].SettingChanged += new EventHandler(this.OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[0x9].SettingChanged += new EventHandler(this.OnSettingChanged);
 			// Applies the current connection setting once, because the subscription above only
 			// reacts to later changes.
 			this.UpdateConnection();
@@ -206,7 +206,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 				{
 					if ((e as LVInteractionEventArgs).Button == MouseButton.Left && 
 						(e as LVInteractionEventArgs).Event == MouseEvent.Up)
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0x9].Value = 
+						MelvoTo.GetApp().CurrentModule.Settings[0x9].Value = 
 							ShownConnections.Hide;
 					break;
 				}
@@ -214,7 +214,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 				{
 					if ((e as LVInteractionEventArgs).Button == MouseButton.Left && 
 						(e as LVInteractionEventArgs).Event == MouseEvent.Up)
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0x9].Value = 
+						MelvoTo.GetApp().CurrentModule.Settings[0x9].Value = 
 							ShownConnections.Default;
 					break;
 				}
@@ -222,7 +222,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 				{
 					if ((e as LVInteractionEventArgs).Button == MouseButton.Left && 
 						(e as LVInteractionEventArgs).Event == MouseEvent.Up)
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0x9].Value = 
+						MelvoTo.GetApp().CurrentModule.Settings[0x9].Value = 
 							ShownConnections.Pulses;
 					break;
 				}
@@ -230,7 +230,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 				{
 					if ((e as LVInteractionEventArgs).Button == MouseButton.Left && 
 						(e as LVInteractionEventArgs).Event == MouseEvent.Up)
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0x9].Value = 
+						MelvoTo.GetApp().CurrentModule.Settings[0x9].Value = 
 							ShownConnections.PreFiltering;
 					break;
 				}

@@ -28,7 +28,7 @@ namespace RaltaLia.CyriNia.DorlaNia
         /// The acquisition factory and every setting come from the current module, so this document
         /// must only be built once that module is current and initialized.
         /// </summary>
-        public PamGeneratorDocument() : base(((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).AcqFactory)
+        public PamGeneratorDocument() : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
         {
             // This call is required by the RaltaLia Form Designer.
             InitializeComponent();
@@ -63,7 +63,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             gainForm.FineStep = 0.1f;
             // The knob starts at the stored setting. The cast assumes the Gain setting holds a
             // float.
-            gainForm.Value = (float) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorGain].Value;
+            gainForm.Value = (float) MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorGain].Value;
             // Subscribed after Value is set, so setting the initial value does not write back into
             // the module setting.
             gainForm.ValueChanged += new KnobButtonChanged(gainForm_ValueChanged);
@@ -75,7 +75,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             frequencyForm.FineStep = 100.0f;
             // The cast assumes the Fo setting holds an int, and the stored value is expected to
             // lie within 300 to 8000.
-            frequencyForm.Value = (int) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorFilterFreq].Value;
+            frequencyForm.Value = (int) MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorFilterFreq].Value;
             frequencyForm.ValueChanged += new KnobButtonChanged(frequencyForm_ValueChanged);
             Controls.Add (mSchemasDisplayPanel);
 
@@ -88,11 +88,11 @@ namespace RaltaLia.CyriNia.DorlaNia
 
             mSchemasDisplayPanel.BackColor = Color.LightGoldenrodYellow;
 
-            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorGain].SettingChanged += new EventHandler(OnSettingChanged);
-            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorFilterFreq].SettingChanged += new EventHandler(OnSettingChanged);
-            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.Mode].SettingChanged += new EventHandler(OnSettingChanged);
-            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorPrefiltering].SettingChanged += new EventHandler(OnSettingChanged);
-            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorFilerOrder].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorGain].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorFilterFreq].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.Mode].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorPrefiltering].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorFilerOrder].SettingChanged += new EventHandler(OnSettingChanged);
 
             // Must run after InitializeControl has loaded the diagram, because it looks up its
             // objects by name. It also runs after the handlers above are attached, so later
@@ -134,7 +134,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             segment2 = GetObject ("Segment_10");
 
             // Any Mode value other than Flat is drawn as Natural.
-            if ((((PamSettings.Mode) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.Mode].Value) == PamSettings.Mode.Flat))
+            if ((((PamSettings.Mode) MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.Mode].Value) == PamSettings.Mode.Flat))
             {
                 multiText.Text = LVLanguage.GetText("LKEY2_42", Assembly.GetExecutingAssembly()); // "Flat"
                 segment.IsVisible = false;
@@ -150,7 +150,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             multiText = (LVMultiText) GetObject ("MultiText_29");
             segment = GetObject ("Segment_17");
             segment2 = GetObject ("Segment_19");
-            if ((OnOffEnum) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorPrefiltering].Value == OnOffEnum.On)
+            if ((OnOffEnum) MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorPrefiltering].Value == OnOffEnum.On)
             {
                 multiText.Text = LVLanguage.GetText("LKEY2_59", Assembly.GetExecutingAssembly());
                 segment.IsVisible = true;
@@ -166,7 +166,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             multiText = (LVMultiText) GetObject ("MultiText_31");
             // Any value other than _2th is shown as 4th order. This setting only changes a label;
             // no segment depends on it.
-            if ((((PamSettings.Order4) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.GeneratorFilerOrder].Value) == PamSettings.Order4._2th))
+            if ((((PamSettings.Order4) MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.GeneratorFilerOrder].Value) == PamSettings.Order4._2th))
             {
                 multiText.Text = LVLanguage.GetText("LKEY2_46", Assembly.GetExecutingAssembly()); // "2th
             }
@@ -353,13 +353,13 @@ namespace RaltaLia.CyriNia.DorlaNia
                     {
                         // Any Mode value other than Flat is treated as Natural, so a click changes
                         // it to Flat.
-                        if ((PamSettings.Mode) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.Mode].Value == PamSettings.Mode.Flat)
+                        if ((PamSettings.Mode) MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.Mode].Value == PamSettings.Mode.Flat)
                         {
-                            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.Mode].Value = PamSettings.Mode.Natural;
+                            MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.Mode].Value = PamSettings.Mode.Natural;
                         }
                         else
                         {
-                            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.Mode].Value = PamSettings.Mode.Flat;
+                            MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.Mode].Value = PamSettings.Mode.Flat;
                         }
                     }
                 break;
@@ -367,13 +367,13 @@ namespace RaltaLia.CyriNia.DorlaNia
                 case "RECTANGLE_9":
                     if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Click))
                     {
-                        if ((OnOffEnum) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.GeneratorPrefiltering].Value == OnOffEnum.On)
+                        if ((OnOffEnum) MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.GeneratorPrefiltering].Value == OnOffEnum.On)
                         {
-                            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.GeneratorPrefiltering].Value = OnOffEnum.Off;
+                            MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.GeneratorPrefiltering].Value = OnOffEnum.Off;
                         }
                         else
                         {
-                            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.GeneratorPrefiltering].Value = OnOffEnum.On;
+                            MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.GeneratorPrefiltering].Value = OnOffEnum.On;
                         }
                     }
                 break;
@@ -381,13 +381,13 @@ namespace RaltaLia.CyriNia.DorlaNia
                 case "RECTANGLE_11":
                     if ((((LVInteractionEventArgs) e).Button == MouseButton.Left) && (((LVInteractionEventArgs) e).Event == MouseEvent.Click))
                     {
-                        if ((PamSettings.Order4) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.GeneratorFilerOrder].Value == PamSettings.Order4._2th)
+                        if ((PamSettings.Order4) MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.GeneratorFilerOrder].Value == PamSettings.Order4._2th)
                         {
-                            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.GeneratorFilerOrder].Value = PamSettings.Order4._4th;
+                            MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.GeneratorFilerOrder].Value = PamSettings.Order4._4th;
                         }
                         else
                         {
-                            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[(int) PamSettings.Setting.GeneratorFilerOrder].Value = PamSettings.Order4._2th;
+                            MelvoTo.GetApp().CurrentModule.Settings[(int) PamSettings.Setting.GeneratorFilerOrder].Value = PamSettings.Order4._2th;
                         }
                     }
                 break;
@@ -455,8 +455,8 @@ namespace RaltaLia.CyriNia.DorlaNia
         /// </summary>
         private void OnLoad (object sender, EventArgs e)
         {
-            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm (gainForm);
-            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm (frequencyForm);
+            MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm (gainForm);
+            MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm (frequencyForm);
         }
 
         /// <summary>
@@ -465,9 +465,9 @@ namespace RaltaLia.CyriNia.DorlaNia
         /// </summary>
         private void frequencyForm_ValueChanged (KnobButtonEventArgs e)
         {
-            if ((int) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorFilterFreq].Value != (int) e.Value)
+            if ((int) MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorFilterFreq].Value != (int) e.Value)
             {
-                ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorFilterFreq].Value = (int) e.Value;
+                MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorFilterFreq].Value = (int) e.Value;
             }
         }
 
@@ -477,9 +477,9 @@ namespace RaltaLia.CyriNia.DorlaNia
         /// </summary>
         private void gainForm_ValueChanged (KnobButtonEventArgs e)
         {
-            if ((float) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorGain].Value != e.Value)
+            if ((float) MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorGain].Value != e.Value)
             {
-                ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings [(int) PamSettings.Setting.GeneratorGain].Value = e.Value;
+                MelvoTo.GetApp().CurrentModule.Settings [(int) PamSettings.Setting.GeneratorGain].Value = e.Value;
             }
         }
     }

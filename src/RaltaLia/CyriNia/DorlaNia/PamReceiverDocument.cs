@@ -39,7 +39,7 @@ namespace RaltaLia.CyriNia.DorlaNia
         /// <summary>
         /// Default constructor.
         /// </summary>
-        public PamReceiverDocument() : base(((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory)
+        public PamReceiverDocument() : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			// InitializeComponent must run first, since it creates languageProvider, which the
 			// next line registers, and fills the context menu items that InitializeControl later
@@ -85,7 +85,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             gainForm.Max = 10.0f;
             // The knob starts from the stored setting rather than its own default, so reopening
             // the document shows the current receiver gain.
-            gainForm.Value = (float)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverGain].Value;
+            gainForm.Value = (float)MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverGain].Value;
             gainForm.ValueChanged += this.gainForm_ValueChanged;
 
             // Initializes the frequency form.
@@ -100,7 +100,7 @@ namespace RaltaLia.CyriNia.DorlaNia
             frequencyForm.FineStep = 100.0f;
             // The setting holds a boxed int, so it is unboxed as int first; unboxing straight to
             // another numeric type would throw.
-            frequencyForm.Value = Convert.ToInt32((int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilterFreq].Value);
+            frequencyForm.Value = Convert.ToInt32((int)MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilterFreq].Value);
             frequencyForm.ValueChanged += this.frequencyForm_ValueChanged;
 
 			// The panel is added to Controls only after its content resources are set but before
@@ -116,9 +116,9 @@ namespace RaltaLia.CyriNia.DorlaNia
 			this.mSchemasDisplayPanel.BackColor = Color.LightCyan;
 
             // Setting changed management.
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverGain].SettingChanged += this.OnSettingChanged;
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilterFreq].SettingChanged += this.OnSettingChanged;
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilerOrder].SettingChanged += this.OnSettingChanged;
+            MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverGain].SettingChanged += this.OnSettingChanged;
+            MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilterFreq].SettingChanged += this.OnSettingChanged;
+            MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilerOrder].SettingChanged += this.OnSettingChanged;
 
             // Synchronizes the drawing
             this.SynchronizeDrawing();
@@ -151,11 +151,11 @@ namespace RaltaLia.CyriNia.DorlaNia
 
             // Order 2 shows "LKEY2_46" and order 4 shows "LKEY2_47"; any other value, including 6,
             // falls to "LKEY2_49", matching the Description keys of Order6.
-            if ((PamSettings.Order6)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value == PamSettings.Order6._2th)
+            if ((PamSettings.Order6)MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value == PamSettings.Order6._2th)
             {
                 FilterOrderText.Text = LVLanguage.GetText("LKEY2_46", Assembly.GetExecutingAssembly());
             }
-            else if ((PamSettings.Order6)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value == PamSettings.Order6._4th)
+            else if ((PamSettings.Order6)MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value == PamSettings.Order6._4th)
             {
                 FilterOrderText.Text = LVLanguage.GetText("LKEY2_47", Assembly.GetExecutingAssembly());
             }
@@ -336,19 +336,19 @@ namespace RaltaLia.CyriNia.DorlaNia
                         // Each click steps 2 to 4 to 6 and back to 2. Setting the value raises
                         // SettingChanged, which redraws the label and writes the order to the
                         // hardware.
-                        if ((PamSettings.Order6)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value 
+                        if ((PamSettings.Order6)MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value 
                             == PamSettings.Order6._2th)
                         {
-                            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value = PamSettings.Order6._4th;
+                            MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value = PamSettings.Order6._4th;
                         }
-                        else if ((PamSettings.Order6)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value 
+                        else if ((PamSettings.Order6)MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value 
                             == PamSettings.Order6._4th)
                         {
-                            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value = PamSettings.Order6._6th;
+                            MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value = PamSettings.Order6._6th;
                         }
                         else
                         {
-                            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value = PamSettings.Order6._2th;
+                            MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilerOrder].Value = PamSettings.Order6._2th;
                         }
                     }
 
@@ -436,8 +436,8 @@ namespace RaltaLia.CyriNia.DorlaNia
         /// </summary>
         private void OnLoad(object sender, System.EventArgs e)
         {
-            ((Form)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).AddOwnedForm(gainForm);
-            ((Form)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).AddOwnedForm(frequencyForm);
+            ((Form)MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm(gainForm);
+            ((Form)MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm(frequencyForm);
         }
 
         /// <summary>
@@ -448,9 +448,9 @@ namespace RaltaLia.CyriNia.DorlaNia
         {
             // The write happens only on a real change, so echoes from OnSettingChanged do not
             // raise the setting again.
-            if ((float)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverGain].Value != e.Value)
+            if ((float)MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverGain].Value != e.Value)
             {
-                ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverGain].Value = e.Value;
+                MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverGain].Value = e.Value;
             }
         }
 
@@ -462,9 +462,9 @@ namespace RaltaLia.CyriNia.DorlaNia
         {
             // Both sides are compared as int, so knob values differing only by a fraction do not
             // rewrite the setting.
-            if ((int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilterFreq].Value != (int)e.Value)
+            if ((int)MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilterFreq].Value != (int)e.Value)
             {
-                ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)PamSettings.Setting.ReceiverFilterFreq].Value = (int)e.Value;
+                MelvoTo.GetApp().CurrentModule.Settings[(int)PamSettings.Setting.ReceiverFilterFreq].Value = (int)e.Value;
             }
         }
 	}

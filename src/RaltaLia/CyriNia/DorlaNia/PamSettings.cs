@@ -152,7 +152,7 @@ namespace RaltaLia.CyriNia.DorlaNia
 
             // The controller is fetched on every write, so a change of the current module's
             // acquisition factory is always followed.
-            mRtmIo = (IIo)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
+            mRtmIo = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
             try
             {
                 switch ((PamSettings.Setting)setting.Id)

@@ -51,7 +51,7 @@ namespace RaltaLia.CyriNia.DorroBex
         /// </summary>
         protected override void WriteSettings()
         {
-            ((CdmaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings.Write();
+            ((CdmaModule)MelvoTo.GetApp().CurrentModule).Settings.Write();
         }
 
 

@@ -25,7 +25,7 @@ namespace RaltaLia.CyriNia.DorroBex
 		private System.Windows.Forms.Timer timer;
 
 		//Constructor
-		public CdmaReceiverDocument() : base(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory)
+		public CdmaReceiverDocument() : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{		
 			InitializeComponent();
 
@@ -56,11 +56,11 @@ namespace RaltaLia.CyriNia.DorroBex
 				"Resources.CursorPickHand.cur");
 			mSchemasDisplayPanel.BackColor = Color.LightCyan;
 
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.ChannelSelect].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.RrcEnabled].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.SyncLed].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.CodeDelay].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.TxChipPeriod].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)CdmaSettings.Setting.ChannelSelect].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)CdmaSettings.Setting.RrcEnabled].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)CdmaSettings.Setting.SyncLed].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)CdmaSettings.Setting.CodeDelay].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)CdmaSettings.Setting.TxChipPeriod].SettingChanged += new EventHandler(OnSettingChanged);
 			
 			// The texts are filled once here because the SettingChanged handlers only fire on
 			// later changes.
@@ -70,7 +70,7 @@ namespace RaltaLia.CyriNia.DorroBex
 
 			// CIRCLE_14 has to start in step with SyncLed. OnSettingChanged only recolours it
 			// once the value changes, so the first tick would otherwise leave a wrong colour.
-			if ((bool) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.SyncLed].Value)
+			if ((bool) MelvoTo.GetApp().CurrentModule.Settings[(int)CdmaSettings.Setting.SyncLed].Value)
 			{
 				ell.FillColor = Color.FromArgb(0, 255, 0);
 			}
@@ -121,7 +121,7 @@ namespace RaltaLia.CyriNia.DorroBex
 		{
 			RaltaLia.Drawing.LVMultiText tex = (RaltaLia.Drawing.LVMultiText) GetObject("MultiText_63");
 			
-			if ((OnOffEnum) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.RrcEnabled].Value == OnOffEnum.On)
+			if ((OnOffEnum) MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.RrcEnabled].Value == OnOffEnum.On)
 			{
 				tex.Text = RaltaLia.Localization.LVLanguage.GetText("LKEY2_83", System.Reflection.Assembly.GetExecutingAssembly());	
 			}
@@ -133,11 +133,11 @@ namespace RaltaLia.CyriNia.DorroBex
 			tex = (RaltaLia.Drawing.LVMultiText) GetObject("MultiText_87");
 
 			// Any ChipDelay value other than ZeroChip or HalfChip falls through to the last text.
-			if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value ==  RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip)
+			if ((ChipDelay) MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.CodeDelay].Value ==  RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip)
 			{
 				tex.Text = RaltaLia.Localization.LVLanguage.GetText("LKEY2_118", System.Reflection.Assembly.GetExecutingAssembly());	
 			}
-			else if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value ==  RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip)
+			else if ((ChipDelay) MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.CodeDelay].Value ==  RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip)
 			{
 				tex.Text = RaltaLia.Localization.LVLanguage.GetText("LKEY2_119", System.Reflection.Assembly.GetExecutingAssembly());
 			}
@@ -149,7 +149,7 @@ namespace RaltaLia.CyriNia.DorroBex
 			tex = (RaltaLia.Drawing.LVMultiText) GetObject("MultiText_66");
 
 			// Any ChannelSelect value other than _1 shows the second text.
-			if ((ChannelSelect) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.ChannelSelect].Value ==  RaltaLia.CyriNia.DorroBex.ChannelSelect._1)
+			if ((ChannelSelect) MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.ChannelSelect].Value ==  RaltaLia.CyriNia.DorroBex.ChannelSelect._1)
 			{
 				tex.Text = RaltaLia.Localization.LVLanguage.GetText("LKEY2_79", System.Reflection.Assembly.GetExecutingAssembly());	
 			}
@@ -300,13 +300,13 @@ namespace RaltaLia.CyriNia.DorroBex
 					if (((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == MouseButton.Left &&
 						((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == MouseEvent.Down)
 					{
-						if ((ChannelSelect) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.ChannelSelect].Value == RaltaLia.CyriNia.DorroBex.ChannelSelect._1)
+						if ((ChannelSelect) MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.ChannelSelect].Value == RaltaLia.CyriNia.DorroBex.ChannelSelect._1)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.ChannelSelect].Value = RaltaLia.CyriNia.DorroBex.ChannelSelect._2;
+							MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.ChannelSelect].Value = RaltaLia.CyriNia.DorroBex.ChannelSelect._2;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.ChannelSelect].Value = RaltaLia.CyriNia.DorroBex.ChannelSelect._1;
+							MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.ChannelSelect].Value = RaltaLia.CyriNia.DorroBex.ChannelSelect._1;
 						}
 					}
 					break;
@@ -316,13 +316,13 @@ namespace RaltaLia.CyriNia.DorroBex
 					if (((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == MouseButton.Left &&
 						((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == MouseEvent.Down)
 					{
-						if ((OnOffEnum) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.RrcEnabled].Value == OnOffEnum.On)
+						if ((OnOffEnum) MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.RrcEnabled].Value == OnOffEnum.On)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.RrcEnabled].Value = OnOffEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.RrcEnabled].Value = OnOffEnum.Off;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.RrcEnabled].Value = OnOffEnum.On;
+							MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.RrcEnabled].Value = OnOffEnum.On;
 						}
 					}
 					break;
@@ -333,17 +333,17 @@ namespace RaltaLia.CyriNia.DorroBex
 					{
 						// Cycles ZeroChip to HalfChip to OneChip, then back. Any other value
 						// resets to ZeroChip.
-						if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value == RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip)
+						if ((ChipDelay) MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.CodeDelay].Value == RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip;
+							MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.CodeDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip;
 						}
-						else if ((ChipDelay) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value == RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip)
+						else if ((ChipDelay) MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.CodeDelay].Value == RaltaLia.CyriNia.DorroBex.ChipDelay.HalfChip)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.OneChip;
+							MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.CodeDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.OneChip;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.CodeDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip;
+							MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.CodeDelay].Value = RaltaLia.CyriNia.DorroBex.ChipDelay.ZeroChip;
 						}
 					}
 					break;
@@ -357,7 +357,7 @@ namespace RaltaLia.CyriNia.DorroBex
 		{
 
 			bool pulse = false;
-			RaltaLia.Acq.IIo io = (RaltaLia.Acq.IIo) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
+			RaltaLia.Acq.IIo io = (RaltaLia.Acq.IIo) MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
 			if (io != null)
 			{
 				// Any non-zero reading of Led_Sync counts as locked.
@@ -371,7 +371,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				}
 			}
 
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.SyncLed].Value = pulse;
+			MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.SyncLed].Value = pulse;
 			Refresh();
 		}
 		#endregion

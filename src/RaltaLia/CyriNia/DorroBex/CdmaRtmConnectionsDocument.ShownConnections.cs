@@ -11,7 +11,7 @@ namespace RaltaLia.CyriNia.DorroBex
 		/// </summary>
 		protected void UpdateConnection()
 		{
-			ShownConnections shown = (ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)CdmaSettings.Setting.ShownConnections].Value;
+			ShownConnections shown = (ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[(int)CdmaSettings.Setting.ShownConnections].Value;
 
 			((LVRectangle)GetObject("RECTANGLE_89")).FillColor = shown == ShownConnections.Hide ? Color.LightGray : Color.White;
 			((LVRectangle)GetObject("RECTANGLE_90")).FillColor = shown == ShownConnections.Hide ? Color.White : Color.LightGray;

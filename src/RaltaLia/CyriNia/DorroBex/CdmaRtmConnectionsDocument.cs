@@ -53,7 +53,7 @@ namespace RaltaLia.CyriNia.DorroBex
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor(GetType(),
 				"Resources.CursorPickHand.cur");
 
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int) CdmaSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int) CdmaSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);
 
 			// Applies the current ShownConnections value once, because the handler fires only on
 			// later changes.
@@ -94,7 +94,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				if (((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == MouseButton.Left &&
 					((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == MouseEvent.Down)
 				{
-					((RaltaLia.LVModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule).Settings[(int) RaltaLia.CyriNia.DorroBex.CdmaSettings.Setting.ShownConnections].Value = RaltaLia.CyriNia.DorroBex.ShownConnections.Hide;
+					RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule.Settings[(int) RaltaLia.CyriNia.DorroBex.CdmaSettings.Setting.ShownConnections].Value = RaltaLia.CyriNia.DorroBex.ShownConnections.Hide;
 				}
 				break;
 
@@ -103,7 +103,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				if (((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Button == MouseButton.Left &&
 					((RaltaLia.Windows.GuiComponents.LVInteractionEventArgs) e).Event == MouseEvent.Down)
 				{
-					((RaltaLia.LVModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule).Settings[(int) RaltaLia.CyriNia.DorroBex.CdmaSettings.Setting.ShownConnections].Value = ShownConnections.Default;
+					RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule.Settings[(int) RaltaLia.CyriNia.DorroBex.CdmaSettings.Setting.ShownConnections].Value = ShownConnections.Default;
 				}
 				break;
 		}

@@ -406,7 +406,7 @@ namespace RaltaLia.CyriNia.DorroBex
 		/// </summary>
 		public override void Write(LVSetting setting)
 		{
-			mRtmIo = (IIo)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
+			mRtmIo = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
 			try
 			{
 #if DEBUG
@@ -803,7 +803,7 @@ namespace RaltaLia.CyriNia.DorroBex
 		/// </summary>
 		public void InitRxTxValues()
 		{
-			mRtmIo = (IIo)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
+			mRtmIo = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
 
 			if (((IRtmController)mRtmIo).IsConnected)
 				samplingFrequency = (float)(uint)mRtmIo.Read(CdmaParameter.SamplingFreq);

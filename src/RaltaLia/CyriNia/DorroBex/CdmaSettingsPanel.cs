@@ -39,21 +39,21 @@ namespace RaltaLia.CyriNia.DorroBex
 
 			// Add event handlers
 			if(MelvoTo.GetApp()!=null)
-				if(((LVModularApp)MelvoTo.GetApp()).CurrentModule!=null)
+				if(MelvoTo.GetApp().CurrentModule!=null)
 				{
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[3].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[4].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[9].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[5].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[10].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[6].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[16].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[15].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[19].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[21].SettingChanged +=new EventHandler(this.OnSettingChanged);
-					((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[20].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[3].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[4].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[9].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[5].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[10].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[6].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[16].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[15].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[17].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[2].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[19].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[21].SettingChanged +=new EventHandler(this.OnSettingChanged);
+					((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[20].SettingChanged +=new EventHandler(this.OnSettingChanged);
 				}
 
 			//Force Translation
@@ -82,12 +82,12 @@ namespace RaltaLia.CyriNia.DorroBex
 		{
 			// Returns null when there is no application or no current module.
 			if(MelvoTo.GetApp()!=null)
-				if(((LVModularApp)MelvoTo.GetApp()).CurrentModule!=null){
+				if(MelvoTo.GetApp().CurrentModule!=null){
 
 					PropertyBag p = new PropertyBag();
 					
 					// Only settings in the "CDMA" category are added to the bag.
-					base.ActivateSection(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings, p, new LVSettingCategory("CDMA"));
+					base.ActivateSection(MelvoTo.GetApp().CurrentModule.Settings, p, new LVSettingCategory("CDMA"));
 					
 					// Must run after the bag is filled, because SetReadOnly searches the bag's
 					// properties.
@@ -129,7 +129,7 @@ namespace RaltaLia.CyriNia.DorroBex
 		{
 			// Casts with no null check, so this is only valid once InitializePropertyGrid has
 			// confirmed the application and module exist.
-			CyriNiaModule m =(CyriNiaModule) ((LVModularApp)MelvoTo.GetApp()).CurrentModule;
+			CyriNiaModule m =(CyriNiaModule) MelvoTo.GetApp().CurrentModule;
 			
 			LVSetting s;
 			s = m.Settings[16];

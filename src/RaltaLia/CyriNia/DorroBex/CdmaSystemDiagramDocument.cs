@@ -77,7 +77,7 @@ namespace RaltaLia.CyriNia.DorroBex
 			
 
 			//Add an event link to the Shown connection device property
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[23].SettingChanged +=new EventHandler(this.OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[23].SettingChanged +=new EventHandler(this.OnSettingChanged);
 			// Applies the current value of setting 23 once at startup. The handler only reacts to
 			// later changes.
 			this.UpdateConnection();
@@ -159,7 +159,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				// if the mouse button is right
 				if(((LVInteractionEventArgs)e).Button == MouseButton.Right && ((LVInteractionEventArgs)e).Event == MouseEvent.Up)
 				{
-					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[23].Value = ShownConnections.Hide;
+					MelvoTo.GetApp().CurrentModule.Settings[23].Value = ShownConnections.Hide;
 				}
 			}
 			
@@ -169,7 +169,7 @@ namespace RaltaLia.CyriNia.DorroBex
 				// if the mouse button is right
 				if(((LVInteractionEventArgs)e).Button == MouseButton.Right && ((LVInteractionEventArgs)e).Event == MouseEvent.Up)
 				{
-					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[23].Value = ShownConnections.Default;
+					MelvoTo.GetApp().CurrentModule.Settings[23].Value = ShownConnections.Default;
 				}
 			}
 		}

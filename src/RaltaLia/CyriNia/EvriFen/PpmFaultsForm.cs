@@ -478,7 +478,7 @@ namespace RaltaLia.CyriNia.EvriFen
         {
             // Settings[5] of the current module must hold an CyriNiaFaults; any other type makes
             // this cast throw before anything is saved.
-            CyriNiaFaults f = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[5].Value;
+            CyriNiaFaults f = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[5].Value;
 
             // Checkbox n maps to Fault n regardless of the tab it sits on: flt1 to flt5 are the
             // generator faults, flt6 to flt11 the receiver faults.
@@ -494,7 +494,7 @@ namespace RaltaLia.CyriNia.EvriFen
             f.Fault10 = this.flt10CheckBox.Checked;
             f.Fault11 = this.flt11CheckBox.Checked;
 
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[5].Value = f;
+            MelvoTo.GetApp().CurrentModule.Settings[5].Value = f;
             
             this.Hide();             
         }
@@ -505,7 +505,7 @@ namespace RaltaLia.CyriNia.EvriFen
         /// </summary>
         private void OnCancel(object sender, System.EventArgs e)
         {
-            CyriNiaFaults f = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[5].Value;
+            CyriNiaFaults f = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[5].Value;
 
             this.flt1CheckBox.Checked = f.Fault1;
             this.flt2CheckBox.Checked = f.Fault2;
@@ -527,7 +527,7 @@ namespace RaltaLia.CyriNia.EvriFen
         /// </summary>
         private void OnApply(object sender, System.EventArgs e)
         {
-            CyriNiaFaults f = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[5].Value;
+            CyriNiaFaults f = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[5].Value;
 
             f.Fault1 = this.flt1CheckBox.Checked;
             f.Fault2 = this.flt2CheckBox.Checked;
@@ -541,7 +541,7 @@ namespace RaltaLia.CyriNia.EvriFen
             f.Fault10 = this.flt10CheckBox.Checked;
             f.Fault11 = this.flt11CheckBox.Checked;
 
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[5].Value = f;
+            MelvoTo.GetApp().CurrentModule.Settings[5].Value = f;
         }
 
 		/// <summary>
@@ -550,7 +550,7 @@ namespace RaltaLia.CyriNia.EvriFen
 		/// </summary>
 		private void OnLoad(object sender, System.EventArgs e)
 		{
-            CyriNiaFaults f = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[5].Value;
+            CyriNiaFaults f = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[5].Value;
 
             this.flt1CheckBox.Checked = f.Fault1;
             this.flt2CheckBox.Checked = f.Fault2;
@@ -569,7 +569,7 @@ namespace RaltaLia.CyriNia.EvriFen
         {
             // Closing without OK or Apply discards unsaved edits by reloading the checkboxes from
             // the stored fault settings, the same as Cancel.
-            CyriNiaFaults f = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[5].Value;
+            CyriNiaFaults f = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[5].Value;
 
             this.flt1CheckBox.Checked = f.Fault1;
             this.flt2CheckBox.Checked = f.Fault2;

@@ -55,14 +55,14 @@ namespace RaltaLia.CyriNia.EvriFen
 		/// </summary>
 		public override void InitGeneratorSettings()
 		{
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_DutyCycle ].Value  = 50;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_Frequency ].Value  = 1000;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_Function ].Value       = GeneratorSettings.Function.Sinus;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_OutputLevel ].Value       = 1.0f;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_DutyCycle ].Value = 50;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_Frequency ].Value = 12000;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_Function ].Value = GeneratorSettings.Function.DC;
-			((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_OutputLevel ].Value = 1.2f;
+			((CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_DutyCycle ].Value  = 50;
+			((CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_Frequency ].Value  = 1000;
+			((CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_Function ].Value       = GeneratorSettings.Function.Sinus;
+			((CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.A_OutputLevel ].Value       = 1.0f;
+			((CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_DutyCycle ].Value = 50;
+			((CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_Frequency ].Value = 12000;
+			((CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_Function ].Value = GeneratorSettings.Function.DC;
+			((CyriNiaModule)MelvoTo.GetApp().CurrentModule).GeneratorSettings[ GeneratorSettings.Setting.B_OutputLevel ].Value = 1.2f;
 		}
 
 		/// <summary>
@@ -70,7 +70,7 @@ namespace RaltaLia.CyriNia.EvriFen
 		/// </summary>
 		protected override void WriteSettings()
 		{
-			((PpmModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings.Write();
+			((PpmModule)MelvoTo.GetApp().CurrentModule).Settings.Write();
 		}
 
 		protected override void InitializePIP()

@@ -69,8 +69,7 @@ namespace RaltaLia.CyriNia.EvriFen
 			this.mSchemasDisplayPanel.CursorPutProbe = new Cursor(GetType(),
 					"Resources.CursorPickHand.cur");
 
-			LVModule module = (LVModule) ((LVModularApp)
-				MelvoTo.GetApp()).CurrentModule;
+			LVModule module = MelvoTo.GetApp().CurrentModule;
 
 			// Setting 6 drives which connections are drawn; subscribing here keeps the diagram in
 			// step when it changes from elsewhere.
@@ -217,8 +216,7 @@ namespace RaltaLia.CyriNia.EvriFen
 				if(eventArgs.Button == MouseButton.Left && eventArgs.Event
 					== MouseEvent.Click)
 				{
-					LVModule module = (LVModule) ((LVModularApp) 
-						MelvoTo.GetApp()).CurrentModule;
+					LVModule module = MelvoTo.GetApp().CurrentModule;
 
 					// Writing the value raises SettingChanged, which calls UpdateConnection
 					// through OnSettingChanged.
@@ -232,8 +230,7 @@ namespace RaltaLia.CyriNia.EvriFen
 				if(eventArgs.Button == MouseButton.Left && eventArgs.Event
 					== MouseEvent.Click)
 				{
-					LVModule module = (LVModule) ((LVModularApp) 
-						MelvoTo.GetApp()).CurrentModule;
+					LVModule module = MelvoTo.GetApp().CurrentModule;
 
 					module.Settings[6].Value = 
 						ShownConnections.Default;

@@ -26,7 +26,7 @@ namespace RaltaLia.CyriNia.EvriFen {
 		private MenuItem gainMenuItem;
 		private MenuItem durationMenuItem;
 
-		public PpmGeneratorDocument(): base(((LVModule)((LVModularApp) MelvoTo.GetApp()).CurrentModule).AcqFactory) {
+		public PpmGeneratorDocument(): base(MelvoTo.GetApp().CurrentModule.AcqFactory) {
 			InitializeComponent();
 
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
@@ -48,7 +48,7 @@ namespace RaltaLia.CyriNia.EvriFen {
 			gainForm.Min = 0;
 			gainForm.Max = 1;
 			gainForm.FineStep = 0.1f;
-			gainForm.Value = (float) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+			gainForm.Value = (float) MelvoTo.GetApp().CurrentModule.Settings[0].Value;
 			gainForm.ValueChanged += new RaltaLia.Windows.Forms.KnobButtonChanged(this.gainForm_ValueChanged);
 
 			durationForm = new DurationForm();
@@ -57,7 +57,7 @@ namespace RaltaLia.CyriNia.EvriFen {
 			durationForm.Min = 3;
 			durationForm.Max = 1000;
 			durationForm.FineStep = 50;
-			durationForm.Value = (int) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[1].Value;
+			durationForm.Value = (int) MelvoTo.GetApp().CurrentModule.Settings[1].Value;
 			durationForm.ValueChanged += new RaltaLia.Windows.Forms.KnobButtonChanged(this.durationForm_ValueChanged);
 
 			Controls.Add(mSchemasDisplayPanel);
@@ -69,9 +69,9 @@ namespace RaltaLia.CyriNia.EvriFen {
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 			mSchemasDisplayPanel.BackColor = System.Drawing.Color.LightGoldenrodYellow; 
 
-			((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[0].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[1].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[7].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[0].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[1].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[7].SettingChanged += new EventHandler(OnSettingChanged);
 			// Runs after the handlers are attached so the status text and segments match the mode
 			// already stored in setting 7.
 			SynchronizeDrawing();
@@ -93,7 +93,7 @@ namespace RaltaLia.CyriNia.EvriFen {
 		
 			// Settings[7] holds the PPM/PWM mode. PWM shows Segment_19 and hides Segment_20, and
 			// any other mode does the reverse, so exactly one segment is visible at a time.
-			if(((PpmSettings.Mode) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[7].Value) == PpmSettings.Mode.PWM) {
+			if(((PpmSettings.Mode) MelvoTo.GetApp().CurrentModule.Settings[7].Value) == PpmSettings.Mode.PWM) {
 				status.Text = LVLanguage.GetText("LKEY2_91", Assembly.GetExecutingAssembly());
 				seg1.IsVisible = true;
 				seg2.IsVisible = false;
@@ -280,10 +280,10 @@ namespace RaltaLia.CyriNia.EvriFen {
 						// Clicking the rectangle toggles setting 7. The change reaches
 						// SynchronizeDrawing through the SettingChanged handler, not through a
 						// direct call.
-						if(((PpmSettings.Mode) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[7].Value) == PpmSettings.Mode.PWM) {
-							((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[7].Value = PpmSettings.Mode.PPM;
+						if(((PpmSettings.Mode) MelvoTo.GetApp().CurrentModule.Settings[7].Value) == PpmSettings.Mode.PWM) {
+							MelvoTo.GetApp().CurrentModule.Settings[7].Value = PpmSettings.Mode.PPM;
 						} else {
-							((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[7].Value = PpmSettings.Mode.PWM;
+							MelvoTo.GetApp().CurrentModule.Settings[7].Value = PpmSettings.Mode.PWM;
 						}
 					}
 					break;
@@ -291,15 +291,15 @@ namespace RaltaLia.CyriNia.EvriFen {
 		}
 
 		private void OnLoad(object sender, EventArgs e) {
-			((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm(this.gainForm);
-			((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm(this.durationForm);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(this.gainForm);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(this.durationForm);
 		}
 
 		private void gainForm_ValueChanged(KnobButtonEventArgs e) {
 			// Writing only when the value differs stops the loop where the setting change pushes
 			// back into gainForm.Value through OnSettingChanged and raises ValueChanged again.
-			if(((float) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[0].Value) != e.Value) {
-				((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[0].Value = e.Value;
+			if(((float) MelvoTo.GetApp().CurrentModule.Settings[0].Value) != e.Value) {
+				MelvoTo.GetApp().CurrentModule.Settings[0].Value = e.Value;
 			}
 		}
 
@@ -307,8 +307,8 @@ namespace RaltaLia.CyriNia.EvriFen {
 			// The knob value is truncated to int before comparing and storing, so 120.7 becomes
 			// 120. Setting 1 must stay an int for the unboxing in the constructor and
 			// OnSettingChanged.
-			if(((int) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[1].Value) != (int) e.Value) {
-				((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[1].Value = (int) e.Value;
+			if(((int) MelvoTo.GetApp().CurrentModule.Settings[1].Value) != (int) e.Value) {
+				MelvoTo.GetApp().CurrentModule.Settings[1].Value = (int) e.Value;
 			}
 		}
 	}

@@ -109,7 +109,7 @@ namespace RaltaLia.CyriNia.EvriFen
 			base.ResetSystem();
 			// The settings belong to the application's current module, so the casts fail if the
 			// running app is not an LVModularApp.
-			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 			settings[(int)PpmSettings.Setting.GeneratorGain].Value = (float)1;
 			settings[(int)PpmSettings.Setting.GeneratorPulseDuration].Value = (int)15;
 			settings[(int)PpmSettings.Setting.ReceiverCoupling].Value = PpmSettings.Coupling.DC;

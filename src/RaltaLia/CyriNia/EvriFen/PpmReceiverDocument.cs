@@ -28,7 +28,7 @@ namespace RaltaLia.CyriNia.EvriFen
 		protected CyriNia.FrequencyForm frequencyForm;
 
 		#region Constructors
-		public PpmReceiverDocument() : base( ((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory )
+		public PpmReceiverDocument() : base( MelvoTo.GetApp().CurrentModule.AcqFactory )
 		{
 			//
 			// Required for Windows Form Designer support
@@ -59,7 +59,7 @@ namespace RaltaLia.CyriNia.EvriFen
 			gainForm.FineStep = 1.0f;
 			// The knob starts from the stored setting. Its ValueChanged handler is attached only
 			// after this, so the initial load is not written back as a change.
-			gainForm.Value = ( float ) ((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.ReceiverGain ].Value;
+			gainForm.Value = ( float ) MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.ReceiverGain ].Value;
 			gainForm.ValueChanged += new KnobButtonChanged( gainForm_ValueChanged );
 
 			frequencyForm = new FrequencyForm();
@@ -69,7 +69,7 @@ namespace RaltaLia.CyriNia.EvriFen
 			frequencyForm.Min = 300;
 			frequencyForm.Max = 8000;
 			frequencyForm.FineStep = 100;
-			frequencyForm.Value = ( int ) ((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.FilterFreq ].Value;
+			frequencyForm.Value = ( int ) MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.FilterFreq ].Value;
 			frequencyForm.ValueChanged += new KnobButtonChanged( frequencyForm_ValueChanged );
 			this.Controls.Add( this.mSchemasDisplayPanel );
 
@@ -80,9 +80,9 @@ namespace RaltaLia.CyriNia.EvriFen
 			this.mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 			this.mSchemasDisplayPanel.BackColor = System.Drawing.Color.LightCyan;
 
-			((LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.ReceiverGain ].SettingChanged += new EventHandler( OnSettingChanged );
-			((LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.FilterFreq ].SettingChanged += new EventHandler( OnSettingChanged );
-			((LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.Mode ].SettingChanged += new EventHandler( OnSettingChanged );
+			MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.ReceiverGain ].SettingChanged += new EventHandler( OnSettingChanged );
+			MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.FilterFreq ].SettingChanged += new EventHandler( OnSettingChanged );
+			MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.Mode ].SettingChanged += new EventHandler( OnSettingChanged );
 
 			// Must run after InitializeControl has loaded the diagram, because it looks up drawing
 			// objects by name.
@@ -124,7 +124,7 @@ namespace RaltaLia.CyriNia.EvriFen
 			LVMultiText receptorLight = ( ( LVMultiText ) GetObject( "MultiText_33" ) );
 			LVVectorObject vectorPwm = GetObject( "Segment_12" );
 			LVVectorObject vectorPpm = GetObject( "Segment_11" );
-			if( ( PpmSettings.Mode ) ((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.Mode ].Value == PpmSettings.Mode.PWM )
+			if( ( PpmSettings.Mode ) MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.Mode ].Value == PpmSettings.Mode.PWM )
 			{
 				receptorLight.Text = LVLanguage.GetText( "LKEY2_91", System.Reflection.Assembly.GetExecutingAssembly() );
 				vectorPwm.IsVisible = true;
@@ -242,13 +242,13 @@ namespace RaltaLia.CyriNia.EvriFen
 					{
 						// Toggles between the two modes. The SettingChanged handler then redraws
 						// the diagram, and PpmSettings sends the new mode to the acquisition unit.
-						if ( ( PpmSettings.Mode ) ((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.Mode ].Value  == PpmSettings.Mode.PWM )
+						if ( ( PpmSettings.Mode ) MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.Mode ].Value  == PpmSettings.Mode.PWM )
 						{
-							((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.Mode ].Value = PpmSettings.Mode.PPM;
+							MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.Mode ].Value = PpmSettings.Mode.PPM;
 						}
 						else
 						{
-							((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.Mode ].Value = PpmSettings.Mode.PWM;
+							MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.Mode ].Value = PpmSettings.Mode.PWM;
 						}
 					}
 					break;
@@ -342,17 +342,17 @@ namespace RaltaLia.CyriNia.EvriFen
 		/// </summary>
 		private void OnLoad(object sender, EventArgs e)
 		{
-			((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm.AddOwnedForm(gainForm);
-			((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm.AddOwnedForm(frequencyForm);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(gainForm);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(frequencyForm);
 		}
 
 		private void gainForm_ValueChanged(KnobButtonEventArgs e)
 		{
 			// Writes only on a real change, to avoid a needless write to the acquisition unit and
 			// a recursive SettingChanged call.
-			if ( (float) ((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.ReceiverGain ].Value != e.Value )
+			if ( (float) MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.ReceiverGain ].Value != e.Value )
 			{
-				((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.ReceiverGain ].Value = e.Value;
+				MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.ReceiverGain ].Value = e.Value;
 			}
 		}
 
@@ -360,9 +360,9 @@ namespace RaltaLia.CyriNia.EvriFen
 		{
 			// Both sides are compared as int, because the knob reports a float while the setting
 			// holds an int.
-			if ( (int) ((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.FilterFreq ].Value != ( int ) e.Value )
+			if ( (int) MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.FilterFreq ].Value != ( int ) e.Value )
 			{
-				((RaltaLia.LVModule)MelvoTo.GetApp().CurrentModule).Settings[ (int) PpmSettings.Setting.FilterFreq ].Value = (int) e.Value;
+				MelvoTo.GetApp().CurrentModule.Settings[ (int) PpmSettings.Setting.FilterFreq ].Value = (int) e.Value;
 			}
 		}
 

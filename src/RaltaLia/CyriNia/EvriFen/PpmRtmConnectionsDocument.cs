@@ -47,7 +47,7 @@ namespace RaltaLia.CyriNia.EvriFen
 			this.mSchemasDisplayPanel.CursorZoomWindow = new Cursor(this.GetType(), "Resources.CursorZoomWindow.cur");
 			this.mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
-			( ( LVModule ) MelvoTo.GetApp().CurrentModule ).Settings[ ( int ) PpmSettings.Setting.ShownConnections ].SettingChanged += new EventHandler( OnSettingChanged );
+			MelvoTo.GetApp().CurrentModule.Settings[ ( int ) PpmSettings.Setting.ShownConnections ].SettingChanged += new EventHandler( OnSettingChanged );
 			// Applies the current setting once at startup. After that, OnSettingChanged keeps the
 			// drawing up to date.
 			this.UpdateConnection();
@@ -72,13 +72,13 @@ namespace RaltaLia.CyriNia.EvriFen
 				case "RECTANGLE_90":
 					if ( ( ( LVInteractionEventArgs ) e ).Button == MouseButton.Left && ( ( LVInteractionEventArgs ) e ).Event == MouseEvent.Down )
 					{
-						( ( LVModule ) MelvoTo.GetApp().CurrentModule ).Settings[ ( int ) PpmSettings.Setting.ShownConnections ].Value = ShownConnections.Hide;
+						MelvoTo.GetApp().CurrentModule.Settings[ ( int ) PpmSettings.Setting.ShownConnections ].Value = ShownConnections.Hide;
 					}
 					break;
 				case "RECTANGLE_91":
 					if ( ( ( LVInteractionEventArgs ) e ).Button == MouseButton.Left && ( ( LVInteractionEventArgs ) e ).Event == MouseEvent.Down )
 					{
-						( ( LVModule ) MelvoTo.GetApp().CurrentModule ).Settings[ ( int ) PpmSettings.Setting.ShownConnections ].Value = ShownConnections.Default;
+						MelvoTo.GetApp().CurrentModule.Settings[ ( int ) PpmSettings.Setting.ShownConnections ].Value = ShownConnections.Default;
 					}
 					break;
 			}

@@ -121,7 +121,7 @@ namespace RaltaLia.CyriNia.EvriFen
 
 			// The controller is fetched again on every write rather than cached, so it always
 			// comes from the current module's factory.
-			this.mRtmIo = ( IIo ) ( ( RaltaLia.LVModule ) RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule ).AcqFactory.GetInstanceOf( typeof( IRtmController ) );
+			this.mRtmIo = ( IIo ) RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf( typeof( IRtmController ) );
 			try
 			{
 				switch( ( PpmSettings.Setting ) setting.Id )

@@ -25,14 +25,14 @@ namespace RaltaLia.CyriNia.EvriFen
 			// Subscriptions are made only when an app and a current module exist. Otherwise the
 			// grid never refreshes on its own. Only settings 0, 1, 2, 3, 4 and 7 trigger a
 			// refresh; changes to any other index leave the grid stale.
-			if ((MelvoTo.GetApp() != null) && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null)
+			if ((MelvoTo.GetApp() != null) && MelvoTo.GetApp().CurrentModule != null)
 			{
-				((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].SettingChanged += new EventHandler(OnSettingChanged);
-				((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].SettingChanged += new EventHandler(OnSettingChanged);
-				((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[3].SettingChanged += new EventHandler(OnSettingChanged);
-				((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].SettingChanged += new EventHandler(OnSettingChanged);
-				((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[4].SettingChanged += new EventHandler(OnSettingChanged);
-                ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[7].SettingChanged += new EventHandler(OnSettingChanged);
+				((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[0].SettingChanged += new EventHandler(OnSettingChanged);
+				((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[1].SettingChanged += new EventHandler(OnSettingChanged);
+				((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[3].SettingChanged += new EventHandler(OnSettingChanged);
+				((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[2].SettingChanged += new EventHandler(OnSettingChanged);
+				((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[4].SettingChanged += new EventHandler(OnSettingChanged);
+                ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[7].SettingChanged += new EventHandler(OnSettingChanged);
 
 			}
 			// Runs after InitializeComponent, so the controls and language provider it translates
@@ -55,12 +55,12 @@ namespace RaltaLia.CyriNia.EvriFen
 		/// </summary>
 		protected override PropertyBag InitializePropertyGrid()
 		{
-			if ((MelvoTo.GetApp() != null) && ((LVModularApp)MelvoTo.GetApp()).CurrentModule !=null)
+			if ((MelvoTo.GetApp() != null) && MelvoTo.GetApp().CurrentModule !=null)
 			{
 				// Create a property bag to store the list of categories
 				PropertyBag propertyBag = new PropertyBag();
 				// Activate the category that contain the list
-				this.ActivateSection(((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings, propertyBag, new LVSettingCategory("PPM"));
+				this.ActivateSection(((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings, propertyBag, new LVSettingCategory("PPM"));
 
 				// Return the category that contain the list
 				return propertyBag;

@@ -390,7 +390,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
         private void OnOk(object sender, System.EventArgs e)
         {
-         CyriNiaFaults faultValue = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[32].Value;
+         CyriNiaFaults faultValue = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[32].Value;
 
          faultValue.Fault1 = this.flt1CheckBox.Checked;
          faultValue.Fault2 = this.flt2CheckBox.Checked;
@@ -402,7 +402,7 @@ namespace RaltaLia.CyriNia.FendeTor
          faultValue.Fault11 = this.flt7CheckBox.Checked;
          faultValue.Fault12 = this.flt8CheckBox.Checked;
 
-         ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[32].Value = faultValue;
+         MelvoTo.GetApp().CurrentModule.Settings[32].Value = faultValue;
 
 
          Hide();
@@ -410,7 +410,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
         private void OnCancel(object sender, System.EventArgs e)
         {
-        CyriNiaFaults faultValue = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[32].Value;
+        CyriNiaFaults faultValue = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[32].Value;
 
          this.flt1CheckBox.Checked = faultValue.Fault1;
          this.flt2CheckBox.Checked = faultValue.Fault2;
@@ -427,7 +427,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
         private void OnApply(object sender, System.EventArgs e)
         {
-         CyriNiaFaults faultValue = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[32].Value;
+         CyriNiaFaults faultValue = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[32].Value;
 
          faultValue.Fault1 = this.flt1CheckBox.Checked;
          faultValue.Fault2 = this.flt2CheckBox.Checked;
@@ -439,12 +439,12 @@ namespace RaltaLia.CyriNia.FendeTor
          faultValue.Fault11 = this.flt7CheckBox.Checked;
          faultValue.Fault12 = this.flt8CheckBox.Checked;
 
-        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[32].Value = faultValue;
+        MelvoTo.GetApp().CurrentModule.Settings[32].Value = faultValue;
         }
 
         private void OnLoad(object sender, System.EventArgs e)
         {
-            CyriNiaFaults faultValue = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[32].Value;
+            CyriNiaFaults faultValue = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[32].Value;
 
             this.flt1CheckBox.Checked = faultValue.Fault1;
             this.flt2CheckBox.Checked = faultValue.Fault2;
@@ -458,7 +458,7 @@ namespace RaltaLia.CyriNia.FendeTor
         }
         private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-        CyriNiaFaults faultValue = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[32].Value;
+        CyriNiaFaults faultValue = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[32].Value;
 
         this.flt1CheckBox.Checked = faultValue.Fault1;
         this.flt2CheckBox.Checked = faultValue.Fault2;

@@ -36,7 +36,7 @@ namespace RaltaLia.CyriNia.FendeTor
 		///<summary>
 		/// Crea una nueva instancia del document
 		///</summary>
-		public DsssGeneratorDocument() : base( ((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory )
+		public DsssGeneratorDocument() : base( MelvoTo.GetApp().CurrentModule.AcqFactory )
 		{
 			// InitializeComponent creates languageProvider, so it must run before the provider is
 			// registered below.
@@ -71,7 +71,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			this.levelForm.FineStep = 10;
 			// The knob starts from the current setting. The casts to int here and to float for the
 			// gains must match the stored value types.
-			this.levelForm.Value = (int)((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LEVEL].Value;
+			this.levelForm.Value = (int)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.LEVEL].Value;
 			this.levelForm.ValueChanged += new RaltaLia.Windows.Forms.KnobButtonChanged(this.levelForm_ValueChanged);
 
 			// Gain 1
@@ -81,7 +81,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			// Each gain covers 0 to 1, so a fine step of 0.1 gives ten steps.
 			this.gain1Form.Max = 1;
 			this.gain1Form.FineStep = 0.1f;
-			this.gain1Form.Value = (float)((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN1].Value;
+			this.gain1Form.Value = (float)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.GAIN1].Value;
 			this.gain1Form.ValueChanged += new KnobButtonChanged(this.gain1Form_ValueChanged);
 
 			// Gain 2
@@ -90,7 +90,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			this.gain2Form.Min = 0;
 			this.gain2Form.Max = 1;
 			this.gain2Form.FineStep = 0.1f;
-			this.gain2Form.Value = (float)((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN2].Value;
+			this.gain2Form.Value = (float)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.GAIN2].Value;
 			this.gain2Form.ValueChanged += new KnobButtonChanged(this.gain2Form_ValueChanged);
 			
 
@@ -105,14 +105,14 @@ namespace RaltaLia.CyriNia.FendeTor
 
 			 mSchemasDisplayPanel.BackColor = Color.LightGoldenrodYellow;
 
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN1].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN2].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_B].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_C].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LINK_2].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LEVEL].SettingChanged += new EventHandler(OnSettingChanged);
-			((RaltaLia.LVModule)((RaltaLia.LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.CHIP_RATE].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[DsssModule.GAIN1].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[DsssModule.GAIN2].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[DsssModule.ADD_NOISE].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[DsssModule.SWITCH_B].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[DsssModule.SWITCH_C].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[DsssModule.LINK_2].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[DsssModule.LEVEL].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[DsssModule.CHIP_RATE].SettingChanged += new EventHandler(OnSettingChanged);
 
 
 			// This first sync makes the switches and On/Off labels match the settings before the
@@ -156,7 +156,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			scattered_off = base.GetObject( "Segment_42" );
 			// A CLOSED switch shows the second segment and hides the first. OPENED does the
 			// reverse, so exactly one of the pair is visible.
-			if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_B].Value == OpenedClosedEnum.Closed )
+			if( (OpenedClosedEnum)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.SWITCH_B].Value == OpenedClosedEnum.Closed )
 			{
 				scattered_on.IsVisible = false;
 				scattered_off.IsVisible = true;
@@ -170,7 +170,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			// Sca Sam Open/Close
 			scattered_on = base.GetObject( "Segment_43" );
 			scattered_off = base.GetObject( "Segment_44" );
-			if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_C].Value == OpenedClosedEnum.Closed )
+			if( (OpenedClosedEnum)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.SWITCH_C].Value == OpenedClosedEnum.Closed )
 			{
 				scattered_on.IsVisible = false;
 				scattered_off.IsVisible = true;
@@ -183,7 +183,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
 			// Override noise
 			LVMultiText multiText = (LVMultiText)base.GetObject( "MultiText_63" );
-			if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].Value == OnOffEnum.On )
+			if( (OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.ADD_NOISE].Value == OnOffEnum.On )
 			{
 				// The text comes from the language keys, not from literals, so OnTranslate re-runs
 				// this method to refresh it.
@@ -196,7 +196,7 @@ namespace RaltaLia.CyriNia.FendeTor
 
 			// Link 2
 			multiText = (LVMultiText)base.GetObject( "MultiText_66" );
-			if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LINK_2].Value == OnOffEnum.On )
+			if( (OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.LINK_2].Value == OnOffEnum.On )
 			{
 				multiText.Text = LVLanguage.GetText("LKEY2_83",Assembly.GetExecutingAssembly()); //"On";
 			}
@@ -239,7 +239,7 @@ namespace RaltaLia.CyriNia.FendeTor
 						controlText.FillColor = Color.FromArgb(75,75,75);
 						noiseRectangle.BorderColor = Color.FromArgb(75,75,75);
 						noiseRectangle.FillColor = Color.FromArgb(210,210,210);	
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].Value = OnOffEnum.Off;
+						MelvoTo.GetApp().CurrentModule.Settings[DsssModule.ADD_NOISE].Value = OnOffEnum.Off;
 					}
 					// The colour changes are not covered by SynchronizeDrawing, so the document is
 					// repainted here.
@@ -476,10 +476,10 @@ namespace RaltaLia.CyriNia.FendeTor
 					{
 						// Reading and then writing the setting toggles it. The write raises
 						// SettingChanged, and that redraws the switch through SynchronizeDrawing.
-						if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_B].Value == OpenedClosedEnum.Opened )
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_B].Value = OpenedClosedEnum.Closed;
+						if( (OpenedClosedEnum)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.SWITCH_B].Value == OpenedClosedEnum.Opened )
+							MelvoTo.GetApp().CurrentModule.Settings[DsssModule.SWITCH_B].Value = OpenedClosedEnum.Closed;
 						else
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_B].Value = OpenedClosedEnum.Opened;
+							MelvoTo.GetApp().CurrentModule.Settings[DsssModule.SWITCH_B].Value = OpenedClosedEnum.Opened;
 					}
 					break;
 
@@ -487,10 +487,10 @@ namespace RaltaLia.CyriNia.FendeTor
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
 						((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
-						if( (OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_C].Value == OpenedClosedEnum.Opened )
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_C].Value = OpenedClosedEnum.Closed;
+						if( (OpenedClosedEnum)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.SWITCH_C].Value == OpenedClosedEnum.Opened )
+							MelvoTo.GetApp().CurrentModule.Settings[DsssModule.SWITCH_C].Value = OpenedClosedEnum.Closed;
 						else
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.SWITCH_C].Value = OpenedClosedEnum.Opened;
+							MelvoTo.GetApp().CurrentModule.Settings[DsssModule.SWITCH_C].Value = OpenedClosedEnum.Opened;
 					}
 					break;
 
@@ -499,12 +499,12 @@ namespace RaltaLia.CyriNia.FendeTor
 					// it greyed out.
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
 						((LVInteractionEventArgs)e).Event == MouseEvent.Down &&
-						(ChipRate)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.CHIP_RATE].Value == ChipRate._8)
+						(ChipRate)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.CHIP_RATE].Value == ChipRate._8)
 					{
-						if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].Value == OnOffEnum.On )
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].Value = OnOffEnum.Off;
+						if( (OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.ADD_NOISE].Value == OnOffEnum.On )
+							MelvoTo.GetApp().CurrentModule.Settings[DsssModule.ADD_NOISE].Value = OnOffEnum.Off;
 						else
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.ADD_NOISE].Value = OnOffEnum.On;
+							MelvoTo.GetApp().CurrentModule.Settings[DsssModule.ADD_NOISE].Value = OnOffEnum.On;
 					}
 					break;
 
@@ -512,10 +512,10 @@ namespace RaltaLia.CyriNia.FendeTor
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
 						((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 					{
-						if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LINK_2].Value == OnOffEnum.On )
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LINK_2].Value = OnOffEnum.Off;
+						if( (OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.LINK_2].Value == OnOffEnum.On )
+							MelvoTo.GetApp().CurrentModule.Settings[DsssModule.LINK_2].Value = OnOffEnum.Off;
 						else
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LINK_2].Value = OnOffEnum.On;
+							MelvoTo.GetApp().CurrentModule.Settings[DsssModule.LINK_2].Value = OnOffEnum.On;
 					}
 					break;
 
@@ -644,9 +644,9 @@ namespace RaltaLia.CyriNia.FendeTor
 			// The setting is written only when the value differs. A setting change pushes the
 			// value back onto the knob through OnSettingChanged. If the knob raised ValueChanged
 			// again, the equal value would end the round trip here.
-			if((int)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LEVEL].Value != (int)e.Value)
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.LEVEL].Value != (int)e.Value)
             {
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.LEVEL].Value = (int)e.Value;
+				MelvoTo.GetApp().CurrentModule.Settings[DsssModule.LEVEL].Value = (int)e.Value;
 			}
 		}
 
@@ -654,26 +654,26 @@ namespace RaltaLia.CyriNia.FendeTor
 		{
 			// Same guard as for the level. The gain comparison is an exact float equality, so 0.3
 			// written and 0.3 read back count as equal only if both hold the same float.
-			if((float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN1].Value != e.Value)
+			if((float)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.GAIN1].Value != e.Value)
 			{
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN1].Value = e.Value;
+				MelvoTo.GetApp().CurrentModule.Settings[DsssModule.GAIN1].Value = e.Value;
 			}
 		}
 
 		private void gain2Form_ValueChanged(KnobButtonEventArgs e)
 		{
-			if((float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN2].Value != e.Value)
+			if((float)MelvoTo.GetApp().CurrentModule.Settings[DsssModule.GAIN2].Value != e.Value)
 			{
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DsssModule.GAIN2].Value = e.Value;
+				MelvoTo.GetApp().CurrentModule.Settings[DsssModule.GAIN2].Value = e.Value;
 			}
 		}
 		
         private void OnLoad(object sender, EventArgs e)
         {
             // Forms
-            ((Form)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).AddOwnedForm(this.levelForm);
-            ((Form)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).AddOwnedForm(this.gain1Form);
-			((Form)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).AddOwnedForm(this.gain2Form);
+            ((Form)MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm(this.levelForm);
+            ((Form)MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm(this.gain1Form);
+			((Form)MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm(this.gain2Form);
         }
 	}
 }

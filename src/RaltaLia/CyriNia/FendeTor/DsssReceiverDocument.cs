@@ -37,7 +37,7 @@ namespace RaltaLia.CyriNia.FendeTor
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public DsssReceiverDocument() : base(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory)
+		public DsssReceiverDocument() : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			InitializeComponent();
 
@@ -61,13 +61,13 @@ namespace RaltaLia.CyriNia.FendeTor
             this.mSchemasDisplayPanel.BackColor = System.Drawing.Color.LightCyan;
             
             // Setup setting change events
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[29].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[30].SettingChanged += new System.EventHandler(this.OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[1].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[2].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[29].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[0].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[30].SettingChanged += new System.EventHandler(this.OnSettingChanged);
 
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[14].SettingChanged += new System.EventHandler(this.OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[14].SettingChanged += new System.EventHandler(this.OnSettingChanged);
             
 			// Must run after InitializeControl has loaded the diagram, since it looks up drawing
 			// objects by name.
@@ -76,7 +76,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			LVEllipse led = (LVEllipse)GetObject("CIRCLE_14");
 			// The LED is set here because SynchronizeDrawing does not touch it; afterwards only
 			// setting 29 changes drive it.
-			if ((bool)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[29].Value)
+			if ((bool)MelvoTo.GetApp().CurrentModule.Settings[29].Value)
 				led.FillColor = Color.FromArgb(0,255,0);
 			else
 				led.FillColor = Color.FromArgb(0,64,0);
@@ -121,7 +121,7 @@ namespace RaltaLia.CyriNia.FendeTor
 		public void SynchronizeDrawing()
 		{
 			LVMultiText multi = (LVMultiText)GetObject("MultiText_63");
-			if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value == OnOffEnum.On)
+			if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[2].Value == OnOffEnum.On)
 				multi.Text = LVLanguage.GetText("LKEY2_83", Assembly.GetExecutingAssembly());
 			else
 				multi.Text = LVLanguage.GetText("LKEY2_84", Assembly.GetExecutingAssembly());
@@ -132,7 +132,7 @@ namespace RaltaLia.CyriNia.FendeTor
             multi = (LVMultiText)GetObject("MultiText_66");
 			// Only one of the two channel segments is visible at a time, matching the selected
 			// channel.
-			if ((ChannelSelect)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value == ChannelSelect._1)
+			if ((ChannelSelect)MelvoTo.GetApp().CurrentModule.Settings[1].Value == ChannelSelect._1)
             {
 				multi.Text = LVLanguage.GetText("LKEY2_79", Assembly.GetExecutingAssembly());
                 pl71.IsVisible = true;
@@ -147,9 +147,9 @@ namespace RaltaLia.CyriNia.FendeTor
 
 			multi = (LVMultiText)GetObject("MultiText_87");
 			// Any value other than ZeroChip or HalfChip is shown with the one-chip text.
-			if ((ChipDelay)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value == ChipDelay.ZeroChip)
+			if ((ChipDelay)MelvoTo.GetApp().CurrentModule.Settings[0].Value == ChipDelay.ZeroChip)
 				multi.Text = LVLanguage.GetText("LKEY2_118", Assembly.GetExecutingAssembly());
-			else if ((ChipDelay)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value == ChipDelay.HalfChip)
+			else if ((ChipDelay)MelvoTo.GetApp().CurrentModule.Settings[0].Value == ChipDelay.HalfChip)
 				multi.Text = LVLanguage.GetText("LKEY2_119", Assembly.GetExecutingAssembly());
 			else
 				multi.Text = LVLanguage.GetText("LKEY2_120", Assembly.GetExecutingAssembly());
@@ -157,7 +157,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			multi = (LVMultiText)GetObject("MultiText_98");
 			// Formats with two decimals and no leading zeros beyond one digit, e.g. 12.3456 shows
 			// as "12.35" and 0.5 as "0.50".
-			multi.Text = ((float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[30].Value).ToString("###0.00");
+			multi.Text = ((float)MelvoTo.GetApp().CurrentModule.Settings[30].Value).ToString("###0.00");
 
             
 			Refresh();
@@ -188,7 +188,7 @@ namespace RaltaLia.CyriNia.FendeTor
                         multi63.FillColor = Color.FromArgb(75, 75, 75);
                         rect21.BorderColor = Color.FromArgb(75, 75, 75);
                         rect21.FillColor = Color.FromArgb(210, 210, 210);
-                        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value = OnOffEnum.Off;
+                        MelvoTo.GetApp().CurrentModule.Settings[2].Value = OnOffEnum.Off;
                     }
                     Refresh();
                     break;
@@ -349,10 +349,10 @@ namespace RaltaLia.CyriNia.FendeTor
                     {
                         // Toggles between the two channels; any value other than _1 switches to
                         // _1.
-                        if (((ChannelSelect)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value) == ChannelSelect._1)
-                            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value = ChannelSelect._2;
+                        if (((ChannelSelect)MelvoTo.GetApp().CurrentModule.Settings[1].Value) == ChannelSelect._1)
+                            MelvoTo.GetApp().CurrentModule.Settings[1].Value = ChannelSelect._2;
                         else
-                            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value = ChannelSelect._1;
+                            MelvoTo.GetApp().CurrentModule.Settings[1].Value = ChannelSelect._1;
                     }
                     break;
 
@@ -360,12 +360,12 @@ namespace RaltaLia.CyriNia.FendeTor
                     // The DSP toggle only reacts while chip rate is _8, matching the greyed look
                     // set in OnSettingChanged.
                     if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Up) && 
-                        ((ChipRate)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[14].Value == ChipRate._8))
+                        ((ChipRate)MelvoTo.GetApp().CurrentModule.Settings[14].Value == ChipRate._8))
                     {
-                        if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value == OnOffEnum.On )
-                            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value = OnOffEnum.Off;
+                        if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[2].Value == OnOffEnum.On )
+                            MelvoTo.GetApp().CurrentModule.Settings[2].Value = OnOffEnum.Off;
                         else
-                            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value = OnOffEnum.On;
+                            MelvoTo.GetApp().CurrentModule.Settings[2].Value = OnOffEnum.On;
                     }
                     break;
 
@@ -375,12 +375,12 @@ namespace RaltaLia.CyriNia.FendeTor
 					{
 						// Cycles ZeroChip, HalfChip, OneChip and back; any unexpected value falls
 						// to ZeroChip.
-						if ((ChipDelay)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value == ChipDelay.ZeroChip)
-                            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value = ChipDelay.HalfChip;
-                        else if ((ChipDelay)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value == ChipDelay.HalfChip)
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value = ChipDelay.OneChip;
+						if ((ChipDelay)MelvoTo.GetApp().CurrentModule.Settings[0].Value == ChipDelay.ZeroChip)
+                            MelvoTo.GetApp().CurrentModule.Settings[0].Value = ChipDelay.HalfChip;
+                        else if ((ChipDelay)MelvoTo.GetApp().CurrentModule.Settings[0].Value == ChipDelay.HalfChip)
+							MelvoTo.GetApp().CurrentModule.Settings[0].Value = ChipDelay.OneChip;
 						else
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value = ChipDelay.ZeroChip;
+							MelvoTo.GetApp().CurrentModule.Settings[0].Value = ChipDelay.ZeroChip;
 					}
                     break;
                  
@@ -394,7 +394,7 @@ namespace RaltaLia.CyriNia.FendeTor
                          // shows on the next repaint.
                          rect38.FillColor = Color.LightGray;
                          Refresh();
-                         ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[31].Value = 1;
+                         MelvoTo.GetApp().CurrentModule.Settings[31].Value = 1;
                          rect38.FillColor = Color.White;
                      }
                      break ;
@@ -412,7 +412,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			// OnSettingChanged, which redraws the LED and the offset text.
 			bool pakGot = false;
             float ppmOffset = 0;
-			IIo tpOut = (IIo)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
+			IIo tpOut = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
 			if (tpOut != null)
 			{
 				if ((uint)tpOut.Read(DsssParameter.Led_Sync) == 0)
@@ -426,8 +426,8 @@ namespace RaltaLia.CyriNia.FendeTor
                 uint bits = (uint)tpOut.Read(DsssParameter.Ber);
                 ppmOffset = BitConverter.ToSingle(BitConverter.GetBytes(bits), 0);
 			}
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[29].Value = pakGot;
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[30].Value = ppmOffset;
+			MelvoTo.GetApp().CurrentModule.Settings[29].Value = pakGot;
+            MelvoTo.GetApp().CurrentModule.Settings[30].Value = ppmOffset;
 
 			Refresh();
 		}

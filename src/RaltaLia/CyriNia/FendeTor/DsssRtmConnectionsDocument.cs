@@ -52,7 +52,7 @@ namespace RaltaLia.CyriNia.FendeTor
             this.mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
             // Setup setting change events
-	        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[33].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
+	        MelvoTo.GetApp().CurrentModule.Settings[33].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
 	        // Called once at start so the drawing matches the current setting before any change
 	        // event arrives.
 	        UpdateConnection();
@@ -77,7 +77,7 @@ namespace RaltaLia.CyriNia.FendeTor
 		{
 	        // Hide greys the Hide button and hides the four connection segments; any other value
 	        // shows them and greys the other button, so the grey button marks the active choice.
-	        if ((ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[33].Value == ShownConnections.Hide)
+	        if ((ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[33].Value == ShownConnections.Hide)
 	        {
 		        ((LVRectangle)GetObject("RECTANGLE_89")).FillColor = Color.LightGray;
 		        ((LVRectangle)GetObject("RECTANGLE_90")).FillColor = Color.White;
@@ -155,12 +155,12 @@ namespace RaltaLia.CyriNia.FendeTor
 					// The clicks only write setting 33; the drawing updates through
 					// OnSettingChanged, not here.
 					if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Up))
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[33].Value = ShownConnections.Hide;
+						MelvoTo.GetApp().CurrentModule.Settings[33].Value = ShownConnections.Hide;
 					break;
 
 				case "RECTANGLE_90":
 					if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Up))
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[33].Value = ShownConnections.Default;
+						MelvoTo.GetApp().CurrentModule.Settings[33].Value = ShownConnections.Default;
 					break;
 			}
 		}

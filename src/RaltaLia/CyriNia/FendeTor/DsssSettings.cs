@@ -168,7 +168,7 @@ namespace RaltaLia.CyriNia.FendeTor
         {
             // The controller is fetched again on every call, so writes always target the
             // acquisition factory of the module that is current at that moment.
-            mRtmIo = (IIo)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
+            mRtmIo = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
             try
             {
                 // Cases are chosen by the setting's id, so the id-to-enum correspondence from the
@@ -635,7 +635,7 @@ namespace RaltaLia.CyriNia.FendeTor
         /// </summary>
         public void InitSamplingFrequency()
         {
-            mRtmIo = (IIo)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
+            mRtmIo = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
             if (((IRtmController)mRtmIo).IsConnected)
             {
                 // The rate is read as an unsigned integer, so any fractional part of the frequency

@@ -29,30 +29,30 @@ namespace RaltaLia.CyriNia.FendeTor
 
 			// Change notifications are wired only when an app and a current module exist. Without
 			// them the panel never reacts to mode or rate changes.
-			if(RaltaLia.CyriNia.MelvoTo.GetApp() != null  &&  ((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule != null)
+			if(RaltaLia.CyriNia.MelvoTo.GetApp() != null  &&  RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule != null)
 			{
 				// Subscribe to SettingChanged event.
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[1].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[2].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[1].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[2].SettingChanged +=	new EventHandler(this.OnSettingChanged);
 
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[8].SettingChanged +=  new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[3].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[9].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[14].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[24].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-                ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[18].SettingChanged +=  new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[27].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[21].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[26].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[20].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[23].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[17].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[13].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[10].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].SettingChanged +=	new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[28].SettingChanged += new EventHandler(this.OnSettingChanged);
-				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[0].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[8].SettingChanged +=  new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[3].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[9].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[4].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[14].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[24].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+                ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[18].SettingChanged +=  new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[27].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[21].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[26].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[20].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[23].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[17].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[13].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[10].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[5].SettingChanged +=	new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[28].SettingChanged += new EventHandler(this.OnSettingChanged);
+				((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[0].SettingChanged +=	new EventHandler(this.OnSettingChanged);
 			}
 			
 			// Runs after InitializeComponent so the controls it translates already exist.
@@ -79,10 +79,10 @@ namespace RaltaLia.CyriNia.FendeTor
 		/// </summary>
 		protected override RaltaLia.PropertyBag InitializePropertyGrid()
 		{
-			if (RaltaLia.CyriNia.MelvoTo.GetApp() != null  &&  ((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule != null)
+			if (RaltaLia.CyriNia.MelvoTo.GetApp() != null  &&  RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule != null)
 			{
 				RaltaLia.PropertyBag pb = new RaltaLia.PropertyBag();
-                ActivateSection(((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings, pb, new LVSettingCategory("DSSS"));
+                ActivateSection(((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings, pb, new LVSettingCategory("DSSS"));
 							
 				// Initialize ReadOnly attribute for some settings.
 				InitializeReadOnly(pb);
@@ -123,50 +123,50 @@ namespace RaltaLia.CyriNia.FendeTor
 		{
 			LVSetting s;
 
-			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[15];
+			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[15];
 			this.SetReadOnly(bag, s, ReadOnlyAttribute.Yes);
 
-			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[22];
+			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[22];
 			this.SetReadOnly(bag, s, ReadOnlyAttribute.Yes);
 
-			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[16];
+			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[16];
 			this.SetReadOnly(bag, s, ReadOnlyAttribute.Yes);
 
 
-			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[27];
+			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[27];
             // Default bit-rate mode: setting 24 is editable and 26 is locked; any other mode
             // reverses this.
-            if ((BinarySequenceMode)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[27].Value == BinarySequenceMode.Pseudo_Random)
+            if ((BinarySequenceMode)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[27].Value == BinarySequenceMode.Pseudo_Random)
 			{
-				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[26];
+				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[26];
 				this.SetReadOnly(bag, s, ReadOnlyAttribute.Yes);
-				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[24];
+				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[24];
 				this.SetReadOnly(bag, s, ReadOnlyAttribute.No);
 			}
 			else
 			{
-				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[26];
+				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[26];
 				this.SetReadOnly(bag, s, ReadOnlyAttribute.No);
-				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[24];
+				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[24];
 				this.SetReadOnly(bag, s, ReadOnlyAttribute.Yes);
 			}
 
 
-			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[21];
+			s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[21];
 			// Default DSSS-rate mode: setting 18 is editable and 20 is locked; any other mode
 			// reverses this.
-			if((BinarySequenceMode)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[21].Value == BinarySequenceMode.Pseudo_Random)
+			if((BinarySequenceMode)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[21].Value == BinarySequenceMode.Pseudo_Random)
 			{
-				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[20];
+				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[20];
 				this.SetReadOnly(bag, s, ReadOnlyAttribute.Yes);
-				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[18];
+				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[18];
 				this.SetReadOnly(bag, s, ReadOnlyAttribute.No);
 			}
 			else
 			{
-				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[20];
+				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[20];
 				this.SetReadOnly(bag, s, ReadOnlyAttribute.No);
-				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[18];
+				s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[18];
 				this.SetReadOnly(bag, s, ReadOnlyAttribute.Yes);
 			}
 		}
@@ -199,16 +199,16 @@ namespace RaltaLia.CyriNia.FendeTor
 				case 27: // BIT_RATE_MODE
 					if((BinarySequenceMode)((LVSetting)sender).Value == BinarySequenceMode.Pseudo_Random)
 					{
-						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[26];
+						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[26];
 						base.SetSettingReadOnly(true, s.Name, s.Category);
-						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[24];
+						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[24];
 						base.SetSettingReadOnly(false, s.Name, s.Category);
 					}
 					else
 					{
-						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[26];
+						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[26];
 						base.SetSettingReadOnly(false, s.Name, s.Category);
-						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[24];
+						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[24];
 						base.SetSettingReadOnly(true, s.Name, s.Category);
 					}
 					RefreshGrid();
@@ -218,16 +218,16 @@ namespace RaltaLia.CyriNia.FendeTor
 				case 21: // DSSS_RATE_MODE
 					if((BinarySequenceMode)((LVSetting)sender).Value == BinarySequenceMode.Pseudo_Random)
 					{
-						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[20];
+						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[20];
 						base.SetSettingReadOnly(true, s.Name, s.Category);
-						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[18];
+						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[18];
 						base.SetSettingReadOnly(false, s.Name, s.Category);
 					}
 					else
 					{
-						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[20];
+						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[20];
 						base.SetSettingReadOnly(false, s.Name, s.Category);
-						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[18];
+						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[18];
 						base.SetSettingReadOnly(true, s.Name, s.Category);
 					}
 					RefreshGrid();
@@ -240,12 +240,12 @@ namespace RaltaLia.CyriNia.FendeTor
 				case 14: // CHIP_RATE
 					if((ChipRate)((LVSetting)sender).Value == ChipRate._8)
 					{
-						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[2];
+						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[2];
 						base.SetSettingReadOnly(false, s.Name, s.Category);
 					}
 					else
 					{
-						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[2];
+						s = ((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[2];
 						base.SetSettingReadOnly(true, s.Name, s.Category);
 					}
 					// Recompute before RefreshGrid so the grid shows the new derived values.
@@ -279,15 +279,15 @@ namespace RaltaLia.CyriNia.FendeTor
 		protected void UpdateBitRates()
 		{
 			// Estimate the derived rates.
-			int bitRateSelection = (int)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[10].Value;
+			int bitRateSelection = (int)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[10].Value;
 			// Both derived rates are the sampling frequency divided by (selection × chip rate),
 			// with the enums' underlying values as the factors. The result is written as text with
 			// up to two decimals. For example, 48000 / (2 × 8) = 3000 gives "3000", and 1234.5678
 			// gives "1234.57".
-			int dsssRateSelection = (int)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].Value;
-			int chipRate = (int)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[14].Value;
-			((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[22].Value = ((float)(DsssSettings.currentSamplingFreq / (bitRateSelection * chipRate))).ToString("0.##");
-			((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[16].Value = ((float)(DsssSettings.currentSamplingFreq / (dsssRateSelection * chipRate))).ToString("0.##");
+			int dsssRateSelection = (int)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[5].Value;
+			int chipRate = (int)((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[14].Value;
+			((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[22].Value = ((float)(DsssSettings.currentSamplingFreq / (bitRateSelection * chipRate))).ToString("0.##");
+			((RaltaLia.LVModule)((RaltaLia.CyriNia.CyriNiaModule)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule)).Settings[16].Value = ((float)(DsssSettings.currentSamplingFreq / (dsssRateSelection * chipRate))).ToString("0.##");
 		}
 		#region Component Designer generated code
 		/// <summary> 

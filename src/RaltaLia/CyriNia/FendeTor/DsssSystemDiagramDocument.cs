@@ -44,7 +44,7 @@ namespace RaltaLia.CyriNia.FendeTor
 			mSchemasDisplayPanel.CursorZoomWindow = new System.Windows.Forms.Cursor(this.GetType(), "Resources.CursorZoomWindow.cur");
 			mSchemasDisplayPanel.CursorPutProbe = new System.Windows.Forms.Cursor(this.GetType(), "Resources.CursorPickHand.cur");
   
-			((LVModule)MelvoTo.GetApp().CurrentModule).Settings[33].SettingChanged += new System.EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[33].SettingChanged += new System.EventHandler(OnSettingChanged);
       
       // Applies the stored setting at startup, since SettingChanged only reports later changes.
       this.UpdateConnection();
@@ -79,7 +79,7 @@ namespace RaltaLia.CyriNia.FendeTor
       // Only Hide hides the lines. Every other value of setting 33, Default included, falls to the
       // default branch and shows them. The fill colours of RECTANGLE_9 and RECTANGLE_10 swap so
       // the two shapes show the current choice.
-      switch ((ShownConnections)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[33].Value)
+      switch ((ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[33].Value)
 			{
         default :
           ((LVRectangle)GetObject("RECTANGLE_9")).FillColor = System.Drawing.Color.White;
@@ -145,13 +145,13 @@ namespace RaltaLia.CyriNia.FendeTor
 					// a double-click.
 					if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
           {
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[33].Value = ShownConnections.Hide;
+            MelvoTo.GetApp().CurrentModule.Settings[33].Value = ShownConnections.Hide;
           }
 					break;
 				case "RECTANGLE_10" :
 					if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
           {
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[33].Value = ShownConnections.Default;
+            MelvoTo.GetApp().CurrentModule.Settings[33].Value = ShownConnections.Default;
           }
 					break;
 			}

@@ -25,9 +25,9 @@ namespace RaltaLia.CyriNia.GalveVel
 		private IContainer components;
 		protected GainForm gainForm;
 
-		public PcmDemodulatorDocument() : base(((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory)
+		public PcmDemodulatorDocument() : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
-			LVCommonSettings settings = ((LVModule)MelvoTo.GetApp().CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 			
 			//
 			// Required for Windows Form Designer support
@@ -95,7 +95,7 @@ namespace RaltaLia.CyriNia.GalveVel
 
 		public void SynchronizeDrawing()
 		{
-			LVCommonSettings sett = ((LVModule)MelvoTo.GetApp().CurrentModule).Settings;
+			LVCommonSettings sett = MelvoTo.GetApp().CurrentModule.Settings;
 
 			LVMultiText expansionLawName = (LVMultiText)this.GetObject("MultiText_31");
 			LVPolyline conn1 = (LVPolyline)this.GetObject("Segment_61");
@@ -265,7 +265,7 @@ namespace RaltaLia.CyriNia.GalveVel
 
 		private void InteractiveMouseClick(object sender, EventArgs e)
 		{
-			LVCommonSettings settings = ((LVModule)MelvoTo.GetApp().CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			if(((LVInteractionEventArgs)e).Button == MouseButton.Left &&
 				((LVInteractionEventArgs)e).Event == MouseEvent.Click)
@@ -339,12 +339,12 @@ namespace RaltaLia.CyriNia.GalveVel
 
 		private void OnLoad(object sender, EventArgs e)
 		{
-			((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm.AddOwnedForm(gainForm);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(gainForm);
 		}
 
 		private void OnGainFormValueChanged(KnobButtonEventArgs e)
 		{
-			LVCommonSettings settings = ((LVModule)MelvoTo.GetApp().CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			// Writing only on a real change stops the setting handler and the knob from echoing
 			// each other.

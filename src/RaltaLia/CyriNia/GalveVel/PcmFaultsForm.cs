@@ -581,7 +581,7 @@ namespace RaltaLia.CyriNia.GalveVel
             // Slot 17 of the current module's settings holds the fault flags. The value is read,
             // changed and then assigned back, so the setting gets the new flags whether or not it
             // is returned as a copy.
-            CyriNia.CyriNiaFaults faultValue = (CyriNia.CyriNiaFaults)(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].Value);
+            CyriNia.CyriNiaFaults faultValue = (CyriNia.CyriNiaFaults)(MelvoTo.GetApp().CurrentModule.Settings[17].Value);
             faultValue.Fault1 = this.flt1CheckBox.Checked;
             faultValue.Fault2 = this.flt2CheckBox.Checked;
             faultValue.Fault3 = this.flt3CheckBox.Checked;
@@ -599,7 +599,7 @@ namespace RaltaLia.CyriNia.GalveVel
             faultValue.Fault12 = this.flt11CheckBox.Checked;
             faultValue.Fault13 = this.flt12CheckBox.Checked;
             faultValue.Fault14 = this.flt13CheckBox.Checked;
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].Value = faultValue;
+            MelvoTo.GetApp().CurrentModule.Settings[17].Value = faultValue;
             // The form is hidden rather than closed so the instance can be shown again.
             this.Hide();
         }
@@ -610,7 +610,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		{
             // Unsaved checkbox edits are discarded by reloading them from the stored setting. This
             // keeps the dialog in step with the setting the next time it is shown.
-            CyriNia.CyriNiaFaults faultValue = (CyriNia.CyriNiaFaults)(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].Value);
+            CyriNia.CyriNiaFaults faultValue = (CyriNia.CyriNiaFaults)(MelvoTo.GetApp().CurrentModule.Settings[17].Value);
             this.flt1CheckBox.Checked = faultValue.Fault1;
             this.flt2CheckBox.Checked = faultValue.Fault2;
             this.flt3CheckBox.Checked = faultValue.Fault3;
@@ -634,7 +634,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		private void OnApply(object sender, System.EventArgs e)
 		{
             // Apply stores the flags in the same way as OnOk but leaves the dialog open.
-            CyriNia.CyriNiaFaults faultValue = (CyriNia.CyriNiaFaults)(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].Value);
+            CyriNia.CyriNiaFaults faultValue = (CyriNia.CyriNiaFaults)(MelvoTo.GetApp().CurrentModule.Settings[17].Value);
             faultValue.Fault1 = this.flt1CheckBox.Checked;
             faultValue.Fault2 = this.flt2CheckBox.Checked;
             faultValue.Fault3 = this.flt3CheckBox.Checked;
@@ -648,7 +648,7 @@ namespace RaltaLia.CyriNia.GalveVel
             faultValue.Fault12 = this.flt11CheckBox.Checked;
             faultValue.Fault13 = this.flt12CheckBox.Checked;
             faultValue.Fault14 = this.flt13CheckBox.Checked;
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].Value = faultValue;
+            MelvoTo.GetApp().CurrentModule.Settings[17].Value = faultValue;
         }
 
         //****************************************************** OnLoad ***
@@ -658,7 +658,7 @@ namespace RaltaLia.CyriNia.GalveVel
             // The checkboxes are filled from the stored setting when the form first loads. Later
             // showings of the hidden form rely on OnOk, OnCancel and OnClosing to keep them in
             // step.
-            CyriNia.CyriNiaFaults faultValue = (CyriNia.CyriNiaFaults)(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].Value);
+            CyriNia.CyriNiaFaults faultValue = (CyriNia.CyriNiaFaults)(MelvoTo.GetApp().CurrentModule.Settings[17].Value);
             this.flt1CheckBox.Checked = faultValue.Fault1;
             this.flt2CheckBox.Checked = faultValue.Fault2;
             this.flt3CheckBox.Checked = faultValue.Fault3;
@@ -682,7 +682,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		{
             // Closing from the title bar acts like Cancel. Unsaved edits are reverted to the
             // stored setting.
-            CyriNia.CyriNiaFaults faultValue = (CyriNia.CyriNiaFaults)(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].Value);
+            CyriNia.CyriNiaFaults faultValue = (CyriNia.CyriNiaFaults)(MelvoTo.GetApp().CurrentModule.Settings[17].Value);
             this.flt1CheckBox.Checked = faultValue.Fault1;
             this.flt2CheckBox.Checked = faultValue.Fault2;
             this.flt3CheckBox.Checked = faultValue.Fault3;

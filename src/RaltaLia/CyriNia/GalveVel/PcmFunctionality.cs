@@ -55,7 +55,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		/// </summary>
 		protected override void WriteSettings()
 		{
-			((PcmModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings.Write();
+			((PcmModule)MelvoTo.GetApp().CurrentModule).Settings.Write();
 		}
 
 		/// <summary>

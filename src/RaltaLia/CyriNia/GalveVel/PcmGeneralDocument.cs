@@ -45,7 +45,7 @@ namespace RaltaLia.CyriNia.GalveVel
             mSchemasDisplayPanel.CursorZoom = new Cursor(this.GetType(), "Resources.CursorZoom.cur");
             mSchemasDisplayPanel.CursorZoomWindow = new Cursor(this.GetType(), "Resources.CursorZoomWindow.cur");
             mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
-            ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[18].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[18].SettingChanged += new EventHandler(OnSettingChanged);
 
             // Draws the connections for the current value of setting 18 before the first display,
             // since the handler above only fires on later changes.
@@ -210,25 +210,25 @@ namespace RaltaLia.CyriNia.GalveVel
                 case "RECTANGLE_9" :
                     if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Down))
                     {
-                        ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[18].Value = ShownConnections.Hide;
+                        MelvoTo.GetApp().CurrentModule.Settings[18].Value = ShownConnections.Hide;
                     }
                     break;
                 case "RECTANGLE_10" :
                     if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Down))
                     {
-                        ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[18].Value = ShownConnections.Default;
+                        MelvoTo.GetApp().CurrentModule.Settings[18].Value = ShownConnections.Default;
                     }
                     break;
                 case "RECTANGLE_17" :
                     if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Down))
                     {
-                        ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[18].Value = ShownConnections.Filtering;
+                        MelvoTo.GetApp().CurrentModule.Settings[18].Value = ShownConnections.Filtering;
                     }
                     break;
                 case "RECTANGLE_18" :
                     if ((((Windows.GuiComponents.LVInteractionEventArgs) e).Button == Windows.GuiComponents.MouseButton.Left) && (((Windows.GuiComponents.LVInteractionEventArgs) e).Event == Windows.GuiComponents.MouseEvent.Down))
                     {
-                        ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[18].Value = ShownConnections.DualInput;
+                        MelvoTo.GetApp().CurrentModule.Settings[18].Value = ShownConnections.DualInput;
                     }
                     break;
             }

@@ -27,11 +27,11 @@ namespace RaltaLia.CyriNia.GalveVel
 		private System.ComponentModel.IContainer components;
 
 		public PcmModulatorDocument()
-			: base(((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).AcqFactory)
+			: base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			// Settings are indexed by number. Indexes 2, 3 and 5 must match the ids checked in
 			// OnSettingChanged, or changes made elsewhere will not redraw the diagram.
-			LVCommonSettings settings = ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			InitializeComponent();
 			// The language provider is registered after InitializeComponent creates it.
@@ -121,7 +121,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		/// </summary>
 		public void SynchronizeDrawing()
 		{
-			LVCommonSettings settings = ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			//'***********************************************************************************************
 //'***********************************************************************************************
@@ -421,7 +421,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		/// </summary>
 		private void InteractiveMouseClick(object sender, EventArgs e)
 		{
-			LVCommonSettings settings = ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			string val = (string)settings[2].Value;
 			val = val.Replace(" ", "");

@@ -170,7 +170,7 @@ namespace RaltaLia.CyriNia.GalveVel
 
 			// Reads the settings of whichever module the app has current, not a field of this
 			// form, so the defaults land on that module's settings object.
-			LVCommonSettings s = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings s = MelvoTo.GetApp().CurrentModule.Settings;
 			s[(int)PcmSettings.Setting.PreFiltering].Value = OnOffEnum.Off;
 			s[(int)PcmSettings.Setting.PreFilteringBandPassFreq].Value = 1000;
 			s[(int)PcmSettings.Setting.EncoderLaw].Value = PcmSettings.CompressionLaw._Dir;
@@ -469,7 +469,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		#region Inits/EndInits
 		protected IAcqDataProvider InitializeData()
 		{
-			LVBasicAcqDataProvider lp = (LVBasicAcqDataProvider)((PcmModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.CreateInstance(typeof(IBasicAcqDataProvider), null);
+			LVBasicAcqDataProvider lp = (LVBasicAcqDataProvider)((PcmModule)MelvoTo.GetApp().CurrentModule).AcqFactory.CreateInstance(typeof(IBasicAcqDataProvider), null);
 			// Sets up reception of PcmData with a count of 1; UpdatePcmData reads only the first
 			// element.
 			lp.InitDataReception(typeof(PcmData), 1);

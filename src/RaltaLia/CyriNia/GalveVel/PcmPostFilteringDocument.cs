@@ -28,9 +28,9 @@ namespace RaltaLia.CyriNia.GalveVel
 		#region Constructors
 
 		public PcmPostFilteringDocument()
-			: base(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory)
+			: base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
-			LVCommonSettings lvSettings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings lvSettings = MelvoTo.GetApp().CurrentModule.Settings;
 			InitializeComponent();
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 
@@ -132,7 +132,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		/// </summary>
 		public void SynchronizeDrawing()
 		{
-			LVCommonSettings lvSettings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings lvSettings = MelvoTo.GetApp().CurrentModule.Settings;
 			LVMultiText lvDisplayMultiText;
 			LVVectorObject lvVectorObject, lvVectorObject2;
 
@@ -369,7 +369,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		/// <param name="e"></param>
 		private void InteractiveMouseClick(object sender, EventArgs e)
 		{
-			LVCommonSettings lvSettings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings lvSettings = MelvoTo.GetApp().CurrentModule.Settings;
 			// Only a completed left click acts. Other buttons and other mouse events are ignored
 			// here.
 			if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Click))
@@ -529,9 +529,9 @@ namespace RaltaLia.CyriNia.GalveVel
 		/// <param name="e"></param>
 		private void OnLoad(object sender, System.EventArgs e)
 		{
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm(freqNotch1Form);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm(freqLowpassForm);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm(freqNotch2Form);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(freqNotch1Form);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(freqLowpassForm);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(freqNotch2Form);
 			
 		}
 
@@ -544,7 +544,7 @@ namespace RaltaLia.CyriNia.GalveVel
 			// The comparison stops a feedback loop. Writing the setting raises OnSettingChanged,
 			// which writes the same value back into freqNotch1Form, and that can raise
 			// ValueChanged again. Only a real change is stored.
-			LVCommonSettings lvSettings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings lvSettings = MelvoTo.GetApp().CurrentModule.Settings;
 			if((int)lvSettings[FreqNotch1Setting].Value != (int)(e.Value))
 			{
 				lvSettings[FreqNotch1Setting].Value = (int)(e.Value);			
@@ -559,7 +559,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		{			
 			// Same guard as for notch 1. An unchanged knob value is never written back to the
 			// setting, so setting and knob cannot keep echoing each other.
-			LVCommonSettings lvSettings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings lvSettings = MelvoTo.GetApp().CurrentModule.Settings;
 			if((int)lvSettings[FreqLowpassSetting].Value != (int)(e.Value))
 			{							
 				lvSettings[FreqLowpassSetting].Value = (int)(e.Value);			
@@ -573,7 +573,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		private void OnFreqNotch2FormValueChanged(Windows.Forms.KnobButtonEventArgs e)
 		{						
 			// Same guard as for notch 1, applied to the notch 2 knob and its setting.
-			LVCommonSettings lvSettings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings lvSettings = MelvoTo.GetApp().CurrentModule.Settings;
 			if((int)lvSettings[FreqNotch2Setting].Value != (int)(e.Value))
 			{
 				lvSettings[FreqNotch2Setting].Value = (int)(e.Value);			

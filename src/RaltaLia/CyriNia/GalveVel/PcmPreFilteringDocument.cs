@@ -30,9 +30,9 @@ namespace RaltaLia.CyriNia.GalveVel
         /// Assumes the current module is an LVModule; any other module makes these casts throw
         /// before the view exists.
         /// </summary>
-        public PcmPreFilteringDocument() : base (((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory) 
+        public PcmPreFilteringDocument() : base (MelvoTo.GetApp().CurrentModule.AcqFactory) 
 		{
-			LVCommonSettings settings = ((LVModule)MelvoTo.GetApp().CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 			InitializeComponent();
 
 			// xml loading stuff
@@ -101,7 +101,7 @@ namespace RaltaLia.CyriNia.GalveVel
         /// </summary>
         public void SynchronizeDrawing()
         {
-            LVCommonSettings settings = ((LVModule)MelvoTo.GetApp().CurrentModule).Settings;
+            LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
             LVMultiText text = (LVMultiText)GetObject("MultiText_31");
 
             LVVectorObject losslessLine = GetObject("Segment_60");
@@ -254,13 +254,13 @@ namespace RaltaLia.CyriNia.GalveVel
                     {
                         // A left click on RECTANGLE_11 flips setting 1; the redraw happens through
                         // OnSettingChanged, not here.
-                        if ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[1].Value == OnOffEnum.On)
+                        if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[1].Value == OnOffEnum.On)
                         {
-                            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[1].Value = OnOffEnum.Off;
+                            MelvoTo.GetApp().CurrentModule.Settings[1].Value = OnOffEnum.Off;
                         }
                         else
                         {
-                            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[1].Value = OnOffEnum.On;
+                            MelvoTo.GetApp().CurrentModule.Settings[1].Value = OnOffEnum.On;
                         }
                     }				
                     break;
@@ -312,7 +312,7 @@ namespace RaltaLia.CyriNia.GalveVel
 
         private void OnLoad(object sender, EventArgs e)
         {
-            LVModule module = (LVModule)MelvoTo.GetApp().CurrentModule;
+            LVModule module = MelvoTo.GetApp().CurrentModule;
             // Makes the dialog owned by the module form so it stays above it. This is done at Load
             // because the handle and the owner are ready by then.
             module.ModuleForm.AddOwnedForm(frequencyForm);
@@ -320,7 +320,7 @@ namespace RaltaLia.CyriNia.GalveVel
 
         private void OnFrequencyFormValueChanged(KnobButtonEventArgs e)
         {
-            LVCommonSettings settings = ((LVModule)MelvoTo.GetApp().CurrentModule).Settings;
+            LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
             // Writes only on a real change, so a dialog update that came from setting 0 is not
             // echoed back as a new change.
             if ((int)settings[0].Value != (int)e.Value) settings[0].Value = (int)e.Value;

@@ -52,7 +52,7 @@ namespace RaltaLia.CyriNia.GalveVel
             mSchemasDisplayPanel.CursorPutProbe = new Cursor(GetType(), "Resources.CursorPickHand.cur");
 
             // Settings
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[18].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[18].SettingChanged += new EventHandler(OnSettingChanged);
             // Applies the current setting 18 once, because the handler only covers later changes.
             UpdateConnection();
 
@@ -75,19 +75,19 @@ namespace RaltaLia.CyriNia.GalveVel
                 // updates as well.
                 case "RECTANGLE_89":
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
-                        ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[18].Value = ShownConnections.Hide;
+                        MelvoTo.GetApp().CurrentModule.Settings[18].Value = ShownConnections.Hide;
                     break;
                 case "RECTANGLE_90":
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
-                        ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[18].Value = ShownConnections.Default;
+                        MelvoTo.GetApp().CurrentModule.Settings[18].Value = ShownConnections.Default;
                     break;
                 case "RECTANGLE_103":
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
-                        ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[18].Value = ShownConnections.Filtering;
+                        MelvoTo.GetApp().CurrentModule.Settings[18].Value = ShownConnections.Filtering;
                     break;
                 case "RECTANGLE_107":
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
-                        ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[18].Value = ShownConnections.DualInput;
+                        MelvoTo.GetApp().CurrentModule.Settings[18].Value = ShownConnections.DualInput;
                     break;
             }
         }

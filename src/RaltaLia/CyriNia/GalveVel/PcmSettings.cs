@@ -353,7 +353,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		/// </summary>
 		unsafe public override void Write( LVSetting setting )
 		{
-			RaltaLia.AcqInterfaces.IFactory lMcAcqFactory = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory;
+			RaltaLia.AcqInterfaces.IFactory lMcAcqFactory = MelvoTo.GetApp().CurrentModule.AcqFactory;
 			mRtmIo = (IIo)lMcAcqFactory.GetInstanceOf(typeof(IRtmController));
 
 			try

@@ -36,9 +36,9 @@ namespace RaltaLia.CyriNia.GalveVel
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
 
 			// Events are hooked only when an application and current module exist.
-			if( MelvoTo.GetApp() != null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null )
+			if( MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null )
 			{
-				settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+				settings = MelvoTo.GetApp().CurrentModule.Settings;
 				settings[(int)PcmSettings.Setting.ShownConnections].SettingChanged += new System.EventHandler(OnSettingChanged);
 				settings[(int)PcmSettings.Setting.PreFilteringBandPassFreq].SettingChanged += new System.EventHandler(OnSettingChanged);
 				settings[(int)PcmSettings.Setting.PreFiltering].SettingChanged += new System.EventHandler(OnSettingChanged);
@@ -70,11 +70,11 @@ namespace RaltaLia.CyriNia.GalveVel
 		protected override PropertyBag InitializePropertyGrid()
 		{
 			// Returns null when no module is current, so the base panel gets no property bag.
-			if( MelvoTo.GetApp() != null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null )
+			if( MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null )
 			{
 				PropertyBag bag = new PropertyBag();
 				// Only settings in the "PCM" category are shown.
-				base.ActivateSection( ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings,
+				base.ActivateSection( ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings,
 					bag, new LVSettingCategory( "PCM" ) );
 				return bag;
 			}
@@ -102,7 +102,7 @@ namespace RaltaLia.CyriNia.GalveVel
 		/// </summary>
 		protected void OnSettingChanged( object sender, System.EventArgs args )
 		{
-			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 			LVSetting s = (LVSetting)sender;
 
 			switch(s.Id)

@@ -393,7 +393,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 		{
 			// Settings slot 37 of the current module holds the CyriNiaFaults value; the cast
 			// throws if that slot holds any other type.
-			CyriNiaFaults faults = (CyriNiaFaults) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[37].Value;
+			CyriNiaFaults faults = (CyriNiaFaults) MelvoTo.GetApp().CurrentModule.Settings[37].Value;
 
 			faults.Fault1 = flt1CheckBox.Checked;
 			faults.Fault2 = flt2CheckBox.Checked;
@@ -408,7 +408,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			faults.Fault11 = flt7CheckBox.Checked;
 			faults.Fault12 = flt8CheckBox.Checked;
 
-			((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[37].Value = faults;
+			MelvoTo.GetApp().CurrentModule.Settings[37].Value = faults;
 
 			this.Hide();
 
@@ -418,7 +418,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 		{
 			// Cancel reloads the boxes from the stored settings, discarding unsaved ticks, so the
 			// next showing starts from the stored state.
-			CyriNiaFaults faults = (CyriNiaFaults) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[37].Value;
+			CyriNiaFaults faults = (CyriNiaFaults) MelvoTo.GetApp().CurrentModule.Settings[37].Value;
 
 			flt1CheckBox.Checked = faults.Fault1;
 			flt2CheckBox.Checked = faults.Fault2;
@@ -436,7 +436,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 		private void OnApply(object sender, System.EventArgs e)
 		{
 			// Apply stores the same way as OK but leaves the dialog open.
-			CyriNiaFaults faults = (CyriNiaFaults) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[37].Value;
+			CyriNiaFaults faults = (CyriNiaFaults) MelvoTo.GetApp().CurrentModule.Settings[37].Value;
 
 			faults.Fault1 = flt1CheckBox.Checked;
 			faults.Fault2 = flt2CheckBox.Checked;
@@ -448,7 +448,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			faults.Fault11 = flt7CheckBox.Checked;
 			faults.Fault12 = flt8CheckBox.Checked;
 
-			((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[37].Value = faults;
+			MelvoTo.GetApp().CurrentModule.Settings[37].Value = faults;
 
 		}
 
@@ -458,7 +458,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 		/// </summary>
 		private void OnLoad(object sender, System.EventArgs e)
 		{
-			CyriNiaFaults faults = (CyriNiaFaults) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[37].Value;
+			CyriNiaFaults faults = (CyriNiaFaults) MelvoTo.GetApp().CurrentModule.Settings[37].Value;
 
 			flt1CheckBox.Checked = faults.Fault1;
 			flt2CheckBox.Checked = faults.Fault2;
@@ -474,7 +474,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			CyriNiaFaults faults = (CyriNiaFaults) ((LVModule) ((LVModularApp) MelvoTo.GetApp()).CurrentModule).Settings[37].Value;
+			CyriNiaFaults faults = (CyriNiaFaults) MelvoTo.GetApp().CurrentModule.Settings[37].Value;
 
 			flt1CheckBox.Checked = faults.Fault1;
 			flt2CheckBox.Checked = faults.Fault2;

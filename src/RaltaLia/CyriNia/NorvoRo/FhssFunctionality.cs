@@ -53,7 +53,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 		protected override void WriteSettings()
 		{
-			(((LVModularApp)MelvoTo.GetApp()).CurrentModule as FhssModule).Settings.Write();
+			(MelvoTo.GetApp().CurrentModule as FhssModule).Settings.Write();
 		}
 
 		#region Initialize

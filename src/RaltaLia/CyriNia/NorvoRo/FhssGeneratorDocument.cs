@@ -18,7 +18,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 		protected GainForm gain2Form;
 
 		public FhssGeneratorDocument() 
-			: base(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory)
+			: base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			// Required for Windows Form Designer support
 			//
@@ -49,7 +49,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			gain1Form.FineStep = 0.1f;
 			// The form starts from the stored setting. From then on the two stay in step through
 			// gain1Form_ValueChanged and OnSettingChanged.
-			gain1Form.Value = (float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.OutputGain1].Value;
+			gain1Form.Value = (float)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.OutputGain1].Value;
 			gain1Form.ValueChanged += new KnobButtonChanged( gain1Form_ValueChanged );
 
 			gain2Form = new GainForm();
@@ -58,7 +58,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			gain2Form.Max = 1f;
 			gain2Form.FineStep = 0.1f;
 			// Same start-up as gain 1, reading the OutputGain2 setting.
-			gain2Form.Value = (float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.OutputGain2].Value;
+			gain2Form.Value = (float)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.OutputGain2].Value;
 			gain2Form.ValueChanged += new KnobButtonChanged( gain2Form_ValueChanged );
 
 			// Control generation
@@ -75,22 +75,22 @@ namespace RaltaLia.CyriNia.NorvoRo
 			//
 
 			mSchemasDisplayPanel.BackColor = System.Drawing.Color.LightGoldenrodYellow;
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch1].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch1].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch1].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch1].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch1].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch2].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch2].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch2].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch2].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch2].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SwitchCh1].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SwitchCh2].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.OutputGain1].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.OutputGain2].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SequenceDelay].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch1].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch1].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch1].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch1].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch1].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch2].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch2].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch2].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch2].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch2].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SwitchCh1].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SwitchCh2].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.OutputGain1].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.OutputGain2].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SequenceDelay].SettingChanged += new EventHandler(OnSettingChanged);
 			// This runs after every SettingChanged subscription and before the interactive objects
 			// are registered, so the first drawing already matches the stored settings and later
 			// changes redraw it.
@@ -444,7 +444,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			LVMultiText txt;
 
 			// display the number of hops per bit
-			switch((HopByBit)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value)
+			switch((HopByBit)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value)
 			{
 				// Both hop-count labels always show the same value. Any value other than _1 or _3
 				// falls to the default and is shown as "5".
@@ -476,7 +476,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			}
 
 			//update the Pn sequence just using the specified one
-			int pn = (int)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SequenceDelay].Value;
+			int pn = (int)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SequenceDelay].Value;
 			txt = (LVMultiText)this.GetObject("MultiText_126");
 			// The PN label key is derived from the setting value: keys LKEY2_79 to LKEY2_93 cover
 			// SequenceDelay 0 to 14, so SequenceDelay 3 reads "LKEY2_82". Changing the wrap point at 14 in the
@@ -493,7 +493,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			tri = this.GetObject("Triangle_35");
 			txt = (LVMultiText)this.GetObject("MultiText_65");
 			// and adapt them according to the state of the bypass
-			bypass = (BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value;
+			bypass = (BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value;
 			// The Bypass1Ch1 to Bypass5Ch2 settings map in order onto ten segment, triangle and label
 			// triples. The text labels here are the same ones excluded from translation in the
 			// constructor.
@@ -504,7 +504,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			tri = this.GetObject("Triangle_31");
 			txt = (LVMultiText)this.GetObject("MultiText_64");
 			// and adapt them according to the state of the bypass
-			bypass = (BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value;
+			bypass = (BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value;
 			BypassSync(seg,tri,txt,bypass);
 			
 			// get the objects related to the Bypass3 path
@@ -512,7 +512,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			tri = this.GetObject("Triangle_33");
 			txt = (LVMultiText)this.GetObject("MultiText_63");
 			// and adapt them according to the state of the bypass
-			bypass = (BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value;
+			bypass = (BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value;
 			BypassSync(seg,tri,txt,bypass);
 			
 			// get the objects related to the Bypass4 path
@@ -520,7 +520,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			tri = this.GetObject("Triangle_34");
 			txt = (LVMultiText)this.GetObject("MultiText_62");
 			// and adapt them according to the state of the bypass
-			bypass = (BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value;
+			bypass = (BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value;
 			BypassSync(seg,tri,txt,bypass);
 			
 			// get the objects related to the Bypass5 path
@@ -528,7 +528,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			tri = this.GetObject("Triangle_37");
 			txt = (LVMultiText)this.GetObject("MultiText_81");
 			// and adapt them according to the state of the bypass
-			bypass = (BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value;
+			bypass = (BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value;
 			BypassSync(seg,tri,txt,bypass);
 			
 			// get the objects related to the Bypass6 path
@@ -536,7 +536,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			tri = this.GetObject("Triangle_47");
 			txt = (LVMultiText)this.GetObject("MultiText_103");
 			// and adapt them according to the state of the bypass
-			bypass = (BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value;
+			bypass = (BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value;
 			BypassSync(seg,tri,txt,bypass);
 			
 			// get the objects related to the Bypass7 path
@@ -544,7 +544,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			tri = this.GetObject("Triangle_48");
 			txt = (LVMultiText)this.GetObject("MultiText_104");
 			// and adapt them according to the state of the bypass
-			bypass = (BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value;
+			bypass = (BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value;
 			BypassSync(seg,tri,txt,bypass);
 			
 			// get the objects related to the Bypass8 path
@@ -552,7 +552,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			tri = this.GetObject("Triangle_49");
 			txt = (LVMultiText)this.GetObject("MultiText_105");
 			// and adapt them according to the state of the bypass
-			bypass = (BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value;
+			bypass = (BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value;
 			BypassSync(seg,tri,txt,bypass);
 			
 			// get the objects related to the Bypass9 path
@@ -560,7 +560,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			tri = this.GetObject("Triangle_50");
 			txt = (LVMultiText)this.GetObject("MultiText_106");
 			// and adapt them according to the state of the bypass
-			bypass = (BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value;
+			bypass = (BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value;
 			BypassSync(seg,tri,txt,bypass);
 			
 			// get the objects related to the Bypass10 path
@@ -568,7 +568,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			tri = this.GetObject("Triangle_51");
 			txt = (LVMultiText)this.GetObject("MultiText_107");
 			// and adapt them according to the state of the bypass
-			bypass = (BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value;
+			bypass = (BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value;
 			BypassSync(seg,tri,txt,bypass);
 
 			// 
@@ -579,7 +579,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// segments is visible: the second when Closed, the first for any other value.
 			tri = this.GetObject("Segment_42");
 			// if it is closed. We set the visibility of the associated segment to false/true and do the opposite to the other one
-			if((OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SwitchCh1].Value == OpenedClosedEnum.Closed)
+			if((OpenedClosedEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SwitchCh1].Value == OpenedClosedEnum.Closed)
 			{
 				seg.IsVisible = false;
 				tri.IsVisible = true;
@@ -596,7 +596,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// The inner switch uses the same two-segment rule as the outer switch above.
 			tri = this.GetObject("Segment_75");
 			// if it is closed. We must set the visibility of the associated segment to false/true and do the opposite to the other one
-			if((OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SwitchCh2].Value == OpenedClosedEnum.Closed)
+			if((OpenedClosedEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SwitchCh2].Value == OpenedClosedEnum.Closed)
 			{
 				seg.IsVisible = false;
 				tri.IsVisible = true;
@@ -626,10 +626,10 @@ namespace RaltaLia.CyriNia.NorvoRo
 						if (((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 						{
 							// change the value of the module settings according to its state = switch the diagram
-							if((OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SwitchCh1].Value == OpenedClosedEnum.Closed)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SwitchCh1].Value = OpenedClosedEnum.Opened;
+							if((OpenedClosedEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SwitchCh1].Value == OpenedClosedEnum.Closed)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SwitchCh1].Value = OpenedClosedEnum.Opened;
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SwitchCh1].Value = OpenedClosedEnum.Closed;
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SwitchCh1].Value = OpenedClosedEnum.Closed;
 						}
 					}
 					// All cases act only on a right-button press and ignore the release, so one
@@ -646,10 +646,10 @@ namespace RaltaLia.CyriNia.NorvoRo
 						if (((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 						{
 							// change the value of the module settings according to its state = switch the diagram
-							if((OpenedClosedEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SwitchCh2].Value == OpenedClosedEnum.Closed)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SwitchCh2].Value = OpenedClosedEnum.Opened;
+							if((OpenedClosedEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SwitchCh2].Value == OpenedClosedEnum.Closed)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SwitchCh2].Value = OpenedClosedEnum.Opened;
 							else
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SwitchCh2].Value = OpenedClosedEnum.Closed;
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SwitchCh2].Value = OpenedClosedEnum.Closed;
 						}
 					}
 					break;
@@ -664,12 +664,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						{
 							
 							// toggle the associated switch
-							if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value == BypassState.Zero)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value = BypassState.One;  
-							else if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value == BypassState.One)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value = BypassState.Data;  
+							if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value == BypassState.Zero)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value = BypassState.One;  
+							else if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value == BypassState.One)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value = BypassState.Data;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value = BypassState.Zero;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch1].Value = BypassState.Zero;  
 						}
 					}
 					break;
@@ -684,12 +684,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						{
 							
 							// toggle the associated switch
-							if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value == BypassState.Zero)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value = BypassState.One;  
-							else if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value == BypassState.One)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value = BypassState.Data;  
+							if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value == BypassState.Zero)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value = BypassState.One;  
+							else if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value == BypassState.One)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value = BypassState.Data;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value = BypassState.Zero;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch1].Value = BypassState.Zero;  
 						}
 					}
 					break;
@@ -704,12 +704,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						{
 							
 							// toggle the associated switch
-							if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value == BypassState.Zero)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value = BypassState.One;  
-							else if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value == BypassState.One)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value = BypassState.Data;  
+							if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value == BypassState.Zero)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value = BypassState.One;  
+							else if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value == BypassState.One)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value = BypassState.Data;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value = BypassState.Zero;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch1].Value = BypassState.Zero;  
 						}
 					}
 					break;
@@ -724,12 +724,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						{
 							
 							// toggle the associated switch
-							if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value == BypassState.Zero)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value = BypassState.One;  
-							else if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value == BypassState.One)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value = BypassState.Data;  
+							if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value == BypassState.Zero)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value = BypassState.One;  
+							else if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value == BypassState.One)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value = BypassState.Data;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value = BypassState.Zero;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch1].Value = BypassState.Zero;  
 						}
 					}
 					break;
@@ -744,12 +744,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						{
 							
 							// toggle the associated switch
-							if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value == BypassState.Zero)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value = BypassState.One;  
-							else if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value == BypassState.One)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value = BypassState.Data;  
+							if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value == BypassState.Zero)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value = BypassState.One;  
+							else if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value == BypassState.One)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value = BypassState.Data;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value = BypassState.Zero;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch1].Value = BypassState.Zero;  
 						}
 					}
 					break;
@@ -764,12 +764,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						{
 							
 							// toggle the associated switch
-							if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value == BypassState.Zero)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value = BypassState.One;  
-							else if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value == BypassState.One)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value = BypassState.Data;  
+							if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value == BypassState.Zero)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value = BypassState.One;  
+							else if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value == BypassState.One)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value = BypassState.Data;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value = BypassState.Zero;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass1Ch2].Value = BypassState.Zero;  
 						}
 					}
 					break;
@@ -784,12 +784,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						{
 							
 							// toggle the associated switch
-							if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value == BypassState.Zero)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value = BypassState.One;  
-							else if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value == BypassState.One)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value = BypassState.Data;  
+							if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value == BypassState.Zero)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value = BypassState.One;  
+							else if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value == BypassState.One)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value = BypassState.Data;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value = BypassState.Zero;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass2Ch2].Value = BypassState.Zero;  
 						}
 					}
 					break;
@@ -804,12 +804,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						{
 							
 							// toggle the associated switch
-							if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value == BypassState.Zero)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value = BypassState.One;  
-							else if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value == BypassState.One)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value = BypassState.Data;  
+							if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value == BypassState.Zero)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value = BypassState.One;  
+							else if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value == BypassState.One)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value = BypassState.Data;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value = BypassState.Zero;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass3Ch2].Value = BypassState.Zero;  
 						}
 					}
 					break;
@@ -824,12 +824,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						{
 							
 							// toggle the associated switch
-							if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value == BypassState.Zero)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value = BypassState.One;  
-							else if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value == BypassState.One)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value = BypassState.Data;  
+							if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value == BypassState.Zero)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value = BypassState.One;  
+							else if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value == BypassState.One)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value = BypassState.Data;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value = BypassState.Zero;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass4Ch2].Value = BypassState.Zero;  
 						}
 					}
 					break;
@@ -844,12 +844,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						{
 							
 							// toggle the associated switch
-							if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value == BypassState.Zero)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value = BypassState.One;  
-							else if((BypassState)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value == BypassState.One)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value = BypassState.Data;  
+							if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value == BypassState.Zero)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value = BypassState.One;  
+							else if((BypassState)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value == BypassState.One)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value = BypassState.Data;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value = BypassState.Zero;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Bypass5Ch2].Value = BypassState.Zero;  
 						}
 					}
 					break;
@@ -893,12 +893,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						if (((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 						{
 							//toggle the associated switch
-							if((HopByBit)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value == HopByBit._1)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._3;  
-							else if((HopByBit)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value == HopByBit._3)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._5;  
+							if((HopByBit)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value == HopByBit._1)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._3;  
+							else if((HopByBit)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value == HopByBit._3)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._5;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._1;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._1;  
 						}
 					}
 					break;
@@ -912,12 +912,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 						if (((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 						{
 							//toggle the associated switch
-							if((HopByBit)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value == HopByBit._1)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._3;  
-							else if((HopByBit)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value == HopByBit._3)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._5;  
+							if((HopByBit)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value == HopByBit._1)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._3;  
+							else if((HopByBit)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value == HopByBit._3)
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._5;  
 							else 
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._1;  
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.HoppingRate].Value = HopByBit._1;  
 						}
 					}
 					break;
@@ -931,13 +931,13 @@ namespace RaltaLia.CyriNia.NorvoRo
 						if (((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 						{
 							// select the next PN sequence
-							int pn = (int)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SequenceDelay].Value;
+							int pn = (int)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SequenceDelay].Value;
 							// SequenceDelay cycles 0, 1, ... 14, then back to 0; that gives 15 sequences,
 							// matching the LKEY2_79 to LKEY2_93 labels read in SynchronizeDrawing.
 							if(pn == 14)
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SequenceDelay].Value = 0;
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SequenceDelay].Value = 0;
 							else
-								((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.SequenceDelay].Value = pn+1;
+								MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.SequenceDelay].Value = pn+1;
 						}
 					}
 				break;
@@ -952,15 +952,15 @@ namespace RaltaLia.CyriNia.NorvoRo
 		private void gain1Form_ValueChanged( KnobButtonEventArgs e )
 		{
 			// Only update value if really changed, to avoid notificaiton feedback
-			if ( (float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.OutputGain1].Value != e.Value )
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.OutputGain1].Value = e.Value;
+			if ( (float)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.OutputGain1].Value != e.Value )
+				MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.OutputGain1].Value = e.Value;
 		}
 
 		private void gain2Form_ValueChanged( KnobButtonEventArgs e )
 		{
 			// Only update value if really changed, to avoid notificaiton feedback
-			if ( (float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.OutputGain2].Value != e.Value )
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.OutputGain2].Value = e.Value;
+			if ( (float)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.OutputGain2].Value != e.Value )
+				MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.OutputGain2].Value = e.Value;
 		}
 
 		/// <summary>
@@ -969,8 +969,8 @@ namespace RaltaLia.CyriNia.NorvoRo
 		/// </summary>
 		private void OnLoad(object sender, System.EventArgs e)
 		{
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm(gain1Form);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm.AddOwnedForm(gain2Form);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(gain1Form);
+			MelvoTo.GetApp().CurrentModule.ModuleForm.AddOwnedForm(gain2Form);
 		}
 	}
 }

@@ -116,7 +116,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 			// Defaults are written to the settings of the current module, so that module must be
 			// this FHSS module when a reset runs.
-			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 			settings[FhssSettings.Setting.Bypass1Ch1].Value = BypassState.Data;
 			settings[FhssSettings.Setting.Bypass2Ch1].Value = BypassState.Data;
 			settings[FhssSettings.Setting.Bypass3Ch1].Value = BypassState.Data;

@@ -23,7 +23,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 		private System.Windows.Forms.Timer timer;
 
 		public FhssReceiverDocument()
-			: base(((LVModularApp)MelvoTo.GetApp()).CurrentModule.AcqFactory)
+			: base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			InitializeComponent();
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
@@ -46,35 +46,35 @@ namespace RaltaLia.CyriNia.NorvoRo
 			mSchemasDisplayPanel.BackColor = Color.LightCyan;
 
 			//drawing transation -> set by settings
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Tx1Polynomial].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Tx1Polynomial].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch1].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch1].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch1].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch1].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch1].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch1].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch1].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch1].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Tx2Polynomial].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Tx2Polynomial].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch2].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch2].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch2].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch2].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch2].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch2].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch2].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch2].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.HoppingRate].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.ThresComparator].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.ThresComparator].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Ber].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Ber].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.SyncLed].SettingChanged
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.SyncLed].SettingChanged
 				+= new System.EventHandler(this.OnSettingChanged);
 			
 
@@ -92,7 +92,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// Sets the initial sync indicator from the stored setting, because no SettingChanged
 			// event fires until the first timer tick writes the value. This duplicates the
 			// SyncLed branch of OnSettingChanged; both must be kept the same.
-			if((bool)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.SyncLed].Value == true)
+			if((bool)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.SyncLed].Value == true)
 			{
 				lvSwitch.FillColor = System.Drawing.Color.FromArgb(0,255,0);
 				seg130.IsVisible = true;
@@ -215,7 +215,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 			uint a;
 			
-			IIo datalayer = (IIo)((LVModularApp)MelvoTo.GetApp()).CurrentModule.AcqFactory.GetInstanceOf( typeof( IRtmController ) );
+			IIo datalayer = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf( typeof( IRtmController ) );
 			if(null != datalayer)
 			{
 				// Any nonzero gate state counts as synchronised; only an exact zero means the
@@ -238,8 +238,8 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 			}
 
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.SyncLed].Value = sync;
-			((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Ber].Value = ber;
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.SyncLed].Value = sync;
+			MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Ber].Value = ber;
 
 			this.Refresh();
 		}
@@ -409,12 +409,12 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 			// Any hop value other than _1 or _3 is shown as "5", so a new HopByBit member would
 			// also be shown as "5" until it is handled here.
-			if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._1)
+			if((HopByBit)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._1)
 			{
 				text = (LVMultiText)GetObject("MultiText_141");
 				text.Text = "1";
 			}
-			else if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._3)
+			else if((HopByBit)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._3)
 			{
 				text = (LVMultiText)GetObject("MultiText_141");
 				text.Text = "3";
@@ -425,7 +425,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				text.Text = "5";
 			}
 
-			if((OnOffEnum)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value == OnOffEnum.On)
+			if((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value == OnOffEnum.On)
 			{
 				text = (LVMultiText)GetObject("MultiText_128");
 				text.Text = LVLanguage.GetText("LKEY2_114", Assembly.GetExecutingAssembly());
@@ -440,7 +440,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// Both channels share the same four bypass indicator graphics. Channel 1 feeds them
 			// from Bypass1Ch1–Bypass4Ch1 and any other selection feeds them from Bypass1Ch2–Bypass4Ch2, so only the
 			// selected channel's bypass states are ever visible.
-			if((ChannelSelect)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value == ChannelSelect.Channel1)
+			if((ChannelSelect)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value == ChannelSelect.Channel1)
 			{
 
 				//Bypass indicator 1
@@ -448,7 +448,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_62");
 				text = (LVMultiText)GetObject("MultiText_116");
 			
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch1].Value;
+				state=(BypassState)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch1].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -457,7 +457,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_69");
 				text = (LVMultiText)GetObject("MultiText_117");
 			
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch1].Value;
+				state=(BypassState)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch1].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -466,7 +466,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_70");
 				text = (LVMultiText)GetObject("MultiText_118");
 
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch1].Value;
+				state=(BypassState)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch1].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -475,7 +475,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_74");
 				text = (LVMultiText)GetObject("MultiText_123");
 
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch1].Value;
+				state=(BypassState)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch1].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -501,7 +501,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_62");
 				text = (LVMultiText)GetObject("MultiText_116");
 			
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch2].Value;
+				state=(BypassState)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass1Ch2].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -510,7 +510,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_69");
 				text = (LVMultiText)GetObject("MultiText_117");
 			
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch2].Value;
+				state=(BypassState)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass2Ch2].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -519,7 +519,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_70");
 				text = (LVMultiText)GetObject("MultiText_118");
 
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch2].Value;
+				state=(BypassState)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass3Ch2].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -528,7 +528,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				tri = GetObject("Triangle_74");
 				text = (LVMultiText)GetObject("MultiText_123");
 
-				state=(BypassState)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch2].Value;
+				state=(BypassState)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Bypass4Ch2].Value;
 
 				BypassSync(seg, tri, text, state);
 
@@ -551,7 +551,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			// Formats the rate with at least one integer digit and exactly two decimals, for
 			// example 0.0456 shows as "0.05" and 12.3 as "12.30". Values below 0.005 therefore
 			// show as "0.00".
-			text.Text = ((float)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.Ber].Value).ToString("###0.00");
+			text.Text = ((float)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.Ber].Value).ToString("###0.00");
 
 
 			this.Refresh();
@@ -570,13 +570,13 @@ namespace RaltaLia.CyriNia.NorvoRo
 					if( (((LVInteractionEventArgs)e).Button == MouseButton.Left) &&
 						(((LVInteractionEventArgs)e).Event == MouseEvent.Down))
 					{
-						if((ChannelSelect)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value == ChannelSelect.Channel1)
+						if((ChannelSelect)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value == ChannelSelect.Channel1)
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value=ChannelSelect.Channel2;
+							MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value=ChannelSelect.Channel2;
 						}
 						else
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value=ChannelSelect.Channel1;
+							MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.RxChanSelect].Value=ChannelSelect.Channel1;
 						}
 					}
 					break;
@@ -590,17 +590,17 @@ namespace RaltaLia.CyriNia.NorvoRo
 					{
 						// Each left press cycles the hop value 1 → 3 → 5 → 1. Any unexpected value
 						// restarts the cycle at 1.
-						if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._1)
+						if((HopByBit)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._1)
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value=HopByBit._3;
+							MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value=HopByBit._3;
 						}
-						else if((HopByBit)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._3)
+						else if((HopByBit)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value == HopByBit._3)
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value=HopByBit._5;
+							MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value=HopByBit._5;
 						}
 						else
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value=HopByBit._1;
+							MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.HoppingRate].Value=HopByBit._1;
 						}
 					}
 					break;
@@ -612,13 +612,13 @@ namespace RaltaLia.CyriNia.NorvoRo
 					if( (((LVInteractionEventArgs)e).Button == MouseButton.Left) &&
 						(((LVInteractionEventArgs)e).Event == MouseEvent.Down))
 					{
-						if((OnOffEnum)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value == OnOffEnum.On)
+						if((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value == OnOffEnum.On)
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value=OnOffEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value=OnOffEnum.Off;
 						}
 						else
 						{
-							((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value=OnOffEnum.On;
+							MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.ThresComparator].Value=OnOffEnum.On;
 						}
 					}
 					break;
@@ -637,7 +637,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 						// redraw is forced.
 						button4.FillColor = Color.LightGray;
 						this.Refresh();
-						((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[FhssSettings.Setting.BerReset].Value=1;
+						MelvoTo.GetApp().CurrentModule.Settings[FhssSettings.Setting.BerReset].Value=1;
 						button4.FillColor = Color.White;
 					}
 					break;

@@ -49,7 +49,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 			mSchemasDisplayPanel.CursorZoomWindow = new Cursor(	this.GetType(),	"Resources.CursorZoomWindow.cur");
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);
 
 			// Must come after InitializeControl and CreateImages, because it looks up diagram
 			// objects by name and fills the lightly shaded box from the stored setting before any
@@ -84,7 +84,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 		/// </summary>
 		protected void UpdateConnection()
 		{
-			if ((ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.ShownConnections].Value == ShownConnections.Hide)
+			if ((ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.ShownConnections].Value == ShownConnections.Hide)
 			{
 				((LVRectangle)GetObject("RECTANGLE_89")).FillColor = Color.LightGray;
 				((LVRectangle)GetObject("RECTANGLE_90")).FillColor = Color.White;
@@ -101,7 +101,7 @@ namespace RaltaLia.CyriNia.NorvoRo
 				((LVMultiText)GetObject("MULTITEXT_310")).Text = LVLanguage.GetText("LKEY2_144", Assembly.GetExecutingAssembly());
 				Refresh();
 			}
-			else if ((ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.ShownConnections].Value == ShownConnections.Default)
+			else if ((ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.ShownConnections].Value == ShownConnections.Default)
 			{
 				((LVRectangle)GetObject("RECTANGLE_89")).FillColor = Color.White;
 				((LVRectangle)GetObject("RECTANGLE_90")).FillColor = Color.LightGray;
@@ -150,22 +150,22 @@ namespace RaltaLia.CyriNia.NorvoRo
 				case "RECTANGLE_89":
 					if (((LVInteractionEventArgs)e).Button == MouseButton.Right && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Dac3_Output].Value = DAC3_Output.Normal;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Dac3_Output].Value = DAC3_Output.Normal;
 					}
 					break;
 				case "RECTANGLE_90":
 					if (((LVInteractionEventArgs)e).Button == MouseButton.Right && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.ShownConnections].Value = ShownConnections.Default;
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Dac3_Output].Value = DAC3_Output.Normal;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.ShownConnections].Value = ShownConnections.Default;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Dac3_Output].Value = DAC3_Output.Normal;
 					}
 					break;
 				case "RECTANGLE_112":
 					if (((LVInteractionEventArgs)e).Button == MouseButton.Right && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.ShownConnections].Value = ShownConnections.FSK;
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)FhssSettings.Setting.Dac3_Output].Value = DAC3_Output.Clock;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.ShownConnections].Value = ShownConnections.FSK;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)FhssSettings.Setting.Dac3_Output].Value = DAC3_Output.Clock;
 					}
 					break;
 			}

@@ -313,7 +313,7 @@ namespace RaltaLia.CyriNia.NorvoRo
         {
             // The controller is looked up again on every write, so each write uses the current
             // module's acquisition factory.
-            mRtmIo = (IIo)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
+            mRtmIo = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
 
             try
             {

@@ -48,9 +48,9 @@ namespace RaltaLia.CyriNia.NorvoRo
 			//
 			// Observe changes in settings
 			//
-			if (MelvoTo.GetApp() != null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null)
+			if (MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null)
 			{
-				CyriNiaModule module = (CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule;
+				CyriNiaModule module = (CyriNiaModule)MelvoTo.GetApp().CurrentModule;
 				foreach (int id in ObservedSettingIds)
 				{
 					module.Settings[id].SettingChanged += new EventHandler (OnSettingChanged);
@@ -71,11 +71,11 @@ namespace RaltaLia.CyriNia.NorvoRo
 
 		protected override RaltaLia.PropertyBag InitializePropertyGrid ()
 		{
-			if (MelvoTo.GetApp() != null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule != null)
+			if (MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null)
 			{
 				PropertyBag bag = new PropertyBag ();
 
-				ActivateSection (((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings, bag, new RaltaLia.LVSettingCategory("FHSS"));
+				ActivateSection (((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings, bag, new RaltaLia.LVSettingCategory("FHSS"));
 				// ActivateSection must fill the bag first, because SetReadOnly only finds
 				// properties already in it.
 				InitializeReadOnly (bag);
@@ -105,46 +105,46 @@ namespace RaltaLia.CyriNia.NorvoRo
 		{
 			// This assumes the app and its current module are non-null. InitializePropertyGrid
 			// checks both before calling it.
-			RaltaLia.LVSetting setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssSequenceModeId];
+			RaltaLia.LVSetting setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssSequenceModeId];
 			// In Pseudo_Random mode the binary number is editable and the additive one read-only.
 			// Every other mode does the opposite. OnSettingChanged applies the same rule live, so
 			// the two must stay in step.
 			if ((BinarySequenceMode) setting.Value == BinarySequenceMode.Pseudo_Random)
 			{
-				setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs1AdditiveActiveSequenceNumberId];
+				setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs1AdditiveActiveSequenceNumberId];
 				SetReadOnly (bag, setting, ReadOnlyAttribute.Yes);
-				setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs1BinaryActiveSequenceNumberId];
+				setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs1BinaryActiveSequenceNumberId];
 				SetReadOnly (bag, setting, ReadOnlyAttribute.No);
 			}
 			else
 			{
-				setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs1AdditiveActiveSequenceNumberId];
+				setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs1AdditiveActiveSequenceNumberId];
 				SetReadOnly (bag, setting, ReadOnlyAttribute.No);
-				setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs1BinaryActiveSequenceNumberId];
+				setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs1BinaryActiveSequenceNumberId];
 				SetReadOnly (bag, setting, ReadOnlyAttribute.Yes);
 			}
 
-			setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3SequenceModeId];
+			setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs3SequenceModeId];
 			if ((BinarySequenceMode) setting.Value == BinarySequenceMode.Pseudo_Random)
 			{
-				setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3AdditiveActiveSequenceNumberId];
+				setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs3AdditiveActiveSequenceNumberId];
 				SetReadOnly (bag, setting, ReadOnlyAttribute.Yes);
-				setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3BinaryActiveSequenceNumberId];
+				setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs3BinaryActiveSequenceNumberId];
 				SetReadOnly (bag, setting, ReadOnlyAttribute.No);
 			}
 			else
 			{
-				setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3AdditiveActiveSequenceNumberId];
+				setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs3AdditiveActiveSequenceNumberId];
 				SetReadOnly (bag, setting, ReadOnlyAttribute.No);
-				setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3BinaryActiveSequenceNumberId];
+				setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs3BinaryActiveSequenceNumberId];
 				SetReadOnly (bag, setting, ReadOnlyAttribute.Yes);
 			}
 
 			// F1 and the number of sequences are always read-only in this panel, whatever the
 			// modes are.
-			setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssF1Id];
+			setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssF1Id];
 			SetReadOnly (bag, setting, ReadOnlyAttribute.Yes);
-			setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssNumberSequencesId];
+			setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssNumberSequencesId];
 			SetReadOnly (bag, setting, ReadOnlyAttribute.Yes);
 		}
 
@@ -159,18 +159,18 @@ namespace RaltaLia.CyriNia.NorvoRo
 					if ((BinarySequenceMode)((RaltaLia.LVSetting)sender).Value == BinarySequenceMode.Pseudo_Random)
 					{
 						// Disable the next fixed settings, Enable the next ones
-						var setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs1AdditiveActiveSequenceNumberId];
+						var setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs1AdditiveActiveSequenceNumberId];
 						// Only the grid's read-only state changes here. The settings' values stay
 						// as they are.
 						SetSettingReadOnly(true, setting.Name, setting.Category);
-						setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs1BinaryActiveSequenceNumberId];
+						setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs1BinaryActiveSequenceNumberId];
 						SetSettingReadOnly(false, setting.Name, setting.Category);
 					}
 					else
 					{
-						var setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs1AdditiveActiveSequenceNumberId];
+						var setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs1AdditiveActiveSequenceNumberId];
 						SetSettingReadOnly(false, setting.Name, setting.Category);
-						setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs1BinaryActiveSequenceNumberId];
+						setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs1BinaryActiveSequenceNumberId];
 						SetSettingReadOnly(true, setting.Name, setting.Category);
 					}
 					RefreshGrid();
@@ -181,16 +181,16 @@ namespace RaltaLia.CyriNia.NorvoRo
 					if ((BinarySequenceMode)((RaltaLia.LVSetting)sender).Value == BinarySequenceMode.Pseudo_Random)
 					{
 						// Disable the next fixed settings, Enable the next ones
-						var setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3AdditiveActiveSequenceNumberId];
+						var setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs3AdditiveActiveSequenceNumberId];
 						SetSettingReadOnly(true, setting.Name, setting.Category);
-						setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3BinaryActiveSequenceNumberId];
+						setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs3BinaryActiveSequenceNumberId];
 						SetSettingReadOnly(false, setting.Name, setting.Category);
 					}
 					else
 					{
-						var setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3AdditiveActiveSequenceNumberId];
+						var setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs3AdditiveActiveSequenceNumberId];
 						SetSettingReadOnly(false, setting.Name, setting.Category);
-						setting = ((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FhssDs3BinaryActiveSequenceNumberId];
+						setting = ((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings[FhssDs3BinaryActiveSequenceNumberId];
 						SetSettingReadOnly(true, setting.Name, setting.Category);
 					}
 					RefreshGrid();

@@ -76,7 +76,7 @@ namespace RaltaLia.CyriNia.NorvoRo
             this.mSchemasDisplayPanel.CursorZoomWindow = new Cursor(this.GetType(), "Resources.CursorZoomWindow.cur");
             this.mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[39].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[39].SettingChanged += new EventHandler(OnSettingChanged);
 
             // Must run after InitializeControl has loaded the diagram, since it looks objects up
             // by name and would fail on an empty drawing.
@@ -122,7 +122,7 @@ namespace RaltaLia.CyriNia.NorvoRo
         {
             // Each segment, circle and label in a group must be switched together, or lines are
             // left drawn without their end markers.
-            if ((ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[39].Value == ShownConnections.Hide)
+            if ((ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[39].Value == ShownConnections.Hide)
             {
                 ((LVRectangle)this.GetObject("RECTANGLE_9")).FillColor = Color.LightGray; 
                 ((LVRectangle)this.GetObject("RECTANGLE_10")).FillColor = Color.White;
@@ -165,7 +165,7 @@ namespace RaltaLia.CyriNia.NorvoRo
                 // another paint.
                 this.Refresh();
             }
-            else if ((ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[39].Value == ShownConnections.Default)
+            else if ((ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[39].Value == ShownConnections.Default)
             {
                 ((LVRectangle)this.GetObject("RECTANGLE_9")).FillColor = Color.White;
                 ((LVRectangle)this.GetObject("RECTANGLE_10")).FillColor = Color.LightGray;
@@ -280,22 +280,22 @@ namespace RaltaLia.CyriNia.NorvoRo
                 case "RECTANGLE_9":
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
                     {
-                        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[39].Value = ShownConnections.Hide;
-                        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[38].Value = DAC3_Output.Normal;
+                        MelvoTo.GetApp().CurrentModule.Settings[39].Value = ShownConnections.Hide;
+                        MelvoTo.GetApp().CurrentModule.Settings[38].Value = DAC3_Output.Normal;
                     }
                     break;
                 case "RECTANGLE_10":
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
                     {
-                        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[39].Value = ShownConnections.Default;
-                        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[38].Value = DAC3_Output.Normal;
+                        MelvoTo.GetApp().CurrentModule.Settings[39].Value = ShownConnections.Default;
+                        MelvoTo.GetApp().CurrentModule.Settings[38].Value = DAC3_Output.Normal;
                     }
                     break;
                 case "RECTANGLE_27":
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
                     {
-                        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[39].Value = ShownConnections.FSK;
-                        ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[38].Value = DAC3_Output.Clock;
+                        MelvoTo.GetApp().CurrentModule.Settings[39].Value = ShownConnections.FSK;
+                        MelvoTo.GetApp().CurrentModule.Settings[38].Value = DAC3_Output.Clock;
                     }
                     break;
             }

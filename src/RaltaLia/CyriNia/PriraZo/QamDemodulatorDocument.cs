@@ -40,7 +40,7 @@ namespace RaltaLia.CyriNia.PriraZo
 		/// Default Constructor
 		/// </summary>
 		public QamDemodulatorDocument()
-            : base(((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory)
+            : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			// This call is required by the Windows Form Designer.
 			InitializeComponent();
@@ -50,7 +50,7 @@ namespace RaltaLia.CyriNia.PriraZo
 
             // The controller type chooses which diagram resource is loaded. LV9431_10 loads the
             // plain diagram, and any other type loads the noise variant.
-            if (((IRtmController)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == ControllerType.LV9431_10)
+            if (((IRtmController)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == ControllerType.LV9431_10)
             {
                 mXmlRessource = "RaltaLia.CyriNia.PriraZo.Resources.XmlDiagrams.QamDemodulator.xml";
             }
@@ -74,8 +74,8 @@ namespace RaltaLia.CyriNia.PriraZo
 			mSchemasDisplayPanel.CursorPutProbe		= new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 			mSchemasDisplayPanel.BackColor = System.Drawing.Color.LightCyan;
 			
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[1].SettingChanged += OnSettingChanged;
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[0].SettingChanged += OnSettingChanged;
+            MelvoTo.GetApp().CurrentModule.Settings[1].SettingChanged += OnSettingChanged;
+            MelvoTo.GetApp().CurrentModule.Settings[0].SettingChanged += OnSettingChanged;
 			// Runs only after the diagram has loaded, because it looks up MultiText_70 and
 			// MultiText_80 by name.
 			SynchronizeDrawing();
@@ -99,7 +99,7 @@ namespace RaltaLia.CyriNia.PriraZo
 			// Settings[1] drives MultiText_70 and uses OnOffEnum, while Settings[0] drives
 			// MultiText_80 and uses OnOffQamEnum. Comparing with the wrong enum type would never
 			// match.
-			if (((LVModule)MelvoTo.GetApp().CurrentModule).Settings[1].Value.Equals(OnOffEnum.On))
+			if (MelvoTo.GetApp().CurrentModule.Settings[1].Value.Equals(OnOffEnum.On))
 			{
 				multitext.Text = LVLanguage.GetText("LKEY2_55", System.Reflection.Assembly.GetExecutingAssembly());
 			}
@@ -109,7 +109,7 @@ namespace RaltaLia.CyriNia.PriraZo
 			}
 			
 			multitext = (LVMultiText)GetObject("MultiText_80");
-			if (((LVModule)MelvoTo.GetApp().CurrentModule).Settings[0].Value.Equals(OnOffQamEnum.On))
+			if (MelvoTo.GetApp().CurrentModule.Settings[0].Value.Equals(OnOffQamEnum.On))
 			{
 				multitext.Text = LVLanguage.GetText("LKEY2_55", System.Reflection.Assembly.GetExecutingAssembly());
 			}
@@ -277,7 +277,7 @@ namespace RaltaLia.CyriNia.PriraZo
 							Refresh();
 							// The cast assumes Settings[2] holds a boxed int, and any other type
 							// throws here.
-							val = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[2].Value;
+							val = (int)MelvoTo.GetApp().CurrentModule.Settings[2].Value;
 							val = val + 90;
 							// Adds a quarter turn and wraps into 0..359: a stored 270 becomes 360,
 							// then 0; 180 becomes 270. The loop also covers stored values of 360
@@ -293,7 +293,7 @@ namespace RaltaLia.CyriNia.PriraZo
 							{
 								val = 0;
 							}
-							((LVModule)MelvoTo.GetApp().CurrentModule).Settings[2].Value = val;
+							MelvoTo.GetApp().CurrentModule.Settings[2].Value = val;
 							obj.FillColor = System.Drawing.Color.White;
 						}
 					}
@@ -304,13 +304,13 @@ namespace RaltaLia.CyriNia.PriraZo
 					{
 						if (((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
 						{
-							if (((LVModule)MelvoTo.GetApp().CurrentModule).Settings[1].Value.Equals(OnOffEnum.On))
+							if (MelvoTo.GetApp().CurrentModule.Settings[1].Value.Equals(OnOffEnum.On))
 							{
-								((LVModule)MelvoTo.GetApp().CurrentModule).Settings[1].Value = OnOffEnum.Off;
+								MelvoTo.GetApp().CurrentModule.Settings[1].Value = OnOffEnum.Off;
 							}
 							else
 							{
-								((LVModule)MelvoTo.GetApp().CurrentModule).Settings[1].Value = OnOffEnum.On;
+								MelvoTo.GetApp().CurrentModule.Settings[1].Value = OnOffEnum.On;
 							}
 						}
 					}
@@ -321,13 +321,13 @@ namespace RaltaLia.CyriNia.PriraZo
 					{
 						if (((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
 						{
-							if (((LVModule)MelvoTo.GetApp().CurrentModule).Settings[0].Value.Equals(OnOffQamEnum.On))
+							if (MelvoTo.GetApp().CurrentModule.Settings[0].Value.Equals(OnOffQamEnum.On))
 							{
-								((LVModule)MelvoTo.GetApp().CurrentModule).Settings[0].Value = OnOffQamEnum.Off;
+								MelvoTo.GetApp().CurrentModule.Settings[0].Value = OnOffQamEnum.Off;
 							}
 							else
 							{
-								((LVModule)MelvoTo.GetApp().CurrentModule).Settings[0].Value = OnOffQamEnum.On;
+								MelvoTo.GetApp().CurrentModule.Settings[0].Value = OnOffQamEnum.On;
 							}
 						}
 					}
@@ -354,7 +354,7 @@ namespace RaltaLia.CyriNia.PriraZo
 
 			// A probe that is not a logic-analyzer probe is always accepted. A logic-analyzer
 			// probe is accepted only while the module form allows one on the demodulator.
-			if (((QamModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).CanDemodulatorDockLAProbe()
+			if (((QamModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).CanDemodulatorDockLAProbe()
 				|| LVInstruments.LOGIC_ANALYSER != Instrument)
 			{
 				// OK

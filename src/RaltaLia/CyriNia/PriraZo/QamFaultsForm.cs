@@ -289,8 +289,7 @@ namespace RaltaLia.CyriNia.PriraZo
         {
             // Settings[7] holds the CyriNiaFaults object for the current module; the cast fails
             // if another type is stored there.
-            CyriNiaFaults t = (CyriNiaFaults)((((LVModule)
-            (((LVModularApp)MelvoTo.GetApp()).CurrentModule)).Settings[7]).Value);
+            CyriNiaFaults t = (CyriNiaFaults)((MelvoTo.GetApp().CurrentModule.Settings[7]).Value);
             // flt4CheckBox sits on the demodulator tab labelled "2" while flt3CheckBox is labelled
             // "1", so the numbering on screen differs from the Fault3/Fault4 field names.
             t.Fault1 = this.flt1CheckBox.Checked;
@@ -298,13 +297,13 @@ namespace RaltaLia.CyriNia.PriraZo
             t.Fault3 = this.flt3CheckBox.Checked;
             t.Fault4 = this.flt4CheckBox.Checked;
 
-            ((LVModule)(((LVModularApp)MelvoTo.GetApp()).CurrentModule)).Settings[7].Value = t;
+            MelvoTo.GetApp().CurrentModule.Settings[7].Value = t;
             this.Hide();
         }
 
         private void OnCancel(object sender, System.EventArgs e)
         {
-            CyriNiaFaults t = (CyriNiaFaults)((((LVModule)(((LVModularApp)MelvoTo.GetApp()).CurrentModule))
+            CyriNiaFaults t = (CyriNiaFaults)((MelvoTo.GetApp().CurrentModule
 				.Settings[7]).Value);
             this.flt1CheckBox.Checked = t.Fault1;
             this.flt2CheckBox.Checked = t.Fault2;
@@ -318,14 +317,14 @@ namespace RaltaLia.CyriNia.PriraZo
         /// </summary>
         private void OnApply(object sender, System.EventArgs e)
         {
-            CyriNiaFaults t = (CyriNiaFaults)((((LVModule)(((LVModularApp)MelvoTo.GetApp()).CurrentModule)).Settings[7])
+            CyriNiaFaults t = (CyriNiaFaults)((MelvoTo.GetApp().CurrentModule.Settings[7])
 				.Value);
             t.Fault1 = this.flt1CheckBox.Checked;
             t.Fault2 = this.flt2CheckBox.Checked;
             t.Fault3 = this.flt3CheckBox.Checked;
             t.Fault4 = this.flt4CheckBox.Checked;
 
-            ((LVModule)(((LVModularApp)MelvoTo.GetApp()).CurrentModule)).Settings[7].Value = t;
+            MelvoTo.GetApp().CurrentModule.Settings[7].Value = t;
         }
 
         /// <summary>
@@ -334,7 +333,7 @@ namespace RaltaLia.CyriNia.PriraZo
         /// </summary>
         private void OnLoad(object sender, System.EventArgs e)
         {
-            CyriNiaFaults t = (CyriNiaFaults)((((LVModule)(((LVModularApp)MelvoTo.GetApp()).CurrentModule)).Settings[7]).Value);
+            CyriNiaFaults t = (CyriNiaFaults)((MelvoTo.GetApp().CurrentModule.Settings[7]).Value);
             this.flt1CheckBox.Checked = t.Fault1;
             this.flt2CheckBox.Checked = t.Fault2;
             this.flt3CheckBox.Checked = t.Fault3;
@@ -343,7 +342,7 @@ namespace RaltaLia.CyriNia.PriraZo
 
         private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            CyriNiaFaults t = (CyriNiaFaults)((((LVModule)(((LVModularApp)MelvoTo.GetApp()).CurrentModule)).Settings[7]).Value);
+            CyriNiaFaults t = (CyriNiaFaults)((MelvoTo.GetApp().CurrentModule.Settings[7]).Value);
             // Closing discards unsaved ticks the same way Cancel does, so the next Show starts
             // from the saved settings.
             this.flt1CheckBox.Checked = t.Fault1;

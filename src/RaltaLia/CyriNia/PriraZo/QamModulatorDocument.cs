@@ -48,7 +48,7 @@ namespace RaltaLia.CyriNia.PriraZo
         /// The acquisition factory comes from the current QamModule, so that module must already be
         /// initialized before this document is created.
         /// </summary>
-        public QamModulatorDocument() : base(((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory)
+        public QamModulatorDocument() : base(((QamModule)MelvoTo.GetApp().CurrentModule).AcqFactory)
         {
             InitializeComponent();
 
@@ -77,9 +77,9 @@ namespace RaltaLia.CyriNia.PriraZo
             mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
             mSchemasDisplayPanel.BackColor = Color.LightGoldenrodYellow;
-            ((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[ConfSymSettingId].SettingChanged += OnSettingChanged;
-            ((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FiltrBaseSettingId].SettingChanged += OnSettingChanged;
-            ((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[IndSymSettingId].SettingChanged += OnSettingChanged;
+            ((QamModule)MelvoTo.GetApp().CurrentModule).Settings[ConfSymSettingId].SettingChanged += OnSettingChanged;
+            ((QamModule)MelvoTo.GetApp().CurrentModule).Settings[FiltrBaseSettingId].SettingChanged += OnSettingChanged;
+            ((QamModule)MelvoTo.GetApp().CurrentModule).Settings[IndSymSettingId].SettingChanged += OnSettingChanged;
             // Called only after the handlers are attached and the diagram is loaded, so the ON/OFF
             // labels show the current settings from the start.
             SynchronizeDrawing();
@@ -117,7 +117,7 @@ namespace RaltaLia.CyriNia.PriraZo
         {
             LVMultiText mt;
             mt = (LVMultiText)GetObject("MultiText_47");
-            if ((OnOffEnum)((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[ConfSymSettingId].Value == OnOffEnum.On)
+            if ((OnOffEnum)((QamModule)MelvoTo.GetApp().CurrentModule).Settings[ConfSymSettingId].Value == OnOffEnum.On)
             {
                 mt.Text = LVLanguage.GetText("LKEY2_55", Assembly.GetExecutingAssembly()); //ON
             }
@@ -127,7 +127,7 @@ namespace RaltaLia.CyriNia.PriraZo
             }
 
             mt = (LVMultiText)GetObject("MultiText_57");
-            if ((OnOffQamEnum)((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[IndSymSettingId].Value == OnOffQamEnum.On)
+            if ((OnOffQamEnum)((QamModule)MelvoTo.GetApp().CurrentModule).Settings[IndSymSettingId].Value == OnOffQamEnum.On)
             {
                 mt.Text = LVLanguage.GetText("LKEY2_55", Assembly.GetExecutingAssembly()); //ON
             }
@@ -140,7 +140,7 @@ namespace RaltaLia.CyriNia.PriraZo
             // The FiltrBase setting is shown in two places, so both labels are updated together.
             mt = (LVMultiText)GetObject("MultiText_61");
             LVMultiText mt2 = (LVMultiText)GetObject("MultiText_63");
-            if ((OnOffEnum)((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FiltrBaseSettingId].Value == OnOffEnum.On)
+            if ((OnOffEnum)((QamModule)MelvoTo.GetApp().CurrentModule).Settings[FiltrBaseSettingId].Value == OnOffEnum.On)
             {
                 mt.Text = LVLanguage.GetText("LKEY2_55", Assembly.GetExecutingAssembly()); //ON
                 mt2.Text = LVLanguage.GetText("LKEY2_55", Assembly.GetExecutingAssembly()); //ON
@@ -355,7 +355,7 @@ namespace RaltaLia.CyriNia.PriraZo
             LVInstruments instrument = ((LVProbeEventArgs)e).Instrument;
             if (LVInstruments.LOGIC_ANALYSER == instrument)
                 nbOfLogicAnalyserProbe++;
-            if (((QamModuleForm)((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).CanModulatorDockLAProbe() || instrument != LVInstruments.LOGIC_ANALYSER)
+            if (((QamModuleForm)((QamModule)MelvoTo.GetApp().CurrentModule).ModuleForm).CanModulatorDockLAProbe() || instrument != LVInstruments.LOGIC_ANALYSER)
                 base.OnDockedProbe(sender, e);
             else
             {
@@ -384,26 +384,26 @@ namespace RaltaLia.CyriNia.PriraZo
                     // Only a left-button click toggles; other buttons or mouse events do nothing.
                     if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Click))
                     {
-                        if ((OnOffEnum)((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[ConfSymSettingId].Value == OnOffEnum.On)
+                        if ((OnOffEnum)((QamModule)MelvoTo.GetApp().CurrentModule).Settings[ConfSymSettingId].Value == OnOffEnum.On)
                         {
-                            ((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[ConfSymSettingId].Value = OnOffEnum.Off;
+                            ((QamModule)MelvoTo.GetApp().CurrentModule).Settings[ConfSymSettingId].Value = OnOffEnum.Off;
                         }
                         else
                         {
-                            ((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[ConfSymSettingId].Value = OnOffEnum.On;
+                            ((QamModule)MelvoTo.GetApp().CurrentModule).Settings[ConfSymSettingId].Value = OnOffEnum.On;
                         }
                     }
                     break;
                 case "RECTANGLE_18":
                     if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Click))
                     {
-                        if ((OnOffQamEnum)((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[IndSymSettingId].Value == OnOffQamEnum.On)
+                        if ((OnOffQamEnum)((QamModule)MelvoTo.GetApp().CurrentModule).Settings[IndSymSettingId].Value == OnOffQamEnum.On)
                         {
-                            ((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[IndSymSettingId].Value = OnOffQamEnum.Off;
+                            ((QamModule)MelvoTo.GetApp().CurrentModule).Settings[IndSymSettingId].Value = OnOffQamEnum.Off;
                         }
                         else
                         {
-                            ((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[IndSymSettingId].Value = OnOffQamEnum.On;
+                            ((QamModule)MelvoTo.GetApp().CurrentModule).Settings[IndSymSettingId].Value = OnOffQamEnum.On;
                         }
                     }
                     break;
@@ -411,13 +411,13 @@ namespace RaltaLia.CyriNia.PriraZo
                 case "RECTANGLE_23":
                     if ((((LVInteractionEventArgs)e).Button == MouseButton.Left) && (((LVInteractionEventArgs)e).Event == MouseEvent.Click))
                     {
-                        if ((OnOffEnum)((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FiltrBaseSettingId].Value == OnOffEnum.On)
+                        if ((OnOffEnum)((QamModule)MelvoTo.GetApp().CurrentModule).Settings[FiltrBaseSettingId].Value == OnOffEnum.On)
                         {
-                            ((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FiltrBaseSettingId].Value = OnOffEnum.Off;
+                            ((QamModule)MelvoTo.GetApp().CurrentModule).Settings[FiltrBaseSettingId].Value = OnOffEnum.Off;
                         }
                         else
                         {
-                            ((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[FiltrBaseSettingId].Value = OnOffEnum.On;
+                            ((QamModule)MelvoTo.GetApp().CurrentModule).Settings[FiltrBaseSettingId].Value = OnOffEnum.On;
                         }
                     }
                     break;
@@ -431,7 +431,7 @@ namespace RaltaLia.CyriNia.PriraZo
                         rect.FillColor = Color.LightGray;
                         Refresh();
 
-                        ((QamModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[DefaultSimulSettingId].Value = 1;
+                        ((QamModule)MelvoTo.GetApp().CurrentModule).Settings[DefaultSimulSettingId].Value = 1;
                         rect.FillColor = Color.White;
                     }
                     break;

@@ -118,7 +118,7 @@ namespace RaltaLia.CyriNia.PriraZo
 		{
 			base.ResetSystem ();
 
-			LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 			settings[5].Value	   = 10000;
 
 			settings[1].Value	   = OnOffEnum.Off;

@@ -52,7 +52,7 @@ namespace RaltaLia.CyriNia.PriraZo
 			mSchemasDisplayPanel.CursorPutProbe  = new Cursor(this.GetType(),"Resources.CursorPickHand.cur");
 
 			// Subscribe to LVCommonSettings[ShowConnections] SettingChanged Event
-			LVModule qamModule = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule);
+			LVModule qamModule = MelvoTo.GetApp().CurrentModule;
 			// Subscribes to setting 8 so the diagram is redrawn whenever the shown connections
 			// change, from this document or from a system reset.
 			qamModule.Settings[8].SettingChanged += new EventHandler(OnSettingChanged);
@@ -83,7 +83,7 @@ namespace RaltaLia.CyriNia.PriraZo
 					if (((LVInteractionEventArgs)e).Button == MouseButton.Left)
 					{
 						if (((LVInteractionEventArgs)e).Event == MouseEvent.Click)
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = ShownConnections.Hide;
+							MelvoTo.GetApp().CurrentModule.Settings[8].Value = ShownConnections.Hide;
 					}
 					break;
 
@@ -91,7 +91,7 @@ namespace RaltaLia.CyriNia.PriraZo
 					if (((LVInteractionEventArgs)e).Button == MouseButton.Left)
 					{
 						if (((LVInteractionEventArgs)e).Event == MouseEvent.Click)
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = ShownConnections.Default;
+							MelvoTo.GetApp().CurrentModule.Settings[8].Value = ShownConnections.Default;
 					}
 					break;
 

@@ -81,7 +81,7 @@ namespace RaltaLia.CyriNia.PriraZo
 		{
 			// The controller is looked up again on every write, so it follows whichever module is
 			// current at the time.
-			this.mRtmIo = (RaltaLia.Acq.IIo)((RaltaLia.LVModule) ((RaltaLia.LVModularApp) RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
+			this.mRtmIo = (RaltaLia.Acq.IIo)RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
 			try
 			{
 				QamSettings.Setting id = (QamSettings.Setting) setting.Id;

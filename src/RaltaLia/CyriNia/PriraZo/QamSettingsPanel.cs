@@ -29,13 +29,13 @@ namespace RaltaLia.CyriNia.PriraZo
 			RaltaLia.Localization.LVLanguage.LanguagePropertyProviderHashtable.Add(this, this.languageProvider);
       // This only subscribes when an app and a current module exist; otherwise the grid never
       // refreshes on changes.
-      if (RaltaLia.CyriNia.MelvoTo.GetApp() != null && ((RaltaLia.LVModularApp) RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule != null)
+      if (RaltaLia.CyriNia.MelvoTo.GetApp() != null && RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule != null)
       {
-        ((RaltaLia.CyriNia.CyriNiaModule) ((RaltaLia.LVModule) ((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[4].SettingChanged += new System.EventHandler(this.OnSettingChanged);
-		    ((RaltaLia.CyriNia.CyriNiaModule) ((RaltaLia.LVModule) ((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[1].SettingChanged += new System.EventHandler(this.OnSettingChanged);
-		    ((RaltaLia.CyriNia.CyriNiaModule) ((RaltaLia.LVModule) ((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[0].SettingChanged += new System.EventHandler(this.OnSettingChanged);
-		    ((RaltaLia.CyriNia.CyriNiaModule) ((RaltaLia.LVModule) ((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[3].SettingChanged += new System.EventHandler(this.OnSettingChanged);
-		    ((RaltaLia.CyriNia.CyriNiaModule) ((RaltaLia.LVModule) ((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings[5].SettingChanged += new System.EventHandler(this.OnSettingChanged);
+        ((RaltaLia.CyriNia.CyriNiaModule) RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule).Settings[4].SettingChanged += new System.EventHandler(this.OnSettingChanged);
+		    ((RaltaLia.CyriNia.CyriNiaModule) RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule).Settings[1].SettingChanged += new System.EventHandler(this.OnSettingChanged);
+		    ((RaltaLia.CyriNia.CyriNiaModule) RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule).Settings[0].SettingChanged += new System.EventHandler(this.OnSettingChanged);
+		    ((RaltaLia.CyriNia.CyriNiaModule) RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule).Settings[3].SettingChanged += new System.EventHandler(this.OnSettingChanged);
+		    ((RaltaLia.CyriNia.CyriNiaModule) RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule).Settings[5].SettingChanged += new System.EventHandler(this.OnSettingChanged);
       }
 			this.SetLanguage(Thread.CurrentThread.CurrentUICulture.Name);
 		}
@@ -48,9 +48,9 @@ namespace RaltaLia.CyriNia.PriraZo
 		protected override RaltaLia.PropertyBag InitializePropertyGrid()
 		{
       // This returns null when there is no current module, so the base class gets no property bag.
-      if (RaltaLia.CyriNia.MelvoTo.GetApp() != null && ((RaltaLia.LVModularApp) RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule != null){
+      if (RaltaLia.CyriNia.MelvoTo.GetApp() != null && RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule != null){
         RaltaLia.PropertyBag propertyBag = new RaltaLia.PropertyBag();
-        base.ActivateSection(((RaltaLia.CyriNia.CyriNiaModule) ((RaltaLia.LVModule) ((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule)).Settings, propertyBag, new RaltaLia.LVSettingCategory("QAM"));
+        base.ActivateSection(((RaltaLia.CyriNia.CyriNiaModule) RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule).Settings, propertyBag, new RaltaLia.LVSettingCategory("QAM"));
         return propertyBag;
       }
       return null;

@@ -54,7 +54,7 @@ namespace RaltaLia.CyriNia.SydaBex
 		/// </summary>
 		protected override void WriteSettings()
 		{
-			((FskModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings.Write();
+			((FskModule)MelvoTo.GetApp().CurrentModule).Settings.Write();
 		}
 
 		protected override void InitializePIP()

@@ -28,7 +28,7 @@ namespace RaltaLia.CyriNia.SydaBex
 
 		///<summary>
 		///</summary>
-		public FskReceiverDocument ():base(((RaltaLia.LVModule)((RaltaLia.LVModularApp)RaltaLia.CyriNia.MelvoTo.GetApp()).CurrentModule).AcqFactory)
+		public FskReceiverDocument ():base(RaltaLia.CyriNia.MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			// The language provider is created by InitializeComponent, so it must run before the
 			// provider is registered for this document.
@@ -61,10 +61,10 @@ namespace RaltaLia.CyriNia.SydaBex
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor (GetType (), "Resources.CursorPickHand.cur");
 			mSchemasDisplayPanel.BackColor = Color.LightCyan;
 			
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.RxLine].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.BackChannelMark].SettingChanged += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.BackChannelSource].SettingChanged += new EventHandler(OnSettingChanged);			
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.Output4].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.RxLine].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.BackChannelMark].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.BackChannelSource].SettingChanged += new EventHandler(OnSettingChanged);			
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.Output4].SettingChanged += new EventHandler(OnSettingChanged);
 			
 			// Runs once the handlers are attached so the diagram shows the current values before
 			// any setting changes.
@@ -161,7 +161,7 @@ namespace RaltaLia.CyriNia.SydaBex
 			segment4 = GetObject ("Segment_31");
 			
 			// Any value other than TwoWire draws the four-wire path.
-			if ((Line)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.RxLine].Value == Line.TwoWire)
+			if ((Line)MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.RxLine].Value == Line.TwoWire)
 			{
 				multitext.Text = LVLanguage.GetText ("LKEY2_56", Assembly.GetExecutingAssembly());
 				segment1.IsVisible = false;
@@ -183,7 +183,7 @@ namespace RaltaLia.CyriNia.SydaBex
 			segment3 = GetObject ("Segment_58");
 			segment4 = GetObject ("Segment_59");
 			// Any value other than Internal draws the external path.
-			if ((BackChannelSource)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.BackChannelSource].Value == BackChannelSource.Internal)
+			if ((BackChannelSource)MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.BackChannelSource].Value == BackChannelSource.Internal)
 			{
 				multitext.Text = LVLanguage.GetText ("LKEY2_60", Assembly.GetExecutingAssembly());
 				segment1.IsVisible = false;
@@ -201,7 +201,7 @@ namespace RaltaLia.CyriNia.SydaBex
 			}
 			multitext = (LVMultiText) GetObject ("MultiText_80");
 			// Only the label changes for the mark. No segment depends on it.
-			if ((BCData)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.BackChannelMark].Value == BCData.One)
+			if ((BCData)MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.BackChannelMark].Value == BCData.One)
 			{
 				multitext.Text = LVLanguage.GetText ("LKEY2_62", Assembly.GetExecutingAssembly());
 			}
@@ -212,7 +212,7 @@ namespace RaltaLia.CyriNia.SydaBex
 			segment1 = GetObject ("Segment_63");
 			segment2 = GetObject ("Segment_62");
 			// Any value other than ModemA shows the other segment.
-			if ((Output4)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.Output4].Value == Output4.ModemA)
+			if ((Output4)MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.Output4].Value == Output4.ModemA)
 			{
 				segment1.IsVisible = true;
 				segment2.IsVisible = false;
@@ -351,13 +351,13 @@ namespace RaltaLia.CyriNia.SydaBex
 		            
 		            {
 		                // Any value other than TwoWire becomes TwoWire.
-		                if ((Line)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.RxLine].Value == Line.TwoWire)
+		                if ((Line)MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.RxLine].Value == Line.TwoWire)
 		                {
-		                    ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.RxLine].Value = Line.FourWire;
+		                    MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.RxLine].Value = Line.FourWire;
 		                }
 		                else
 		                {
-		                    ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.RxLine].Value = Line.TwoWire;           
+		                    MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.RxLine].Value = Line.TwoWire;           
 		                }
 		            }
 		            break;
@@ -368,13 +368,13 @@ namespace RaltaLia.CyriNia.SydaBex
 		            
 		            {
 		                // Any value other than Internal becomes Internal.
-		                if ((BackChannelSource)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.BackChannelSource].Value == BackChannelSource.Internal)
+		                if ((BackChannelSource)MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.BackChannelSource].Value == BackChannelSource.Internal)
 		                {
-		                    ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.BackChannelSource].Value = BackChannelSource.External;
+		                    MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.BackChannelSource].Value = BackChannelSource.External;
 		                }
 		                else
 		                {
-		                    ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.BackChannelSource].Value = BackChannelSource.Internal;           
+		                    MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.BackChannelSource].Value = BackChannelSource.Internal;           
 		                }
 		            }
 		            break;
@@ -385,13 +385,13 @@ namespace RaltaLia.CyriNia.SydaBex
 		            
 		            {
 		                // Any value other than One becomes One.
-		                if ((BCData)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.BackChannelMark].Value == BCData.One)
+		                if ((BCData)MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.BackChannelMark].Value == BCData.One)
 		                {
-		                    ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.BackChannelMark].Value = BCData.Zero;
+		                    MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.BackChannelMark].Value = BCData.Zero;
 		                }
 		                else
 		                {
-		                    ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.BackChannelMark].Value = BCData.One;           
+		                    MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.BackChannelMark].Value = BCData.One;           
 		                }
 		            }
 		            break;

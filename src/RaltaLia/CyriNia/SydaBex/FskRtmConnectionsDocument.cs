@@ -58,7 +58,7 @@ namespace RaltaLia.CyriNia.SydaBex
 			mSchemasDisplayPanel.CursorZoomWindow = new Cursor (GetType (), "Resources.CursorZoomWindow.cur");
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor (GetType (), "Resources.CursorPickHand.cur");
 			
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)FskSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);			
+			MelvoTo.GetApp().CurrentModule.Settings[(int)FskSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);			
 			// Shows the current connection state before the user can click.
 			UpdateConnection ();
 			
@@ -99,7 +99,7 @@ namespace RaltaLia.CyriNia.SydaBex
 		            if (((LVInteractionEventArgs)e).Button == MouseButton.Left &
 		                ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 		            {
-		                ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int) FskSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
+		                MelvoTo.GetApp().CurrentModule.Settings[(int) FskSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
 		            }
 		            break;
 		        case "RECTANGLE_93":
@@ -107,7 +107,7 @@ namespace RaltaLia.CyriNia.SydaBex
 		            if (((LVInteractionEventArgs)e).Button == MouseButton.Left &
 		                ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 		            {
-		                ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int) FskSettings.Setting.ShownConnections].Value = ShownConnections.Default;
+		                MelvoTo.GetApp().CurrentModule.Settings[(int) FskSettings.Setting.ShownConnections].Value = ShownConnections.Default;
 		            }
 		            break;
 		        case "RECTANGLE_110":
@@ -115,7 +115,7 @@ namespace RaltaLia.CyriNia.SydaBex
 		            if (((LVInteractionEventArgs)e).Button == MouseButton.Left &
 		                ((LVInteractionEventArgs)e).Event == MouseEvent.Down)
 		            {
-		                ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int) FskSettings.Setting.ShownConnections].Value = ShownConnections.MainChannel;
+		                MelvoTo.GetApp().CurrentModule.Settings[(int) FskSettings.Setting.ShownConnections].Value = ShownConnections.MainChannel;
 		            }
 		            break;
 		    }

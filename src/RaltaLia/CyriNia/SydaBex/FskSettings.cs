@@ -161,7 +161,7 @@ namespace RaltaLia.CyriNia.SydaBex
 		/// </summary>
 		public override void Write (LVSetting setting)
 		{
-			mRtmIo = (IIo)(((LVModule)(((LVModularApp)(MelvoTo.GetApp())).CurrentModule)).AcqFactory.GetInstanceOf(typeof(IRtmController)));
+			mRtmIo = (IIo)(MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController)));
 			try
 			{
 				switch ((FskSettings.Setting)setting.Id)

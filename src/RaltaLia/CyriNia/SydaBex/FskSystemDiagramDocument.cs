@@ -70,7 +70,7 @@ namespace RaltaLia.CyriNia.SydaBex
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor(GetType(), "Resources.CursorPickHand.cur");
 
 			// listen to the visible connections settings
-			((((LVModularApp)MelvoTo.GetApp() ).CurrentModule) as LVModule).Settings[1].SettingChanged += new EventHandler(OnSettingChanged);
+			((MelvoTo.GetApp().CurrentModule) as LVModule).Settings[1].SettingChanged += new EventHandler(OnSettingChanged);
 			// update the drawing according to the current settings
 			UpdateConnection();
 
@@ -133,7 +133,7 @@ namespace RaltaLia.CyriNia.SydaBex
 						((e as LVInteractionEventArgs).Event == MouseEvent.Down)
 						)
 					{
-						((((LVModularApp)MelvoTo.GetApp()).CurrentModule) as LVModule).Settings[1].Value = ShownConnections.Hide;
+						((MelvoTo.GetApp().CurrentModule) as LVModule).Settings[1].Value = ShownConnections.Hide;
 					}
 					break;
 
@@ -142,7 +142,7 @@ namespace RaltaLia.CyriNia.SydaBex
 						((e as LVInteractionEventArgs).Event == MouseEvent.Down)
 						)
 					{
-						((((LVModularApp)MelvoTo.GetApp()).CurrentModule) as LVModule).Settings[1].Value = ShownConnections.Default;
+						((MelvoTo.GetApp().CurrentModule) as LVModule).Settings[1].Value = ShownConnections.Default;
 					}
 					break;
 
@@ -151,7 +151,7 @@ namespace RaltaLia.CyriNia.SydaBex
 						((e as LVInteractionEventArgs).Event == MouseEvent.Down)
 						)
 					{
-						((((LVModularApp)MelvoTo.GetApp()).CurrentModule) as LVModule).Settings[1].Value = ShownConnections.MainChannel;
+						((MelvoTo.GetApp().CurrentModule) as LVModule).Settings[1].Value = ShownConnections.MainChannel;
 					}
 					break;
 

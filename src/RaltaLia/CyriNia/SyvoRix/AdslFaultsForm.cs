@@ -434,7 +434,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             // Settings[0] must hold a CyriNiaFaults; any other type there makes this cast throw.
             // Fault1 to Fault10 map in order to flt1CheckBox to flt10CheckBox.
             CyriNiaFaults faults =
-                (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+                (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
             faults.Fault1 = this.flt1CheckBox.Checked;
             faults.Fault2 = this.flt2CheckBox.Checked;
             faults.Fault3 = this.flt3CheckBox.Checked;
@@ -445,7 +445,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             faults.Fault8 = this.flt8CheckBox.Checked;
             faults.Fault9 = this.flt9CheckBox.Checked;
             faults.Fault10 = this.flt10CheckBox.Checked;
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value = faults;
+            MelvoTo.GetApp().CurrentModule.Settings[0].Value = faults;
             // Hidden, not closed, so OnClosing is not raised here.
             this.Hide();
         }
@@ -455,7 +455,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             // Restores the checkboxes from the stored settings so unsaved ticks are gone the next
             // time the dialog is shown.
             CyriNiaFaults faults =
-                (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+                (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
             this.flt1CheckBox.Checked = faults.Fault1;
             this.flt2CheckBox.Checked = faults.Fault2;
             this.flt3CheckBox.Checked = faults.Fault3;
@@ -476,7 +476,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         private void OnApply(object sender, System.EventArgs e)
         {
             CyriNiaFaults faults =
-                (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+                (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
             faults.Fault1 = this.flt1CheckBox.Checked;
             faults.Fault2 = this.flt2CheckBox.Checked;
             faults.Fault3 = this.flt3CheckBox.Checked;
@@ -487,7 +487,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             faults.Fault8 = this.flt8CheckBox.Checked;
             faults.Fault9 = this.flt9CheckBox.Checked;
             faults.Fault10 = this.flt10CheckBox.Checked;
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value = faults;
+            MelvoTo.GetApp().CurrentModule.Settings[0].Value = faults;
         }
 
 
@@ -497,7 +497,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         private void OnLoad(object sender, System.EventArgs e)
         {
             CyriNiaFaults faults =
-                (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+                (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
             this.flt1CheckBox.Checked = faults.Fault1;
             this.flt2CheckBox.Checked = faults.Fault2;
             this.flt3CheckBox.Checked = faults.Fault3;
@@ -514,7 +514,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         {
             // Closing the window discards unsaved ticks the same way Cancel does.
             CyriNiaFaults faults =
-                (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+                (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
             this.flt1CheckBox.Checked = faults.Fault1;
             this.flt2CheckBox.Checked = faults.Fault2;
             this.flt3CheckBox.Checked = faults.Fault3;

@@ -46,7 +46,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
         protected override void WriteSettings()
         {
-            LVModule mod = ((LVModularApp)MelvoTo.GetApp()).CurrentModule;
+            LVModule mod = MelvoTo.GetApp().CurrentModule;
             ((AdslModule)mod).Settings.Write();
         }
 

@@ -11,7 +11,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		/// </summary>
 		protected void UpdateConstellationSource()
 		{
-			bool transmitter = (AdslSettings.BncSource)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[AdslSettings.TRANSMITTER_CONSTELLATION_SOURCE].Value == AdslSettings.BncSource.transmitter;
+			bool transmitter = (AdslSettings.BncSource)MelvoTo.GetApp().CurrentModule.Settings[AdslSettings.TRANSMITTER_CONSTELLATION_SOURCE].Value == AdslSettings.BncSource.transmitter;
 			((LVRectangle)GetObject("RECTANGLE_4")).FillColor = transmitter ? Color.LightGray : Color.White;
 			((LVRectangle)GetObject("RECTANGLE_8")).FillColor = transmitter ? Color.White : Color.LightGray;
 			Refresh();

@@ -232,7 +232,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             // hold only '0' and '1' characters. For example "100011101" becomes 285. Any other
             // character makes Convert.ToInt32 throw during construction.
             rsPolynomialEditorForm.InitializePolynomial(LVLanguage.GetText("LKEY2_23", Assembly.GetExecutingAssembly()), 8, System.Convert.ToInt32(((LVSetting)
-                ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.Setting.RSPolynomial]).Value.ToString(), 2));
+                MelvoTo.GetApp().CurrentModule.Settings[AdslSettings.Setting.RSPolynomial]).Value.ToString(), 2));
 
             //Find the first index that has a Zero value
             for (loopCount = 0; loopCount < rsPolynomialEditorForm.Buttons.Count; loopCount++)
@@ -254,7 +254,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             // The CRC polynomial is parsed in base 2 like the Reed-Solomon one, and the same
             // string rules apply to it.
             crcPolynomialEditorForm.InitializePolynomial(LVLanguage.GetText("LKEY2_25", Assembly.GetExecutingAssembly()), 8, System.Convert.ToInt32(((LVSetting)
-                ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.Setting.CRCPolynomial]).Value.ToString(), 2));
+                MelvoTo.GetApp().CurrentModule.Settings[AdslSettings.Setting.CRCPolynomial]).Value.ToString(), 2));
 
             //Find the first index that has a Zero value
             for (loopCount = 0; loopCount < crcPolynomialEditorForm.Buttons.Count; loopCount++)
@@ -387,7 +387,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 			base.ResetSystem();
 			// Reset current module values.
 
-			LVCommonSettings moduleSettings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings moduleSettings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			moduleSettings[AdslSettings.Setting.BncSource].Value = AdslSettings.BncSource.transmitter;
 			moduleSettings[AdslSettings.Setting.BncTone].Value = AdslSettings.Tone._7;
@@ -825,7 +825,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		{
 			// Create a data provider from the module's acquisition factory.
 			LVBasicAcqDataProvider adp = (LVBasicAcqDataProvider)
-				((AdslModule)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule)).
+				((AdslModule)MelvoTo.GetApp().CurrentModule).
 				AcqFactory.CreateInstance(typeof(IBasicAcqDataProvider), null);
 			
 			// Initialize the reading mode to synchrone.
@@ -1105,7 +1105,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		{
 			ToolBarButton currentButton = e.Button as ToolBarButton;
 			
-			LVModule currMod = (LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule;
+			LVModule currMod = MelvoTo.GetApp().CurrentModule;
 			if (currMod == null)
 			{
 				return;

@@ -30,7 +30,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		/// The base receives the acquisition factory of the current module, so a module must be
 		/// active before this document is built.
 		/// </summary>
-		public AdslReceiverDocument() : base(((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).AcqFactory)
+		public AdslReceiverDocument() : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			InitializeComponent();			
 			// Registers the language provider so this document is retranslated with the rest of
@@ -60,17 +60,17 @@ namespace RaltaLia.CyriNia.SyvoRix
 			mSchemasDisplayPanel.BackColor = Color.LightCyan;
 
 			// Add handlers
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].SettingChanged  += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].SettingChanged  += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.BncSrc].SettingChanged  += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].SettingChanged  += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.PolyEditor_RS].SettingChanged  += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].SettingChanged  += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].SettingChanged  += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].SettingChanged  += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].SettingChanged  += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].SettingChanged  += new EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.PolyEditor_CRC].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Ppost].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Qpost].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.BncSrc].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfFftIn].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.PolyEditor_RS].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfInt2Float].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpRS].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfMulti].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Bline].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.FFT].SettingChanged  += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.PolyEditor_CRC].SettingChanged  += new EventHandler(OnSettingChanged);
 
 			// Must run before the interactive objects and helpers are set up so the drawing starts
 			// in the state of the current settings.
@@ -123,7 +123,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 						
 			// Applies the current BNC source once at startup; later changes arrive through
 			// OnSettingChanged.
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.BncSrc].Value == (int)AdslSettings.BncSource.Receiver )
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.BncSrc].Value == (int)AdslSettings.BncSource.Receiver )
 				this.ShowConstellationOutput(true);
 			else
 				this.ShowConstellationOutput(false);
@@ -172,7 +172,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		{
 			// The table opens only when demo mode is OFF, the same rule the data-point double
 			// clicks follow.
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.Off)
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.Off)
 			{
 				((ConstellationTableHelper)dataPoints[SLICER]).Show();
 			}
@@ -181,7 +181,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
 		public void OpenToneOrderingOutputDP()
 		{
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.Off)
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.Off)
 			{
 				((AdslToneTableHelper)dataPoints[BIT_TABLE]).DisplayMode = AdslToneTableForm.EditMode.ReadOnly;
 				((AdslToneTableHelper)dataPoints[BIT_TABLE]).Show();
@@ -195,7 +195,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		/// </summary>
 		public void SynchronizeDrawing()
 		{
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value == (int)OpenedClosedEnum.Opened )
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Ppost].Value == (int)OpenedClosedEnum.Opened )
 			{
 				GetObject("Segment_58").IsVisible = true;
 				GetObject("Segment_59").IsVisible = false;
@@ -206,7 +206,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				GetObject("Segment_59").IsVisible = true;
 			}
 							
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value == (int)OpenedClosedEnum.Opened )
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Qpost].Value == (int)OpenedClosedEnum.Opened )
 			{
 				GetObject("Segment_116").IsVisible = true;
 				GetObject("Segment_117").IsVisible = false;
@@ -217,7 +217,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				GetObject("Segment_117").IsVisible = true;
 			}
 		
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value == (int)OpenedClosedEnum.Opened )
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.FFT].Value == (int)OpenedClosedEnum.Opened )
 			{
 				GetObject("Segment_91").IsVisible = true;
 				GetObject("Segment_92").IsVisible = false;
@@ -228,7 +228,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				GetObject("Segment_92").IsVisible = true;
 			}
 
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value == (int)OnOffEnum.On )
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfFftIn].Value == (int)OnOffEnum.On )
 			{
 				((LVMultiText)GetObject("MultiText_81")).Text = LVLanguage.GetText("LKEY2_9",Assembly.GetExecutingAssembly());
 			}
@@ -237,7 +237,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				((LVMultiText)GetObject("MultiText_81")).Text = LVLanguage.GetText("LKEY2_10",Assembly.GetExecutingAssembly());
 			}
 
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value == (int)OnOffEnum.On )
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfInt2Float].Value == (int)OnOffEnum.On )
 			{
 				((LVMultiText)GetObject("MultiText_74")).Text = LVLanguage.GetText("LKEY2_9",Assembly.GetExecutingAssembly());
 			}
@@ -246,7 +246,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				((LVMultiText)GetObject("MultiText_74")).Text = LVLanguage.GetText("LKEY2_10",Assembly.GetExecutingAssembly());
 			}
 
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value == (int)OnOffEnum.On )
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpRS].Value == (int)OnOffEnum.On )
 			{
 				((LVMultiText)GetObject("MultiText_132")).Text = LVLanguage.GetText("LKEY2_9",Assembly.GetExecutingAssembly());
 			}
@@ -255,7 +255,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				((LVMultiText)GetObject("MultiText_132")).Text = LVLanguage.GetText("LKEY2_10",Assembly.GetExecutingAssembly());
 			}
 
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value == (int)OnOffEnum.On )
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfMulti].Value == (int)OnOffEnum.On )
 			{
 				((LVMultiText)GetObject("MultiText_78")).Text = LVLanguage.GetText("LKEY2_9",Assembly.GetExecutingAssembly());
 			}
@@ -265,7 +265,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 			}
 
 			// Bline drives both its label and two segment pairs at once; the pairs swap together.
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value == (int)OnOffEnum.On )
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Bline].Value == (int)OnOffEnum.On )
 			{
 				((LVMultiText)GetObject("MultiText_115")).Text = LVLanguage.GetText("LKEY2_9",Assembly.GetExecutingAssembly());
 
@@ -294,7 +294,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		#region TableHelprs
 		protected void PrepareTableHelpers()
 		{
-			IIo io = (IIo)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
+			IIo io = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(RaltaLia.Acq.Rtm.IRtmController));
 			
 			this.dataPoints = new ArrayList();
 
@@ -526,14 +526,14 @@ namespace RaltaLia.CyriNia.SyvoRix
 					// The setting value is parsed as a base-2 string, so "1011" becomes 11. A
 					// value holding any character other than 0 or 1, or more than 32 digits, makes
 					// Convert.ToInt32 throw inside this handler.
-					RSPolynomialEditor.Polynomial = Convert.ToInt32(((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.PolyEditor_RS].Value.ToString(),2);
+					RSPolynomialEditor.Polynomial = Convert.ToInt32(MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.PolyEditor_RS].Value.ToString(),2);
 					SynchronizeDrawing();
 					break;
 				}
 				case (int)AdslSettings.PolyEditor_CRC :
 				{					
 					// Same base-2 parse as the RS case: "100000111" becomes 263.
-					CRCPolynomialEditor.Polynomial = Convert.ToInt32(((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.PolyEditor_CRC].Value.ToString(),2);
+					CRCPolynomialEditor.Polynomial = Convert.ToInt32(MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.PolyEditor_CRC].Value.ToString(),2);
 					SynchronizeDrawing();
 					break;
 				}
@@ -586,8 +586,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 		{
 			get
 			{
-				if(((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).ModuleForm!=null)
-					return ((AdslModuleForm)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).ModuleForm).RSPolynomialEditor;
+				if(MelvoTo.GetApp().CurrentModule.ModuleForm!=null)
+					return ((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).RSPolynomialEditor;
 				return null;
 			}
 		}
@@ -596,8 +596,8 @@ namespace RaltaLia.CyriNia.SyvoRix
 		{
 			get
 			{
-				if(((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).ModuleForm!=null)
-					return ((AdslModuleForm)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).ModuleForm).CRCPolynomialEditor;
+				if(MelvoTo.GetApp().CurrentModule.ModuleForm!=null)
+					return ((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).CRCPolynomialEditor;
 				return null;
 			}
 		}
@@ -649,7 +649,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		{
 			// Read once per event; only the data-point cases use it, and they open their tables
 			// only when demo mode is OFF.
-			int demoMode = (int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemoMode].Value;
+			int demoMode = (int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DemoMode].Value;
 
 			string id = ((LVInteractionEventArgs)e).ID;
 			switch(id)
@@ -664,10 +664,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 						// Each switch case flips its setting between the two states; the
 						// SettingChanged handler then redraws the diagram, so no drawing happens
 						// here.
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value == (int)OnOffEnum.Off )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value = OnOffEnum.On;
+						if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfInt2Float].Value == (int)OnOffEnum.Off )
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfInt2Float].Value = OnOffEnum.On;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfInt2Float].Value = OnOffEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfInt2Float].Value = OnOffEnum.Off;
 					}
 					break;
 				}				
@@ -676,10 +676,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value == (int)OpenedClosedEnum.Closed )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value = OpenedClosedEnum.Opened;
+						if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Ppost].Value == (int)OpenedClosedEnum.Closed )
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Ppost].Value = OpenedClosedEnum.Opened;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Ppost].Value = OpenedClosedEnum.Closed;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Ppost].Value = OpenedClosedEnum.Closed;
 					}
 					break;
 				}
@@ -688,10 +688,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value == (int)OpenedClosedEnum.Closed )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value = OpenedClosedEnum.Opened;
+						if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Qpost].Value == (int)OpenedClosedEnum.Closed )
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Qpost].Value = OpenedClosedEnum.Opened;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Qpost].Value = OpenedClosedEnum.Closed;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Qpost].Value = OpenedClosedEnum.Closed;
 					}
 					break;
 				}
@@ -711,10 +711,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value == (int)OnOffEnum.Off )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value = OnOffEnum.On;
+						if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfMulti].Value == (int)OnOffEnum.Off )
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfMulti].Value = OnOffEnum.On;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfMulti].Value = OnOffEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfMulti].Value = OnOffEnum.Off;
 					}
 					break;
 				}
@@ -732,10 +732,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value == (int)OnOffEnum.Off )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value = OnOffEnum.On;
+						if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfFftIn].Value == (int)OnOffEnum.Off )
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfFftIn].Value = OnOffEnum.On;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpfFftIn].Value = OnOffEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpfFftIn].Value = OnOffEnum.Off;
 					}
 					break;
 				}
@@ -744,10 +744,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value == (int)OnOffEnum.Off )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value = OnOffEnum.On;
+						if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Bline].Value == (int)OnOffEnum.Off )
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Bline].Value = OnOffEnum.On;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.Bline].Value = OnOffEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Bline].Value = OnOffEnum.Off;
 					}
 					break;
 				}
@@ -756,10 +756,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value == (int)OpenedClosedEnum.Closed )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value = OpenedClosedEnum.Opened;
+						if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.FFT].Value == (int)OpenedClosedEnum.Closed )
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.FFT].Value = OpenedClosedEnum.Opened;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.FFT].Value = OpenedClosedEnum.Closed;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.FFT].Value = OpenedClosedEnum.Closed;
 					}
 					break;
 				}
@@ -768,10 +768,10 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value == (int)OnOffEnum.Off )
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value = OnOffEnum.On;
+						if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpRS].Value == (int)OnOffEnum.Off )
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpRS].Value = OnOffEnum.On;
 						else
-							((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DpRS].Value = OnOffEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DpRS].Value = OnOffEnum.Off;
 					}
 					break;
 				}
@@ -787,7 +787,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 						// the gray never appears.
 						b.FillColor = Color.LightGray;
 						this.RefreshThreadSafe();
-						((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemodRst].Value = 1;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DemodRst].Value = 1;
 						b.FillColor = Color.White;
 					}
 					break;
@@ -797,7 +797,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					if(((LVInteractionEventArgs)e).Button == MouseButton.Left && 
 						((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick)
 					{
-						((AdslModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).StartConstellationViewer(ConstellationSource.ReceiverC1);
+						((AdslModule)MelvoTo.GetApp().CurrentModule).StartConstellationViewer(ConstellationSource.ReceiverC1);
 					}
 					break;
 				}
@@ -809,7 +809,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 					{
 						b.FillColor = Color.LightGray;
 						this.RefreshThreadSafe();
-						((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.SyncRst].Value = 1;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.SyncRst].Value = 1;
 						b.FillColor = Color.White;
 					}
 					break;
@@ -999,7 +999,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		
 		private void OnLoad(object sender, System.EventArgs e)
 		{			
-			LVModuleForm mf = ((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).ModuleForm;
+			LVModuleForm mf = MelvoTo.GetApp().CurrentModule.ModuleForm;
 
 			// Each table form becomes owned by the module form so it stays above it and closes
 			// with it; this needs PrepareTableHelpers to have run in the constructor.
@@ -1032,7 +1032,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				((DataTableHelper)dataPoints[i]).Hide();
 			}
 
-			AdslModuleForm mf = (AdslModuleForm)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).ModuleForm;
+			AdslModuleForm mf = (AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm;
 
 			// Guards against a missing module form; the UpdateData handler below makes no such
 			// check.
@@ -1055,7 +1055,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 				((DataTableHelper)dataPoints[i]).ReShow();
 			}
 
-			((AdslModuleForm)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).ModuleForm).DirtyData(false);
+			((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).DirtyData(false);
 			RefreshThreadSafe();
 		}
 
@@ -1065,9 +1065,9 @@ namespace RaltaLia.CyriNia.SyvoRix
 		/// </summary>
 		private void UserModifyData(object sender, EventArgs e)
 		{
-			if((int)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.Off)
+			if((int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.DemoMode].Value == (int)OnOffEnum.Off)
 			{
-				((AdslModuleForm)((LVModule)((LVModularApp)(MelvoTo.GetApp())).CurrentModule).ModuleForm).DirtyData(true);
+				((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).DirtyData(true);
 			}
 		}
 		#endregion

@@ -12,7 +12,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 		/// </summary>
 		protected void UpdateConnection()
 		{
-			bool shown = (ShownConnections)((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[22].Value != ShownConnections.Hide;
+			bool shown = (ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[22].Value != ShownConnections.Hide;
 			((LVRectangle)GetObject("RECTANGLE_89")).FillColor = shown ? Color.White : Color.LightGray;
 			((LVRectangle)GetObject("RECTANGLE_90")).FillColor = shown ? Color.LightGray : Color.White;
 			GetObject("SEGMENT_1").IsVisible = shown;

@@ -46,7 +46,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             mSchemasDisplayPanel.CursorZoomWindow = new Cursor(this.GetType(), "Resources.CursorZoomWindow.cur");
             mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
-            ((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[22].SettingChanged += new EventHandler(OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[22].SettingChanged += new EventHandler(OnSettingChanged);
             // Draws the connections once from the current value of setting 22, since the handler
             // above only fires on later changes.
             UpdateConnection();
@@ -69,13 +69,13 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // leaves the setting unchanged.
                     if(((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Up)
                     {
-                        ((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[22].Value = ShownConnections.Hide;
+                        MelvoTo.GetApp().CurrentModule.Settings[22].Value = ShownConnections.Hide;
                     }
                     break;
                  case "RECTANGLE_90": 
                      if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Up)
                      {
-                         ((LVModularApp)MelvoTo.GetApp()).CurrentModule.Settings[22].Value = ShownConnections.Default;
+                         MelvoTo.GetApp().CurrentModule.Settings[22].Value = ShownConnections.Default;
                      }
                     break;
             }

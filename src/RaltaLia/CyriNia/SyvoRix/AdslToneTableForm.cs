@@ -141,7 +141,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             // Setting 13 of the current module holds the trellis coding switch and setting 17 the
             // Reed-Solomon switch. Both are copied to the rules form as well, so it shows the same
             // state.
-            if (((OnOffEnum)(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[13].Value)) == OnOffEnum.On)
+            if (((OnOffEnum)(MelvoTo.GetApp().CurrentModule.Settings[13].Value)) == OnOffEnum.On)
             {
                 trellisCoding = true;
                 rulesForm.TrellisCoding = true;
@@ -152,7 +152,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 rulesForm.TrellisCoding = false;
             }
 
-            if (((OnOffEnum)(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].Value)) == OnOffEnum.On)
+            if (((OnOffEnum)(MelvoTo.GetApp().CurrentModule.Settings[17].Value)) == OnOffEnum.On)
             {
                 reedSolomon = true;
                 rulesForm.ReedSolomon = true;
@@ -163,8 +163,8 @@ namespace RaltaLia.CyriNia.SyvoRix
                 rulesForm.ReedSolomon = false;
             }
 
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].SettingChanged += new EventHandler(this.OnSettingChanged);
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[13].SettingChanged += new EventHandler(this.OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[17].SettingChanged += new EventHandler(this.OnSettingChanged);
+            MelvoTo.GetApp().CurrentModule.Settings[13].SettingChanged += new EventHandler(this.OnSettingChanged);
 
             // The warning starts hidden until UpdateWarning first runs on a table.
             labelWarning.Hide();
@@ -216,7 +216,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         {
             // The switches are read again from the module settings, so the answer holds even if a
             // change event was missed. The rules form is not updated on this path.
-            if (((OnOffEnum)(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[17].Value)) == OnOffEnum.On)
+            if (((OnOffEnum)(MelvoTo.GetApp().CurrentModule.Settings[17].Value)) == OnOffEnum.On)
             {
                 reedSolomon = true;
             }
@@ -225,7 +225,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 reedSolomon = false;
             }
 
-            if (((OnOffEnum)(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[13].Value)) == OnOffEnum.On)
+            if (((OnOffEnum)(MelvoTo.GetApp().CurrentModule.Settings[13].Value)) == OnOffEnum.On)
             {
                 trellisCoding = true;
             }

@@ -52,7 +52,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         private bool displaysDisabled = true;
 
         public AdslTransmitterDocument()
-            : base(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory)
+            : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
         {
             //
             // Required for Windows Form Designer support
@@ -96,17 +96,17 @@ namespace RaltaLia.CyriNia.SyvoRix
             mSchemasDisplayPanel.BackColor = Color.LightGoldenrodYellow;
 
             // link to the different tables settings change event
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.MSG_DATA].SettingChanged += new EventHandler(OnSettingChanged);
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].SettingChanged += new EventHandler(OnSettingChanged);
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.RS_ENABLE].SettingChanged += new EventHandler(OnSettingChanged);
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].SettingChanged += new EventHandler(OnSettingChanged);
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].SettingChanged += new EventHandler(OnSettingChanged);
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].SettingChanged += new EventHandler(OnSettingChanged);
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].SettingChanged += new EventHandler(OnSettingChanged);
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.RS_POLYNOM].SettingChanged += new EventHandler(OnSettingChanged);
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.CRC_POLYNOM].SettingChanged += new EventHandler(OnSettingChanged);
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.MSG_BYTE_COUNT].SettingChanged += new EventHandler(OnSettingChanged);
-            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.BNC_SOURCE].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.MSG_DATA].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.RS_ENABLE].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.ENCODER_OPEN].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.RS_POLYNOM].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.CRC_POLYNOM].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.MSG_BYTE_COUNT].SettingChanged += new EventHandler(OnSettingChanged);
+            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.BNC_SOURCE].SettingChanged += new EventHandler(OnSettingChanged);
 
             // display the initial value
 			this.SynchronizeDrawing();
@@ -157,7 +157,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             PrepareTableHelpers();
 
             // display graphic object and table
-            if ((AdslSettings.BncSource)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.BNC_SOURCE].Value == AdslSettings.BncSource.transmitter)
+            if ((AdslSettings.BncSource)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.BNC_SOURCE].Value == AdslSettings.BncSource.transmitter)
             {
                 // Both branches pass the result of the same test; the BNC_SOURCE case in
                 // OnSettingChanged repeats this logic so the view stays current after a change.
@@ -190,7 +190,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         public void OpenInterleaverOutputDP()
         {
             // this method is called from the public settings datapoint... "tx_settings_constellation_display_mode"
-            if ((int)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.CONSTELLATIONMODE].Value == AdslConstants.CSTL_MODE_ADSL)
+            if ((int)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.CONSTELLATIONMODE].Value == AdslConstants.CSTL_MODE_ADSL)
             {
                 ((AdslByteTableHelper)dataPoints[INTERL]).Show();
             }
@@ -201,7 +201,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         /// </summary>
         public void OpenToneOrderingOutputDP()
         {
-            if ((int)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.CONSTELLATIONMODE].Value == AdslConstants.CSTL_MODE_ADSL)
+            if ((int)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.CONSTELLATIONMODE].Value == AdslConstants.CSTL_MODE_ADSL)
             {
                 ((AdslToneTableHelper)dataPoints[BIT_TABLE]).DisplayMode = AdslToneTableForm.EditMode.ReadOnly;
                 ((AdslToneTableHelper)dataPoints[BIT_TABLE]).Show();
@@ -215,7 +215,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         public void SynchronizeDrawing()
         {
             // boutons
-            if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value == OpenedClosedEnum.Closed)
+            if ((OpenedClosedEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value == OpenedClosedEnum.Closed)
             {
                 this.GetObject("Segment_58").IsVisible = true;
                 this.GetObject("Segment_59").IsVisible = false;
@@ -228,7 +228,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
             // Segment_61 and Segment_62 are the two positions of the interleaver switch, and
             // exactly one of them is shown.
-            if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value == OpenedClosedEnum.Closed)
+            if ((OpenedClosedEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value == OpenedClosedEnum.Closed)
             {
                 this.GetObject("Segment_61").IsVisible = true;
                 this.GetObject("Segment_62").IsVisible = false;
@@ -242,7 +242,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             // Label keys LKEY2_9 and LKEY2_10 are looked up each time, so the text follows the
             // active language; these MultiTexts are excluded from automatic translation in the
             // constructor.
-            if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].Value == OnOffEnum.On)
+            if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].Value == OnOffEnum.On)
             {
                 ((LVMultiText)this.GetObject("MultiText_81")).Text = LVLanguage.GetText("LKEY2_9", System.Reflection.Assembly.GetExecutingAssembly()); //"ENABLED" 
             }
@@ -251,7 +251,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 ((LVMultiText)this.GetObject("MultiText_81")).Text = LVLanguage.GetText("LKEY2_10", System.Reflection.Assembly.GetExecutingAssembly()); //"DISABLED"
             }
 
-            if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].Value == OnOffEnum.On)
+            if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].Value == OnOffEnum.On)
             {
                 ((LVMultiText)this.GetObject("MultiText_74")).Text = LVLanguage.GetText("LKEY2_9", System.Reflection.Assembly.GetExecutingAssembly()); //"ENABLED" 
             }
@@ -263,7 +263,7 @@ namespace RaltaLia.CyriNia.SyvoRix
             // Along with the label, the auto-bit-table switch moves the end point of Segment_74 so
             // the connecting line meets whichever of Segment_72/73 is visible; the two Y values
             // are diagram coordinates paired with those segments.
-            if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].Value == OnOffEnum.On)
+            if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].Value == OnOffEnum.On)
             {
                 ((LVMultiText)this.GetObject("MultiText_90")).Text = LVLanguage.GetText("LKEY2_9", System.Reflection.Assembly.GetExecutingAssembly()); //"ENABLED" 
                 this.GetObject("Segment_72").IsVisible = false;
@@ -279,7 +279,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 this.GetObject("Segment_74").Points[1].Y = 7.555F;
             }
 
-            if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.RS_ENABLE].Value == OnOffEnum.On)
+            if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.RS_ENABLE].Value == OnOffEnum.On)
             {
                 ((LVMultiText)this.GetObject("MultiText_78")).Text = LVLanguage.GetText("LKEY2_9", System.Reflection.Assembly.GetExecutingAssembly()); //"ENABLED" 
             }
@@ -288,7 +288,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 ((LVMultiText)this.GetObject("MultiText_78")).Text = LVLanguage.GetText("LKEY2_10", System.Reflection.Assembly.GetExecutingAssembly()); //"DISABLED"
             }
 
-            if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.MSG_DATA].Value == OnOffEnum.On)
+            if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.MSG_DATA].Value == OnOffEnum.On)
             {
                 ((LVMultiText)this.GetObject("MultiText_113")).Text = LVLanguage.GetText("LKEY2_9", System.Reflection.Assembly.GetExecutingAssembly()); //"ENABLED" 
             }
@@ -330,7 +330,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         protected void PrepareTableHelpers()
         {
             // All helpers share the RTM controller instance taken from the acquisition factory.
-            IIo acqio = (IIo)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
+            IIo acqio = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
 
             dataPoints = new ArrayList();
 
@@ -694,19 +694,19 @@ namespace RaltaLia.CyriNia.SyvoRix
                 // parses it, so "100011101" becomes 285. A string that is not binary throws here.
                 case AdslSettings.RS_POLYNOM:
                     // change the polynom when the setting changed
-                    RSPolynomialEditor.Polynomial = Convert.ToInt32(((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.RS_POLYNOM].Value.ToString(), 2);
+                    RSPolynomialEditor.Polynomial = Convert.ToInt32(((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.RS_POLYNOM].Value.ToString(), 2);
                     SynchronizeDrawing();
                     break;
                 case AdslSettings.CRC_POLYNOM:
                     // change the polynom when the setting changed
-                    CRCPolynomialEditor.Polynomial = Convert.ToInt32(((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.CRC_POLYNOM].Value.ToString(), 2);
+                    CRCPolynomialEditor.Polynomial = Convert.ToInt32(((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.CRC_POLYNOM].Value.ToString(), 2);
                     SynchronizeDrawing();
                     break;
                 // Changing the byte count resizes the settings data table first; the tx_o_data
                 // view is refreshed after that so it reads the new size.
                 case AdslSettings.MSG_BYTE_COUNT:
                     // change the settings datatable when the setting changed
-                    ((AdslSettings)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings).MsgDataTableChanged();
+                    ((AdslSettings)MelvoTo.GetApp().CurrentModule.Settings).MsgDataTableChanged();
                     // also refresh the "scrambler in"/tx_o_data table
                     ((AdslByteTableHelper)dataPoints[DATA]).RefreshData();
                     break;
@@ -773,8 +773,8 @@ namespace RaltaLia.CyriNia.SyvoRix
         {
             get
             {
-                if (((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm != null)
-                    return ((AdslModuleForm)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).RSPolynomialEditor;
+                if (((AdslModule)MelvoTo.GetApp().CurrentModule).ModuleForm != null)
+                    return ((AdslModuleForm)((AdslModule)MelvoTo.GetApp().CurrentModule).ModuleForm).RSPolynomialEditor;
 
                 return null;
             }
@@ -784,8 +784,8 @@ namespace RaltaLia.CyriNia.SyvoRix
         {
             get
             {
-                if (((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm != null)
-                    return ((AdslModuleForm)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).CRCPolynomialEditor;
+                if (((AdslModule)MelvoTo.GetApp().CurrentModule).ModuleForm != null)
+                    return ((AdslModuleForm)((AdslModule)MelvoTo.GetApp().CurrentModule).ModuleForm).CRCPolynomialEditor;
 
                 return null;
             }
@@ -829,7 +829,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         {
             LVInteractionEventArgs _eventArgs = (LVInteractionEventArgs)e;
             // Read once per click, before the switch, for the data-point checks.
-            int displayMode = (int)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.CONSTELLATIONMODE].Value;
+            int displayMode = (int)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.CONSTELLATIONMODE].Value;
             switch (_eventArgs.ID)
             {
                 // Although this object sits on the scrambling link, it toggles DESCRIMBLER_ENABLE,
@@ -838,13 +838,13 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // tx_scrambling_interactive_link
                     if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
-                        if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].Value == OnOffEnum.Off)
+                        if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].Value == OnOffEnum.Off)
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].Value = OnOffEnum.On;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].Value = OnOffEnum.On;
                         }
                         else
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].Value = OnOffEnum.Off;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.DESCRIMBLER_ENABLE].Value = OnOffEnum.Off;
                         }
                     }
                     break;
@@ -861,13 +861,13 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // tx_encoder
                     if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
-                        if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value == OpenedClosedEnum.Closed)
+                        if ((OpenedClosedEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value == OpenedClosedEnum.Closed)
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value = OpenedClosedEnum.Opened;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value = OpenedClosedEnum.Opened;
                         }
                         else
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value = OpenedClosedEnum.Closed;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.ENCODER_OPEN].Value = OpenedClosedEnum.Closed;
                         }
                     }
                     break;
@@ -884,13 +884,13 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // tx_interleaver_open
                     if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
-                        if ((OpenedClosedEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value == OpenedClosedEnum.Closed)
+                        if ((OpenedClosedEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value == OpenedClosedEnum.Closed)
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value = OpenedClosedEnum.Opened;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value = OpenedClosedEnum.Opened;
                         }
                         else
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value = OpenedClosedEnum.Closed;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.INTERLEAVER_OPEN].Value = OpenedClosedEnum.Closed;
                         }
                     }
                     break;
@@ -899,13 +899,13 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // tx_interleaver_delay
                     if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
-                        if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.RS_ENABLE].Value == OnOffEnum.Off)
+                        if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.RS_ENABLE].Value == OnOffEnum.Off)
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.RS_ENABLE].Value = OnOffEnum.On;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.RS_ENABLE].Value = OnOffEnum.On;
                         }
                         else
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.RS_ENABLE].Value = OnOffEnum.Off;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.RS_ENABLE].Value = OnOffEnum.Off;
                         }
                     }
                     break;
@@ -922,13 +922,13 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // tx_scrambler
                     if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
-                        if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].Value == OnOffEnum.Off)
+                        if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].Value == OnOffEnum.Off)
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].Value = OnOffEnum.On;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].Value = OnOffEnum.On;
                         }
                         else
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].Value = OnOffEnum.Off;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.SCRIMBLER_ENABLE].Value = OnOffEnum.Off;
                         }
                     }
                     break;
@@ -938,13 +938,13 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // tx_o_data_complex
                     if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
-                        if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.MSG_DATA].Value == OnOffEnum.Off)
+                        if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.MSG_DATA].Value == OnOffEnum.Off)
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.MSG_DATA].Value = OnOffEnum.On;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.MSG_DATA].Value = OnOffEnum.On;
                         }
                         else
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.MSG_DATA].Value = OnOffEnum.Off;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.MSG_DATA].Value = OnOffEnum.Off;
                         }
                     }
                     break;
@@ -966,13 +966,13 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // tx_power
                     if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.Down)
                     {
-                        if ((OnOffEnum)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].Value == OnOffEnum.Off)
+                        if ((OnOffEnum)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].Value == OnOffEnum.Off)
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].Value = OnOffEnum.On;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].Value = OnOffEnum.On;
                         }
                         else
                         {
-                            ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].Value = OnOffEnum.Off;
+                            ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.AUTO_BIT_TABLE].Value = OnOffEnum.Off;
                         }
                     }
                     break;
@@ -981,7 +981,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                     // tx_constelation
                     if (_eventArgs.Button == MouseButton.Left && _eventArgs.Event == Windows.GuiComponents.MouseEvent.DoubleClick)
                     {
-                        ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).StartConstellationViewer(ConstellationSource.TransmitterC1);
+                        ((AdslModule)MelvoTo.GetApp().CurrentModule).StartConstellationViewer(ConstellationSource.TransmitterC1);
                     }
                     break;
 
@@ -1190,7 +1190,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         /// </summary>
         private void OnLoad(object sender, EventArgs e)
         {
-            LVModuleForm mf = ((LVModule)((RaltaLia.CyriNia.CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule)).ModuleForm;
+            LVModuleForm mf = ((LVModule)((RaltaLia.CyriNia.CyriNiaModule)MelvoTo.GetApp().CurrentModule)).ModuleForm;
             for (int i = 0; i < dataPoints.Count; i++)
             {
                 mf.AddOwnedForm(((DataTableHelper)dataPoints[i]).TableForm);
@@ -1232,9 +1232,9 @@ namespace RaltaLia.CyriNia.SyvoRix
             }
             // Writes only on a real change, because setting the value raises SettingChanged, which
             // sets the editor's Polynomial again and could otherwise loop.
-            if (((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.RS_POLYNOM].Value.ToString() != polynom)
+            if (((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.RS_POLYNOM].Value.ToString() != polynom)
             {
-                ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.RS_POLYNOM].Value = polynom;
+                ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.RS_POLYNOM].Value = polynom;
             }
         }
 
@@ -1258,9 +1258,9 @@ namespace RaltaLia.CyriNia.SyvoRix
                     polynom = "0" + polynom;
                 }
             }
-            if (((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.CRC_POLYNOM].Value.ToString() != polynom)
+            if (((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.CRC_POLYNOM].Value.ToString() != polynom)
             {
-                ((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.CRC_POLYNOM].Value = polynom;
+                ((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.CRC_POLYNOM].Value = polynom;
             }
         }
 
@@ -1283,7 +1283,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                     ((DataTableHelper)dataPoints[i]).Hide();
                 }
             }
-            AdslModuleForm amf = (AdslModuleForm)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm;
+            AdslModuleForm amf = (AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm;
 
             if (amf != null)
                 amf.DirtyData(false);
@@ -1310,7 +1310,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 }
             }
 
-            ((AdslModuleForm)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).DirtyData(false);
+            ((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).DirtyData(false);
             RefreshThreadSafe();
         }
 
@@ -1319,9 +1319,9 @@ namespace RaltaLia.CyriNia.SyvoRix
         /// </summary>
         private void UserModifyData(object sender, EventArgs e)
         {
-            if ((int)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[AdslSettings.CONSTELLATIONMODE].Value == AdslConstants.CSTL_MODE_ADSL)
+            if ((int)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings[AdslSettings.CONSTELLATIONMODE].Value == AdslConstants.CSTL_MODE_ADSL)
             {
-                ((AdslModuleForm)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).DirtyData(true);
+                ((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).DirtyData(true);
             }
         }
 
@@ -1332,7 +1332,7 @@ namespace RaltaLia.CyriNia.SyvoRix
         /// </summary>
         private void Tx_Data_OpeningFile(object sender, OpeningFileEventArgs e)
         {
-            AdslSettings settings = (AdslSettings)((AdslModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+            AdslSettings settings = (AdslSettings)((AdslModule)MelvoTo.GetApp().CurrentModule).Settings;
             if (e.ByteCount < 1)
             {
                 settings[AdslSettings.MSG_BYTE_COUNT].Value = 0;

@@ -75,7 +75,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
             mSchemasDisplayPanel.BackColor = Color.FromArgb(220, 255, 220);
 
             // Settings
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.Trellis].SettingChanged += OnSettingChanged;
+            MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Setting.Trellis].SettingChanged += OnSettingChanged;
 
             // Add interactive objects
             mSchemasDisplayPanel.InteractiveObjects.Add(IID_TX_TABLE_5);
@@ -92,7 +92,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
             // The initial look must match the setting before the first paint; TrellisCodingOn
             // reads dataPoints, so PrepareTableHelpers has to run first or the loop would hit a
             // null list.
-            if ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.Trellis].Value == OnOffEnum.Off) {
+            if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Setting.Trellis].Value == OnOffEnum.Off) {
                 TrellisCodingOn(false);
             } else {
                 TrellisCodingOn(true);
@@ -141,7 +141,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
             // Only the trellis on/off setting redraws this diagram; other settings raised through
             // the same handler are ignored.
             if (((LVSetting)sender).Id == (int)AdslSettings.Setting.Trellis) {
-                int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.LiveMode].Value;
+                int mode = (int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Setting.LiveMode].Value;
                 if ((OnOffEnum)((LVSetting)sender).Value == OnOffEnum.Off) {
                     TrellisCodingOn(false);
                 } else {
@@ -157,7 +157,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
         protected void TrellisCodingOn(bool on) {
             // The impairments mode decides whether turning coding on brings tables back; outside
             // Live mode tables stay hidden even though the diagram turns green.
-            int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.LiveMode].Value;
+            int mode = (int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Setting.LiveMode].Value;
             if (!on) {
                 mSchemasDisplayPanel.BackColor = Color.FromArgb(220, 230, 220);
 
@@ -187,7 +187,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
         /// </summary>
         protected void PrepareTableHelpers() {
             // One controller instance is shared by all five tables as their data source.
-            IIo io = (IIo)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IRtmController));
+            IIo io = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IRtmController));
 
             dataPoints = new ArrayList();
 
@@ -279,19 +279,19 @@ namespace RaltaLia.CyriNia.SyvoRix {
         void InteractiveMouseClick(object sender, EventArgs e) {
             // Both settings are read on every click so a table opens only when the current state
             // allows it, not the state at construction.
-            int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.LiveMode].Value;
-            bool on = ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.Trellis].Value == OnOffEnum.On);
+            int mode = (int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Setting.LiveMode].Value;
+            bool on = ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Setting.Trellis].Value == OnOffEnum.On);
             switch (((LVInteractionEventArgs)e).ID) {
                 // The two Tx tables open through the module form without the Live/on check that
                 // guards the stage tables.
                 case IID_TX_TABLE_5:
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick) {
-                        ((AdslModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).OpenTxDp5Table();
+                        ((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).OpenTxDp5Table();
                     }
                     break;
                 case IID_TX_TABLE_How_to_read:
                     if (((LVInteractionEventArgs)e).Button == MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.DoubleClick) {
-                        ((AdslModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).OpenTxDp6Table();
+                        ((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).OpenTxDp6Table();
                     }
                     break;
                 case IID_BIT_EXTRC:
@@ -332,7 +332,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         void OnLoad(object sender, EventArgs e) {
-            LVModuleForm modForm = ((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm;
+            LVModuleForm modForm = MelvoTo.GetApp().CurrentModule.ModuleForm;
 
             // add the data tables to the module form
             for (int i = 0; i < dataPoints.Count; i++) {
@@ -355,7 +355,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
                 ((DataTableHelper)dataPoints[i]).Hide();
             }
 
-            AdslModuleForm form = (AdslModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm;
+            AdslModuleForm form = (AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm;
             // The null check guards against the module form not being an AdslModuleForm at this
             // point.
             form?.DirtyData(false);
@@ -365,12 +365,12 @@ namespace RaltaLia.CyriNia.SyvoRix {
         void AdslTrellisDocument_UpdateData(object sender, EventArgs e) {
             // New data reopens the previously shown tables only while coding is on; the changed
             // flag is cleared either way because the tables now match the latest data.
-            if ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.Trellis].Value == OnOffEnum.On) {
+            if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Setting.Trellis].Value == OnOffEnum.On) {
                 for (int i = 0; i < dataPoints.Count; i++) {
                     ((DataTableHelper)dataPoints[i]).ReShow();
                 }
             }
-            ((AdslModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).DirtyData(false);
+            ((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).DirtyData(false);
             Refresh();
         }
 
@@ -380,11 +380,11 @@ namespace RaltaLia.CyriNia.SyvoRix {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         void UserModifyData(object sender, EventArgs e) {
-            int mode = (int)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)AdslSettings.Setting.LiveMode].Value;
+            int mode = (int)MelvoTo.GetApp().CurrentModule.Settings[(int)AdslSettings.Setting.LiveMode].Value;
             // Edits count as changed module data only in Live mode; in other modes the flag is
             // left as it was.
             if (mode == (int)AdslImpairmentsModeEnum.Live) {
-                ((AdslModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).DirtyData(true);
+                ((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).DirtyData(true);
             }
         }
     }

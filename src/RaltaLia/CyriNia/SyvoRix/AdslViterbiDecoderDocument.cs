@@ -437,7 +437,7 @@ namespace RaltaLia.CyriNia.SyvoRix
                 }
             }
 
-            ((AdslModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).DirtyData(false);
+            ((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).DirtyData(false);
             this.Refresh();
         }
 
@@ -451,7 +451,7 @@ namespace RaltaLia.CyriNia.SyvoRix
 
             if (console == 0)
             {
-                ((AdslModuleForm)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).DirtyData(true);
+                ((AdslModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).DirtyData(true);
             }
         }
     }

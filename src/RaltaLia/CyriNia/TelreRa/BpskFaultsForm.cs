@@ -618,7 +618,7 @@ namespace RaltaLia.CyriNia.TelreRa
             // Settings[7] of the current module must hold an CyriNiaFaults, or the cast throws. All
             // four handlers use the same index, so moving the faults entry means changing every
             // one of them.
-            CyriNiaFaults bpskfaults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[7].Value;
+            CyriNiaFaults bpskfaults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[7].Value;
 
             bpskfaults.Fault1 = flt1CheckBox.Checked;
             bpskfaults.Fault2 = flt2CheckBox.Checked;
@@ -641,7 +641,7 @@ namespace RaltaLia.CyriNia.TelreRa
             bpskfaults.Fault15 = flt14CheckBox.Checked;
             bpskfaults.Fault13 = flt15CheckBox.Checked;
 
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[7].Value = bpskfaults;
+            MelvoTo.GetApp().CurrentModule.Settings[7].Value = bpskfaults;
 
             // The form is hidden rather than closed, so the instance and its handlers are reused
             // the next time the dialog is opened.
@@ -656,7 +656,7 @@ namespace RaltaLia.CyriNia.TelreRa
         {
             // The checkboxes are restored from the stored settings, so edits made since the last
             // OK or Apply are discarded before the dialog is hidden.
-            CyriNiaFaults bpskfaults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[7].Value;
+            CyriNiaFaults bpskfaults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[7].Value;
 
             flt1CheckBox.Checked = bpskfaults.Fault1;
             flt2CheckBox.Checked = bpskfaults.Fault2;
@@ -686,7 +686,7 @@ namespace RaltaLia.CyriNia.TelreRa
         {
             // This handler does the same as OnOk but leaves the dialog open. Any change to the
             // mapping has to be made in both handlers.
-            CyriNiaFaults bpskfaults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[7].Value;
+            CyriNiaFaults bpskfaults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[7].Value;
 
             bpskfaults.Fault1 = flt1CheckBox.Checked;
             bpskfaults.Fault2 = flt2CheckBox.Checked;
@@ -704,7 +704,7 @@ namespace RaltaLia.CyriNia.TelreRa
             bpskfaults.Fault15 = flt14CheckBox.Checked;
             bpskfaults.Fault13 = flt15CheckBox.Checked;
 
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[7].Value = bpskfaults;
+            MelvoTo.GetApp().CurrentModule.Settings[7].Value = bpskfaults;
         }
         
         /// <summary>
@@ -716,7 +716,7 @@ namespace RaltaLia.CyriNia.TelreRa
         {
             // Load runs only when the form is first shown. Later showings rely on Cancel and
             // Closing having already resynced the checkboxes with the stored settings.
-            CyriNiaFaults bpskfaults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[7].Value;
+            CyriNiaFaults bpskfaults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[7].Value;
 
             flt1CheckBox.Checked = bpskfaults.Fault1;
             flt2CheckBox.Checked = bpskfaults.Fault2;
@@ -744,7 +744,7 @@ namespace RaltaLia.CyriNia.TelreRa
         {
             // Closing by the window frame acts like Cancel. This read uses the same Settings[7]
             // slot and the same checkbox-to-property mapping as the other handlers.
-            CyriNiaFaults bpskfaults = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[7].Value;
+            CyriNiaFaults bpskfaults = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[7].Value;
 
             flt1CheckBox.Checked = bpskfaults.Fault1;
             flt2CheckBox.Checked = bpskfaults.Fault2;

@@ -58,7 +58,7 @@ namespace RaltaLia.CyriNia.TelreRa
         /// </summary>
         public override void InitGeneratorSettings()
         {
-            CyriNiaModule _Module = (CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule;
+            CyriNiaModule _Module = (CyriNiaModule)MelvoTo.GetApp().CurrentModule;
             _Module.GeneratorSettings.NoiseImplemented = true;
 
             _Module.GeneratorSettings[
@@ -87,7 +87,7 @@ namespace RaltaLia.CyriNia.TelreRa
         /// </summary>
         protected override void WriteSettings()
         {
-            ((LVModule)(BpskModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings.Write();
+            ((LVModule)(BpskModule)MelvoTo.GetApp().CurrentModule).Settings.Write();
         }
 
         protected override void InitializePIP()

@@ -27,7 +27,7 @@ public class BpskGeneratorDocument : TpDrawingCmDocument , ITranslatableContaine
 	/// The base document is built from the acquisition factory of the current module, so that
 	/// module must be a LVModule whose InitializeAcq has already run.
 	/// </summary>
-	public BpskGeneratorDocument() : base( ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory )
+	public BpskGeneratorDocument() : base( MelvoTo.GetApp().CurrentModule.AcqFactory )
 	{
 	InitializeComponent();
 	LVLanguage.LanguagePropertyProviderHashtable.Add( this , languageProvider );
@@ -51,7 +51,7 @@ public class BpskGeneratorDocument : TpDrawingCmDocument , ITranslatableContaine
 	this.gainForm.FineStep = 0.1f;
 	// Settings[0] holds gain as a float in the range 0 to 1, matching the knob bounds set just
 	// above.
-	this.gainForm.Value = (float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+	this.gainForm.Value = (float)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
 	this.gainForm.ValueChanged +=new RaltaLia.Windows.Forms.KnobButtonChanged(gainForm_ValueChanged);
 
 	this.frequencyForm = new FrequencyForm();
@@ -61,7 +61,7 @@ public class BpskGeneratorDocument : TpDrawingCmDocument , ITranslatableContaine
 	this.frequencyForm.FineStep = 100;
 	// Settings[1] holds the cutoff frequency as a boxed float, so it is unboxed as float before
 	// truncating to int; for example 1250.0 becomes 1250 Hz.
-	this.frequencyForm.Value = (int)(float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value;
+	this.frequencyForm.Value = (int)(float)MelvoTo.GetApp().CurrentModule.Settings[1].Value;
 	this.frequencyForm.ValueChanged +=new RaltaLia.Windows.Forms.KnobButtonChanged(frequencyForm_ValueChanged);
 
 Controls.Add(mSchemasDisplayPanel);
@@ -71,9 +71,9 @@ this.mSchemasDisplayPanel.CursorZoom           = new Cursor( this.GetType() , "R
 this.mSchemasDisplayPanel.CursorZoomWindow     = new Cursor( this.GetType() , "Resources.CursorZoomWindow.cur" );
 this.mSchemasDisplayPanel.CursorPutProbe       = new Cursor( this.GetType() , "Resources.CursorPickHand.cur" );
 
-((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
-((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
-((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
+MelvoTo.GetApp().CurrentModule.Settings[0].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
+MelvoTo.GetApp().CurrentModule.Settings[2].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
+MelvoTo.GetApp().CurrentModule.Settings[1].SettingChanged +=new System.EventHandler(this.OnSettingChanged);
 
 		// Runs once here because the setting handlers only fire on later changes, so the label
 		// would otherwise stay blank until the first toggle.
@@ -125,7 +125,7 @@ SetLanguage( System.Threading.Thread.CurrentThread.CurrentUICulture.Name );
 	{
 		// The label text follows setting 2; any value other than ON, including OFF, shows the
 		// second text.
-		if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value == OnOffEnum.On )
+		if( (OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[2].Value == OnOffEnum.On )
 			((LVMultiText)GetObject( "MultiText_36" )).Text = LVLanguage.GetText( "LKEY2_66" , System.Reflection.Assembly.GetExecutingAssembly() );
 		else
 			((LVMultiText)GetObject( "MultiText_36" )).Text = LVLanguage.GetText( "LKEY2_67" , System.Reflection.Assembly.GetExecutingAssembly() );
@@ -298,13 +298,13 @@ SetLanguage( System.Threading.Thread.CurrentThread.CurrentUICulture.Name );
 				{
 					// Flips setting 2; the change reaches SynchronizeDrawing through
 					// OnSettingChanged, not through a direct call here.
-					if( (OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value == OnOffEnum.Off )
+					if( (OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[2].Value == OnOffEnum.Off )
 					{
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value = OnOffEnum.On;
+						MelvoTo.GetApp().CurrentModule.Settings[2].Value = OnOffEnum.On;
 					}
 					else
 					{
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].Value = OnOffEnum.Off;
+						MelvoTo.GetApp().CurrentModule.Settings[2].Value = OnOffEnum.Off;
 					}
 				}
 			}break;
@@ -334,13 +334,13 @@ SetLanguage( System.Threading.Thread.CurrentThread.CurrentUICulture.Name );
 	{
 		// Writes only on a real change so that OnSettingChanged pushing the same value back into
 		// the knob does not write the setting again.
-		if( (float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value != ((float)e.Value) ) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value = (float)e.Value;
+		if( (float)MelvoTo.GetApp().CurrentModule.Settings[0].Value != ((float)e.Value) ) MelvoTo.GetApp().CurrentModule.Settings[0].Value = (float)e.Value;
 	}
 	private void frequencyForm_ValueChanged(RaltaLia.Windows.Forms.KnobButtonEventArgs e)
 	{
 		// The knob value is truncated to whole hertz before comparing and storing, so 1250.7 is
 		// stored as 1250.0.
-		if( (float)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value != ((int)e.Value) ) ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value = (float)((int)e.Value);
+		if( (float)MelvoTo.GetApp().CurrentModule.Settings[1].Value != ((int)e.Value) ) MelvoTo.GetApp().CurrentModule.Settings[1].Value = (float)((int)e.Value);
 	}
 	/// <summary>
 	/// The knob windows are made owned by the module form here, since that form is only reachable
@@ -349,8 +349,8 @@ SetLanguage( System.Threading.Thread.CurrentThread.CurrentUICulture.Name );
 	protected override void OnLoad(EventArgs e)
 	{
 		base.OnLoad (e);
-		((Form)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).AddOwnedForm( this.gainForm );
-		((Form)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).AddOwnedForm( this.frequencyForm );
+		((Form)MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm( this.gainForm );
+		((Form)MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm( this.frequencyForm );
 	}
 }
 }

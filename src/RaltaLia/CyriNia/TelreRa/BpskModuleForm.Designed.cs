@@ -102,7 +102,7 @@ namespace RaltaLia.CyriNia.TelreRa
 			// ResetSystem runs the base reset first, then overwrites common settings by index with
 			// this module's defaults; the indices must match the order of entries in the current
 			// module's settings collection, or the wrong settings get these values.
-			LVCommonSettings commonSettings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+			LVCommonSettings commonSettings = MelvoTo.GetApp().CurrentModule.Settings;
 			commonSettings[6].Value = (float)2500;
 			commonSettings[4].Value = OnOffEnum.Off;
 			commonSettings[8].Value = ShownConnections.Hide;

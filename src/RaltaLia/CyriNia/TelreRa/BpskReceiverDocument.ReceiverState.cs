@@ -13,7 +13,7 @@ namespace RaltaLia.CyriNia.TelreRa
 		/// </summary>
 		public void SynchronizeDrawing()
 		{
-			LVCommonSettings settings = ((LVModule)MelvoTo.GetApp().CurrentModule).Settings;
+			LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 			((LVMultiText)GetObject("MultiText_60")).Text = LVDescGetter.GetTranslateDesc((OnOffEnum)settings[(int)BpskSettings.Setting.RxInverted].Value);
 			((LVEllipse)GetObject("CIRCLE_13")).FillColor = (int)settings[(int)BpskSettings.Setting.RxVcoLed].Value != 0 ? Color.Lime : Color.DarkGreen;

@@ -28,7 +28,7 @@ namespace RaltaLia.CyriNia.TelreRa
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public BpskReceiverDocument():base(((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory)
+		public BpskReceiverDocument():base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -42,7 +42,7 @@ namespace RaltaLia.CyriNia.TelreRa
 			// The controller type picks the diagram: the LV9431_10 controller gets the plain
 			// receiver diagram and every other controller gets the noise variant, whose extra test
 			// point PrepareTps wires up only for LV9431_20.
-			if (((Acq.Rtm.IRtmController)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == Acq.Rtm.ControllerType.LV9431_10)
+			if (((Acq.Rtm.IRtmController)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == Acq.Rtm.ControllerType.LV9431_10)
 			{
 				mXmlRessource = "RaltaLia.CyriNia.TelreRa.Resources.XmlDiagrams.BpskReceiver.xml";
 			}
@@ -72,7 +72,7 @@ namespace RaltaLia.CyriNia.TelreRa
 			frequencyForm.FineStep = 500;
 			// The setting holds a boxed float, so it is unboxed as float before narrowing to int;
 			// unboxing straight to int would throw. For example, 2500.0 becomes 2500.
-			frequencyForm.Value = (int)(float)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.RxCenterFreq].Value; 
+			frequencyForm.Value = (int)(float)MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.RxCenterFreq].Value; 
 
 			frequencyForm.ValueChanged += new KnobButtonChanged(frequencyForm_ValueChanged);
 
@@ -88,9 +88,9 @@ namespace RaltaLia.CyriNia.TelreRa
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor(GetType(),"Resources.CursorPickHand.cur");
 
 			//Events subscription for scope updating
-			((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.RxCenterFreq].SettingChanged += new EventHandler(OnSettingChanged); 
-			((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.RxInverted].SettingChanged += new EventHandler(OnSettingChanged); 
-			((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.RxVcoLed].SettingChanged += new EventHandler(OnSettingChanged); 
+			MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.RxCenterFreq].SettingChanged += new EventHandler(OnSettingChanged); 
+			MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.RxInverted].SettingChanged += new EventHandler(OnSettingChanged); 
+			MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.RxVcoLed].SettingChanged += new EventHandler(OnSettingChanged); 
 
 			//Drawing refresh
 			SynchronizeDrawing();
@@ -200,7 +200,7 @@ namespace RaltaLia.CyriNia.TelreRa
 
 			// TestPoint_20 exists only in the noise diagram, so it is looked up only when that
 			// diagram was loaded.
-			if (((Acq.Rtm.IRtmController)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == Acq.Rtm.ControllerType.LV9431_20)
+			if (((Acq.Rtm.IRtmController)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == Acq.Rtm.ControllerType.LV9431_20)
 			{
 				LVTestPoint tp20 = (LVTestPoint)this.GetObject("TestPoint_20");
 				tp20.TP = 22;
@@ -318,10 +318,10 @@ namespace RaltaLia.CyriNia.TelreRa
 					{
 						// A left click toggles RxInverted between On and Off. The setting change
 						// then redraws the diagram and writes the value to the hardware.
-						if ((OnOffEnum)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.RxInverted].Value == OnOffEnum.Off)
-							((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.RxInverted].Value = OnOffEnum.On;
+						if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.RxInverted].Value == OnOffEnum.Off)
+							MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.RxInverted].Value = OnOffEnum.On;
 						else
-							((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.RxInverted].Value = OnOffEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.RxInverted].Value = OnOffEnum.Off;
 					}
 				break;
 
@@ -355,9 +355,9 @@ namespace RaltaLia.CyriNia.TelreRa
 		{
 			// The setting is written only on a real change, so the knob and the setting do not
 			// keep re-raising each other's events.
-			if ((float)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.RxCenterFreq].Value != e.Value)
+			if ((float)MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.RxCenterFreq].Value != e.Value)
 			{
-				((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.RxCenterFreq].Value = (float)e.Value;
+				MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.RxCenterFreq].Value = (float)e.Value;
 			}
 		}
 
@@ -366,14 +366,14 @@ namespace RaltaLia.CyriNia.TelreRa
 			// If no controller is available, the LED setting is reset to 0.
 			int faults = 0;
 			// Read the value from the RTM unit
-			Acq.IIo ChannelIO = (Acq.IIo)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(Acq.Rtm.IRtmController));
+			Acq.IIo ChannelIO = (Acq.IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(Acq.Rtm.IRtmController));
 			if ( ChannelIO != null )
 			{			
 				// The hardware word is read as uint and then cast to int without a range check;
 				// values above int.MaxValue wrap around to negative.
 				faults = (int)(uint)ChannelIO.Read(BpskParameter.RxVcoLed);
 			}
-			((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.RxVcoLed].Value = faults;
+			MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.RxVcoLed].Value = faults;
 			// The 500 ms timer tick both polls the LED and redraws the whole document.
 			Refresh();
 		}
@@ -382,7 +382,7 @@ namespace RaltaLia.CyriNia.TelreRa
 		{
 			base.OnLoad(e);
 
-			((Form)((LVModule)MelvoTo.GetApp().CurrentModule).ModuleForm).AddOwnedForm(frequencyForm);	
+			((Form)MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm(frequencyForm);	
 
 		}
 

@@ -12,7 +12,7 @@ namespace RaltaLia.CyriNia.TelreRa
 		/// </summary>
 		protected void UpdateConnection()
 		{
-			ShownConnections shown = (ShownConnections)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)BpskSettings.Setting.ShownConnections].Value;
+			ShownConnections shown = (ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.ShownConnections].Value;
 
 			((LVRectangle)GetObject("RECTANGLE_91")).FillColor = shown == ShownConnections.Hide ? Color.LightGray : Color.White;
 			((LVRectangle)GetObject("RECTANGLE_93")).FillColor = shown == ShownConnections.Default ? Color.LightGray : Color.White;

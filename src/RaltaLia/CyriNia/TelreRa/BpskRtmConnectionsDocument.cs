@@ -67,7 +67,7 @@ using RaltaLia.Windows.GuiComponents;
 								mSchemasDisplayPanel.CursorZoomWindow = new Cursor(GetType(),"Resources.CursorZoomWindow.cur");
 								mSchemasDisplayPanel.CursorPutProbe = new Cursor(GetType(),"Resources.CursorPickHand.cur");
 
-								((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);
+								MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.ShownConnections].SettingChanged += new EventHandler(OnSettingChanged);
 
 								// The initial update draws the view for the current setting value,
 								// because the change handler fires only on later changes.
@@ -122,7 +122,7 @@ using RaltaLia.Windows.GuiComponents;
 										if ((((LVInteractionEventArgs)e).Button == MouseButton.Left)&&(((LVInteractionEventArgs)e).Event == MouseEvent.Click)) 
 										{
 
-											((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
+											MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.ShownConnections].Value = ShownConnections.Hide;
 										}
 										break;
 
@@ -132,7 +132,7 @@ using RaltaLia.Windows.GuiComponents;
 										if ((((LVInteractionEventArgs)e).Button == MouseButton.Left)&&(((LVInteractionEventArgs)e).Event == MouseEvent.Click)) 
 										{
 
-											((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.ShownConnections].Value = ShownConnections.Default;
+											MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.ShownConnections].Value = ShownConnections.Default;
 										}
 										break;
 
@@ -142,7 +142,7 @@ using RaltaLia.Windows.GuiComponents;
 										if ((((LVInteractionEventArgs)e).Button == MouseButton.Left)&&(((LVInteractionEventArgs)e).Event == MouseEvent.Click)) 
 										{
 
-											((LVModule)MelvoTo.GetApp().CurrentModule).Settings[(int)BpskSettings.Setting.ShownConnections].Value = ShownConnections.Syncro;
+											MelvoTo.GetApp().CurrentModule.Settings[(int)BpskSettings.Setting.ShownConnections].Value = ShownConnections.Syncro;
 										}
 										break;
 

@@ -137,7 +137,7 @@ namespace RaltaLia.CyriNia.TelreRa
 		{ 
 			// The controller is fetched again on each write, so the current module's instance is
 			// used. A null result throws inside the try and is only traced.
-			mRtmIo = (Acq.IIo)((LVModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(Acq.Rtm.IRtmController));
+			mRtmIo = (Acq.IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(Acq.Rtm.IRtmController));
 			try
 			{
 				switch ((BpskSettings.Setting)setting.Id)

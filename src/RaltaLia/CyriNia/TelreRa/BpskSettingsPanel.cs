@@ -39,14 +39,14 @@ namespace RaltaLia.CyriNia.TelreRa
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this,languageProvider);
 			// Without an application or current module there are no settings to watch, so the
 			// panel is built without change handlers.
-			if(MelvoTo.GetApp()!=null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule!=null)
+			if(MelvoTo.GetApp()!=null && MelvoTo.GetApp().CurrentModule!=null)
             {
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].SettingChanged +=new EventHandler(OnSettingChanged);
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[3].SettingChanged +=new EventHandler(OnSettingChanged);
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[2].SettingChanged +=new EventHandler(OnSettingChanged);
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].SettingChanged +=new EventHandler(OnSettingChanged);
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[6].SettingChanged +=new EventHandler(OnSettingChanged);
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[4].SettingChanged +=new EventHandler(OnSettingChanged);
+				MelvoTo.GetApp().CurrentModule.Settings[0].SettingChanged +=new EventHandler(OnSettingChanged);
+				MelvoTo.GetApp().CurrentModule.Settings[3].SettingChanged +=new EventHandler(OnSettingChanged);
+				MelvoTo.GetApp().CurrentModule.Settings[2].SettingChanged +=new EventHandler(OnSettingChanged);
+				MelvoTo.GetApp().CurrentModule.Settings[1].SettingChanged +=new EventHandler(OnSettingChanged);
+				MelvoTo.GetApp().CurrentModule.Settings[6].SettingChanged +=new EventHandler(OnSettingChanged);
+				MelvoTo.GetApp().CurrentModule.Settings[4].SettingChanged +=new EventHandler(OnSettingChanged);
             }
 			// The language is applied after InitializeComponent so the designer-created language
 			// provider exists when strings are set.
@@ -67,10 +67,10 @@ namespace RaltaLia.CyriNia.TelreRa
         /// </summary>
         protected override RaltaLia.PropertyBag InitializePropertyGrid()
 		{
-			if(MelvoTo.GetApp()!=null && ((LVModularApp)MelvoTo.GetApp()).CurrentModule!=null)
+			if(MelvoTo.GetApp()!=null && MelvoTo.GetApp().CurrentModule!=null)
 			{
 				PropertyBag mBag = new PropertyBag();
-				ActivateSection(((CyriNiaModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings, mBag, new LVSettingCategory("BPSK"));
+				ActivateSection(((CyriNiaModule)MelvoTo.GetApp().CurrentModule).Settings, mBag, new LVSettingCategory("BPSK"));
 				return mBag;
 			}
 			else

@@ -64,7 +64,7 @@ namespace RaltaLia.CyriNia.TelreRa
 			mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
 
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].SettingChanged += new EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[8].SettingChanged += new EventHandler(OnSettingChanged);
 			// Draws the connections for the current value of setting 8 once, because the handler
 			// above only reacts to later changes.
 			this.UpdateConnection();
@@ -135,17 +135,17 @@ namespace RaltaLia.CyriNia.TelreRa
 				//Hide the RTM Connections 
 				case("RECTANGLE_9"):
 					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = ShownConnections.Hide;
+						MelvoTo.GetApp().CurrentModule.Settings[8].Value = ShownConnections.Hide;
 					break;
 				//Show the Default RTM Connections
 				case("RECTANGLE_10"):
 					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = ShownConnections.Default;
+						MelvoTo.GetApp().CurrentModule.Settings[8].Value = ShownConnections.Default;
 					break;
 				//Show Syncro RTM Connections
 				case("RECTANGLE_13"):
 					if(((LVInteractionEventArgs)(e)).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == RaltaLia.Windows.GuiComponents.MouseEvent.Click)
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = ShownConnections.Syncro;
+						MelvoTo.GetApp().CurrentModule.Settings[8].Value = ShownConnections.Syncro;
 					break;
 			}
 		}

@@ -46,7 +46,7 @@ namespace RaltaLia.CyriNia.ValroVik
     /// <summary>
     /// Constructor
     /// </summary>
-    public QpskDemodulatorDocument() : base(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory)
+    public QpskDemodulatorDocument() : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
     {
       InitializeComponent();
       LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);		//Needed for automatic translation of forms
@@ -54,7 +54,7 @@ namespace RaltaLia.CyriNia.ValroVik
       mSchemasDisplayPanel = new LVInteractiveDisplayPanel(true);
       // A 9431-10 controller loads the plain diagram; any other controller type loads the diagram
       // variant that has the noise section.
-      if (((IRtmController)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == ControllerType.LV9431_10)
+      if (((IRtmController)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf(typeof(IGeneratorController))).GetControllerType() == ControllerType.LV9431_10)
       {
         this.mXmlRessource = "RaltaLia.CyriNia.ValroVik.Resources.XmlDiagrams.QpskDemodulator.xml";
       }
@@ -80,8 +80,8 @@ namespace RaltaLia.CyriNia.ValroVik
       mSchemasDisplayPanel.BackColor = Color.LightCyan;
 
 
-      ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].SettingChanged += new EventHandler(OnSettingChanged);
-      ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[3].SettingChanged += new EventHandler(OnSettingChanged);
+      MelvoTo.GetApp().CurrentModule.Settings[1].SettingChanged += new EventHandler(OnSettingChanged);
+      MelvoTo.GetApp().CurrentModule.Settings[3].SettingChanged += new EventHandler(OnSettingChanged);
 
       this.SynchronizeDrawing();
 
@@ -111,7 +111,7 @@ namespace RaltaLia.CyriNia.ValroVik
       LVMultiText multiText;
 
       multiText = (LVMultiText)GetObject("MultiText_65");
-      if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value == OnOffEnum.On)
+      if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[1].Value == OnOffEnum.On)
       {
         multiText.Text = LVLanguage.GetText("LKEY2_57", Assembly.GetExecutingAssembly());
       }
@@ -121,7 +121,7 @@ namespace RaltaLia.CyriNia.ValroVik
       }
 
       multiText = (LVMultiText)GetObject("MultiText_75");
-      if ((OnOffQpskEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[3].Value == OnOffQpskEnum.On)
+      if ((OnOffQpskEnum)MelvoTo.GetApp().CurrentModule.Settings[3].Value == OnOffQpskEnum.On)
       {
         multiText.Text = LVLanguage.GetText("LKEY2_57", Assembly.GetExecutingAssembly());
       }
@@ -293,7 +293,7 @@ namespace RaltaLia.CyriNia.ValroVik
 
       // Non-logic-analyzer probes always dock, and logic analyzer probes dock only while the
       // module form still allows one.
-      if (((QpskModuleForm)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).CanDemodulatorDockLAProbe() ||
+      if (((QpskModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).CanDemodulatorDockLAProbe() ||
           LVInstruments.LOGIC_ANALYSER != instrument)
       {
         base.OnDockedProbe(sender, e);
@@ -344,7 +344,7 @@ namespace RaltaLia.CyriNia.ValroVik
           // written, and white restores it afterwards.
           button.FillColor = System.Drawing.Color.LightGray;
           Refresh();
-          base_phase = (int)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value;
+          base_phase = (int)MelvoTo.GetApp().CurrentModule.Settings[0].Value;
           base_phase += 90;
           while (base_phase >= 360)
           {
@@ -355,7 +355,7 @@ namespace RaltaLia.CyriNia.ValroVik
           {
             base_phase = 0;
           }
-          ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[0].Value = base_phase;
+          MelvoTo.GetApp().CurrentModule.Settings[0].Value = base_phase;
           button.FillColor = System.Drawing.Color.White;
         }
       }
@@ -366,13 +366,13 @@ namespace RaltaLia.CyriNia.ValroVik
         {
           // Flipping setting 1 raises SettingChanged, which redraws the label through
           // SynchronizeDrawing.
-          if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value == OnOffEnum.On)
+          if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[1].Value == OnOffEnum.On)
           {
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value = OnOffEnum.Off;
+            MelvoTo.GetApp().CurrentModule.Settings[1].Value = OnOffEnum.Off;
           }
           else
           {
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[1].Value = OnOffEnum.On;
+            MelvoTo.GetApp().CurrentModule.Settings[1].Value = OnOffEnum.On;
           }
         }
       }
@@ -382,13 +382,13 @@ namespace RaltaLia.CyriNia.ValroVik
             (((LVInteractionEventArgs)e).Event == MouseEvent.Down))
         {
           // Setting 3 works the same way as setting 1 but uses OnOffQpskEnum.
-          if ((OnOffQpskEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[3].Value == OnOffQpskEnum.On)
+          if ((OnOffQpskEnum)MelvoTo.GetApp().CurrentModule.Settings[3].Value == OnOffQpskEnum.On)
           {
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[3].Value = OnOffQpskEnum.Off;
+            MelvoTo.GetApp().CurrentModule.Settings[3].Value = OnOffQpskEnum.Off;
           }
           else
           {
-            ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[3].Value = OnOffQpskEnum.On;
+            MelvoTo.GetApp().CurrentModule.Settings[3].Value = OnOffQpskEnum.On;
           }
         }
       }

@@ -272,7 +272,7 @@ namespace RaltaLia.CyriNia.ValroVik {
 		private void OnOk(object sender, System.EventArgs e){
 			// Settings[8] of the current module holds the CyriNiaFaults; the cast fails if that
 			// slot holds another type.
-			CyriNiaFaults flts = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value;
+			CyriNiaFaults flts = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[8].Value;
 			flts.Fault1 = flt1CheckBox.Checked;
 			// Fault2 and Fault3 sit on different tabs: Fault2 is the second row of the transmitter
 			// tab, Fault3 the first row of the receiver tab, so tab numbering does not match fault
@@ -280,12 +280,12 @@ namespace RaltaLia.CyriNia.ValroVik {
 			flts.Fault2 = flt2CheckBox.Checked;
 			flts.Fault3 = flt3CheckBox.Checked;
 			flts.Fault4 = flt4CheckBox.Checked;
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = flts;
+			MelvoTo.GetApp().CurrentModule.Settings[8].Value = flts;
 			Hide();
 		}
 
 		private void OnCancel(object sender, System.EventArgs e) {
-			CyriNiaFaults flts = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value;
+			CyriNiaFaults flts = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[8].Value;
 			flt1CheckBox.Checked = flts.Fault1;
 			flt2CheckBox.Checked = flts.Fault2;
 			flt3CheckBox.Checked = flts.Fault3;
@@ -297,12 +297,12 @@ namespace RaltaLia.CyriNia.ValroVik {
 		/// Same as OK but leaves the dialog open.
 		/// </summary>
 		private void OnApply(object sender, System.EventArgs e) {
-			CyriNiaFaults flts = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value;
+			CyriNiaFaults flts = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[8].Value;
 			flts.Fault1 = flt1CheckBox.Checked;
 			flts.Fault2 = flt2CheckBox.Checked;
 			flts.Fault3 = flt3CheckBox.Checked;
 			flts.Fault4 = flt4CheckBox.Checked;
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value = flts;
+			MelvoTo.GetApp().CurrentModule.Settings[8].Value = flts;
 		}
 
 		/// <summary>
@@ -310,7 +310,7 @@ namespace RaltaLia.CyriNia.ValroVik {
 		/// reflect that module's stored faults.
 		/// </summary>
 		private void OnLoad(object sender, System.EventArgs e){
-			CyriNiaFaults flts = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value;
+			CyriNiaFaults flts = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[8].Value;
 			flt1CheckBox.Checked = flts.Fault1;
 			flt2CheckBox.Checked = flts.Fault2;
 			flt3CheckBox.Checked = flts.Fault3;
@@ -318,7 +318,7 @@ namespace RaltaLia.CyriNia.ValroVik {
 		}
 
 		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e){
-			CyriNiaFaults flts = (CyriNiaFaults)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[8].Value;
+			CyriNiaFaults flts = (CyriNiaFaults)MelvoTo.GetApp().CurrentModule.Settings[8].Value;
 			flt1CheckBox.Checked = flts.Fault1;
 			flt2CheckBox.Checked = flts.Fault2;
 			flt3CheckBox.Checked = flts.Fault3;

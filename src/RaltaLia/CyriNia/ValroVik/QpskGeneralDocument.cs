@@ -72,7 +72,7 @@ namespace RaltaLia.CyriNia.ValroVik
       mSchemasDisplayPanel.CursorZoomWindow = new Cursor(this.GetType(), "Resources.CursorZoomWindow.cur");
       mSchemasDisplayPanel.CursorPutProbe = new Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
-      ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[9].SettingChanged += new EventHandler(OnSettingChanged);
+      MelvoTo.GetApp().CurrentModule.Settings[9].SettingChanged += new EventHandler(OnSettingChanged);
       // This applies the current value once, because the handler fires only on later changes.
       UpdateConnection();
 
@@ -98,7 +98,7 @@ namespace RaltaLia.CyriNia.ValroVik
       // Any value other than Hide shows the connection lines, so Default and any other value
       // behave the same here. RECTANGLE_9 and RECTANGLE_11 act as a two-state toggle whose fill
       // colours are swapped, with the active choice in white.
-      if((ShownConnections)((LVModule)MelvoTo.GetApp().CurrentModule).Settings[9].Value != ShownConnections.Hide)
+      if((ShownConnections)MelvoTo.GetApp().CurrentModule.Settings[9].Value != ShownConnections.Hide)
       {
         ((LVRectangle)GetObject("RECTANGLE_9")).FillColor = Color.White;
         ((LVRectangle)GetObject("RECTANGLE_11")).FillColor = Color.LightGray;
@@ -228,7 +228,7 @@ namespace RaltaLia.CyriNia.ValroVik
           if(((LVInteractionEventArgs)e).Button == MouseButton.Right
             && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
           {
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[9].Value = ShownConnections.Hide;
+            MelvoTo.GetApp().CurrentModule.Settings[9].Value = ShownConnections.Hide;
           }
           break;
 
@@ -236,7 +236,7 @@ namespace RaltaLia.CyriNia.ValroVik
           if(((LVInteractionEventArgs)e).Button == MouseButton.Right
             && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
           {
-            ((LVModule)MelvoTo.GetApp().CurrentModule).Settings[9].Value = ShownConnections.Default;
+            MelvoTo.GetApp().CurrentModule.Settings[9].Value = ShownConnections.Default;
           }
           break;
       }

@@ -33,7 +33,7 @@ namespace RaltaLia.CyriNia.ValroVik
 		#endregion	//Accessors and Modifiers
 		#region constructor/destructor
 		public QpskModulatorDocument()
-            : base(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).AcqFactory)
+            : base(MelvoTo.GetApp().CurrentModule.AcqFactory)
 		{
 			InitializeComponent();
 			LVLanguage.LanguagePropertyProviderHashtable.Add(this, languageProvider);
@@ -51,7 +51,7 @@ namespace RaltaLia.CyriNia.ValroVik
 			mPolynomialEditorForm = new PolynomialEditor();
 			// The polynomial setting is held as a binary string, so it is parsed in base 2; for
 			// example "10011" gives 19. The value 16 is passed through to the editor as given.
-			mPolynomialEditorForm.InitializePolynomial(LVLanguage.GetText("LKEY2_64", Assembly.GetExecutingAssembly() ),16, Convert.ToInt32(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].Value.ToString(),2));
+			mPolynomialEditorForm.InitializePolynomial(LVLanguage.GetText("LKEY2_64", Assembly.GetExecutingAssembly() ),16, Convert.ToInt32(MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.Polynome].Value.ToString(),2));
 			// Only the first term whose text is "0" is made read-only; setting the index to Count
 			// ends the loop right after that match.
 			for (int iButtonsNum=0;iButtonsNum<mPolynomialEditorForm.Buttons.Count;iButtonsNum++)
@@ -74,10 +74,10 @@ namespace RaltaLia.CyriNia.ValroVik
 			mSchemasDisplayPanel.CursorPutProbe = new System.Windows.Forms.Cursor(GetType(), "Resources.CursorPickHand.cur");
 			mSchemasDisplayPanel.BackColor = System.Drawing.Color.LightGoldenrodYellow;
 			
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.ScramblerEnable].SettingChanged += new System.EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].SettingChanged += new System.EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.DifferentialEnable].SettingChanged += new System.EventHandler(OnSettingChanged);
-			((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.FilterEnable].SettingChanged += new System.EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.ScramblerEnable].SettingChanged += new System.EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.Polynome].SettingChanged += new System.EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.DifferentialEnable].SettingChanged += new System.EventHandler(OnSettingChanged);
+			MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.FilterEnable].SettingChanged += new System.EventHandler(OnSettingChanged);
 			// Labels are set from the current settings before the first paint, so the schematic
 			// matches the state the module was opened with.
 			SynchronizeDrawing();
@@ -128,7 +128,7 @@ namespace RaltaLia.CyriNia.ValroVik
 		public void SynchronizeDrawing() 
 		{
             LVMultiText current = (LVMultiText)GetObject("MultiText_42");
-            if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.ScramblerEnable].Value == OnOffEnum.On)
+            if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.ScramblerEnable].Value == OnOffEnum.On)
             {
                 current.Text = LVLanguage.GetText("LKEY2_57", Assembly.GetExecutingAssembly() );
             }
@@ -137,7 +137,7 @@ namespace RaltaLia.CyriNia.ValroVik
                 current.Text = LVLanguage.GetText("LKEY2_58", Assembly.GetExecutingAssembly() );
             }
             current = (LVMultiText)GetObject("MultiText_53");
-            if ((OnOffQpskEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.DifferentialEnable].Value == OnOffQpskEnum.On)
+            if ((OnOffQpskEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.DifferentialEnable].Value == OnOffQpskEnum.On)
             {
                 current.Text = LVLanguage.GetText("LKEY2_57", Assembly.GetExecutingAssembly() );
             }
@@ -147,7 +147,7 @@ namespace RaltaLia.CyriNia.ValroVik
             }
             current = (LVMultiText)GetObject("MultiText_56");
             LVMultiText third = (LVMultiText)GetObject("MultiText_60");
-            if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.FilterEnable].Value == OnOffEnum.On)
+            if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.FilterEnable].Value == OnOffEnum.On)
             {
                 current.Text = LVLanguage.GetText("LKEY2_57", Assembly.GetExecutingAssembly() );
                 third.Text = LVLanguage.GetText("LKEY2_57", Assembly.GetExecutingAssembly() );
@@ -176,11 +176,11 @@ namespace RaltaLia.CyriNia.ValroVik
 					SynchronizeDrawing();
 					break;
 				case (int)QpskSettings.Setting.Polynome:
-					mPolynomialEditorForm.Polynomial = Convert.ToInt32(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].Value.ToString(),2);
+					mPolynomialEditorForm.Polynomial = Convert.ToInt32(MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.Polynome].Value.ToString(),2);
 					SynchronizeDrawing();
 					break;
 				case (int)QpskSettings.Setting.FilterEnable:
-					mPolynomialEditorForm.Polynomial = Convert.ToInt32(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].Value.ToString(),2);
+					mPolynomialEditorForm.Polynomial = Convert.ToInt32(MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.Polynome].Value.ToString(),2);
 					SynchronizeDrawing();
 					break;
 				default:
@@ -300,7 +300,7 @@ namespace RaltaLia.CyriNia.ValroVik
 				nbOfLogicAnalyserProbe++;
 			}
 
-			if (((QpskModuleForm)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).CanModulatorDockLAProbe() || (dockedInstr != LVInstruments.LOGIC_ANALYSER))
+			if (((QpskModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).CanModulatorDockLAProbe() || (dockedInstr != LVInstruments.LOGIC_ANALYSER))
 			{
 				base.OnDockedProbe(sender, e);
 			}
@@ -341,13 +341,13 @@ namespace RaltaLia.CyriNia.ValroVik
 				case "RECTANGLE_13":
 					if (((LVInteractionEventArgs)e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.ScramblerEnable].Value == OnOffEnum.On)
+						if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.ScramblerEnable].Value == OnOffEnum.On)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.ScramblerEnable].Value = OnOffEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.ScramblerEnable].Value = OnOffEnum.Off;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.ScramblerEnable].Value = OnOffEnum.On;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.ScramblerEnable].Value = OnOffEnum.On;
 						}
 					}
 					break;
@@ -355,13 +355,13 @@ namespace RaltaLia.CyriNia.ValroVik
 				case "RECTANGLE_17":
 					if (((LVInteractionEventArgs)e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if ((OnOffQpskEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.DifferentialEnable].Value == OnOffQpskEnum.On)
+						if ((OnOffQpskEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.DifferentialEnable].Value == OnOffQpskEnum.On)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.DifferentialEnable].Value = OnOffQpskEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.DifferentialEnable].Value = OnOffQpskEnum.Off;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.DifferentialEnable].Value = OnOffQpskEnum.On;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.DifferentialEnable].Value = OnOffQpskEnum.On;
 						}
 					}
 					break;
@@ -376,13 +376,13 @@ namespace RaltaLia.CyriNia.ValroVik
 				case "RECTANGLE_20":
 					if (((LVInteractionEventArgs)e).Button == RaltaLia.Windows.GuiComponents.MouseButton.Left && ((LVInteractionEventArgs)e).Event == MouseEvent.Click)
 					{
-						if ((OnOffEnum)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.FilterEnable].Value == OnOffEnum.On)
+						if ((OnOffEnum)MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.FilterEnable].Value == OnOffEnum.On)
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.FilterEnable].Value =OnOffEnum.Off;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.FilterEnable].Value =OnOffEnum.Off;
 						}
 						else
 						{
-							((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.FilterEnable].Value = OnOffEnum.On;
+							MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.FilterEnable].Value = OnOffEnum.On;
 						}
 					}
 					break;
@@ -395,7 +395,7 @@ namespace RaltaLia.CyriNia.ValroVik
 						LVRectangle btn = (LVRectangle)GetObject("RECTANGLE_22");
 						btn.FillColor = System.Drawing.Color.LightGray;
 						this.Refresh();
-						((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Shift1Bit].Value = 1;
+						MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.Shift1Bit].Value = 1;
 						btn.FillColor = System.Drawing.Color.White;
 					}
 					break;
@@ -506,9 +506,9 @@ namespace RaltaLia.CyriNia.ValroVik
 		/// </summary>
 		private void Polynomial_ValueChanged(object sender, PolynomialEditor.PolynomialChangedEventArgs e)
 		{
-			if(((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].Value.ToString() != e.PolynomialValue.ToString())
+			if(MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.Polynome].Value.ToString() != e.PolynomialValue.ToString())
 			{
-				((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[(int)QpskSettings.Setting.Polynome].Value = Convert.ToString(e.PolynomialValue,2);
+				MelvoTo.GetApp().CurrentModule.Settings[(int)QpskSettings.Setting.Polynome].Value = Convert.ToString(e.PolynomialValue,2);
 			}
 		}
 		/// <summary>
@@ -516,7 +516,7 @@ namespace RaltaLia.CyriNia.ValroVik
 		/// </summary>
 		private void OnLoad(object sender, System.EventArgs e)
 		{
-			((QpskModuleForm)((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).ModuleForm).AddOwnedForm(this.mPolynomialEditorForm);
+			((QpskModuleForm)MelvoTo.GetApp().CurrentModule.ModuleForm).AddOwnedForm(this.mPolynomialEditorForm);
 		}
 	}
 }

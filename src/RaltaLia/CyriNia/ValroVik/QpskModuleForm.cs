@@ -174,7 +174,7 @@ public class QpskModuleForm : CyriNiaModuleFrm, ITranslatableContainer, ITransla
 		
 		// Defaults are written to the settings of the module currently active in the app, so this
 		// form's module must be current when ResetSystem runs.
-		LVCommonSettings settings = ((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings;
+		LVCommonSettings settings = MelvoTo.GetApp().CurrentModule.Settings;
 
 		// Each assignment may raise SettingChanged, so the connections diagram updates as soon as
 		// Connections is set to Hide.

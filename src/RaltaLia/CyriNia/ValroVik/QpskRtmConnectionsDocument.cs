@@ -53,7 +53,7 @@ public partial class QpskRtmConnectionsDocument : DrawingCmDocument, ITranslatab
 		mSchemasDisplayPanel.CursorPutProbe			= new System.Windows.Forms.Cursor(this.GetType(), "Resources.CursorPickHand.cur");
 
 		//Add settingsHandler to settingCollection
-		((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[QpskSettings.Setting.ShownConnections].SettingChanged+=new EventHandler(OnSettingChanged);
+		MelvoTo.GetApp().CurrentModule.Settings[QpskSettings.Setting.ShownConnections].SettingChanged+=new EventHandler(OnSettingChanged);
 
 		//Initialize the description of an element to  show active connection
 		UpdateConnection();
@@ -78,14 +78,14 @@ public partial class QpskRtmConnectionsDocument : DrawingCmDocument, ITranslatab
 				// nothing.
 				if ((((LVInteractionEventArgs)e).Button==MouseButton.Left)&&(((LVInteractionEventArgs)e).Event==MouseEvent.Up))
 				{
-					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[QpskSettings.Setting.ShownConnections].Value=ShownConnections.Hide;
+					MelvoTo.GetApp().CurrentModule.Settings[QpskSettings.Setting.ShownConnections].Value=ShownConnections.Hide;
 				}
 			break;
 
 			case "RECTANGLE_93":
 				if ((((LVInteractionEventArgs)e).Button==MouseButton.Left)&&(((LVInteractionEventArgs)e).Event==MouseEvent.Up))
 				{
-					((LVModule)((LVModularApp)MelvoTo.GetApp()).CurrentModule).Settings[QpskSettings.Setting.ShownConnections].Value=ShownConnections.Default;
+					MelvoTo.GetApp().CurrentModule.Settings[QpskSettings.Setting.ShownConnections].Value=ShownConnections.Default;
 				}
 			break;
 

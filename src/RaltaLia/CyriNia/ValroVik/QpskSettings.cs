@@ -106,7 +106,7 @@ namespace RaltaLia.CyriNia.ValroVik
 		{
 			// The controller is looked up again on each call, so writes go to whatever module is
 			// current at that moment.
-			mRtmIo = (IIo)( (LVModule)( (LVModularApp)MelvoTo.GetApp() ).CurrentModule ).AcqFactory.GetInstanceOf( typeof( IRtmController ) );
+			mRtmIo = (IIo)MelvoTo.GetApp().CurrentModule.AcqFactory.GetInstanceOf( typeof( IRtmController ) );
 
 			// Any failure, including a bad cast or a binary string that does not parse, is only
 			// traced and the call returns without writing.

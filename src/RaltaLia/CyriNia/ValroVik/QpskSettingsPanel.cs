@@ -30,9 +30,9 @@ namespace RaltaLia.CyriNia.ValroVik
 
 			// Without an application or a loaded module, no listeners are attached and the grid
 			// shows nothing.
-			if ( MelvoTo.GetApp() != null && ( (LVModularApp)MelvoTo.GetApp() ).CurrentModule != null )
+			if ( MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null )
 			{
-				CyriNiaModule module = (CyriNiaModule)( (LVModularApp)MelvoTo.GetApp() ).CurrentModule;
+				CyriNiaModule module = (CyriNiaModule)MelvoTo.GetApp().CurrentModule;
 				// Only these shown settings refresh the grid when changed; non-persistent settings
 				// do not.
 				module.Settings[ (int)QpskSettings.Setting.ScramblerEnable ].SettingChanged += new EventHandler( OnSettingChanged );
@@ -61,10 +61,10 @@ namespace RaltaLia.CyriNia.ValroVik
 		/// <returns>The property bag, or null when no module is loaded.</returns>
 		protected override PropertyBag InitializePropertyGrid()
 		{
-			if ( MelvoTo.GetApp() != null && ( (LVModularApp)MelvoTo.GetApp() ).CurrentModule != null )
+			if ( MelvoTo.GetApp() != null && MelvoTo.GetApp().CurrentModule != null )
 			{
 				PropertyBag bag = new PropertyBag();
-				CyriNiaModule module = (CyriNiaModule)( (LVModularApp)MelvoTo.GetApp() ).CurrentModule;
+				CyriNiaModule module = (CyriNiaModule)MelvoTo.GetApp().CurrentModule;
 				// Only settings in the "QPSK" category are placed in the bag.
 				ActivateSection( module.Settings, bag, new LVSettingCategory( "QPSK" ) );
 				return bag;
