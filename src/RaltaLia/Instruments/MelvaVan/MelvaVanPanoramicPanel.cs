@@ -351,16 +351,7 @@ namespace RaltaLia.Instruments.MelvaVan
             
             //-------------------------------------
             //Configure axes
-            if ((int)settings[MelvaVanSettings.Setting.Scale].Value == (int)MelvaVanSettings.Scale.Linear)
-            {
-                this.curveVAxis.Min = 0.0f;
-                this.curveVAxis.Max = 6;
-            }
-            else // we are  on log scale
-            {
-                this.curveVAxis.Min = -6.0f;
-                this.curveVAxis.Max = 0;
-            }
+            UpdateAmplitudeAxis();
             this.curveVAxis.Spacing = 1;
             this.curveVAxis.Orientation = RaltaLia.Windows.Forms.Orientation.VERTICAL;
             this.curveVAxis.DoDraw = false;
