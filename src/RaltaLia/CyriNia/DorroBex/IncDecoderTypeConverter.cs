@@ -110,11 +110,11 @@ namespace RaltaLia.CyriNia.DorroBex
 						delta1 = gains[nextIndex2] - value;
 						if(delta0 < delta1)
 						{
-							newGain = (previousIndex +delta < 0) ? gains[gains.Length-1] : (previousIndex +delta >= gains.Length) ? gains[0] : gains[previousIndex +delta];
+							newGain = StepGain(previousIndex +delta);
 						}
 						else
 						{
-							newGain = (nextIndex2 +delta < 0) ? gains[gains.Length-1] : (nextIndex2 +delta >= gains.Length) ? gains[0] : gains[nextIndex2 +delta];
+							newGain = StepGain(nextIndex2 +delta);
 						}
 					}
 				}
@@ -132,6 +132,16 @@ namespace RaltaLia.CyriNia.DorroBex
 				if(newGain != ((float)descriptor.GetValue(spec)))
 					descriptor.SetValue(spec, newGain);
 			}
+		}
+
+		// Below the first entry wraps to the last, past the last wraps to the first.
+		private float StepGain(int index)
+		{
+			if(index < 0)
+				return gains[gains.Length-1];
+			if(index >= gains.Length)
+				return gains[0];
+			return gains[index];
 		}
 		#endregion
 		#endregion
