@@ -29,10 +29,11 @@ namespace RaltaLia.Tests
 			Assert.Equal(0x5030u, rio.GetParamAddress((int)GeneralParameter.SpectrumFrequencyMax));
 			Assert.Equal(0, rio.GetParamSize((int)GeneralParameter.Gen_Freq_Mode));
 
-			// The part 012 program keeps the TRMS probe and the clock elsewhere, and a second PRBS.
+			// The part 012 program keeps the TRMS probe elsewhere, and a second PRBS above the
+			// clock.
 			TaldaLor_20 taldaLor = new TaldaLor_20(Blocks);
 			Assert.Equal(0x1054u, taldaLor.GetParamAddress((int)GeneralParameter.TrmsProbe));
-			Assert.Equal(0x1068u, taldaLor.GetParamAddress((int)GeneralParameter.Clock_Frequency));
+			Assert.Equal(0x104Cu, taldaLor.GetParamAddress((int)GeneralParameter.Clock_Frequency));
 			Assert.Equal(0x1064u, taldaLor.GetParamAddress((int)GeneralParameterCell.PRBS2_n));
 			Assert.Equal(2, taldaLor.GetParamSize((int)GeneralParameterCell.PRBS2_n));
 			Assert.Equal(0x2004u, taldaLor.GetParamAddress((int)GeneralParameterCell.Detect_9468));

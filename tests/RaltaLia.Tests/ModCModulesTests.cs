@@ -179,6 +179,11 @@ namespace RaltaLia.Tests
 				rig.Module.Settings[(int)FhssSettings.Setting.DG2UserData].Value = "101";
 				Assert.Equal(6u, rig.Device.ReadDsp(general + 0x3C));
 				Assert.Equal(5u, rig.Device.ReadDsp(general + 0x60));
+				// The clock has a word of its own below the second generator's rate.
+				rig.Module.Settings[(int)FhssSettings.Setting.DG2Freq].Value = 200f;
+				rig.Module.GeneratorSettings[GeneratorSettings.Setting.Clock_Frequency].Value = 4000f;
+				Assert.Equal(Bits(200f), rig.Device.ReadDsp(general + 0x68));
+				Assert.Equal(Bits(4000f), rig.Device.ReadDsp(general + 0x4C));
 			}
 			using (Rig rig = new Rig("Dsss"))
 			{

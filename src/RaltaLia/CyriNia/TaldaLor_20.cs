@@ -161,7 +161,7 @@ namespace RaltaLia.CyriNia
 						offset = 0x54;
 						break;
 					case((int)GeneralParameter.Clock_Frequency):
-						offset = 0x68;
+						offset = 0x4C;
 						break;
 					case ((int) GeneralParameter.ScopeRequestData):
 						return mScopeAddress;
