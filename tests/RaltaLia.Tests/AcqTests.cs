@@ -282,6 +282,13 @@ namespace RaltaLia.Tests
 				Assert.Equal(50, frequencies.FGAFrequency);
 				Assert.Equal(1201.95f, frequencies.PrbsFrequency);
 
+				if (controller is Controller20)
+				{
+					// The port opened again stops the poller that was running.
+					System.Threading.Thread first = ((Controller20)controller).Receiver.pollerThread;
+					controller.OpenAcqPort(8096);
+					Assert.True(first.Join(5000));
+				}
 				controller.Disconnect();
 				if (controller is Controller20)
 				{

@@ -29,10 +29,7 @@ namespace RaltaLia.Acq.Rtm
 
         public void Connect(string hostIp, int port)
         {
-            // A fresh socket and poller are created on every call, so the Stop below acts on the
-            // new poller, not the one already running.
-            subSocket = new SubscriberSocket();
-            poller = new NetMQPoller();
+            // The poller already running is stopped before a fresh socket and poller are created.
             if (pollerThread != null)
             {
                 if (pollerThread.ThreadState == ThreadState.Running)
@@ -40,6 +37,8 @@ namespace RaltaLia.Acq.Rtm
                     poller.Stop();
                 }
             }
+            subSocket = new SubscriberSocket();
+            poller = new NetMQPoller();
 
             // Loopback gets no stream; the socket is created but not connected.
             if (hostIp != "127.0.0.1")
