@@ -178,6 +178,36 @@ namespace RaltaLia.Tests
 		}
 
 		/// <summary>
+		/// A right click on the slope circle of the delta modulator or demodulator shows the slope
+		/// item, whose click opens the slope form.
+		/// </summary>
+		[Fact]
+		public void SlopeCircleMenuOpensTheSlopeForm()
+		{
+			MelvoTo app = TrainerApp();
+			app.CurrentModule = new DeltaCvsdModule();
+			BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+			foreach (DrawingCmDocument doc in new DrawingCmDocument[] { new DeltaCvsdModulatorDocument(), new DeltaCvsdDemodulatorDocument() })
+			{
+				Form slopeForm = (Form)doc.GetType().GetField("slopeForm", own).GetValue(doc);
+				try
+				{
+					doc.GetType().GetMethod("DrawingContextMenuPop", own).Invoke(doc, new object[] { null, new RaltaLia.Windows.GuiComponents.LVContextMenuPopEventArgs(new string[] { "CIRCLE_0" }, -1) });
+					MenuItem slope = (MenuItem)doc.GetType().GetField("slopeMenuItem", own).GetValue(doc);
+					Assert.True(slope.Visible);
+					slope.PerformClick();
+					Assert.True(slopeForm.Visible);
+				}
+				finally
+				{
+					slopeForm.Dispose();
+					doc.Dispose();
+				}
+			}
+			app.CurrentModule = null;
+		}
+
+		/// <summary>
 		/// The connection selectors show or hide the diagram's connections: Hide none, Default
 		/// the common ones, Filtering and DualInput their own as well; the selector of the shown
 		/// choice is greyed.

@@ -330,6 +330,8 @@ namespace RaltaLia.CyriNia.BelraDor
 			//
 			//slopeMenuItem
 			//
+			this.codeProvider.SetCode(this.slopeMenuItem, "Slope");
+			this.idProvider.SetId(this.slopeMenuItem, "Slope");
 			this.slopeMenuItem.Index = 7;
 			this.slopeMenuItem.Text = "Slope Adjust";
 			//
