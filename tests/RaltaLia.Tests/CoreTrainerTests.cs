@@ -64,6 +64,28 @@ namespace RaltaLia.Tests
 			}
 		}
 
+		/// <summary>
+		/// The acquisition server that the instrument programs reach answers on this computer's
+		/// own address only.
+		/// </summary>
+		[Fact]
+		public void AcquisitionServerTakesLocalRequestsOnly()
+		{
+			new CyriNiaAcqFactory(new object[] { 0 });
+			int port = 0;
+			foreach (System.Runtime.Remoting.Channels.IChannel channel in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels)
+			{
+				if (channel.ChannelName == "tcp")
+				{
+					port = new Uri(((System.Runtime.Remoting.Channels.Tcp.TcpChannel)channel).GetUrlsForUri("CyriNiaAcq.rem")[0]).Port;
+				}
+			}
+			using (new System.Net.Sockets.TcpClient("127.0.0.1", port))
+			{
+			}
+			Assert.Throws<System.Net.Sockets.SocketException>(() => new System.Net.Sockets.TcpClient(FreeAddress(), port));
+		}
+
 		[Fact]
 		public void GeneratorSettingsReachTheDeviceThroughTheParameterProvider()
 		{

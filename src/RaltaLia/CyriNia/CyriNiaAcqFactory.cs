@@ -32,7 +32,11 @@ namespace RaltaLia.CyriNia
             if(mNumInstances == 0)
             try
                 {
-                    ChannelServices.RegisterChannel(new System.Runtime.Remoting.Channels.Tcp.TcpChannel(port), false);
+                    // The instruments run on this computer: local requests only
+                    Hashtable properties = new Hashtable();
+                    properties["port"] = port;
+                    properties["rejectRemoteRequests"] = true;
+                    ChannelServices.RegisterChannel(new System.Runtime.Remoting.Channels.Tcp.TcpChannel(properties, null, null), false);
                     RemotingConfiguration.RegisterWellKnownServiceType(typeof(CyriNiaAcqFactory), "CyriNiaAcq.rem", WellKnownObjectMode.Singleton);
                     mNumInstances++;
                 }
