@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using RaltaLia.Net.Info;
@@ -270,6 +271,20 @@ namespace RaltaLia.Tests
 			LVRtmResetRTMPanel alone = new LVRtmResetRTMPanel();
 			ShowPanel(alone, Click("mProceedbtn"), Close, Close);
 			Assert.Equal("LKEY_75", alone.Controls.Find("mMessageLabel", true)[0].Text);
+
+			// A device that takes the connection and answers nothing fails the reset too.
+			TcpListener silent = new TcpListener(IPAddress.Parse(address), 23);
+			silent.Start();
+			try
+			{
+				LVRtmResetRTMPanel waiting = new LVRtmResetRTMPanel();
+				ShowPanel(waiting, Click("mProceedbtn"), Close, Close);
+				Assert.Equal("LKEY_75", waiting.Controls.Find("mMessageLabel", true)[0].Text);
+			}
+			finally
+			{
+				silent.Stop();
+			}
 		}
 	}
 }

@@ -133,8 +133,14 @@ namespace RaltaLia.SoltaDex
 			int liPosit;
 			string lsLastLetter;
 			byte[] lbaByteToRead									= new byte[255];
+            // A device that answers nothing within ten seconds fails the command.
+            DateTime ldtLimit = DateTime.Now.AddSeconds(10);
             while (!mStream.DataAvailable)
             {
+                if (DateTime.Now > ldtLimit)
+                {
+                    throw new TimeoutException("No answer from " + mHostIp);
+                }
                 Thread.Sleep(1); // freeze while waiting for data
             }
 			StringBuilder lsbReceived								= new StringBuilder();
