@@ -82,8 +82,7 @@ namespace RaltaLia.SignalMaster.Management
         {
           *(iDatatemp + (n1)) = (byte)(iData[n1]);
         }
-        // Uses sm_get with the same code as Read.
-        status = C.signalmaster.sm_get(*(int*)this.mSMHandle,69640,iAddress,iLenght,iDatatemp,0);
+        status = C.signalmaster.sm_set(*(int*)this.mSMHandle,69641,iAddress,iLenght,iDatatemp,0);
         C.signalmaster.ct(iDatatemp);
         if(status != 0)
         {
