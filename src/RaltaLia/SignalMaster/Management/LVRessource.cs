@@ -128,9 +128,9 @@ namespace RaltaLia.SignalMaster.Management
         {
           throw new RaltaLia.SignalMaster.Exceptions.LVSMException(89);
         }
-        // A one-byte buffer is handed to the native call for the user list, and the result is
-        // converted from it; the buffer is not freed here.
-        iUsers = (sbyte*)C.signalmaster.@new(((uint)(1)));
+        // The user list gets a buffer as long as the board's other texts (the version
+        // descriptor), and the result is converted from it; the buffer is not freed here.
+        iUsers = (sbyte*)C.signalmaster.@new(((uint)(128)));
         status = C.signalmaster.sm_get(*(int*)this.mSMHandle,66049,iUsers,0);
         if(status != 0)
         {
