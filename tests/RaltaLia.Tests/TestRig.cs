@@ -136,6 +136,11 @@ namespace RaltaLia.Tests
 			List<Form> seen = new List<Form>();
 			int next = 0;
 			bool pending = false;
+			// A window given its result is still modal until its loop ends; it is answered again
+			// once it has been hidden.
+			Form answered = null;
+			bool hidden = false;
+			EventHandler visibleChanged = delegate (object sender, EventArgs e) { hidden = hidden || !((Form)sender).Visible; };
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
@@ -159,7 +164,7 @@ namespace RaltaLia.Tests
 						top = form;
 					}
 				}
-				if (top != null)
+				if (top != null && (top != answered || hidden || top.DialogResult == DialogResult.None))
 				{
 					// Answered from the message queue: a tick does not come while another runs,
 					// and an answer may open a modal window of its own. A window past the answers
@@ -169,6 +174,13 @@ namespace RaltaLia.Tests
 					Form form = top;
 					titles.Add(form.Text);
 					pending = true;
+					if (answered != null)
+					{
+						answered.VisibleChanged -= visibleChanged;
+					}
+					answered = form;
+					hidden = false;
+					form.VisibleChanged += visibleChanged;
 					form.BeginInvoke((MethodInvoker)delegate
 					{
 						pending = false;
@@ -185,6 +197,10 @@ namespace RaltaLia.Tests
 			{
 				timer.Stop();
 				timer.Dispose();
+				if (answered != null)
+				{
+					answered.VisibleChanged -= visibleChanged;
+				}
 			}
 			Assert.Equal(answers.Length, next);
 			return titles;
