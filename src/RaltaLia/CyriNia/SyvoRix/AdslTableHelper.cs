@@ -317,11 +317,13 @@ namespace RaltaLia.CyriNia.SyvoRix {
             // showed last.
             if ((row > 0) && (column > 0))
             {
-                // The read length is counted in 32-bit words, rounded up. For example, 3 rows by 5
-                // columns of 2-byte values is 30 bytes, and 30 / 4 = 7.5 rounds up to 8 words.
+                // The read starts at the word that holds the first value and its length is counted
+                // in 32-bit words, rounded up. For example, 3 rows by 5 columns of 2-byte values
+                // is 30 bytes, and 30 / 4 = 7.5 rounds up to 8 words (9 from an address that is
+                // not divisible by 4).
                 data = ((IRtmController)this.iO).ReadMemory(
-                    this.Address,
-                    (int)Math.Ceiling((float)(row * column * bytePerValue) / 4));
+                    this.Address - this.Address % 0x04,
+                    (int)Math.Ceiling((float)(this.Address % 0x04 + row * column * bytePerValue) / 4));
                 
                 ArrayList arrayData = new ArrayList();
                 for (int i = 0; i < row; i++)
@@ -346,10 +348,11 @@ namespace RaltaLia.CyriNia.SyvoRix {
                         {
                             if (this.inverted)
                             {
-                                // Two 16-bit values share each word, so the word index is half the
-                                // value index, rounded down. When inverted, memory is laid out
-                                // column by column, giving a value index of j * row + i.
-                                inv = (int)Math.Floor((float)(bytePerValue / 4.0) * (j * row + i));
+                                // Two 16-bit values share each word, so the word index is the
+                                // value's byte offset from the first word, divided by 4. When
+                                // inverted, memory is laid out column by column, giving a value
+                                // index of j * row + i.
+                                inv = (int)((this.Address % 0x04 + bytePerValue * (j * row + i)) / 4);
                                 // The value's absolute byte address picks the half-word. An
                                 // address divisible by 4 uses the low 16 bits, and any other
                                 // address uses the high 16 bits. For example, with Address 0x100
@@ -367,7 +370,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
                             else
                             {
                                 // Row by row layout, so the value index is i * column + j.
-                                inv = (int)Math.Floor((float)(bytePerValue / 4.0) * (i * column + j));
+                                inv = (int)((this.Address % 0x04 + bytePerValue * (i * column + j)) / 4);
                                 if ((this.Address + (bytePerValue * (i * column + j))) % 0x04 == 0)//low
                                 {
                                     ((ArrayList)arrayData[idx]).Add((int)(short)(data[inv] & 0xffff));
