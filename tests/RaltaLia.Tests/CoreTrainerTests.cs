@@ -142,6 +142,19 @@ namespace RaltaLia.Tests
 		}
 
 		/// <summary>
+		/// Without a current module the generator panel's grid has nothing to show.
+		/// </summary>
+		[Fact]
+		public void GeneratorPanelWithoutAModuleHasNoGrid()
+		{
+			TrainerApp().CurrentModule = null;
+			using (GeneratorSettingsPanel panel = new GeneratorSettingsPanel())
+			{
+				Assert.Null(typeof(GeneratorSettingsPanel).GetMethod("InitializePropertyGrid", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, null));
+			}
+		}
+
+		/// <summary>
 		/// OK of the options dialog stores the language picked, before the dialog's closing rolls
 		/// an unapplied pick back.
 		/// </summary>

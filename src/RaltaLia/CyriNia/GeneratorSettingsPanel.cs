@@ -73,10 +73,9 @@ namespace RaltaLia.CyriNia
 		/// </summary>
 		protected override RaltaLia.PropertyBag InitializePropertyGrid() {
 
-			RaltaLia.Acq.Rtm.ControllerType AcqType = ((RaltaLia.Acq.Rtm.IRtmController)((RaltaLia.CyriNia.CyriNiaModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(RaltaLia.CyriNia.IGeneratorController) )).GetControllerType();
-
 			if (MelvoTo.GetApp()!=null && MelvoTo.GetApp().CurrentModule!=null)
 			{
+				RaltaLia.Acq.Rtm.ControllerType AcqType = ((RaltaLia.Acq.Rtm.IRtmController)((RaltaLia.CyriNia.CyriNiaModule)MelvoTo.GetApp().CurrentModule).AcqFactory.GetInstanceOf(typeof(RaltaLia.CyriNia.IGeneratorController) )).GetControllerType();
 				RaltaLia.PropertyBag bag = new RaltaLia.PropertyBag();
 
 				GeneratorCombination Combination;
