@@ -102,8 +102,8 @@ namespace RaltaLia.CyriNia.LVTrmsDcts
 
 		protected override void UpdateData(LVAcqData[] aData)
 		{
-			// Settings[3] holds the refresh mode. In any mode other than CONTINUOUS or
-			// SINGLE_SHOT, incoming data is dropped and the display keeps its last value.
+			// Settings[3] holds the refresh mode. In any mode other than ContinuousRefresh or
+			// Refresh, incoming data is dropped and the display keeps its last value.
 			if ((LVTrmsSettings.RefreshMode) ((LVModule) LVTrms.GetApp().Module).Settings[3].Value == LVTrmsSettings.RefreshMode.ContinuousRefresh) 
 			{
 				Mode units = (Mode) this.Settings[0].Value;
