@@ -298,6 +298,8 @@ namespace RaltaLia.CyriNia.SyvoRix {
 		{
 			uint[] data;
             uint bytePerValue = this.BytePerValue;
+            // The table's byte offset in the word that holds its first value.
+            uint offset = this.Address % 0x04;
             int idx = 0;
             int inv = 0;
             uint row, column;
@@ -322,8 +324,8 @@ namespace RaltaLia.CyriNia.SyvoRix {
                 // is 30 bytes, and 30 / 4 = 7.5 rounds up to 8 words (9 from an address that is
                 // not divisible by 4).
                 data = ((IRtmController)this.iO).ReadMemory(
-                    this.Address - this.Address % 0x04,
-                    (int)Math.Ceiling((float)(this.Address % 0x04 + row * column * bytePerValue) / 4));
+                    this.Address - offset,
+                    (int)Math.Ceiling((float)(offset + row * column * bytePerValue) / 4));
                 
                 ArrayList arrayData = new ArrayList();
                 for (int i = 0; i < row; i++)
@@ -352,7 +354,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
                                 // value's byte offset from the first word, divided by 4. When
                                 // inverted, memory is laid out column by column, giving a value
                                 // index of j * row + i.
-                                inv = (int)((this.Address % 0x04 + bytePerValue * (j * row + i)) / 4);
+                                inv = (int)((offset + bytePerValue * (j * row + i)) / 4);
                                 // The value's absolute byte address picks the half-word. An
                                 // address divisible by 4 uses the low 16 bits, and any other
                                 // address uses the high 16 bits. For example, with Address 0x100
@@ -370,7 +372,7 @@ namespace RaltaLia.CyriNia.SyvoRix {
                             else
                             {
                                 // Row by row layout, so the value index is i * column + j.
-                                inv = (int)((this.Address % 0x04 + bytePerValue * (i * column + j)) / 4);
+                                inv = (int)((offset + bytePerValue * (i * column + j)) / 4);
                                 if ((this.Address + (bytePerValue * (i * column + j))) % 0x04 == 0)//low
                                 {
                                     ((ArrayList)arrayData[idx]).Add((int)(short)(data[inv] & 0xffff));
